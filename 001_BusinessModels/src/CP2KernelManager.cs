@@ -1,0 +1,17 @@
+namespace BusinessModels
+{
+
+    public class CP2KernelManager : KernelManager
+    {
+
+        /// <summary>
+        /// Passes no extra kernel parameters; the command consumer may be null.
+        /// </summary>
+        public CP2KernelManager(BusinessModels.Interfaces.ICommandConsumer commandConsumer = null) : base(commandConsumer, kernelAdditionalParams: null)
+        {
+
+        }
+
+    }
+
+}

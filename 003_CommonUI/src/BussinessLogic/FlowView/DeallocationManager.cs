@@ -1,0 +1,71 @@
+using BusinessModels;
+using CommonUI.Interfaces;
+using CommonUI.ViewModels;
+using WeldeNor;
+using System.Collections.Generic;
+using System.Windows;
+
+namespace CommonUI.BussinessLogic.FlowView
+{
+    public class DeallocationManager
+    {
+        private CanvasVM _canvasVM;
+
+        public DeallocationManager(CanvasVM canvasVM)
+        {
+            _canvasVM = canvasVM;
+        }
+        private CanvasVM CanvasVM { get { return _canvasVM; } }
+
+        /// <summary>
+        /// Only sends release commands for gating groups; other items are ignored. Nothing is
+        /// removed here, since removal happens in AssetDeallocatedHandler. Returns true without
+        /// waiting for a reply.
+        /// </summary>
+        public bool Deallocate(List<IFVLazyObject> items)
+        {
+            foreach (var item in items)
+            {
+                if (item is FVLazyGatingGroupVM group)
+                {
+                    var cmd = new CDeallocateAssetCmd
+                    {
+                        AssetRoomLocationID = group.Model.RoomLocationID,
+                        RoomLocationID = _canvasVM.ActiveConfig.RoomLocationID,
+                    };
+                    
+                    BusinessManager.Manager.SendCommand(cmd);
+                }
+            }
+
+            return true;
+        }
+
+        /// <summary>
+        /// Dispatcher.Invoke makes the member and Nodes changes run on the UI thread. The caller
+        /// waits until they finish.
+        /// </summary>
+        public bool AssetDeallocatedHandler(IFVLazyObject item)
+        {
+            (Application.Current).Dispatcher.Invoke(() => 
+            {
+                if (item is FVLazyGatingGroupVM group)
+                {
+                    // Members lose their gating group and the handler is detached before the node
+                    // is removed. This way the removed group raises no further member-mic events
+                    // into GatingGroupManager.
+                    foreach (FVLazyChannelVM itm in group.Model.Members)
+                    {
+                        itm.Model.GatingGroup = null;
+                    }
+
+                    group.GatingGroupMemberMicChangedEvt -= _canvasVM.GatingGroupManager.GatingGroupMemberMicChangedHandler;
+
+                    _canvasVM.Model.Nodes.Remove(item);
+                }
+            });
+
+            return true;
+        }
+    }
+}

@@ -1,0 +1,88 @@
+using BusinessModels;
+using CommonUI.Helpers;
+using CommonUI.Interfaces;
+using CommonUI.Models;
+using CommonUI.ViewModels;
+using WeldeNor;
+using WeldeNor.Constants;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Windows;
+
+namespace CommonUI.BussinessLogic
+{
+    internal class StartUpManager
+    {
+        private CanvasVM _canvasVM;
+
+        private KernelManager KernelManager { get; }
+
+        public StartUpManager(CanvasVM canvasVM)
+        {
+            _canvasVM = canvasVM;
+            KernelManager = BusinessManager.Manager.KrnlManager;
+        }
+
+        /// <summary>
+        /// Builds all nodes from the kernel and lays them out. Positions are set before the nodes
+        /// are assigned to the canvas and before FirstLoad runs.
+        /// </summary>
+        public void Load()
+        {
+            var watch = new Stopwatch();
+
+            watch.Start();
+
+            var lazyNodes = new List<IFVLazyObject>();
+
+            var channels = KernelManager.GetAllAllocatedChannels();
+            double x = 0, y = 0;
+            foreach (var iChannel in channels)
+            {
+                lazyNodes.Add(FVResourceInitializer.CreateChannel((CChannel)iChannel, x, y));
+                // These positions stack 50 apart, but PlaceChannels moves every node whose flow
+                // type has a column. They remain only for the other flow types.
+                y = y + 50;
+            }
+
+            var groups = KernelManager.GetAllocatedGroups();
+            foreach (var cGroup in groups)
+            {
+                var newGroup = FVResourceInitializer.CreateGroup(cGroup, EDataType.Unknown);
+
+                foreach (var member in cGroup.MemberLocationIDs)
+                {
+                    // Members are matched by LocationID against allocated channels, and unmatched
+                    // IDs are skipped. The group's data type ends up as that of the last matched
+                    // member.
+                    var channelObj = channels.FirstOrDefault(c => c.LocationID == member);
+
+                    if (channelObj != null)
+                    {
+                        newGroup.Model.Members.Add(new FVLazyMemberChannelVM(new FVMemberChannelModel((CChannel)channelObj)));
+                        ((FVGroupModel)newGroup.Model).GroupDataType = channelObj.DataType;
+                    }
+                }
+
+                lazyNodes.Add(newGroup);
+            }
+
+            // An extra empty AudioAnalog group is always added after the allocated ones.
+            var tempGroup = FVResourceInitializer.CreateGroup(new CGroup(), EDataType.AudioAnalog);
+
+            lazyNodes.Add(tempGroup);
+
+            // Cast throws if any node is not an FVNodeBaseVM.
+            _canvasVM.LayoutManager.PlaceChannels(lazyNodes.Cast<FVNodeBaseVM>(), new Point(0, 0));
+
+            _canvasVM.Model.Nodes = new System.Collections.ObjectModel.ObservableCollection<IFVLazyObject>(lazyNodes);
+
+            _canvasVM.FirstLoad();
+
+            watch.Stop();
+
+            Debug.WriteLine($"Canvas initialization: start up manaager: {watch.ElapsedMilliseconds} ms");
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace CommonUI
+{
+    public partial class LogViewerModel
+    {
+    }
+}

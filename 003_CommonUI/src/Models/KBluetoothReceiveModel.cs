@@ -1,0 +1,120 @@
+using System;
+using System.ComponentModel;
+
+using BusinessModels;
+using Common.Enumerations;
+using WeldeNor;
+
+
+namespace CommonUI.Models
+{
+	/// <summary>
+	/// Shows a Bluetooth receive channel. Only the selected channel's pre- and post-gain meters are
+	/// followed.
+	/// </summary>
+	public class KBluetoothReceiveModel : ChannelBaseModel
+	{
+		public KBluetoothReceiveModel()
+		{
+
+		}
+
+		/// <summary>
+		/// A channel must be selected when this runs, since the meter handlers are removed from
+		/// SelectedChannel.
+		/// </summary>
+		protected override void Dispose(bool disposing)
+		{
+			((CKBluetoothReceive)SelectedChannel).PreGainMeter.PropertyChanged -= PreGainMeter_PropertyChanged;
+			((CKBluetoothReceive)SelectedChannel).PostGainMeter.PropertyChanged -= PostGainMeter_PropertyChanged;
+			Deactivate();
+
+			base.Dispose(disposing);
+		}
+
+		private void PreGainMeter_PropertyChanged(object sender, PropertyChangedEventArgs e)
+		{
+			if (e.PropertyName == "Level")
+				RaisePropertyChanged("PreGainMeterLevel");
+		}
+
+		private void PostGainMeter_PropertyChanged(object sender, PropertyChangedEventArgs e)
+		{
+			if (e.PropertyName == "Level")
+				RaisePropertyChanged("PostGainMeterLevel");
+		}
+
+		/// <summary>
+		/// The old channel's meters are unsubscribed and switched off before the new channel's are
+		/// switched on. Meter commands are sent only while meters are available and the model is
+		/// active.
+		/// </summary>
+		protected override void SelectedChannelChanged(IChannel oldChannel, IChannel newChannel)
+		{
+			if (oldChannel != null && !(oldChannel.Equals(newChannel)))
+			{
+				((CKBluetoothReceive)oldChannel).PreGainMeter.PropertyChanged -= PreGainMeter_PropertyChanged;
+				((CKBluetoothReceive)oldChannel).PostGainMeter.PropertyChanged -= PostGainMeter_PropertyChanged;
+				if (AreMetersAvailable && IsActive)
+					EnableMeters(false, oldChannel);
+			}
+
+			if (newChannel != null)
+			{
+				((CKBluetoothReceive)newChannel).PreGainMeter.PropertyChanged += PreGainMeter_PropertyChanged;
+				((CKBluetoothReceive)newChannel).PostGainMeter.PropertyChanged += PostGainMeter_PropertyChanged;
+
+				if (AreMetersAvailable && IsActive)
+					EnableMeters(true, newChannel);
+			}
+
+			base.SelectedChannelChanged(oldChannel, newChannel);
+		}
+
+		protected override void EnableMeters(bool enable, IChannel channel)
+		{
+			if (channel == null)
+				throw new ArgumentNullException(nameof(channel));
+
+			// Both meters go in one command, so they switch on or off together.
+			CMeter[] meters = new CMeter[]
+			{
+				new CMeter(((CKBluetoothReceive)channel).PreGainMeter),
+				new CMeter(((CKBluetoothReceive)channel).PostGainMeter)
+			};
+
+			CMeterCmd cmd = new CMeterCmd
+			{
+				Enable = (byte)(enable == true ? 1 : 0),
+				Meter = meters
+			};
+
+			CommandConsumer.SendCommand(cmd);
+		}
+
+		public decimal PreGainMeterLevel
+		{
+			get { return ((CKBluetoothReceive)SelectedChannel).PreGainMeter.Level; }
+		}
+
+		public decimal PostGainMeterLevel
+		{
+			get { return ((CKBluetoothReceive)SelectedChannel).PostGainMeter.Level; }
+		}
+
+		/// <summary>
+		/// Returns null when the parent lookup fails or the parent is not a CKBluetoothDeviceProps.
+		/// SelectedChannel must not be null.
+		/// </summary>
+		public CKBluetoothDeviceProps DeviceProps
+		{
+			get
+			{
+				if (KernelMgr.GetParent(SelectedChannel.LocationID, out object parent) != EErrorCode.KERROR_SUCCESS || !(parent is CKBluetoothDeviceProps))
+					return null;
+				else
+					return (parent) as CKBluetoothDeviceProps;
+			}
+		}
+	}
+}

@@ -1,0 +1,102 @@
+using System;
+using System.ComponentModel;
+
+using BusinessModels;
+using Common.Enumerations;
+using WeldeNor;
+
+
+namespace CommonUI.Models
+{
+	/// <summary>
+	/// Shows a Bluetooth transmit channel. Only the selected channel's post-gain meter is followed.
+	/// </summary>
+	public class KBluetoothTransmitModel : ChannelBaseModel
+	{
+		public KBluetoothTransmitModel()
+		{
+
+		}
+
+		/// <summary>
+		/// A channel must be selected when this runs, since the handler is removed from
+		/// SelectedChannel.
+		/// </summary>
+		protected override void Dispose(bool disposing)
+		{
+			((CKBluetoothTransmit)SelectedChannel).PostGainMeter.PropertyChanged -= PostGainMeter_PropertyChanged;
+			Deactivate();
+
+			base.Dispose(disposing);
+		}
+
+		private void PostGainMeter_PropertyChanged(object sender, PropertyChangedEventArgs e)
+		{
+			if (e.PropertyName == "Level")
+				RaisePropertyChanged("PostGainMeterLevel");
+		}
+
+		/// <summary>
+		/// The old channel's meter is unsubscribed and switched off before the new one is switched
+		/// on. Meter commands are sent only while meters are available and the model is active.
+		/// </summary>
+		protected override void SelectedChannelChanged(IChannel oldChannel, IChannel newChannel)
+		{
+			if (oldChannel != null && !(oldChannel.Equals(newChannel)))
+			{
+				((CKBluetoothTransmit)oldChannel).PostGainMeter.PropertyChanged -= PostGainMeter_PropertyChanged;
+				if (AreMetersAvailable && IsActive)
+					EnableMeters(false, oldChannel);
+			}
+
+			if (newChannel != null)
+			{
+				((CKBluetoothTransmit)newChannel).PostGainMeter.PropertyChanged += PostGainMeter_PropertyChanged;
+
+				if (AreMetersAvailable && IsActive)
+					EnableMeters(true, newChannel);
+			}
+
+			base.SelectedChannelChanged(oldChannel, newChannel);
+		}
+
+		protected override void EnableMeters(bool enable, IChannel channel)
+		{
+			if (channel == null)
+				throw new ArgumentNullException(nameof(channel));
+
+			CMeter[] meters = new CMeter[]
+			{
+				new CMeter(((CKBluetoothTransmit)channel).PostGainMeter)
+			};
+
+			CMeterCmd cmd = new CMeterCmd
+			{
+				Enable = (byte)(enable == true ? 1 : 0),
+				Meter = meters
+			};
+
+			CommandConsumer.SendCommand(cmd);
+		}
+
+		public decimal PostGainMeterLevel
+		{
+			get { return ((CKBluetoothTransmit)SelectedChannel).PostGainMeter.Level; }
+		}
+
+		/// <summary>
+		/// Returns null when the parent lookup fails or the parent is not a CKBluetoothDeviceProps.
+		/// SelectedChannel must not be null.
+		/// </summary>
+		public CKBluetoothDeviceProps DeviceProps
+		{
+			get
+			{
+				if (KernelMgr.GetParent(SelectedChannel.LocationID, out object parent) != EErrorCode.KERROR_SUCCESS || !(parent is CKBluetoothDeviceProps))
+					return null;
+				else
+					return (parent) as CKBluetoothDeviceProps;
+			}
+		}
+	}
+}

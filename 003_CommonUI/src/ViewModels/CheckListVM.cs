@@ -1,0 +1,154 @@
+using System.Collections.Generic;
+using CommonUI.Helpers;
+using CommonUI.Models;
+using System.Linq;
+using System.Windows.Input;
+
+namespace CommonUI.ViewModels
+{
+    /// <summary>
+    /// Owns the checklist model and exposes its top-level items as a list. It adds a
+    /// collapse/expand toggle and an optional mode that keeps only one section expanded.
+    /// </summary>
+    public class CheckListVM : ViewModelSupport.ViewModelBase
+    {
+        #region Private Fields
+
+        private IList<CheckListItemVM> checkListItems;
+        private bool oneSectionExpandedMode;
+        private ICommand collapseToggleAllCommand;
+
+        #endregion Private Fields
+
+        #region Constructors
+
+        /// <summary>
+        /// Ctor of CheckListVM.
+        /// </summary>
+        public CheckListVM()
+        {
+            CheckListModel = new CheckListModel();
+        }
+
+        #endregion Constructors
+
+        #region Public Properties
+
+        public CheckListModel CheckListModel { get; }
+
+        /// <summary>
+        /// A flat list of all checklist items.
+        /// </summary>
+        public IList<CheckListItemVM> CheckListItems
+        {
+            get
+            {
+                if (checkListItems == null)
+                {
+                    // Built once; items added to CheckListItemModels later are not reflected.
+                    checkListItems = new List<CheckListItemVM>();
+                    foreach (var itemModel in CheckListModel.CheckListItemModels)
+                    {
+                        checkListItems.Add(new CheckListItemVM(itemModel));
+                    }
+                }
+
+                return checkListItems;
+            }
+        }
+
+        /// <summary>
+        /// OneSectionExpandedMode.
+        /// </summary>
+        public bool OneSectionExpandedMode
+        {
+            get
+            {
+                return oneSectionExpandedMode;
+            }
+
+            set
+            {
+                // Raises on every set, even if unchanged. Only switching the mode on enforces a
+                // single expanded section; switching it off leaves expansion as it is.
+                oneSectionExpandedMode = value;
+                RaisePropertyChanged();
+                if (oneSectionExpandedMode)
+                {
+                    HandleOneSectionFlag();
+                }
+            }
+        }
+
+        /// <summary>
+        /// CollapseToggleAll applicable.
+        /// </summary>
+        public bool IsCollapseAllApplicable
+        {
+            get
+            {
+                // Looks only at top-level items; expanded children do not count.
+                return CheckListItems.Any(x => x.IsExpanded);
+            }
+        }
+
+        /// <summary>
+        /// CollapseToggleAll command.
+        /// </summary>
+        public ICommand CollapseToggleAllCommand
+        {
+            get
+            {
+                if (collapseToggleAllCommand == null)
+                {
+                    collapseToggleAllCommand = new RelayCommand(
+                        (param) =>
+                        {
+                            ExecuteCollapseAllCommand(param);
+                        });
+                }
+
+                return collapseToggleAllCommand;
+            }
+        }
+
+        #endregion Public Properties
+
+        #region Private Methods
+
+        private void ExecuteCollapseAllCommand(object param)
+        {
+            // Touches only the first item. If any item is expanded, the first one is collapsed;
+            // otherwise the first one is expanded. First() throws on an empty list.
+            if (IsCollapseAllApplicable)
+            {
+                CheckListItems.First().IsExpanded = false;
+            }
+            else
+            {
+                CheckListItems.First().IsExpanded = true;
+            }
+        }
+
+        private void HandleOneSectionFlag()
+        {
+            // Keeps the first expanded item in list order and collapses the rest. If none is
+            // expanded, the first item is opened, and First() throws when the list is empty.
+            var itemToExpand = CheckListItems.Where(x => x.IsExpanded).FirstOrDefault();
+            if (itemToExpand != null)
+            {
+                // Runs in parallel, so IsExpanded setters and their notifications can run off the
+                // calling thread. The kept item is collapsed here and re-expanded below, which
+                // raises two notifications.
+                CheckListItems.AsParallel().ForAll(x => x.IsExpanded = false);
+                itemToExpand.IsExpanded = true;
+            }
+            else
+            {
+                CheckListItems.First().IsExpanded = true;
+            }
+        }
+
+        #endregion Private Methods
+    }
+}

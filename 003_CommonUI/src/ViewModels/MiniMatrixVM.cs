@@ -1,0 +1,31 @@
+using System.Collections.Generic;
+
+using CommonUI.Helpers;
+
+using WeldeNor;
+
+using ViewModelSupport;
+
+namespace CommonUI.ViewModels
+{
+    /// <summary>
+    /// Hosts a MatrixVM built from the given config and channel locations under a fixed title
+    /// string.
+    /// </summary>
+    public class MiniMatrixVM : ViewModelBase
+    {
+        public MiniMatrixVM(CConfig activeConfig, IList<CLocationID> channelsLocation)
+        {
+            MatrixVM = new MatrixVM(activeConfig, channelsLocation);
+
+            // EnterView runs in the constructor, so the matrix is already entered before any view
+            // binds to it.
+            MatrixVM.EnterView(); //needed to enforce crosspoint
+
+            Title = "Goblin";
+        }
+
+        public MatrixVM MatrixVM { get; }
+        public string Title { get; }
+    }
+}

@@ -1,0 +1,17 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace CommonUI.Views
+{
+    /// <summary>
+    /// Interaction logic for AgcUC.xaml
+    /// </summary>
+    public partial class AgcUC : UserControl
+    {
+        public AgcUC()
+        {
+            // Must run before any named XAML element, such as gainControlMaxGain, is used.
+            InitializeComponent();
+        }
+    }
+}

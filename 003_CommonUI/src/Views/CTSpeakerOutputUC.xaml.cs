@@ -1,0 +1,22 @@
+using System.Windows;
+using System.Windows.Controls;
+using C1.XAP.Common.DragDrop;
+using CommonUI.Common;
+
+using CommonUI.Model;
+using BusinessModels;
+
+namespace CommonUI.Views
+{
+    /// <summary>
+    /// Interaction logic for CTSpeakerOutputUC.xaml
+    /// </summary>
+    public partial class CTSpeakerOutputUC : UserControl
+    {
+        public CTSpeakerOutputUC()
+        {
+            // Named elements such as gainControl and both meters stay null until this call runs.
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using DataModels.DataModels.Channels;
+using C1.Logger;
+using BusinessModels.TuningWizard;
+using BusinessModels.AudioSubChannel;
+using Common.AudioChannel;
+using System.Windows.Controls.Primitives;
+
+namespace CommonUI.Views
+{
+    /// <summary>
+    /// Interaction logic for HuddleOutputUC.xaml
+    /// </summary>
+    public partial class HuddleOutputUC  
+    {
+        /// <summary>
+        /// Initializes a new instance of the HuddleOutputUC class
+        /// </summary>
+        public HuddleOutputUC()
+        {
+            // Must run before any named element is touched, since it creates them from XAML.
+            InitializeComponent();
+        }
+    }
+}

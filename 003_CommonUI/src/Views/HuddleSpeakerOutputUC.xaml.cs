@@ -1,0 +1,23 @@
+using DataModels.DataModels.Channels;
+using C1.Logger;
+using BusinessModels.TuningWizard;
+using BusinessModels.AudioSubChannel;
+using Common.AudioChannel;
+using System.Windows.Controls.Primitives;
+
+namespace CommonUI.Views
+{
+    /// <summary>
+    /// Interaction logic for HuddleSpeakerOutputUC.xaml
+    /// </summary>
+    public partial class HuddleSpeakerOutputUC  
+    {
+        /// <summary>
+        /// The base type is declared by the root element in the XAML file.
+        /// </summary>
+        public HuddleSpeakerOutputUC()
+        {
+            InitializeComponent();
+        }
+    }
+}

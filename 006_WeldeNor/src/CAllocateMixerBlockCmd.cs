@@ -1,0 +1,547 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.ComponentModel;
+using System.Globalization;
+using System.Xml.Serialization;
+using System.Xml.Schema;
+using System.Xml.Linq;
+
+namespace WeldeNor
+{
+    /// <summary>
+    /// Validated, notifying C# class to hold a generated structure.
+    /// </summary>
+    public class CAllocateMixerBlockCmd : CBaseObject, ICmd, INotifyPropertyChanged
+    {
+        /// <summary>
+        /// Constructor for a command with empty Message, false flags and a MixerBlock reset to its
+        /// own defaults; nothing is written to XML here.
+        /// </summary>
+        public CAllocateMixerBlockCmd() : base()
+        {
+            // Initialize strings.
+            this.Message = System.String.Empty;
+
+            // Set default values.
+            this.SetDefaultValues();
+        }
+
+        /// <summary>
+        /// Create a new CAllocateMixerBlockCmd object that contains all the same values.
+        /// </summary>
+        /// <param name="allocatemixerblockcmd">CAllocateMixerBlockCmd object to copy from.</param>
+        public CAllocateMixerBlockCmd(CAllocateMixerBlockCmd allocatemixerblockcmd) : this()
+        {
+            // Runs after this() has set defaults, so fields the source cannot pass through the
+            // setters keep their default values.
+            this.SetValues(allocatemixerblockcmd);
+        }
+
+        /// <summary>
+        /// Create a CAllocateMixerBlockCmd and write it to an XML element.
+        /// </summary>
+        /// <param name="rootNode">The XML element to add this CAllocateMixerBlockCmd to.</param>
+        /// <param name="name">The base name to use for this XML element.</param>
+        public CAllocateMixerBlockCmd(ref XElement rootNode, string name = "") : this()
+        {
+            // The return value of ToXml is dropped, so a null rootNode or a failed write leaves no
+            // element and raises no error.
+            this.ToXml(ref rootNode, name);
+        }
+
+        private bool _SuccessStatus;
+        /// <summary>
+        /// The SuccessStatus indicates a successful (True) message result or an unsuccessful (False) message result.
+        /// </summary>
+        public virtual bool SuccessStatus
+        {
+            get
+            {
+                return this._SuccessStatus;
+            }
+            set
+            {
+                // Assigning the current value does nothing and raises no change notice.
+                if(value != this._SuccessStatus)
+                {
+                    bool temp = value;
+                    if(IsValidSuccessStatus(temp))
+                    {
+                        this._SuccessStatus = temp;
+                    }
+                    // The notice fires even when validation rejected the value and the field kept
+                    // its old value.
+                    OnPropertyChanged("SuccessStatus");
+                }
+            }
+        }
+
+        private string _Message;
+        /// <summary>
+        /// The Message is a readable string containing additional details for the result.
+        /// </summary>
+        public virtual string Message
+        {
+            get
+            {
+                return this._Message;
+            }
+            set
+            {
+                // A rejected Message, such as null or one over 256 characters, keeps the old text
+                // but still raises the change notice.
+                if(value != this._Message)
+                {
+                    string temp = value;
+                    if(IsValidMessage(temp))
+                    {
+                        this._Message = temp;
+                    }
+                    OnPropertyChanged("Message");
+                }
+            }
+        }
+
+        private bool _Boomeranged;
+        /// <summary>
+        /// This flag is used to indicate the receiving server could not process the command. It is set to true and returned to the sender so they know their command was not processed successfully. If false, they should still expect back another command reporting the success or failure of their command.
+        /// </summary>
+        public virtual bool Boomeranged
+        {
+            get
+            {
+                return this._Boomeranged;
+            }
+            set
+            {
+                if(value != this._Boomeranged)
+                {
+                    bool temp = value;
+                    if(IsValidBoomeranged(temp))
+                    {
+                        this._Boomeranged = temp;
+                    }
+                    OnPropertyChanged("Boomeranged");
+                }
+            }
+        }
+
+        /// <summary>
+        /// Always created with the object, so SetDefaultValues, SetValues, Equals and
+        /// MixerBlockEquals can call into it directly; the setter itself accepts null.
+        /// </summary>
+        private CMixerBlock _MixerBlock = new CMixerBlock();
+        /// <summary>
+        /// The MixerBlock holds the DMS Mixer Block Channel Number (aka DMSHandle) and Source Number.
+        /// </summary>
+        public CMixerBlock MixerBlock 
+        {
+            get
+            {
+                return this._MixerBlock;
+            }
+            set
+            {
+                // No validation and no equality check: the reference is replaced and a notice is
+                // raised every time, even for the same object.
+                this._MixerBlock = value;
+                this.OnPropertyChanged("MixerBlock");
+            }
+        }
+
+        /// <summary>
+        /// Set private members to default values.
+        /// </summary>
+        public override void SetDefaultValues()
+        {
+            // Base defaults go first so these fields finish at the values set here.
+            base.SetDefaultValues();
+            this.SuccessStatus = (bool)false;
+            this.Message = (string)"";
+            this.Boomeranged = (bool)false;
+            // The existing MixerBlock instance is reset in place rather than replaced, so outside
+            // references to it stay live.
+            this.MixerBlock.SetDefaultValues();
+        }
+
+        /// <summary>
+        /// Set values of passed CAllocateMixerBlockCmd object.
+        /// </summary>
+        /// <param name="obj">CAllocateMixerBlockCmd object to copy from.</param>
+        public override void SetValues(CBaseObject obj)
+        {
+            // Any other type, null included, is ignored without an error and leaves this object
+            // unchanged.
+            if(!(obj is CAllocateMixerBlockCmd allocatemixerblockcmd))
+            {
+                return;
+            }
+
+            base.SetValues(allocatemixerblockcmd);
+
+            this.SuccessStatus = allocatemixerblockcmd.SuccessStatus;
+            this.Message = allocatemixerblockcmd.Message;
+            this.Boomeranged = allocatemixerblockcmd.Boomeranged;
+            // Values are copied into this object's own MixerBlock, so the copy never shares that
+            // instance with the source.
+            this.MixerBlock.SetValues(allocatemixerblockcmd.MixerBlock);
+        }
+
+        /// <summary>
+        /// Check equality of this and another CAllocateMixerBlockCmd object.
+        ///  
+        /// Does not compare unknown elements.
+        ///  
+        /// Note: This should be overriden in a partial file, or changes will be lost!
+        /// </summary>
+        /// <param name="other">CAllocateMixerBlockCmd object to check equality for.</param>
+        /// <returns>True if equal, False if not.</returns>
+        public override bool Equals(object other)
+        {
+            if(!(other is CAllocateMixerBlockCmd allocatemixerblockcmd))
+            {
+                return false;
+            }
+
+            // Base fields must match before the fields of this class are compared.
+            if(!base.Equals(other))
+            {
+                return false;
+            }
+
+            // Check if all currently used properties are equal.
+            if(this.SuccessStatus != allocatemixerblockcmd.SuccessStatus) 
+            {
+                return false;
+            }
+            if(this.Message != allocatemixerblockcmd.Message) 
+            {
+                return false;
+            }
+            if(this.Boomeranged != allocatemixerblockcmd.Boomeranged) 
+            {
+                return false;
+            }
+            // Both MixerBlock references are dereferenced here, so a null MixerBlock on this side
+            // throws.
+            if(!this.MixerBlock.Equals(allocatemixerblockcmd.MixerBlock)) 
+            {
+                return false;
+            }
+
+            return true;
+        }
+
+        /// <summary>
+        /// Get hash code of a CAllocateMixerBlockCmd object.
+        ///  
+        /// Note: This should be overriden in a partial file, or changes will be lost!
+        /// </summary>
+        /// <returns>Hashcode of this CAllocateMixerBlockCmd object.</returns>
+        public override int GetHashCode()
+        {
+            // Only base state goes into the hash; since Equals also requires base equality, equal
+            // objects still give equal hashes.
+            return base.GetHashCode();
+        }
+
+        public override bool IsValid()
+        {
+			// Checks are joined with OR, so the result is true as soon as any one check passes;
+			// the boolean checks here always pass.
+			return base.IsValid() || 
+                CAllocateMixerBlockCmd.IsValidSuccessStatus(this.SuccessStatus) || 
+                CAllocateMixerBlockCmd.IsValidMessage(this.Message) || 
+                CAllocateMixerBlockCmd.IsValidBoomeranged(this.Boomeranged);
+        }
+
+        /// <summary>
+        /// Return a new CAllocateMixerBlockCmd with the exact same values as this one!
+        /// </summary>
+        /// <returns>New CAllocateMixerBlockCmd object.</returns>
+        public ICmd Clone()
+        {
+            return new CAllocateMixerBlockCmd(this);
+        }
+
+        /// <summary>
+        /// Return the Payload Type of this command.
+        /// </summary>
+        public Constants.EPayloadType PayloadType {
+            get
+            {
+                return Constants.EPayloadType.AllocateMixerBlockCmd;
+            }
+        }
+
+        /// <summary>
+        /// Write an XML element for this CAllocateMixerBlockCmd object.
+        ///  
+        /// Note: This should be overriden in a partial file, or changes will be lost!
+        /// </summary>
+        /// <param name="rootNode">The XML document root node to add our node to.</param>
+        /// <param name="name">The base name to use for this XML element.</param>
+        /// <param name="index">Written as the XmlArrayIndex attribute.</param>
+        /// <returns>True if successful, False if not.</returns>
+        public override bool ToXml(ref XElement rootNode, string name = "", uint index = 0)
+        {
+            if(rootNode == null)
+            {
+                return false;
+            }
+
+            try
+            {
+                // With a name prefix the element is named, for example,
+                // "MixerBlock_AllocateMixerBlockCmd"; FromXml matches children on names of this
+                // form.
+                string rootName = string.IsNullOrEmpty(name) ? "AllocateMixerBlockCmd" : name + "_AllocateMixerBlockCmd";
+                XElement xelm = new XElement(rootName);
+                xelm.SetAttributeValue("XmlArrayIndex", index);
+
+                // Serialize base type.
+                bool success = base.ToXml(ref xelm);
+                // On failure nothing has been added to rootNode yet, because xelm is attached only
+                // at the end.
+                if(!success)
+                {
+                    return success;
+                }
+
+                // Write all primitive properties.
+                xelm.SetAttributeValue("SuccessStatus", this.SuccessStatus);
+                xelm.SetAttributeValue("Message", this.Message);
+                xelm.SetAttributeValue("Boomeranged", this.Boomeranged);
+
+                // Save any unknown attributes to continue round-trip.
+                foreach(XAttribute xa in this._UnknownAttributes)
+                {
+                    // Set after the known attributes, so an unknown attribute that has the same
+                    // name overwrites the value written for it.
+                    xelm.SetAttributeValue(xa.Name, xa.Value);
+                }
+
+                // Write structs and classes.
+                if (this.MixerBlock != null)
+                {
+                    // Written as a child element named "MixerBlock_MixerBlock"; FromXml accepts
+                    // both that name and plain "MixerBlock".
+                    success = this.MixerBlock.ToXml(ref xelm, "MixerBlock");
+                    if(!success)
+                    {
+                        return success;
+                    }
+                }
+
+                // Save any unknown elements to continue round-trip.
+                foreach(XElement xe in this._UnknownNodes)
+                {
+                    // Stored nodes are added again as they are, so a later FromXml reads them back
+                    // into the unknown list.
+                    xelm.Add(xe);
+                }
+                // Attached only after every part has been written successfully, so a failure never
+                // leaves half an element in rootNode.
+                rootNode.Add(xelm);
+            }
+            catch (System.ArgumentException)
+            {
+                // An invalid XML name, for example from the name argument, shows up here as a
+                // false result rather than an exception.
+                return false;
+            }
+
+            return true;
+        }
+
+        /// <summary>
+        /// Populate this CAllocateMixerBlockCmd object from an XML element.
+        ///  
+        /// Note: This should be overriden in a partial file, or changes will be lost!
+        /// </summary>
+        /// <param name="rootNode">The XML element to load CAllocateMixerBlockCmd from.</param>
+        /// <param name="name">The base name to use for this XML element.</param>
+        /// <param name="isCopy">If True, this is a copy function, so skip IDs.</param>
+        /// <param name="sendNotifications">If False, this is not sending notifications.</param>
+        /// <returns></returns>
+        public override bool FromXml(XElement rootNode, string name = "", bool isCopy = false, bool sendNotifications = true)
+        {
+            // Called before the null check, so it runs even when rootNode is null.
+            Constants.InitPropertyTypeMapping();
+
+			if(rootNode == null)
+			{
+				return false;
+			}
+
+            bool success = true;
+
+			// Leftovers from an earlier load are removed, so each read keeps only the unknowns
+			// from this element.
+			this._UnknownAttributes.Clear();
+			this._UnknownNodes.Clear();
+
+			if(!sendNotifications)
+			{
+				// Per-property notices are muted while loading; the flag is turned back on at the
+				// end of this method.
+				this._SendNotification = false;
+			}
+
+            // Read attributes.
+			foreach (XAttribute attribute in rootNode.Attributes())
+			{
+				switch(attribute.Name.LocalName)
+				{
+					case "SuccessStatus":
+						// Empty or whitespace values are skipped, so the current value is kept;
+						// IsNullOrWhiteSpace alone already covers the empty case.
+						if(string.IsNullOrEmpty(attribute.Value) || string.IsNullOrWhiteSpace(attribute.Value) == true) 
+						{
+							break;
+						}
+						// Text that does not parse as a Boolean throws FormatException; nothing
+						// catches it, and notifications stay muted.
+						this.SuccessStatus = Convert.ToBoolean(attribute.Value, new CultureInfo("en-US"));
+						break;
+					case "Message":
+						if(string.IsNullOrEmpty(attribute.Value) || string.IsNullOrWhiteSpace(attribute.Value) == true) 
+						{
+							break;
+						}
+						// The blank check above means an empty Message in the XML never clears
+						// text that is already set.
+						this.Message = Convert.ToString(attribute.Value, new CultureInfo("en-US"));
+						break;
+					case "Boomeranged":
+						if(string.IsNullOrEmpty(attribute.Value) || string.IsNullOrWhiteSpace(attribute.Value) == true) 
+						{
+							break;
+						}
+						this.Boomeranged = Convert.ToBoolean(attribute.Value, new CultureInfo("en-US"));
+						break;
+					case "XmlArrayIndex":
+						if(string.IsNullOrEmpty(attribute.Value) || string.IsNullOrWhiteSpace(attribute.Value) == true) 
+						{
+							break;
+						}
+						// The index is parsed only to check its format and then dropped; a value
+						// that is not a number still throws.
+						Convert.ToUInt32(attribute.Value, new CultureInfo("en-US"));
+						break;
+					default:
+						// The attribute is kept so ToXml can write it back out.
+						this._UnknownAttributes.Add(attribute);
+						break;
+				}
+			}
+
+            System.Collections.Generic.IEnumerable<XElement> elms = rootNode.Nodes().OfType<XElement>();
+
+			// Read structs and classes.
+			foreach (XElement xelm in elms)
+			{
+				switch(xelm.Name.LocalName)
+				{
+                    // Accept leaf node names regardless of what they say they are.
+                    case "":
+                    // Children with these names are loaded as base-class data.
+                    case "_":
+                        success = base.FromXml(xelm, "", isCopy, sendNotifications);
+                        if(!success)
+                        {
+                            // Returns at once, so notifications stay muted if sendNotifications
+                            // was false.
+                            return success;
+                        }
+                        break;
+					case "MixerBlock":
+					case "MixerBlock_MixerBlock":
+						// Loaded into the existing MixerBlock instance, which keeps any outside
+						// references to it valid.
+						success = this.MixerBlock.FromXml(xelm, "", isCopy, sendNotifications);
+						if(!success)
+						{
+							return success;
+						}
+						break;
+					case "BaseObject":
+					case "BaseObject_BaseObject":
+						success = base.FromXml(xelm, "", isCopy, sendNotifications);
+						if(!success)
+						{
+							return success;
+						}
+						break;
+					default:
+						this._UnknownNodes.Add(xelm);
+						break;
+				}
+			}
+
+			// For efficiency, only send one OnPropertyChanged event for the CAllocateMixerBlockCmd object, not one per property.
+			if(!sendNotifications)
+			{
+				// Notices come back on, and one notice named after the class replaces the
+				// per-property notices that were muted.
+				this._SendNotification = true;
+				this.OnPropertyChanged("CAllocateMixerBlockCmd");
+			}
+
+            return success;
+        }
+
+        protected static bool IsValidSuccessStatus(bool successstatus)
+        {
+			bool isValid = true;
+			// A bool can only be true or false, so this always returns true.
+			if(successstatus != false)
+			{
+				if(successstatus != true)
+				{
+					isValid = false;
+				}
+			}
+            return isValid;
+        }
+
+        protected static bool IsValidMessage(string message)
+        {
+			bool isValid = true;
+			// Null is rejected; 0 to 256 characters are accepted. Length is never negative, so
+			// that test never fails.
+			if(message == null || message.Length < 0 || message.Length > 256)
+			{
+				isValid = false;
+			}
+            return isValid;
+        }
+
+        protected static bool IsValidBoomeranged(bool boomeranged)
+        {
+			bool isValid = true;
+			if(boomeranged != false)
+			{
+				if(boomeranged != true)
+				{
+					isValid = false;
+				}
+			}
+            return isValid;
+        }
+
+		// Methods for read-only properties of aggregated types.
+
+        /// <summary>
+        /// Check equality of MixerBlock in this and another CAllocateMixerBlockCmd object.
+        /// </summary>
+        /// <param name="other">CMixerBlock object to check equality for.</param>
+        /// <returns>True if equal, False if not.</returns>
+		public bool MixerBlockEquals(CMixerBlock other)
+		{
+			// Forwards to CMixerBlock.Equals with the argument as given.
+			return this.MixerBlock.Equals(other);
+		}
+    }
+}

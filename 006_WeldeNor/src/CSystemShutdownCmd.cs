@@ -1,0 +1,358 @@
+using System.Globalization;
+using System.ComponentModel;
+using System.Xml.Linq;
+using System;
+namespace WeldeNor
+{
+	/// <summary>
+	/// Command message for a system shutdown request. Holds a success flag, a text message of at
+	/// most 256 characters and a flag for whether it was echoed back.
+	/// </summary>
+	public class CSystemShutdownCmd : CBaseObject, ICmd, INotifyPropertyChanged 
+	{
+		public CSystemShutdownCmd()
+		{
+			Message = string.Empty;
+			SetDefaultValues();
+		}
+
+		public CSystemShutdownCmd(CSystemShutdownCmd systemshutdowncmd) : this()
+		{
+			SetValues(systemshutdowncmd);
+		}
+
+		/// <summary>
+		/// Writes this new default-valued object as a child of rootNode; it does not read from
+		/// rootNode.
+		/// </summary>
+		public CSystemShutdownCmd(ref XElement rootNode, string name="") : this()
+		{
+			ToXml(ref rootNode, name, 0);		
+		} 
+
+		private bool _SuccessStatus;
+		public virtual bool SuccessStatus
+		{
+			get { return _SuccessStatus; }
+			set
+			{
+				if (value == _SuccessStatus) return;
+
+				bool newValue = value;
+				if (IsValidSuccessStatus(newValue))
+				{
+					_SuccessStatus = newValue;
+					
+				}
+				OnPropertyChanged(nameof(SuccessStatus));
+			}
+		}
+
+		private string _Message;
+		public virtual string Message
+		{
+			get { return _Message; }
+			set
+			{
+				// A null or over-long message keeps the old value, yet PropertyChanged still fires
+				// below.
+				if (value == _Message) return;
+
+				string newValue = value;
+				if (IsValidMessage(newValue))
+				{
+					_Message = newValue;
+					
+				}
+				OnPropertyChanged(nameof(Message));
+			}
+		}
+
+		private bool _Boomeranged;
+		public virtual bool Boomeranged
+		{
+			get { return _Boomeranged; }
+			set
+			{
+				if (value == _Boomeranged) return;
+
+				bool newValue = value;
+				if (IsValidBoomeranged(newValue))
+				{
+					_Boomeranged = newValue;
+					
+				}
+				OnPropertyChanged(nameof(Boomeranged));
+			}
+		}
+
+				
+		public override void SetDefaultValues()
+		{
+			base.SetDefaultValues();
+			SuccessStatus = false;
+			Message = "";
+			Boomeranged = false;
+			
+		}
+
+		/// <summary>
+		/// A null argument or one of another type is ignored and leaves this object unchanged.
+		/// </summary>
+		public override void SetValues(CBaseObject obj)
+		{
+			if (obj == null) return;
+            CSystemShutdownCmd systemshutdowncmd = obj as CSystemShutdownCmd;
+            if (systemshutdowncmd == null) return;
+			base.SetValues(systemshutdowncmd);
+			SuccessStatus = systemshutdowncmd.SuccessStatus;
+			Message = systemshutdowncmd.Message;
+			Boomeranged = systemshutdowncmd.Boomeranged;
+		}		
+
+		public override bool Equals(object other)
+		{
+			CSystemShutdownCmd client = other as CSystemShutdownCmd;
+            return client != null &&
+				base.Equals(other) && 
+				this.SuccessStatus == client.SuccessStatus &&
+				this.Message == client.Message &&
+				this.Boomeranged == client.Boomeranged;
+		}		
+
+		/// <summary>
+		/// Only base state goes into the hash; equal objects still hash the same.
+		/// </summary>
+		public override int GetHashCode()
+		{
+			return base.GetHashCode();
+		}		
+
+		/// <summary>
+		/// The checks are joined with OR, so this is true when any single check passes.
+		/// </summary>
+		public override bool IsValid()
+		{
+			return
+				base.IsValid() || 
+				IsValidSuccessStatus(this.SuccessStatus) ||
+				IsValidMessage(this.Message) ||
+				IsValidBoomeranged(this.Boomeranged);				
+		}
+
+		public ICmd Clone()
+		{
+            return new CSystemShutdownCmd(this);
+		}
+
+		public Constants.EPayloadType PayloadType
+		{
+			get
+			{
+				return Constants.EPayloadType.SystemShutdownCmd;				
+			}
+		}
+
+		public override bool ToXml(ref XElement rootNode, string name="", uint index=0)
+		{
+			if (rootNode == null) return false;
+			
+			bool retVal = false;
+			try
+			{
+				// With a name prefix the element becomes "<name>_SystemShutdownCmd", e.g.
+				// "Main_SystemShutdownCmd".
+				XElement systemshutdowncmdElement = new XElement( string.IsNullOrEmpty(name) ? "SystemShutdownCmd" : name + "_SystemShutdownCmd");
+     			systemshutdowncmdElement.SetAttributeValue("XmlArrayIndex", index);
+				// If the base fails to write, the element is never added to rootNode.
+				retVal = base.ToXml(ref systemshutdowncmdElement);
+				if (!retVal) return retVal;
+				
+				
+				systemshutdowncmdElement.SetAttributeValue( "SuccessStatus", SuccessStatus);		
+				systemshutdowncmdElement.SetAttributeValue( "Message", Message);		
+				systemshutdowncmdElement.SetAttributeValue( "Boomeranged", Boomeranged);		
+				
+				// Add any unknown attributes that has been collected
+				foreach (XAttribute unknownAttribute in _UnknownAttributes)
+				{
+					// Unknown attributes are written after the known ones, so one with a known
+					// name would overwrite it.
+					systemshutdowncmdElement.SetAttributeValue(unknownAttribute.Name, unknownAttribute.Value);
+				}
+
+				// Add any unknown elements that has been collected
+				foreach (XElement unknownElement in _UnknownNodes)
+				{
+					systemshutdowncmdElement.Add(unknownElement);
+				}
+    			rootNode.Add(systemshutdowncmdElement);
+			}
+			catch (ArgumentException)
+			{
+				retVal = false;
+			}
+			return retVal;
+
+		}
+		public override bool FromXml(XElement rootNode, string name="", bool isCopy=false, bool sendNotifications=true)
+		{
+			// Called before the null check, so the mapping is initialised even for a null node.
+			Constants.InitPropertyTypeMapping();
+			if (rootNode == null) return false;
+
+			bool retVal = true;
+			// Unknown content from an earlier read is dropped so it is not written out twice.
+			_UnknownAttributes.Clear();
+			_UnknownNodes.Clear();
+
+			if (sendNotifications == false)
+			{
+				// Per-property notifications are held back until the whole node has been read.
+				_SendNotification = false;
+				
+			}
+			
+			foreach (XAttribute attribute in rootNode.Attributes())
+			{
+				switch (attribute.Name.LocalName)
+				{
+					case "SuccessStatus":
+						// Empty or whitespace values keep the current field value instead of
+						// failing to parse.
+						if (string.IsNullOrEmpty(attribute.Value) || string.IsNullOrWhiteSpace(attribute.Value))
+						{
+						}
+						else
+						{
+							// Text other than "True" or "False" throws FormatException, which
+							// leaves this method.
+							SuccessStatus = Convert.ToBoolean(attribute.Value, new System.Globalization.CultureInfo("en-US"));
+						}
+						break;
+								
+					case "Message":
+						if (string.IsNullOrEmpty(attribute.Value) || string.IsNullOrWhiteSpace(attribute.Value))
+						{
+						}
+						else
+						{
+							Message = Convert.ToString(attribute.Value, new System.Globalization.CultureInfo("en-US"));
+						}
+						break;
+								
+					case "Boomeranged":
+						if (string.IsNullOrEmpty(attribute.Value) || string.IsNullOrWhiteSpace(attribute.Value))
+						{
+						}
+						else
+						{
+							Boomeranged = Convert.ToBoolean(attribute.Value, new System.Globalization.CultureInfo("en-US"));
+						}
+						break;
+					
+					case "XmlArrayIndex":
+			              
+			             if (string.IsNullOrEmpty(attribute.Value) || string.IsNullOrWhiteSpace(attribute.Value))
+			             {        
+							// No content to store.
+			             }
+			             else
+			             {
+							// The index is parsed, which throws on bad text, but the result is not
+							// stored.
+							Convert.ToUInt32(attribute.Value, new System.Globalization.CultureInfo("en-US"));
+			             }
+			             break;
+			             					
+
+					default:
+						// Collect unknown attributes. Do not deserialize these.
+						_UnknownAttributes.Add(attribute);
+						break;
+				}
+			}	
+			
+			// Nodes() includes text and comment nodes, and casting them to XElement throws
+			// InvalidCastException.
+			foreach (XElement element in rootNode.Nodes())
+			{
+				switch(element.Name.LocalName)
+				{								
+					case "":
+					case "_":
+						// A failed base read returns at once, before notifications are turned back
+						// on.
+						retVal = base.FromXml(element, "", isCopy, sendNotifications);
+						if (!retVal) return retVal;
+						break;						
+					case "BaseObject":
+					case "BaseObject_BaseObject":
+						retVal = base.FromXml(element, "", isCopy, sendNotifications);
+						if (!retVal) return retVal;
+						break;						
+					default:
+						// Collect unknown elements. Do not deserialize these. 
+						_UnknownNodes.Add(element);
+						break;
+				}
+			}
+
+			if (sendNotifications == false)
+			{
+				_SendNotification = true;
+				// A single notification, using the class name, stands in for the ones held back
+				// above.
+				OnPropertyChanged(nameof(CSystemShutdownCmd));		
+			}
+			return retVal;
+		}
+
+		/// <summary>
+		/// Both values are accepted, so the setter always stores any value that differs.
+		/// </summary>
+		protected static bool IsValidSuccessStatus(bool successstatus) 
+		{ 
+			bool retVal = true;
+		
+			if (successstatus == false)
+			{
+				if (successstatus != false)
+				{
+					retVal = false;
+				}
+			}
+			
+			return retVal;
+		}
+
+		protected static bool IsValidMessage(string message) 
+		{ 
+			bool retVal = true;
+		
+			if (message == null) { return false; }			
+			if (message.Length < 0) retVal = false;
+			// Messages up to and including 256 characters are accepted; 257 is rejected.
+			if (message.Length > 256) retVal = false;
+			
+			return retVal;
+		}
+
+		protected static bool IsValidBoomeranged(bool boomeranged) 
+		{ 
+			bool retVal = true;
+		
+			if (boomeranged == false)
+			{
+				if (boomeranged != false)
+				{
+					retVal = false;
+				}
+			}
+			
+			return retVal;
+		}
+
+				
+	}
+}

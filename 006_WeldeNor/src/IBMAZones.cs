@@ -1,0 +1,15 @@
+namespace WeldeNor
+{
+	using System.Collections.ObjectModel;
+	using DmsInterfaces_V1;
+
+	/// <summary>
+	/// Exposes the beam zones as both an observable collection and an array.
+	/// </summary>
+	public interface IBMAZones : System.ComponentModel.INotifyPropertyChanged
+	{
+		ObservableCollection<CBFZone> BFZones { get; }
+
+		CBFZone[] BFZone { get; }
+    }
+}

@@ -1,0 +1,11 @@
+namespace WeldeNor
+{
+	using DmsInterfaces_V1;
+	/// <summary>
+	/// Adds a writable name to the base device contract.
+	/// </summary>
+	public interface IDeviceNameProps : IBaseDeviceProps, System.ComponentModel.INotifyPropertyChanged
+	{
+		string Name { get; set; }
+	}
+}

@@ -1,0 +1,14 @@
+namespace WeldeNor
+{
+	using DmsInterfaces_V1;
+
+	/// <summary>
+	/// A channel that owns an AGC block, with its device and room locations.
+	/// </summary>
+	public interface IHaveAGC
+	{
+		CAGC AGC { get; }
+        CLocationID LocationID { get; }
+        CLocationID RoomLocationID { get; }
+	}
+}

@@ -1,0 +1,27 @@
+using System.Collections.Generic;
+
+namespace Common
+{
+    /// <summary>
+    /// List of devices with a lookup keyed by hardware address instead of object identity.
+    /// </summary>
+    public class VTableDeviceList : List<VTableDevice>
+    {
+        /// <summary>
+        /// A linear scan comparing MAC addresses only; returns on the first match, so duplicates in
+        /// the list are not detected.
+        /// </summary>
+        public bool ContainsDevice(WeldeNor.CVTableDevice vTableDevice)
+        {
+            foreach (VTableDevice device in this)
+            {
+                if (device.Device.MacAddress == vTableDevice.MacAddress)
+                {
+                    return true;
+                }
+            }
+
+            return false;
+        }
+    }
+}
