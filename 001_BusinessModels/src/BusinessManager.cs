@@ -8,8 +8,7 @@ using C1Logger;
 using Common.Enumerations;
 using Common.Helpers;
 using DataModels;
-using DataModels.Exceptions;
-using WeldeNor.Constants;
+using static WeldeNor.Constants;
 using UndoFramework;
 using ErrorEventArgs = System.IO.ErrorEventArgs;
 
@@ -344,7 +343,7 @@ namespace BusinessModels
                             var cmd = (IGroupCmd)Activator.CreateInstance(command.GetType(), groupCommand);
                             if (cmd != null)
                             {
-                                cmd.LocationID = memberLocationId.MergeLocationIDs(groupCommand.LocationID);
+                                cmd.LocationID = LocationIDHelpers.MergeLocationIDs(memberLocationId, groupCommand.LocationID);
                                 // Only the last member's result is returned; earlier failures are
                                 // overwritten.
                                 retVal = CmdManager.SendCommand(cmd);
@@ -360,14 +359,44 @@ namespace BusinessModels
 		}
 
 		/// <summary>
-		/// Synchronous sending is not supported
+		/// Sends a command and returns once the open project has taken it, so the caller can read
+		/// the model back. With no device connected the command comes straight back as received
+		/// and is applied before SendCommand returns; with a device connected this waits for the
+		/// device's answer of the same payload type, at most SynchronousReplyTimeout.
 		/// </summary>
 		/// <param name="command"></param>
-		/// <returns>Always NotImplemented</returns>
+		/// <returns>The result of the send, or TimedOut when a connected device did not answer</returns>
 		public EErrorCode SendCommandSynchronous(ICmd command)
 		{
-			return EErrorCode.NotImplemented;
+			if (command == null || !CmdManager.IsConnected())
+				return SendCommand(command);
+
+			using (var applied = new System.Threading.ManualResetEventSlim(false))
+			{
+				CommandReceivedEventHandler onApplied = (sender, e) =>
+				{
+					if (e.Cmd != null && e.Cmd.PayloadType == command.PayloadType)
+						applied.Set();
+				};
+				CommandReceived += onApplied;
+				try
+				{
+					EErrorCode retVal = SendCommand(command);
+					if (retVal == EErrorCode.Success && !applied.Wait(SynchronousReplyTimeout))
+						retVal = EErrorCode.TimedOut;
+					return retVal;
+				}
+				finally
+				{
+					CommandReceived -= onApplied;
+				}
+			}
 		}
+
+		/// <summary>
+		/// How long SendCommandSynchronous waits for a connected device's answer.
+		/// </summary>
+		public TimeSpan SynchronousReplyTimeout { get; set; } = TimeSpan.FromSeconds(5);
 
 		/// <summary>
 		/// Closes a project

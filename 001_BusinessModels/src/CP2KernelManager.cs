@@ -5,9 +5,9 @@ namespace BusinessModels
     {
 
         /// <summary>
-        /// Passes no extra kernel parameters; the command consumer may be null.
+        /// Passes no history manager; the command consumer may be null.
         /// </summary>
-        public CP2KernelManager(BusinessModels.Interfaces.ICommandConsumer commandConsumer = null) : base(commandConsumer, kernelAdditionalParams: null)
+        public CP2KernelManager(BusinessModels.Interfaces.ICommandConsumer commandConsumer = null) : base(commandConsumer, historyManager: null)
         {
 
         }

@@ -3,20 +3,20 @@ using System.Collections.Generic;
 using Common;
 using C1Logger;
 using Common.Enumerations;
-using CommunicationManager;
+using DeviceManagers;
 using WeldeNor;
 
 namespace BusinessModels
 {
     /// <summary>
-    /// Thin wrapper over CommManager that logs and re-raises its events under its own
+    /// Thin wrapper over the DeviceManager that logs and re-raises its events under its own
     /// sender-preserving handlers.
     /// </summary>
     internal class CommandManager : IDisposable
     {
         #region Reasource declarations
 
-        readonly CommManager _CommunicationManager = new CommManager();
+        readonly DeviceManager _CommunicationManager = new DeviceManager();
 
         #endregion
         private readonly Logger _Logger = Logger.Log;
@@ -83,7 +83,7 @@ namespace BusinessModels
             => _CommunicationManager.GetFoundDevices(devs);
 
         public EErrorCode CancelFirmareUpdate()
-            => _CommunicationManager.CancelFirmareUpdate();
+            => _CommunicationManager.CancelFirmwareUpdate();
 
         public EErrorCode CancelSetSystemFile()
             => _CommunicationManager.CancelSetSystemFile();
@@ -93,7 +93,7 @@ namespace BusinessModels
             if (device != null)
                 _Logger.LogIt(ELogLevels.Debug, "Connecting to " + device.DevicePath);
 
-            // A null device is still passed on, so CommManager decides the result for it.
+            // A null device is still passed on, so the DeviceManager decides the result for it.
             return _CommunicationManager.ConnectToDevice(device);
         }
 
@@ -109,6 +109,15 @@ namespace BusinessModels
         {
             if (cmd != null)
                 _Logger.LogIt(ELogLevels.Debug, $"Sending Command {cmd.PayloadType}");
+
+            // With no device connected nothing answers, so the command comes back at once as
+            // received, marked Boomeranged; the open project then takes it as it takes a reply.
+            if (cmd != null && !_CommunicationManager.IsConnected)
+            {
+                cmd.Boomeranged = true;
+                CommandReceived?.Invoke(this, new CommandReceivedEventArgs(cmd));
+                return EErrorCode.Success;
+            }
 
             return _CommunicationManager.SendCommand(cmd);
         }

@@ -2,7 +2,6 @@ using System;
 using System.Threading;
 using Common;
 using Common.Helpers;
-using DataModels.MemBlocks;
 using UndoFramework;
 using UndoFramework.Interfaces;
 using System.Linq;
@@ -159,6 +158,13 @@ namespace BusinessModels
             {
                 foreach (ActionBundle bundle in actionList)
                 {
+                    // A dialog action only shows its dialog: it runs at once and keeps no step.
+                    if (typeof(IDialogAction).IsAssignableFrom(bundle.ActionInstanceType))
+                    {
+                        ProcessInstantActions(new[] { bundle });
+                        continue;
+                    }
+
                     var action = (IAction)Activator.CreateInstance(bundle.ActionInstanceType, bundle.InitArgs.ToArray());
                     // An action whose state has not changed from its start is skipped, so no-op
                     // edits add no history.

@@ -1,24 +1,14 @@
-using Common.BusinessLogics;
 using static Common.Constants;
 using Common.Enumerations;
-using Common.Events;
 using Common.Helpers;
-using C1.Logger;
 using DataModels.Helpers;
-using DataModels.Registers;
 using WeldeNor;
-using WeldeNor.Constants;
+using static WeldeNor.Constants;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Common.DataStructures;
-using Common.Models;
-using Common.SubscriptionServices;
-using WeldeNor.Graphs;
-using BusinessModels.VersionHelpers;
 using DataModels;
 using DataModels.Interfaces;
-using Common.Interfaces.SubscriptionServices;
 
 namespace BusinessModels
 {

@@ -16,17 +16,17 @@ namespace BusinessModels
         public IEnumerable<IChannel> EnumChannels(CConfig config)
         {
             // KBluetooth
-            if (config.KBluetoothReceive != null)
-                foreach (var channel in config.KBluetoothReceive)
+            if (config.BluetoothReceives != null)
+                foreach (var channel in config.BluetoothReceives)
                     yield return channel;
 
-            if (config.KBluetoothTransmit != null)
-                foreach (var channel in config.KBluetoothTransmit)
+            if (config.BluetoothTransmits != null)
+                foreach (var channel in config.BluetoothTransmits)
                     yield return channel;
 
-            if (config.CTKBeamFormingMicrophone != null)
+            if (config.CTKBeamformingMicrophones != null)
             {
-                foreach (var channel in config.CTKBeamFormingMicrophone)
+                foreach (var channel in config.CTKBeamformingMicrophones)
                     yield return channel;
             }
             if (config.CTKSpeakerOutput != null)
@@ -35,15 +35,15 @@ namespace BusinessModels
                     yield return channel;
             }
 
-            if (config.KUsbReceive != null)
+            if (config.UsbReceives != null)
             {
-                foreach (var channel in config.KUsbReceive)
+                foreach (var channel in config.UsbReceives)
                     yield return channel;
             }
 
-            if (config.KUsbTransmit != null)
+            if (config.UsbTransmits != null)
             {
-                foreach (var channel in config.KUsbTransmit)
+                foreach (var channel in config.UsbTransmits)
                     yield return channel;
             }
 
@@ -84,42 +84,41 @@ namespace BusinessModels
                     yield return channel;
             }
 
-            if (config.SpeakerOutput != null)
+            if (config.SpeakerOutputs != null)
             {
-                foreach (var channel in config.SpeakerOutput)
+                foreach (var channel in config.SpeakerOutputs)
                 {
                     yield return channel;
                 }
             }
 
-            // Property name spelled as declared on CConfig.
-            if (config.BMACTSpeakerOuput != null)
-                foreach (var channel in config.BMACTSpeakerOuput)
+            if (config.BMACTSpeakers != null)
+                foreach (var channel in config.BMACTSpeakers)
                     yield return channel;
 
-            if (config.BMA360SpeakerOutput != null)
+            if (config.BMA360Speakers != null)
             {
-                foreach (var channel in config.BMA360SpeakerOutput)
+                foreach (var channel in config.BMA360Speakers)
                     yield return channel;
             }
             
-            if (config.UsbReceive != null)
-                foreach (var channel in config.UsbReceive)
+            if (config.TUsbReceives != null)
+                foreach (var channel in config.TUsbReceives)
                     yield return channel;
 
 
-            if (config.UsbTransmit != null)
-                foreach (var channel in config.UsbTransmit)
+            if (config.TUsbTransmits != null)
+                foreach (var channel in config.TUsbTransmits)
                     yield return channel;
 
 
-            if (config.UsbReceiveExp != null)
-                foreach (var channel in config.UsbReceiveExp)
+            if (config.UsbExpReceives != null)
+                foreach (var channel in config.UsbExpReceives)
                     yield return channel;
 
 
-            if (config.UsbTransmitExp != null)
-                foreach (var channel in config.UsbTransmitExp)
+            if (config.UsbExpTransmits != null)
+                foreach (var channel in config.UsbExpTransmits)
                     yield return channel;
 
 
@@ -143,33 +142,33 @@ namespace BusinessModels
                     yield return channel;
 
 
-            if (config.TelcoReceive != null)
-                foreach (var channel in config.TelcoReceive)
+            if (config.TelcoReceives != null)
+                foreach (var channel in config.TelcoReceives)
                     yield return channel;
 
 
-            if (config.TelcoTransmit != null)
-                foreach (var channel in config.TelcoTransmit)
+            if (config.TelcoTransmits != null)
+                foreach (var channel in config.TelcoTransmits)
                     yield return channel;
 
 
-            if (config.VoipReceive != null)
-                foreach (var channel in config.VoipReceive)
+            if (config.VoipReceives != null)
+                foreach (var channel in config.VoipReceives)
                     yield return channel;
 
 
-            if (config.VoipTransmit != null)
-                foreach (var channel in config.VoipTransmit)
+            if (config.VoipTransmits != null)
+                foreach (var channel in config.VoipTransmits)
                     yield return channel;
 
 
-            if (config.BluetoothReceive != null)
-                foreach (var channel in config.BluetoothReceive)
+            if (config.TBluetoothReceives != null)
+                foreach (var channel in config.TBluetoothReceives)
                     yield return channel;
 
 
-            if (config.BluetoothTransmit != null)
-                foreach (var channel in config.BluetoothTransmit)
+            if (config.TBluetoothTransmits != null)
+                foreach (var channel in config.TBluetoothTransmits)
                     yield return channel;
         }
 

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Numerics;
 using WeldeNor;
-using WeldeNor.Constants;
+using static WeldeNor.Constants;
 using Common.Enumerations;
 
 namespace BusinessModels
@@ -84,7 +84,7 @@ namespace BusinessModels
 
                 // Local objects are searched first. The room lookup runs only when that finds
                 // nothing, so a local object wins when both match.
-                parent = _CurrentProject.Kernel.GetLocalObject(parentID);
+                parent = _CurrentProject.Kernel.GetObject(parentID);
                 if (parent == null) parent = _CurrentProject.Kernel.GetRoomObject(parentID);
 
                 // The out parent stays null whenever an error code is returned.
@@ -108,7 +108,7 @@ namespace BusinessModels
             if (_CurrentProject == null || devLocationID == null) return maxUpDownCount;
 
             // get device type
-            object obj = _CurrentProject.Kernel.GetLocalObject(devLocationID);
+            object obj = _CurrentProject.Kernel.GetObject(devLocationID);
             if (obj == null) return maxUpDownCount;
 
             // set device limits
@@ -211,33 +211,23 @@ namespace BusinessModels
             if (!this.IsProjectOpen) yield break;
 
             // The order follows the device type lists and is the order callers will see.
-            foreach (var x in _CurrentProject.Kernel.DeviceProperties.Timp012DeviceProps) yield return x;
-            foreach (var x in _CurrentProject.Kernel.DeviceProperties.Timp048DeviceProps) yield return x;
-            foreach (var x in _CurrentProject.Kernel.DeviceProperties.Timp120DeviceProps) yield return x;
-            foreach (var x in _CurrentProject.Kernel.DeviceProperties.Timp128DDeviceProps) yield return x;
-            foreach (var x in _CurrentProject.Kernel.DeviceProperties.Timp128DeviceProps) yield return x;
-            foreach (var x in _CurrentProject.Kernel.DeviceProperties.Timp128SRDDeviceProps) yield return x;
-            foreach (var x in _CurrentProject.Kernel.DeviceProperties.Timp128SRDeviceProps) yield return x;
-            foreach (var x in _CurrentProject.Kernel.DeviceProperties.Timp128TDDeviceProps) yield return x;
-            foreach (var x in _CurrentProject.Kernel.DeviceProperties.Timp128TDeviceProps) yield return x;
-            foreach (var x in _CurrentProject.Kernel.DeviceProperties.Timp128VDDeviceProps) yield return x;
-            foreach (var x in _CurrentProject.Kernel.DeviceProperties.Timp128VDeviceProps) yield return x;
-            foreach (var x in _CurrentProject.Kernel.DeviceProperties.Timp128VTDDeviceProps) yield return x;
-            foreach (var x in _CurrentProject.Kernel.DeviceProperties.Timp128VTDeviceProps) yield return x;
-            foreach (var x in _CurrentProject.Kernel.DeviceProperties.Timp48TDeviceProps) yield return x;
-            foreach (var x in _CurrentProject.Kernel.DeviceProperties.Timp48VDeviceProps) yield return x;
-            foreach (var x in _CurrentProject.Kernel.DeviceProperties.Timp48VTDDeviceProps) yield return x;
-            foreach (var x in _CurrentProject.Kernel.DeviceProperties.Timp48VTDeviceProps) yield return x;
+            foreach (var x in _CurrentProject.Kernel.DeviceProperties.BMA2DeviceProps) yield return x;
+            foreach (var x in _CurrentProject.Kernel.DeviceProperties.BMA360DeviceProps) yield return x;
+            foreach (var x in _CurrentProject.Kernel.DeviceProperties.BMACTDeviceProps) yield return x;
+            foreach (var x in _CurrentProject.Kernel.DeviceProperties.BMACTHDeviceProps) yield return x;
+            foreach (var x in _CurrentProject.Kernel.DeviceProperties.D20DeviceProps) yield return x;
+            foreach (var x in _CurrentProject.Kernel.DeviceProperties.GPIOExpanderDeviceProps) yield return x;
+            foreach (var x in _CurrentProject.Kernel.DeviceProperties.USBExpanderDeviceProps) yield return x;
+            foreach (var x in _CurrentProject.Kernel.DeviceProperties.TBluetoothDeviceProps) yield return x;
         }
 
         public IEnumerable<CCP2DeviceProps> GetAllTimpDeviceProps()
         {
-            // This has the same deferred check and the same ordering as GetAllPlinkDeviceProps,
-            // but yields the concrete CCP2DeviceProps type.
+            // This has the same deferred check as GetAllPlinkDeviceProps, and yields the TIMP
+            // (CP2) devices rather than the p-link devices.
             if (!this.IsProjectOpen) yield break;
 
             foreach (var x in _CurrentProject.Kernel.DeviceProperties.Timp012DeviceProps) yield return x;
-            foreach (var x in _CurrentProject.Kernel.DeviceProperties.Timp048DeviceProps) yield return x;
             foreach (var x in _CurrentProject.Kernel.DeviceProperties.Timp120DeviceProps) yield return x;
             foreach (var x in _CurrentProject.Kernel.DeviceProperties.Timp128DDeviceProps) yield return x;
             foreach (var x in _CurrentProject.Kernel.DeviceProperties.Timp128DeviceProps) yield return x;

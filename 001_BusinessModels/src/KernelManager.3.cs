@@ -4,10 +4,10 @@ using System.Globalization;
 using System.Linq;
 using Common;
 using Common.Enumerations;
-using Common.GlobalObjects;
 using C1Logger;
 using DataModels.Interfaces;
 using WeldeNor;
+using Constants = WeldeNor.Constants;
 
 namespace BusinessModels
 {
@@ -453,17 +453,8 @@ namespace BusinessModels
         /// </summary>
         public IEnumerable<CMicrophone> GetMicsFromAllTimpDeviceProps()
         {
-            // Both queries are lazy; the device property lists are read only as the result is
-            // enumerated, and this method touches _CurrentProject without an open-project check.
-            var microphones =
-                from superTimpProps in _CurrentProject.Kernel.DeviceProperties.SuperTimpDeviceProps select superTimpProps.MicInsProps;
-            var timpMicrophones =
-                from timpProps in _CurrentProject.Kernel.DeviceProperties.TimpDeviceProps select timpProps.MicInsProps;
-
-            // Super TIMP inputs are listed before plain TIMP inputs.
-            var combined = microphones.AsEnumerable().Concat(timpMicrophones.AsEnumerable());
-
-            foreach (var microphone in GetMicrophones(combined))
+            // Every TIMP model's microphone inputs, model by model, as Microphones lists them.
+            foreach (var microphone in Microphones)
             {
                 yield return microphone;
             }
@@ -475,24 +466,6 @@ namespace BusinessModels
         public CCheckList GetProjectChecklist()
         {
             return _CurrentProject.Kernel.Checklist;
-        }
-
-        /// <summary>
-        /// Flattens the per-device input lists and keeps only entries whose device type is Mic;
-        /// other device types on those inputs are skipped.
-        /// </summary>
-        private static IEnumerable<CMicrophone> GetMicrophones(IEnumerable<IEnumerable<CMicrophone>> microphones)
-        {
-            foreach (var mic in microphones)
-            {
-                foreach (var m in mic)
-                {
-                    if (m.TypeOfDevice == Constants.EDeviceType.Mic)
-                    {
-                        yield return m;
-                    }
-                }
-            }
         }
     }
 }

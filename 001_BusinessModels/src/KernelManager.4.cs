@@ -1,22 +1,14 @@
 using System;
 using System.Collections.Generic;
-using Common.Definitions;
 using Common.Enumerations;
-using WeldeNor.Constants;
-using Common.UI.Helpers;
-using Common.UI.Helpers.Definitions;
+using static WeldeNor.Constants;
 using DataModels;
 using C1Logger;
 using UndoFramework;
-using CommunicationManager.Models.Packets;
 using System.IO.Compression;
 using Newtonsoft.Json;
-using Common.IO;
 using Microsoft.Win32;
-using Common.DataBase.Models;
-using Common.DataBase.Mapping;
 using WeldeNor;
-using Common.UI.Helpers.ErrorLog;
 
 namespace BusinessModels
 {
@@ -282,28 +274,13 @@ namespace BusinessModels
         }
 
         /// <summary>
-        /// Yields every channel of the configuration in a fixed order: all AFE channels, then DCM,
-        /// then Digi. The method is an iterator, so nothing is read until the caller enumerates it.
-        /// A null config or channel list therefore throws on the first MoveNext, not at the call.
+        /// Yields every channel of the configuration, one channel group after the other (see
+        /// ChannelConfigIterator). Nothing is read until the caller enumerates it, so a null config
+        /// throws on the first MoveNext, not at the call.
         /// </summary>
         private static IEnumerable<IChannel> GetAllChannelsFromConfig(CConfig config)
         {
-            foreach (var channel in config.DmsChannelProps.AFEChannelProps)
-            {
-                yield return channel;
-            }
-
-            // DCM channels start only after the AFE list is exhausted, so any index a caller keeps
-            // counts across the lists in this order.
-            foreach (var channel in config.DmsChannelProps.DCMChannelProps)
-            {
-                yield return channel;
-            }
-
-            foreach (var channel in config.DmsChannelProps.DigiChannelProps)
-            {
-                yield return channel;
-            }
+            return new ChannelConfigIterator(-2) { Settings = config };
         }
 
         /// <summary>

@@ -3,6 +3,7 @@ using System.Linq;
 using WeldeNor;
 using C1Logger;
 using Common;
+using Constants = WeldeNor.Constants;
 
 
 namespace BusinessModels
@@ -376,7 +377,7 @@ namespace BusinessModels
                         case Constants.EDevice.ED_TIMP48VT:
                         case Constants.EDevice.ED_TIMP48VTD:
                             CTimp48VDeviceProps timpDevProps_VoipTx = new CTimp48VDeviceProps();
-                            return timpDevProps_VoipTx.VoipProps.Voiptransmits.Length;
+                            return timpDevProps_VoipTx.VoipProps.VoipTransmits.Length;
                     }
                     break;
             }

@@ -1,4 +1,3 @@
-using CommunicationManager;
 using WeldeNor;
 using System;
 using System.Collections.Generic;

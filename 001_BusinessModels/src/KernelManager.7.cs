@@ -1,7 +1,5 @@
 using System;
 
-using Common_CS;
-using CommunicationManager;
 using DataModels;
 using WeldeNor;
 using UndoFramework;
@@ -177,7 +175,7 @@ namespace BusinessModels
 				// This runs for every branch, including the default one. A false return from
 				// SetStackObject turns the result into GeneralError even when the switch
 				// succeeded.
-				if (!_CurrentProject.Kernel.DeviceProperties.SetStackObject(_CurrentProject.Kernel.DeviceProperties.StackLocationID, obj))
+				if (!_CurrentProject.Kernel.DeviceProperties.SetStackObject(_CurrentProject.Kernel.DeviceProperties.StackLocationID, (CBaseObject)obj))
 				{
 					eErrorCode = Common.Enumerations.EErrorCode.GeneralError;
 				}

@@ -1,8 +1,5 @@
 using Common;
-using Common.C1Logger;
 using Common.Enumerations;
-using Common.MethodExtensions;
-using CommunicationManager.MessageIndex;
 using DataModels;
 using WeldeNor;
 using System;
@@ -134,7 +131,7 @@ namespace BusinessModels
                 {
                     // The index is assigned before placement, so a failed SetRoomObject still
                     // leaves the caller's macro object with the new index.
-                    cmdAddMacro.Macro.ObjectIndex = this.GetNextIndexForMacro(room);
+                    cmdAddMacro.Macro.ObjectIndex = GetNextIndexForMacro(room);
                     if (room.SetRoomObject(cmdAddMacro.RoomLocationID, cmdAddMacro.Macro) == false)
                     {
                         // Placement failure reuses the group error code; callers cannot tell a

@@ -11,7 +11,7 @@ using Common.Enumerations;
 using Common.Helpers;
 
 using WeldeNor;
-using WeldeNor.Constants;
+using static WeldeNor.Constants;
 
 namespace BusinessModels
 {
@@ -214,7 +214,7 @@ namespace BusinessModels
 												CLocationID _lCombinedLocationID = LocationIDHelpers.MergeLocationIDs( _lMemberLocationID, _lCmd.LocationID );
 												if ( _lCombinedLocationID != null )
 												{
-													CFilter _lFilter = (CFilter)config.GetLocalObject( _lCombinedLocationID );
+													CFilter _lFilter = (CFilter)config.GetObject( _lCombinedLocationID );
 													if ( _lFilter != null )
 													{
 														_lFound = true;
@@ -250,12 +250,12 @@ namespace BusinessModels
 									}
 									else
 									{
-										CFilter _lFilter = (CFilter)config.GetLocalObject( _lCmd.LocationID );
+										CFilter _lFilter = (CFilter)config.GetObject( _lCmd.LocationID );
 
 										if ( _lFilter != null )
 										{
 											_lFound = true;
-											if ( config.GetLocalObject( _lCmd.LocationID ) != null )
+											if ( config.GetObject( _lCmd.LocationID ) != null )
 											{
 												RecordAction( new ActionBundle( typeof( SetFilterAction ), CommandConsumer, config, _lCmd, _lCmd.LocationID ) );
 											}
@@ -333,7 +333,7 @@ namespace BusinessModels
 													if ( _lCreateActionUndoObject == false )
 													{
 														_lCreateActionUndoObject = true;
-														if ( config.GetLocalObject( _lCombinedLocationID ) != null )
+														if ( config.GetObject( _lCombinedLocationID ) != null )
 														{
 															RecordAction( new ActionBundle( typeof( SetFilterAction ), CommandConsumer, config, _lCmd, _lCombinedLocationID ) );
 														}
@@ -359,7 +359,7 @@ namespace BusinessModels
 									{
 										// An undo step is recorded only when the target object
 										// exists, but the SetValue calls below run either way.
-										if ( config.GetLocalObject( _lCmd.LocationID ) != null )
+										if ( config.GetObject( _lCmd.LocationID ) != null )
 										{
 											RecordAction( new ActionBundle( typeof( SetFilterAction ), CommandConsumer, config, _lCmd, _lCmd.LocationID ) );
 										}
@@ -707,7 +707,7 @@ namespace BusinessModels
 													if ( _lCreateActionUndoObject == false )
 													{
 														_lCreateActionUndoObject = true;
-														if ( config.GetLocalObject( _lCombinedLocationID ) != null )
+														if ( config.GetObject( _lCombinedLocationID ) != null )
 														{
 															RecordAction( new ActionBundle( typeof( SetFilterAction ), CommandConsumer, config, _lCmd, _lCombinedLocationID ) );
 														}
@@ -727,7 +727,7 @@ namespace BusinessModels
 									}
 									else
 									{
-										if ( config.GetLocalObject( _lCmd.LocationID ) != null )
+										if ( config.GetObject( _lCmd.LocationID ) != null )
 										{
 											RecordAction( new ActionBundle( typeof( SetFilterAction ), CommandConsumer, config, _lCmd, _lCmd.LocationID ) );
 										}
@@ -908,7 +908,7 @@ namespace BusinessModels
 
 			// _CurrentProject is read without an open-project check, so calling this with no
 			// project open throws rather than returning NoProjectOpen.
-			object _lDevice         = _CurrentProject.Kernel.GetLocalObject( _lCmd.LocationID );
+			object _lDevice         = _CurrentProject.Kernel.GetObject( _lCmd.LocationID );
 
 			if ( _lDevice != null )
 			{

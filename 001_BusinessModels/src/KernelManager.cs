@@ -9,7 +9,8 @@ namespace BusinessModels
     using Common;
     using Common.Enumerations;
     using WeldeNor;
-    using WeldeNor.Constants;
+    using static WeldeNor.Constants;
+    using Constants = WeldeNor.Constants;
 
     /// <summary>
     /// <see cref="KernelManager"/> contains the local mirror of the Good Kitty Kernel
@@ -427,7 +428,6 @@ namespace BusinessModels
 
         /// <summary>
         /// Gets the config gatingGroups associated with the passed config.
-        //  Collates all gating groups across all modes.
         /// </summary>
         /// <param name="config">The config to filter.</param>
         /// <returns>List of CGatingGroup.</returns>
@@ -440,14 +440,11 @@ namespace BusinessModels
                 throw new ArgumentNullException(nameof(config));
             }
 
-            // Gating groups from every mode are concatenated without de-duplication, so a group
-            // shared by two modes is yielded twice.
-            foreach (var mode in config.Modes)
+            // The configuration holds its gating groups in one list, as GetAllGatingGroups reads
+            // them.
+            foreach (var gatingGroup in config.GatingGroups)
             {
-                foreach (var gatingGroup in mode.GatingGroups)
-                {
-                    yield return gatingGroup;
-                }
+                yield return gatingGroup;
             }
             
         }

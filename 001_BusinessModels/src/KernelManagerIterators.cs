@@ -105,39 +105,10 @@ namespace BusinessModels
 
 		public IEnumerable<IPlinkDeviceProps> PlinkDeviceProps
 		{
-			// Results come out grouped by data type in this fixed order. Callers that depend on
-			// the order must change with it.
+			// The same p-link devices GetAllPlinkDeviceProps lists, in its order.
 			get
 			{
-				foreach (var plinkDeviceProp in GetPlinkDeviceProps(Constants.EDataType.eHdPLink))
-				{
-					yield return plinkDeviceProp;
-				}
-				foreach (var plinkDeviceProp in GetPlinkDeviceProps(Constants.EDataType.eCoherenceManagerPLink))
-				{
-					yield return plinkDeviceProp;
-				}
-				foreach (var plinkDeviceProp in GetPlinkDeviceProps(Constants.EDataType.eTimp012ManagerPLink))
-				{
-					yield return plinkDeviceProp;
-				}
-				foreach (var plinkDeviceProp in GetPlinkDeviceProps(Constants.EDataType.eMimReverseAmplifierPLink))
-				{
-					yield return plinkDeviceProp;
-				}
-				foreach (var plinkDeviceProp in GetPlinkDeviceProps(Constants.EDataType.eMimStudioPLink))
-				{
-					yield return plinkDeviceProp;
-				}
-				foreach (var plinkDeviceProp in GetPlinkDeviceProps(Constants.EDataType.eLisseManagerPLink))
-				{
-					yield return plinkDeviceProp;
-				}
-				foreach (var plinkDeviceProp in GetPlinkDeviceProps(Constants.EDataType.eReverseManagerRevPLink))
-				{
-					yield return plinkDeviceProp;
-				}
-				foreach (var plinkDeviceProp in GetPlinkDeviceProps(Constants.EDataType.eXAViusPLink))
+				foreach (var plinkDeviceProp in GetAllPlinkDeviceProps())
 				{
 					yield return plinkDeviceProp;
 				}

@@ -202,6 +202,9 @@ namespace C1Logger {
                     if (item != null) {
                         if (fs == null) {
                             try {
+                                // FolderPath may have been changed to a new folder since this
+                                // worker started, so the folder is made here too.
+                                Directory.CreateDirectory(FolderPath);
                                 // OpenWrite does not truncate, so seeking to the end makes each
                                 // write append.
                                 fs = File.OpenWrite(Path.Combine(FolderPath, FileName + _LogFileExtension));
@@ -249,8 +252,8 @@ namespace C1Logger {
             if (fs == null)
                 return;
 
-            // Lower flag values are more severe, so with LoggerLevel Error (1) only Error passes;
-            // with Warning (2) both Error and Warning pass.
+            // Lower flag values are more severe, so with LoggerLevel Error (1) only Exception (0)
+            // and Error pass; with Warning (2) Warning passes too, and with Disabled (-1) nothing.
             if (item.Level <= item.LoggerLevel) {
 
                 string message = string.Format("{0}{1}", item, Environment.NewLine);

@@ -1,14 +1,16 @@
 namespace CommonUI
 {
+    using System;
+
     /// <summary>
-    /// Getters always return 0 and setters discard their value.
+    /// A log file the log viewer has read.
     /// </summary>
     public class LogFileInfo
     {
-        public int FileName { get { return 0; } set { } }
-        public int FilePath { get { return 0; } set { } }
-        public int FileSize { get { return 0; } set { } }
+        public string FileName { get; set; }
+        public string FilePath { get; set; }
+        public long FileSize { get; set; }
 
-        public int LastModifiedDate { get { return 0; } set { } }
+        public DateTime LastModifiedDate { get; set; }
     }
 }

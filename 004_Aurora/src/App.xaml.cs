@@ -21,6 +21,13 @@ namespace Aurora
         protected override void OnStartup(StartupEventArgs e)
         {
             base.OnStartup(e);
+            // The one root provider builds the main view model (settings, history, business layer);
+            // the window binds to it, asks it before closing, and starts discovery once loaded.
+            var provider = new BaseUIProvider();
+            var window = new MainWindow { DataContext = provider };
+            WindowClosingBehavior.SetEnabled(window, true);
+            window.Loaded += (sender, args) => provider.MainVM.WindowLoadedCommand.Execute(null);
+            window.Show();
         }
 
         private void App_DispatcherUnhandledException(object sender, DispatcherUnhandledExceptionEventArgs e)
@@ -29,7 +36,7 @@ namespace Aurora
             //This catches all unhandled exception in the application.. so better to be at the startup.
             Logger.Log.LogIt(ELogLevels.Error, $"Exception: {e.Exception}");
             e.Handled = true;
-            MessageBox.Show($"{Constants.ConsoleAILite} {Resources.UnrecoverableError}", Resources.Error, MessageBoxButton.OK, MessageBoxImage.Error);
+            MessageBox.Show($"{Constants.ConsoleAILite} {CommonUI.Properties.Resources.UnrecoverableError}", CommonUI.Properties.Resources.Error, MessageBoxButton.OK, MessageBoxImage.Error);
             if(MainWindow != null)
             {
                 MainWindow.Close();

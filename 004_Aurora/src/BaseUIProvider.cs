@@ -288,7 +288,8 @@ namespace Aurora
             Application.Current.Dispatcher.Invoke(() =>
             {
                 // The field is set before the sub-provider is told and the context bar is rebuilt,
-                // so both see the new tab.
+                // so both see the new tab; its view is created before it is shown.
+                value?.LoadView();
                 this.activeNavigationTab = value;
                 this.OnActiveTabChanged(this.activeNavigationTab);
                 this.ReBuildView(ERebuildType.ContextBar);

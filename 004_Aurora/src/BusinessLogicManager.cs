@@ -1,10 +1,14 @@
 namespace Aurora
 {
     using System;
+    using System.IO;
     using System.Linq;
+    using System.Xml.Serialization;
     using BusinessModels;
     using Common;
     using Common.Enumerations;
+    using Common.Helpers;
+    using Common.Web;
     using DataModels;
     using WeldeNor;
     using ViewModelSupport;
@@ -44,6 +48,7 @@ namespace Aurora
         {
             // The shared BusinessManager holds this handler until Dispose removes it.
             BusinessManager.Progress += BusinessManager_Progress;
+            UpdateManager.UpdateDataDownloadCompleted += UpdateManager_UpdateDataDownloadCompleted;
         }
 
         #endregion Constructors
@@ -82,15 +87,14 @@ namespace Aurora
             get
             {
                 // Read from the kernel on every access. Any device type not listed, including
-                // UNKNOWN and INVALID, maps to Unknown.
+                // None, maps to Unknown.
                 switch (BusinessManager.KrnlManager.CurrentDeviceType)
                 {
-                    case EDeviceTypes.KANAB:
+                    case EDeviceTypes.Kanab:
                         return EProduct.Kanab;
-                    case EDeviceTypes.CP2:
+                    case EDeviceTypes.Timp:
                         return EProduct.CP2;
-                    case EDeviceTypes.UNKNOWN:
-                    case EDeviceTypes.INVALID:
+                    case EDeviceTypes.None:
                     default:
                         return EProduct.Unknown;
                 }
@@ -134,12 +138,12 @@ namespace Aurora
 
         public void StartDeviceDiscovery()
         {
-            BusinessManager.StartDiscoveringDevices();
+            BusinessManager.StartDiscoveringDevices(EDeviceTypes.All);
         }
 
         public void StopDeviceDiscovery()
         {
-            BusinessManager.StopDiscoveringDevices();
+            BusinessManager.StopDiscoveringDevices(EDeviceTypes.All);
         }
         public void PauseDeviceDiscovery()
         {
@@ -163,6 +167,20 @@ namespace Aurora
             DevOpsProgressEvent?.Invoke(sender, e);
         }
 
+        /// <summary>
+        /// Keeps the update list the web update fetched as the local copy (updateinfo.xml in the
+        /// software folder), which the firmware check of the products reads.
+        /// </summary>
+        private void UpdateManager_UpdateDataDownloadCompleted(object sender, EventArgs e)
+        {
+            string directory = AdminUtils.GetDefaultSoftwarePath();
+            Directory.CreateDirectory(directory);
+            using (FileStream stream = File.Create(Path.Combine(directory, ExConstants.LOCAL_UPDATE_FILE_NAME)))
+            {
+                new XmlSerializer(typeof(UpdateData)).Serialize(stream, UpdateManager.UpdateData);
+            }
+        }
+
         #region IDispose Implementation
 
         /// <summary>
@@ -173,6 +191,7 @@ namespace Aurora
         {
             // Unsubscribing lets the static BusinessManager stop referencing this instance.
             BusinessManager.Progress -= BusinessManager_Progress;
+            UpdateManager.UpdateDataDownloadCompleted -= UpdateManager_UpdateDataDownloadCompleted;
 
             //Releases unmanaged and - optionally - managed resources.
             base.Dispose(disposing);

@@ -22,6 +22,7 @@ using CommonUI.Interfaces;
 using WeldeNor;
 using Microsoft.Win32;
 using ViewModelSupport;
+using Constants = Common.Constants;
 
 namespace Aurora
 {
@@ -764,7 +765,7 @@ namespace Aurora
 				else
 				{
 					// select the first navigation bar tab
-					UIProvider.ActiveNavigationTab = UIProvider.NavBarItems.Where(x => x.ViewType == EViewType.Home).FirstOrDefault();
+					UIProvider.ActiveNavigationTab = UIProvider.NavBarItems.Where(x => x.ViewType == EViewType.InitialLoad).FirstOrDefault();
 				}
 
                 // Discovery starts last, so the home tab or opened project is in place before
@@ -896,9 +897,9 @@ namespace Aurora
             }
 
 			RaisePropertyChanged(nameof(IsProjectOpen));
-			// The provider returns to OneView even when no project was open, so the UI never keeps
-			// a closed product's views.
-			UIProvider.LoadProvider(EProduct.OneView);
+			// The provider is unloaded even when no project was open, so the UI never keeps a
+			// closed product's views.
+			UIProvider.LoadProvider(EProduct.Unknown);
             return true;
         }
 
@@ -913,9 +914,8 @@ namespace Aurora
 
             if (errorCode == EErrorCode.NoError)
             {
-				// A project from disk always loads the OneLoop provider, whatever product it
-				// holds.
-				UIProvider.LoadProvider(EProduct.OneLoop);
+				// A project from disk loads the provider of the product it holds.
+				UIProvider.LoadProvider(BusinessLogicManager.BLManager.ActiveProduct);
                 CommonUI.Properties.Settings.Default.LastProjectPath = Path.GetDirectoryName(fileName);
             }
 
@@ -941,16 +941,8 @@ namespace Aurora
 					case EProduct.Kanab:
 						break;
 
-					case EProduct.OneLoop:
-						UIProvider.LoadProvider(EProduct.OneLoop);
-						break;
-
-					case EProduct.Series:
-						UIProvider.LoadProvider(EProduct.Series);
-						break;
-
 				    default:
-						UIProvider.LoadProvider(EProduct.OneView);
+						UIProvider.LoadProvider(productType);
 						break;
 				}
             }

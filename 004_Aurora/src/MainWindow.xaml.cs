@@ -29,8 +29,8 @@ namespace Aurora
         /// </summary>
         public MainWindow()
         {
-            // The window has no code behind; all behaviour binds to the DataContext, expected to
-            // be a MainVM.
+            // The window has no code behind; all behaviour binds to the DataContext, the
+            // BaseUIProvider that App.OnStartup gives it.
             InitializeComponent();
         }
         #endregion

@@ -188,6 +188,7 @@ namespace CP2
         private void LoadSettingInstances()
         {
             var v = new Views.SettingsUC { DataContext = MainVM.SettingsVM };
+            settingItems.Add(new SettingsItem(CommonUI.Properties.Resources.DeviceSettings, new Lazy<object>(() => v), new Lazy<IViewProvider>(() => MainVM.SettingsVM)));
         }
 
         private void LoadContextBarItems()
@@ -197,11 +198,11 @@ namespace CP2
                 var ucFlowViewCB = new FlowViewContextBarUC { DataContext = this };
                 // The predicate reads the current tab each time it is evaluated, so it follows tab
                 // changes without rebuilding the bar.
-                contextBarItems.Add(new ContextBarItem(ucFlowViewCB, Common.Enumerations.EPlacement.Center, () => ActiveNavigationTab.ViewType == EViewType.FlowView));
+                contextBarItems.Add(new ContextBarItem(ucFlowViewCB, EPlacement.Center, () => ActiveNavigationTab.ViewType == EViewType.FlowView));
             }
             { 
                 var ucChannelViewCB = new ChannelViewContextBarUC { DataContext = this };
-                contextBarItems.Add(new ContextBarItem(ucChannelViewCB, Common.Enumerations.EPlacement.Right, () => ActiveNavigationTab.ViewType == EViewType.ChannelView));
+                contextBarItems.Add(new ContextBarItem(ucChannelViewCB, EPlacement.Right, () => ActiveNavigationTab.ViewType == EViewType.ChannelView));
             }
         }
 

@@ -5,6 +5,7 @@ using System.IO;
 using ICSharpCode.SharpZipLib.GZip;
 using ICSharpCode.SharpZipLib.Tar;
 using ICSharpCode.SharpZipLib.Core;
+using ICSharpCode.SharpZipLib;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -263,8 +264,8 @@ namespace WeldeNor
         {
             bool result = true;
 
-            string xmlFileName = directoryPath + "\\" + fileName + ".xml";
-            string compressedFileName = directoryPath + "\\" + fileName;     
+            string xmlFileName = Path.Combine(directoryPath, fileName + ".xml");
+            string compressedFileName = Path.Combine(directoryPath, fileName);     
             XDocument xdoc = new(new XDeclaration("1.0", "UTF-8", "yes"));
             XElement root = new("Root");
             root.SetAttributeValue("Version", PacketVersion.ToString());
@@ -308,8 +309,8 @@ namespace WeldeNor
         {
             bool result = true;
 
-            string xmlFileName = directoryPath + "\\" + fileName + ".xml";
-            string tarredFileName = directoryPath + "\\" + fileName;
+            string xmlFileName = Path.Combine(directoryPath, fileName + ".xml");
+            string tarredFileName = Path.Combine(directoryPath, fileName);
             XDocument xdoc = new(new XDeclaration("1.0", "UTF-8", "yes"));
             XElement root = new("Root");
             root.SetAttributeValue("Version", PacketVersion.ToString());

@@ -2068,9 +2068,9 @@ namespace WeldeNor {
 
             // Each meter's type is fixed by its position in the chain. This runs after
             // SetDefaultValues, so a reset would not leave the wrong type.
-            PreGainMeter.MeterType = (byte)EMeterType.Input;
-            PostGainMeter.MeterType = (byte)EMeterType.Output;
-            PostProcessMeter.MeterType = (byte)EMeterType.IOProcessed;
+            PreGainMeter.MeterType = (byte)EMeterType.PreGain;
+            PostGainMeter.MeterType = (byte)EMeterType.PostGain;
+            PostProcessMeter.MeterType = (byte)EMeterType.PostProcess;
             ERLEMeter.MeterType = (byte)EMeterType.ERLE;
             ERLMeter.MeterType = (byte)EMeterType.ERL;
             PostGateMeter.MeterType = (byte)EMeterType.PostGate;

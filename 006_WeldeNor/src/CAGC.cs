@@ -3,8 +3,6 @@ using System.ComponentModel;
 using System.Globalization;
 using System.Linq;
 using System.Xml.Linq;
-using Utilities;
-
 namespace WeldeNor
 {
     [DisplayName("AGC")]
@@ -364,8 +362,6 @@ namespace WeldeNor
         {
             get
             {
-                // These IDs are not what the switches in GetValue and SetValue use; those use
-                // Constants.EPropertyIDs.
                 return 5;
             }
         }

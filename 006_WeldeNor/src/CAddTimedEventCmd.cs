@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Globalization;
 using System.Linq;
 using System.Xml.Linq;
-using ICSharpCode.SharpZLib.Zip;
 namespace WeldeNor
 {
     /// <summary>

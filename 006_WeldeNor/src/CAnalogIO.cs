@@ -1103,7 +1103,7 @@ namespace WeldeNor
         				}
         				default:
         				{
-							retVal = base.SetValue(locationid, propertyid, value);
+							retVal = base.SetValue(locationid, propertyid, (object)value);
 							break;
 						}
 					}
@@ -1166,7 +1166,7 @@ namespace WeldeNor
         				}
         				default:
         				{
-							retVal = base.SetRoomValue(roomlocationid, propertyid, value);
+							retVal = base.SetRoomValue(roomlocationid, propertyid, (object)value);
 							break;
 						}
 					}
@@ -1229,7 +1229,7 @@ namespace WeldeNor
         				}
         				default:
         				{
-							retVal = base.SetStackValue(stacklocationid, propertyid, value);
+							retVal = base.SetStackValue(stacklocationid, propertyid, (object)value);
 							break;
 						}
 					}
@@ -1467,7 +1467,7 @@ namespace WeldeNor
 				}
 				default:
 				{
-					retval = base.SetObjectProperty(name, obj);
+					retval = base.SetObjectProperty(name, (object)obj);
 					break;
 				}
 			}

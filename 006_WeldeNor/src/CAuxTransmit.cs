@@ -1,8 +1,6 @@
 using System;
 using System.Xml.Linq;
-using WeldeNor.DataObjectModel.AudioTransforms.AudioMeter;
 using System.Globalization;
-using WeldeNor.DataObjectModel.BaseObjects;
 using System.Linq;
 
 namespace WeldeNor;

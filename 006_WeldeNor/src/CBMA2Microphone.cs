@@ -21,6 +21,7 @@ namespace WeldeNor
         private byte _NonLinearProcessing;
         private byte _EchoCancelMode;
         private byte _BFMode;
+        private uint _LocateTimeout;
         private byte _LedBlinkMode;
         private Int16 _RefGain;
         private byte _AutomaticLevelControlEnable;
@@ -171,6 +172,34 @@ namespace WeldeNor
                 if (IsValidBFMode(tempvalue)) {  _BFMode = tempvalue; }
                 OnPropertyChanged("BFMode");
             }
+        }
+        /// <summary>
+        /// LocateTimeout is how long, in seconds, the device shows that it is being located. A value outside LocateTimeoutMin..LocateTimeoutMax is clamped.
+        /// </summary>
+        public virtual uint LocateTimeout
+        {
+            get { return _LocateTimeout; }
+            set
+            {
+                if (value == _LocateTimeout) return;
+                uint temp = value;
+                if (temp > LocateTimeoutMax) temp = LocateTimeoutMax;
+                if (temp < LocateTimeoutMin) temp = LocateTimeoutMin;
+                if (IsValidLocateTimeout(temp))
+                {
+                    _LocateTimeout = temp;
+                }
+                OnPropertyChanged("LocateTimeout");
+            }
+        }
+        public static uint LocateTimeoutMax { get { return 60; } }
+        public static uint LocateTimeoutMin { get { return 1; } }
+        public static uint LocateTimeoutDefault { get { return 30; } }
+        public static uint LocateTimeoutIncrement { get { return 1; } }
+        public static uint LocateTimeoutPropertyID { get { return (uint)Constants.EProperty.LocateTimeout; } }
+        protected static bool IsValidLocateTimeout(uint locatetimeout)
+        {
+            return locatetimeout >= LocateTimeoutMin && locatetimeout <= LocateTimeoutMax;
         }
         public virtual byte LedBlinkMode
         {
@@ -566,6 +595,7 @@ namespace WeldeNor
             NonLinearProcessing = 1;
             EchoCancelMode = 0;
             BFMode = 1;
+            LocateTimeout = LocateTimeoutDefault;
             LedBlinkMode = 1;
             RefGain = 0;
             AutomaticLevelControlEnable = 1;
@@ -665,6 +695,7 @@ namespace WeldeNor
             EchoCancelMode = bma2microphone.EchoCancelMode;
             
             BFMode = bma2microphone.BFMode;
+            LocateTimeout = bma2microphone.LocateTimeout;
             
             LedBlinkMode = bma2microphone.LedBlinkMode;
             
@@ -721,7 +752,7 @@ namespace WeldeNor
                     (MixerSelection == other_bma2microphone.MixerSelection) &&
                     (NonLinearProcessing == other_bma2microphone.NonLinearProcessing) &&
                     (EchoCancelMode == other_bma2microphone.EchoCancelMode) &&
-                    (BFMode == other_bma2microphone.BFMode) &&
+                    (BFMode == other_bma2microphone.BFMode) && LocateTimeout == other_bma2microphone.LocateTimeout &&
                     (LedBlinkMode == other_bma2microphone.LedBlinkMode) &&
                     (RefGain == other_bma2microphone.RefGain) &&
                     (AutomaticLevelControlEnable == other_bma2microphone.AutomaticLevelControlEnable) &&
@@ -901,6 +932,8 @@ namespace WeldeNor
                             break;
                         case (UInt32)EPropertyIDs.BFMode: value = BFMode;
                             break;
+                        case 258: value = LocateTimeout;
+                            break;
                         case (UInt32)EPropertyIDs.LedBlinkMode: value = LedBlinkMode;
                             break;
                         case (UInt32)EPropertyIDs.RefGain: value = RefGain;
@@ -954,6 +987,8 @@ namespace WeldeNor
                             break;
                         case (UInt32)EPropertyIDs.BFMode: value = BFMode;
                             break;
+                        case 258: value = LocateTimeout;
+                            break;
                         case (UInt32)EPropertyIDs.LedBlinkMode: value = LedBlinkMode;
                             break;
                         case (UInt32)EPropertyIDs.RefGain: value = RefGain;
@@ -1005,6 +1040,8 @@ namespace WeldeNor
                         case (UInt32)EPropertyIDs.EchoCancelMode: value = EchoCancelMode;
                             break;
                         case (UInt32)EPropertyIDs.BFMode: value = BFMode;
+                            break;
+                        case 258: value = LocateTimeout;
                             break;
                         case (UInt32)EPropertyIDs.LedBlinkMode: value = LedBlinkMode;
                             break;
@@ -1063,6 +1100,9 @@ namespace WeldeNor
                             result = true;
                             break;
                         case (UInt32)EPropertyIDs.BFMode: BFMode = Convert.ToByte(value, new CultureInfo("en-US"));
+                            result = true;
+                            break;
+                        case 258: LocateTimeout = Convert.ToUInt32(value, new CultureInfo("en-US"));
                             result = true;
                             break;
                         case (UInt32)EPropertyIDs.LedBlinkMode: LedBlinkMode = Convert.ToByte(value, new CultureInfo("en-US"));
@@ -1131,6 +1171,9 @@ namespace WeldeNor
                         case (UInt32)EPropertyIDs.BFMode: BFMode = Convert.ToByte(value, new CultureInfo("en-US"));
                             result = true;
                             break;
+                        case 258: LocateTimeout = Convert.ToUInt32(value, new CultureInfo("en-US"));
+                            result = true;
+                            break;
                         case (UInt32)EPropertyIDs.LedBlinkMode: LedBlinkMode = Convert.ToByte(value, new CultureInfo("en-US"));
                             result = true;
                             break;
@@ -1193,6 +1236,9 @@ namespace WeldeNor
                             result = true;
                             break;
                         case (UInt32)EPropertyIDs.BFMode: BFMode = Convert.ToByte(value, new CultureInfo("en-US"));
+                            result = true;
+                            break;
+                        case 258: LocateTimeout = Convert.ToUInt32(value, new CultureInfo("en-US"));
                             result = true;
                             break;
                         case (UInt32)EPropertyIDs.LedBlinkMode: LedBlinkMode = Convert.ToByte(value, new CultureInfo("en-US"));
@@ -1526,6 +1572,8 @@ namespace WeldeNor
                     break;
                 case "BFMode": BFMode = (byte)obj;
                     break;
+                case "LocateTimeout": LocateTimeout = (uint)obj;
+                    break;
                 case "LedBlinkMode": LedBlinkMode = (byte)obj;
                     break;
                 case "RefGain": RefGain = (Int16)obj;
@@ -1581,6 +1629,7 @@ namespace WeldeNor
                 case "NonLinearProcessing": return NonLinearProcessing;
                 case "EchoCancelMode": return EchoCancelMode;
                 case "BFMode": return BFMode;
+                case "LocateTimeout": return LocateTimeout;
                 case "LedBlinkMode": return LedBlinkMode;
                 case "RefGain": return RefGain;
                 case "AutomaticLevelControlEnable": return AutomaticLevelControlEnable;
@@ -1628,6 +1677,7 @@ namespace WeldeNor
                 childElement.SetAttributeValue("NonLinearProcessing", NonLinearProcessing);
                 childElement.SetAttributeValue("EchoCancelMode", EchoCancelMode);
                 childElement.SetAttributeValue("BFMode", BFMode);
+                childElement.SetAttributeValue("LocateTimeout", LocateTimeout);
                 childElement.SetAttributeValue("LedBlinkMode", LedBlinkMode);
                 childElement.SetAttributeValue("RefGain", RefGain);
                 childElement.SetAttributeValue("AutomaticLevelControlEnable", AutomaticLevelControlEnable);
@@ -1803,6 +1853,9 @@ namespace WeldeNor
                         break;
                     case "BFMode": if(string.IsNullOrEmpty(att.Value) || string.IsNullOrWhiteSpace(att.Value)) { continue; }
                         BFMode = Convert.ToByte(att.Value,new CultureInfo("en-US"));
+                        break;
+                    case "LocateTimeout": if(string.IsNullOrEmpty(att.Value) || string.IsNullOrWhiteSpace(att.Value)) { continue; }
+                        LocateTimeout = Convert.ToUInt32(att.Value,new CultureInfo("en-US"));
                         break;
                     case "LedBlinkMode": if(string.IsNullOrEmpty(att.Value) || string.IsNullOrWhiteSpace(att.Value)) { continue; }
                         LedBlinkMode = Convert.ToByte(att.Value,new CultureInfo("en-US"));
@@ -2188,13 +2241,13 @@ namespace WeldeNor
                 this.BFZones.Add(BFZone[i]);
 
             //Fill out default meter types
-            PreGainMeter.MeterType = (byte)Constants.EMeterTypes.PreGainMic;
+            PreGainMeter.MeterType = (byte)EMeterType.PreGain;
             // The meter types are fixed for each meter slot. They are set here so that they hold
             // after construction and after the copy constructor.
-            PostGainMeter.MeterType = (byte)Constants.EMeterTypes.PostGainMic;
-            ERLMeter.MeterType = (byte)Constants.EMeterTypes.ERL;
-            ERLEMeter.MeterType = (byte)Constants.EMeterTypes.ERLEnhanced;
-            PostGateMeter.MeterType = (byte)Constants.EMeterTypes.MicGate;
+            PostGainMeter.MeterType = (byte)EMeterType.PostGain;
+            ERLMeter.MeterType = (byte)EMeterType.ERL;
+            ERLEMeter.MeterType = (byte)EMeterType.ERLE;
+            PostGateMeter.MeterType = (byte)EMeterType.PostGate;
             // The base initialiser runs last, after this type's collections and meters are ready.
             base.ExtInitializer();
         }

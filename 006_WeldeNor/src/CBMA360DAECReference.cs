@@ -366,7 +366,7 @@ namespace WeldeNor
                     PostGainMeter = (CPostGainMeter)obj;
                     break;
                 default:
-                    bret = base.SetObjectProperty(name, obj);
+                    bret = base.SetObjectProperty(name, (object)obj);
                     break;
             }
             return bret;

@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using WeldeNor;
-using WeldeNor.MyLogic;
 using System.Xml.Linq;
 using System.Linq;
 using System;
@@ -850,6 +849,9 @@ public class CBMA360DanteMicrophone : CChannelBase, IChannel, INotifyPropertyCha
     public static string BeamRotationDescription { get { return "BeamRotation will state the rotation of the beams"; } }
     public static uint BeamRotationPropertyID { get { return 318; } }
     private short _BeamRotation;
+    private uint _LocateTimeout;
+    private ushort _CoveragePattern;
+    private byte _CoverageSize;
     public virtual short BeamRotation {
         get {
             return (_BeamRotation);
@@ -894,6 +896,91 @@ public class CBMA360DanteMicrophone : CChannelBase, IChannel, INotifyPropertyCha
     #endregion
 
     #endregion BeamRotation
+
+    /// <summary>
+    /// LocateTimeout is how long, in seconds, the device shows that it is being located. A value outside LocateTimeoutMin..LocateTimeoutMax is clamped.
+    /// </summary>
+    public virtual uint LocateTimeout
+    {
+        get { return _LocateTimeout; }
+        set
+        {
+            if (value == _LocateTimeout) return;
+            uint temp = value;
+            if (temp > LocateTimeoutMax) temp = LocateTimeoutMax;
+            if (temp < LocateTimeoutMin) temp = LocateTimeoutMin;
+            if (IsValidLocateTimeout(temp))
+            {
+                _LocateTimeout = temp;
+            }
+            OnPropertyChanged("LocateTimeout");
+        }
+    }
+    public static uint LocateTimeoutMax { get { return 60; } }
+    public static uint LocateTimeoutMin { get { return 1; } }
+    public static uint LocateTimeoutDefault { get { return 30; } }
+    public static uint LocateTimeoutIncrement { get { return 1; } }
+    public static uint LocateTimeoutPropertyID { get { return (uint)Constants.EProperty.LocateTimeout; } }
+    protected static bool IsValidLocateTimeout(uint locatetimeout)
+    {
+        return locatetimeout >= LocateTimeoutMin && locatetimeout <= LocateTimeoutMax;
+    }
+    /// <summary>
+    /// CoveragePattern is the shape of the area the beams cover (see EBMA360CoveragePattern). A value outside CoveragePatternMin..CoveragePatternMax is clamped.
+    /// </summary>
+    public virtual ushort CoveragePattern
+    {
+        get { return _CoveragePattern; }
+        set
+        {
+            if (value == _CoveragePattern) return;
+            ushort temp = value;
+            if (temp > CoveragePatternMax) temp = CoveragePatternMax;
+            if (temp < CoveragePatternMin) temp = CoveragePatternMin;
+            if (IsValidCoveragePattern(temp))
+            {
+                _CoveragePattern = temp;
+            }
+            OnPropertyChanged("CoveragePattern");
+        }
+    }
+    public static ushort CoveragePatternMax { get { return (ushort)EBMA360CoveragePattern.SemiCircle; } }
+    public static ushort CoveragePatternMin { get { return (ushort)EBMA360CoveragePattern.Circle; } }
+    public static ushort CoveragePatternDefault { get { return (ushort)EBMA360CoveragePattern.Circle; } }
+    public static ushort CoveragePatternIncrement { get { return 1; } }
+    public static uint CoveragePatternPropertyID { get { return (uint)Constants.EProperty.CoveragePattern; } }
+    protected static bool IsValidCoveragePattern(ushort coveragepattern)
+    {
+        return coveragepattern >= CoveragePatternMin && coveragepattern <= CoveragePatternMax;
+    }
+    /// <summary>
+    /// CoverageSize is the size of the area the beams cover. A value outside CoverageSizeMin..CoverageSizeMax is clamped.
+    /// </summary>
+    public virtual byte CoverageSize
+    {
+        get { return _CoverageSize; }
+        set
+        {
+            if (value == _CoverageSize) return;
+            byte temp = value;
+            if (temp > CoverageSizeMax) temp = CoverageSizeMax;
+            if (temp < CoverageSizeMin) temp = CoverageSizeMin;
+            if (IsValidCoverageSize(temp))
+            {
+                _CoverageSize = temp;
+            }
+            OnPropertyChanged("CoverageSize");
+        }
+    }
+    public static byte CoverageSizeMax { get { return byte.MaxValue; } }
+    public static byte CoverageSizeMin { get { return byte.MinValue; } }
+    public static byte CoverageSizeDefault { get { return 0; } }
+    public static byte CoverageSizeIncrement { get { return 1; } }
+    public static uint CoverageSizePropertyID { get { return (uint)Constants.EProperty.CoverageSize; } }
+    protected static bool IsValidCoverageSize(byte coveragesize)
+    {
+        return coveragesize >= CoverageSizeMin && coveragesize <= CoverageSizeMax;
+    }
 
     #region MeasurementUnits
 
@@ -2161,6 +2248,9 @@ public class CBMA360DanteMicrophone : CChannelBase, IChannel, INotifyPropertyCha
         PoeInjectorPower = 0;
         CeilingHeight = 10.00m;
         BeamRotation = 0;
+        LocateTimeout = LocateTimeoutDefault;
+        CoveragePattern = CoveragePatternDefault;
+        CoverageSize = CoverageSizeDefault;
         MeasurementUnits = 0;
         BuzzCut = 1;
         BeamPattern = 205;
@@ -2335,6 +2425,9 @@ public class CBMA360DanteMicrophone : CChannelBase, IChannel, INotifyPropertyCha
         PoeInjectorPower = cast.PoeInjectorPower;
         CeilingHeight = cast.CeilingHeight;
         BeamRotation = cast.BeamRotation;
+        LocateTimeout = cast.LocateTimeout;
+        CoveragePattern = cast.CoveragePattern;
+        CoverageSize = cast.CoverageSize;
         MeasurementUnits = cast.MeasurementUnits;
         BuzzCut = cast.BuzzCut;
         BeamPattern = cast.BeamPattern;
@@ -2406,6 +2499,9 @@ public class CBMA360DanteMicrophone : CChannelBase, IChannel, INotifyPropertyCha
             && PoeInjectorPower == derived.PoeInjectorPower
             && CeilingHeight == derived.CeilingHeight
             && BeamRotation == derived.BeamRotation
+            && LocateTimeout == derived.LocateTimeout
+            && CoveragePattern == derived.CoveragePattern
+            && CoverageSize == derived.CoverageSize
             && MeasurementUnits == derived.MeasurementUnits
             && BuzzCut == derived.BuzzCut
             && BeamPattern == derived.BeamPattern
@@ -2720,6 +2816,18 @@ public class CBMA360DanteMicrophone : CChannelBase, IChannel, INotifyPropertyCha
                     result = BeamRotation;
                     break;
                 }
+                case 258: {
+                    result = LocateTimeout;
+                    break;
+                }
+                case 315: {
+                    result = CoveragePattern;
+                    break;
+                }
+                case 316: {
+                    result = CoverageSize;
+                    break;
+                }
                 case 319: {
                     result = MeasurementUnits;
                     break;
@@ -2886,6 +2994,18 @@ public class CBMA360DanteMicrophone : CChannelBase, IChannel, INotifyPropertyCha
                     result = BeamRotation;
                     break;
                 }
+                case 258: {
+                    result = LocateTimeout;
+                    break;
+                }
+                case 315: {
+                    result = CoveragePattern;
+                    break;
+                }
+                case 316: {
+                    result = CoverageSize;
+                    break;
+                }
                 case 319: {
                     result = MeasurementUnits;
                     break;
@@ -3050,6 +3170,18 @@ public class CBMA360DanteMicrophone : CChannelBase, IChannel, INotifyPropertyCha
                 }
                 case 318: {
                     result = BeamRotation;
+                    break;
+                }
+                case 258: {
+                    result = LocateTimeout;
+                    break;
+                }
+                case 315: {
+                    result = CoveragePattern;
+                    break;
+                }
+                case 316: {
+                    result = CoverageSize;
                     break;
                 }
                 case 319: {
@@ -3233,6 +3365,21 @@ public class CBMA360DanteMicrophone : CChannelBase, IChannel, INotifyPropertyCha
                 }
                 case 318: {
                     this.BeamRotation = (short) Convert.ToInt16(value, new System.Globalization.CultureInfo("en-US"));
+                    result = true;
+                    break;
+                }
+                case 258: {
+                    this.LocateTimeout = Convert.ToUInt32(value, new System.Globalization.CultureInfo("en-US"));
+                    result = true;
+                    break;
+                }
+                case 315: {
+                    this.CoveragePattern = Convert.ToUInt16(value, new System.Globalization.CultureInfo("en-US"));
+                    result = true;
+                    break;
+                }
+                case 316: {
+                    this.CoverageSize = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
@@ -3438,6 +3585,21 @@ public class CBMA360DanteMicrophone : CChannelBase, IChannel, INotifyPropertyCha
                     result = true;
                     break;
                 }
+                case 258: {
+                    this.LocateTimeout = Convert.ToUInt32(value, new System.Globalization.CultureInfo("en-US"));
+                    result = true;
+                    break;
+                }
+                case 315: {
+                    this.CoveragePattern = Convert.ToUInt16(value, new System.Globalization.CultureInfo("en-US"));
+                    result = true;
+                    break;
+                }
+                case 316: {
+                    this.CoverageSize = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    result = true;
+                    break;
+                }
                 case 319: {
                     this.MeasurementUnits = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
@@ -3636,6 +3798,21 @@ public class CBMA360DanteMicrophone : CChannelBase, IChannel, INotifyPropertyCha
                 }
                 case 318: {
                     this.BeamRotation = (short) Convert.ToInt16(value, new System.Globalization.CultureInfo("en-US"));
+                    result = true;
+                    break;
+                }
+                case 258: {
+                    this.LocateTimeout = Convert.ToUInt32(value, new System.Globalization.CultureInfo("en-US"));
+                    result = true;
+                    break;
+                }
+                case 315: {
+                    this.CoveragePattern = Convert.ToUInt16(value, new System.Globalization.CultureInfo("en-US"));
+                    result = true;
+                    break;
+                }
+                case 316: {
+                    this.CoverageSize = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
@@ -4340,6 +4517,9 @@ public class CBMA360DanteMicrophone : CChannelBase, IChannel, INotifyPropertyCha
             case "PoeInjectorPower": PoeInjectorPower = (byte) obj; break;
             case "CeilingHeight": CeilingHeight = (decimal) obj; break;
             case "BeamRotation": BeamRotation = (short) obj; break;
+            case "LocateTimeout": LocateTimeout = (uint) obj; break;
+            case "CoveragePattern": CoveragePattern = (ushort) obj; break;
+            case "CoverageSize": CoverageSize = (byte) obj; break;
             case "MeasurementUnits": MeasurementUnits = (byte) obj; break;
             case "BuzzCut": BuzzCut = (byte) obj; break;
             case "BeamPattern": BeamPattern = (ushort) obj; break;
@@ -4397,6 +4577,9 @@ public class CBMA360DanteMicrophone : CChannelBase, IChannel, INotifyPropertyCha
             case "PoeInjectorPower": return PoeInjectorPower;
             case "CeilingHeight": return CeilingHeight;
             case "BeamRotation": return BeamRotation;
+            case "LocateTimeout": return LocateTimeout;
+            case "CoveragePattern": return CoveragePattern;
+            case "CoverageSize": return CoverageSize;
             case "MeasurementUnits": return MeasurementUnits;
             case "BuzzCut": return BuzzCut;
             case "BeamPattern": return BeamPattern;
@@ -4464,6 +4647,9 @@ public class CBMA360DanteMicrophone : CChannelBase, IChannel, INotifyPropertyCha
                     xmlNode.SetAttributeValue("PoeInjectorPower", PoeInjectorPower);
                     xmlNode.SetAttributeValue("CeilingHeight", CeilingHeight);
                     xmlNode.SetAttributeValue("BeamRotation", BeamRotation);
+                    xmlNode.SetAttributeValue("LocateTimeout", LocateTimeout);
+                    xmlNode.SetAttributeValue("CoveragePattern", CoveragePattern);
+                    xmlNode.SetAttributeValue("CoverageSize", CoverageSize);
                     xmlNode.SetAttributeValue("MeasurementUnits", MeasurementUnits);
                     xmlNode.SetAttributeValue("BuzzCut", BuzzCut);
                     xmlNode.SetAttributeValue("BeamPattern", BeamPattern);
@@ -4677,6 +4863,18 @@ public class CBMA360DanteMicrophone : CChannelBase, IChannel, INotifyPropertyCha
                 case nameof(BeamRotation):
                     if (string.IsNullOrEmpty(attr.Value) || string.IsNullOrWhiteSpace(attr.Value)) break;
                     BeamRotation = (short) Convert.ToInt16(attr.Value, new System.Globalization.CultureInfo("en-US"));
+                    break;
+                case nameof(LocateTimeout):
+                    if (string.IsNullOrEmpty(attr.Value) || string.IsNullOrWhiteSpace(attr.Value)) break;
+                    LocateTimeout = Convert.ToUInt32(attr.Value, new System.Globalization.CultureInfo("en-US"));
+                    break;
+                case nameof(CoveragePattern):
+                    if (string.IsNullOrEmpty(attr.Value) || string.IsNullOrWhiteSpace(attr.Value)) break;
+                    CoveragePattern = Convert.ToUInt16(attr.Value, new System.Globalization.CultureInfo("en-US"));
+                    break;
+                case nameof(CoverageSize):
+                    if (string.IsNullOrEmpty(attr.Value) || string.IsNullOrWhiteSpace(attr.Value)) break;
+                    CoverageSize = Convert.ToByte(attr.Value, new System.Globalization.CultureInfo("en-US"));
                     break;
                 case nameof(MeasurementUnits):
                     if (string.IsNullOrEmpty(attr.Value) || string.IsNullOrWhiteSpace(attr.Value)) break;

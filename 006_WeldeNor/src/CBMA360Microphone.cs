@@ -37,6 +37,9 @@ namespace WeldeNor
         /// </summary>
         private decimal _CeilingHeight;
         private short _BeamRotation;
+        private uint _LocateTimeout;
+        private ushort _CoveragePattern;
+        private byte _CoverageSize;
         private byte _MeasurementUnits;
         private byte _BuzzCut;
         /// <summary>
@@ -592,6 +595,90 @@ namespace WeldeNor
                 OnPropertyChanged("BeamRotation");
                 return;
             }
+        }
+        /// <summary>
+        /// LocateTimeout is how long, in seconds, the device shows that it is being located. A value outside LocateTimeoutMin..LocateTimeoutMax is clamped.
+        /// </summary>
+        public virtual uint LocateTimeout
+        {
+            get { return _LocateTimeout; }
+            set
+            {
+                if (value == _LocateTimeout) return;
+                uint temp = value;
+                if (temp > LocateTimeoutMax) temp = LocateTimeoutMax;
+                if (temp < LocateTimeoutMin) temp = LocateTimeoutMin;
+                if (IsValidLocateTimeout(temp))
+                {
+                    _LocateTimeout = temp;
+                }
+                OnPropertyChanged("LocateTimeout");
+            }
+        }
+        public static uint LocateTimeoutMax { get { return 60; } }
+        public static uint LocateTimeoutMin { get { return 1; } }
+        public static uint LocateTimeoutDefault { get { return 30; } }
+        public static uint LocateTimeoutIncrement { get { return 1; } }
+        public static uint LocateTimeoutPropertyID { get { return (uint)Constants.EProperty.LocateTimeout; } }
+        protected static bool IsValidLocateTimeout(uint locatetimeout)
+        {
+            return locatetimeout >= LocateTimeoutMin && locatetimeout <= LocateTimeoutMax;
+        }
+        /// <summary>
+        /// CoveragePattern is the shape of the area the beams cover (see EBMA360CoveragePattern). A value outside CoveragePatternMin..CoveragePatternMax is clamped.
+        /// </summary>
+        public virtual ushort CoveragePattern
+        {
+            get { return _CoveragePattern; }
+            set
+            {
+                if (value == _CoveragePattern) return;
+                ushort temp = value;
+                if (temp > CoveragePatternMax) temp = CoveragePatternMax;
+                if (temp < CoveragePatternMin) temp = CoveragePatternMin;
+                if (IsValidCoveragePattern(temp))
+                {
+                    _CoveragePattern = temp;
+                }
+                OnPropertyChanged("CoveragePattern");
+            }
+        }
+        public static ushort CoveragePatternMax { get { return (ushort)EBMA360CoveragePattern.SemiCircle; } }
+        public static ushort CoveragePatternMin { get { return (ushort)EBMA360CoveragePattern.Circle; } }
+        public static ushort CoveragePatternDefault { get { return (ushort)EBMA360CoveragePattern.Circle; } }
+        public static ushort CoveragePatternIncrement { get { return 1; } }
+        public static uint CoveragePatternPropertyID { get { return (uint)Constants.EProperty.CoveragePattern; } }
+        protected static bool IsValidCoveragePattern(ushort coveragepattern)
+        {
+            return coveragepattern >= CoveragePatternMin && coveragepattern <= CoveragePatternMax;
+        }
+        /// <summary>
+        /// CoverageSize is the size of the area the beams cover. A value outside CoverageSizeMin..CoverageSizeMax is clamped.
+        /// </summary>
+        public virtual byte CoverageSize
+        {
+            get { return _CoverageSize; }
+            set
+            {
+                if (value == _CoverageSize) return;
+                byte temp = value;
+                if (temp > CoverageSizeMax) temp = CoverageSizeMax;
+                if (temp < CoverageSizeMin) temp = CoverageSizeMin;
+                if (IsValidCoverageSize(temp))
+                {
+                    _CoverageSize = temp;
+                }
+                OnPropertyChanged("CoverageSize");
+            }
+        }
+        public static byte CoverageSizeMax { get { return byte.MaxValue; } }
+        public static byte CoverageSizeMin { get { return byte.MinValue; } }
+        public static byte CoverageSizeDefault { get { return 0; } }
+        public static byte CoverageSizeIncrement { get { return 1; } }
+        public static uint CoverageSizePropertyID { get { return (uint)Constants.EProperty.CoverageSize; } }
+        protected static bool IsValidCoverageSize(byte coveragesize)
+        {
+            return coveragesize >= CoverageSizeMin && coveragesize <= CoverageSizeMax;
         }
 
         /// <summary>
@@ -3328,6 +3415,9 @@ namespace WeldeNor
             PoeInjectorPower = PoeInjectorPowerDefault;
             CeilingHeight = CeilingHeightDefault;
             BeamRotation = BeamRotationDefault;
+            LocateTimeout = LocateTimeoutDefault;
+            CoveragePattern = CoveragePatternDefault;
+            CoverageSize = CoverageSizeDefault;
             MeasurementUnits = MeasurementUnitsDefault;
             BuzzCut = BuzzCutDefault;
             BeamPattern = BeamPatternDefault;
@@ -3477,6 +3567,9 @@ namespace WeldeNor
             PoeInjectorPower = bma360microphone.PoeInjectorPower;
             CeilingHeight = bma360microphone.CeilingHeight;
             BeamRotation = bma360microphone.BeamRotation;
+            LocateTimeout = bma360microphone.LocateTimeout;
+            CoveragePattern = bma360microphone.CoveragePattern;
+            CoverageSize = bma360microphone.CoverageSize;
             MeasurementUnits = bma360microphone.MeasurementUnits;
             BuzzCut = bma360microphone.BuzzCut;
             BeamPattern = bma360microphone.BeamPattern;
@@ -3537,7 +3630,7 @@ namespace WeldeNor
             // Equals, slot by slot. Decimals compare by value, so 10.0 equals 10.00.
             return r != null && base.Equals(other) && MixerSelection == r.MixerSelection && NonLinearProcessing == r.NonLinearProcessing && EchoCancelMode == r.EchoCancelMode && MuteColor == r.MuteColor && UnmuteColor == r.UnmuteColor && PoeSwitchPosition == r.PoeSwitchPosition &&
                 MuteBrightness == r.MuteBrightness && UnMuteBrightness == r.UnMuteBrightness && MuteLedBlinkMode == r.MuteLedBlinkMode && PoeSwitchError == r.PoeSwitchError && PoeInjectorError == r.PoeInjectorError && PoeInjectorPower == r.PoeInjectorPower && CeilingHeight == r.CeilingHeight &&
-                BeamRotation == r.BeamRotation && MeasurementUnits == r.MeasurementUnits && BuzzCut == r.BuzzCut && BeamPattern == r.BeamPattern && RefGain == r.RefGain && Bridge == r.Bridge && AgcAlcMode == r.AgcAlcMode && HDEchoCancelEnable == r.HDEchoCancelEnable &&
+                BeamRotation == r.BeamRotation && LocateTimeout == r.LocateTimeout && CoveragePattern == r.CoveragePattern && CoverageSize == r.CoverageSize && MeasurementUnits == r.MeasurementUnits && BuzzCut == r.BuzzCut && BeamPattern == r.BeamPattern && RefGain == r.RefGain && Bridge == r.Bridge && AgcAlcMode == r.AgcAlcMode && HDEchoCancelEnable == r.HDEchoCancelEnable &&
                 UnMuteLedBlinkMode == r.UnMuteLedBlinkMode && SetHighPass == r.SetHighPass && SetLowPass == r.SetLowPass && SetHumFilter == r.SetHumFilter && Sensitivity == r.Sensitivity && HoldTime == r.HoldTime && MaxActiveBeams == r.MaxActiveBeams && LastBeamOn == r.LastBeamOn && CustomBeam == r.CustomBeam && EnabledCustomBeams == r.EnabledCustomBeams && AllocatedCustomBeams == r.AllocatedCustomBeams && OffAttenuation == r.OffAttenuation && AGC.Equals(r.AGC) && Filter[0].Equals(r.Filter[0]) && Filter[1].Equals(r.Filter[1]) && Filter[2].Equals(r.Filter[2]) && Filter[3].Equals(r.Filter[3]) && Gate.Equals(r.Gate) && NoiseCancellation.Equals(r.NoiseCancellation) && BFZone[0].Equals(r.BFZone[0]) && BFZone[1].Equals(r.BFZone[1]) && BFZone[2].Equals(r.BFZone[2]) && BFZone[3].Equals(r.BFZone[3]) && BFZone[4].Equals(r.BFZone[4]) && BFZone[5].Equals(r.BFZone[5]) && BFZone[6].Equals(r.BFZone[6]) && BFZone[7].Equals(r.BFZone[7]) && BFZone[8].Equals(r.BFZone[8]) && BFZone[9].Equals(r.BFZone[9]) && BFZone[10].Equals(r.BFZone[10]) && BFZone[11].Equals(r.BFZone[11]) && PreGainMeter.Equals(r.PreGainMeter) && PostGainMeter.Equals(r.PostGainMeter) && ERLMeter.Equals(r.ERLMeter) && ERLEMeter.Equals(r.ERLEMeter) && PostGateMeter.Equals(r.PostGateMeter) && ReferenceLocationID.Equals(r.ReferenceLocationID);
         }
 
@@ -3784,6 +3877,15 @@ namespace WeldeNor
                     case 318:
                         val = BeamRotation;
                         break;
+                    case 258:
+                        val = LocateTimeout;
+                        break;
+                    case 315:
+                        val = CoveragePattern;
+                        break;
+                    case 316:
+                        val = CoverageSize;
+                        break;
                     case 319:
                         val = MeasurementUnits;
                         break;
@@ -3919,6 +4021,15 @@ namespace WeldeNor
                     case 318:
                         val = BeamRotation;
                         break;
+                    case 258:
+                        val = LocateTimeout;
+                        break;
+                    case 315:
+                        val = CoveragePattern;
+                        break;
+                    case 316:
+                        val = CoverageSize;
+                        break;
                     case 319:
                         val = MeasurementUnits;
                         break;
@@ -4051,6 +4162,15 @@ namespace WeldeNor
                         break;
                     case 318:
                         val = BeamRotation;
+                        break;
+                    case 258:
+                        val = LocateTimeout;
+                        break;
+                    case 315:
+                        val = CoveragePattern;
+                        break;
+                    case 316:
+                        val = CoverageSize;
                         break;
                     case 319:
                         val = MeasurementUnits;
@@ -4214,6 +4334,18 @@ namespace WeldeNor
                         // -181 converts and is clamped to -180 by the setter. 40000 does not fit
                         // in an Int16 and throws before the setter runs.
                         BeamRotation = Convert.ToInt16(value, new CultureInfo("en-US"));
+                        status = true;
+                        break;
+                    case 258:
+                        LocateTimeout = Convert.ToUInt32(value, new CultureInfo("en-US"));
+                        status = true;
+                        break;
+                    case 315:
+                        CoveragePattern = Convert.ToUInt16(value, new CultureInfo("en-US"));
+                        status = true;
+                        break;
+                    case 316:
+                        CoverageSize = Convert.ToByte(value, new CultureInfo("en-US"));
                         status = true;
                         break;
                     case 319:
@@ -4395,6 +4527,18 @@ namespace WeldeNor
                         BeamRotation = Convert.ToInt16(value, new CultureInfo("en-US"));
                         status = true;
                         break;
+                    case 258:
+                        LocateTimeout = Convert.ToUInt32(value, new CultureInfo("en-US"));
+                        status = true;
+                        break;
+                    case 315:
+                        CoveragePattern = Convert.ToUInt16(value, new CultureInfo("en-US"));
+                        status = true;
+                        break;
+                    case 316:
+                        CoverageSize = Convert.ToByte(value, new CultureInfo("en-US"));
+                        status = true;
+                        break;
                     case 319:
                         MeasurementUnits = Convert.ToByte(value, new CultureInfo("en-US"));
                         status = true;
@@ -4562,6 +4706,18 @@ namespace WeldeNor
                         break;
                     case 318:
                         BeamRotation = Convert.ToInt16(value, new CultureInfo("en-US"));
+                        status = true;
+                        break;
+                    case 258:
+                        LocateTimeout = Convert.ToUInt32(value, new CultureInfo("en-US"));
+                        status = true;
+                        break;
+                    case 315:
+                        CoveragePattern = Convert.ToUInt16(value, new CultureInfo("en-US"));
+                        status = true;
+                        break;
+                    case 316:
+                        CoverageSize = Convert.ToByte(value, new CultureInfo("en-US"));
                         status = true;
                         break;
                     case 319:
@@ -5099,6 +5255,15 @@ namespace WeldeNor
                 case "BeamRotation":
                     BeamRotation = (short)obj;
                     break;
+                case "LocateTimeout":
+                    LocateTimeout = (uint)obj;
+                    break;
+                case "CoveragePattern":
+                    CoveragePattern = (ushort)obj;
+                    break;
+                case "CoverageSize":
+                    CoverageSize = (byte)obj;
+                    break;
                 case "MeasurementUnits":
                     MeasurementUnits = (byte)obj;
                     break;
@@ -5243,6 +5408,12 @@ namespace WeldeNor
                     return CeilingHeight;
                 case "BeamRotation":
                     return BeamRotation;
+                case "LocateTimeout":
+                    return LocateTimeout;
+                case "CoveragePattern":
+                    return CoveragePattern;
+                case "CoverageSize":
+                    return CoverageSize;
                 case "MeasurementUnits":
                     return MeasurementUnits;
                 case "BuzzCut":
@@ -5356,6 +5527,9 @@ namespace WeldeNor
                 newNode.SetAttributeValue("PoeInjectorPower", PoeInjectorPower);
                 newNode.SetAttributeValue("CeilingHeight", CeilingHeight);
                 newNode.SetAttributeValue("BeamRotation", BeamRotation);
+                newNode.SetAttributeValue("LocateTimeout", LocateTimeout);
+                newNode.SetAttributeValue("CoveragePattern", CoveragePattern);
+                newNode.SetAttributeValue("CoverageSize", CoverageSize);
                 newNode.SetAttributeValue("MeasurementUnits", MeasurementUnits);
                 newNode.SetAttributeValue("BuzzCut", BuzzCut);
                 newNode.SetAttributeValue("BeamPattern", BeamPattern);
@@ -5683,6 +5857,27 @@ namespace WeldeNor
                         // "-181" parses as an Int16 and the setter clamps it to -180. "40000" is
                         // outside Int16 and throws OverflowException before the setter runs.
                         BeamRotation = (System.Int16)Convert.ChangeType(itm.Value, typeof(System.Int16), new CultureInfo("en-US"));
+                        break;
+                    case "LocateTimeout":
+                        if (string.IsNullOrEmpty(itm.Value) || string.IsNullOrWhiteSpace(itm.Value))
+                        {
+                            break;
+                        }
+                        LocateTimeout = Convert.ToUInt32(itm.Value, new CultureInfo("en-US"));
+                        break;
+                    case "CoveragePattern":
+                        if (string.IsNullOrEmpty(itm.Value) || string.IsNullOrWhiteSpace(itm.Value))
+                        {
+                            break;
+                        }
+                        CoveragePattern = Convert.ToUInt16(itm.Value, new CultureInfo("en-US"));
+                        break;
+                    case "CoverageSize":
+                        if (string.IsNullOrEmpty(itm.Value) || string.IsNullOrWhiteSpace(itm.Value))
+                        {
+                            break;
+                        }
+                        CoverageSize = Convert.ToByte(itm.Value, new CultureInfo("en-US"));
                         break;
                     case "MeasurementUnits":
                         if (string.IsNullOrEmpty(itm.Value) || string.IsNullOrWhiteSpace(itm.Value))

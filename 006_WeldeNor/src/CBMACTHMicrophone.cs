@@ -23,6 +23,7 @@ namespace WeldeNor
         private byte _UnMuteBrightness;
         private byte _MuteLedBlinkMode;
         private byte _CTBFMode;
+        private uint _LocateTimeout;
         private bool _PoeSwitchError;
         private bool _PoeInjectorError;
         private byte _PoeInjectorPower;
@@ -522,6 +523,34 @@ namespace WeldeNor
                 }
                 OnPropertyChanged(nameof(CTBFMode));
             }
+        }
+        /// <summary>
+        /// LocateTimeout is how long, in seconds, the device shows that it is being located. A value outside LocateTimeoutMin..LocateTimeoutMax is clamped.
+        /// </summary>
+        public virtual uint LocateTimeout
+        {
+            get { return _LocateTimeout; }
+            set
+            {
+                if (value == _LocateTimeout) return;
+                uint temp = value;
+                if (temp > LocateTimeoutMax) temp = LocateTimeoutMax;
+                if (temp < LocateTimeoutMin) temp = LocateTimeoutMin;
+                if (IsValidLocateTimeout(temp))
+                {
+                    _LocateTimeout = temp;
+                }
+                OnPropertyChanged("LocateTimeout");
+            }
+        }
+        public static uint LocateTimeoutMax { get { return 60; } }
+        public static uint LocateTimeoutMin { get { return 1; } }
+        public static uint LocateTimeoutDefault { get { return 30; } }
+        public static uint LocateTimeoutIncrement { get { return 1; } }
+        public static uint LocateTimeoutPropertyID { get { return (uint)Constants.EProperty.LocateTimeout; } }
+        protected static bool IsValidLocateTimeout(uint locatetimeout)
+        {
+            return locatetimeout >= LocateTimeoutMin && locatetimeout <= LocateTimeoutMax;
         }
 
          /// <summary>
@@ -3915,6 +3944,7 @@ namespace WeldeNor
             UnMuteBrightness = 1;
             MuteLedBlinkMode = 0;
             CTBFMode = 3;
+            LocateTimeout = LocateTimeoutDefault;
             PoeSwitchError = false;
             PoeInjectorError = false;
             PoeInjectorPower = 0;
@@ -4021,6 +4051,7 @@ namespace WeldeNor
             UnMuteBrightness = bmacthmicrophone.UnMuteBrightness;
             MuteLedBlinkMode = bmacthmicrophone.MuteLedBlinkMode;
             CTBFMode = bmacthmicrophone.CTBFMode;
+            LocateTimeout = bmacthmicrophone.LocateTimeout;
             PoeSwitchError = bmacthmicrophone.PoeSwitchError;
             PoeInjectorError = bmacthmicrophone.PoeInjectorError;
             PoeInjectorPower = bmacthmicrophone.PoeInjectorPower;
@@ -4069,6 +4100,7 @@ namespace WeldeNor
                 && UnMuteBrightness == otherBMACTHMicrophone.UnMuteBrightness
                 && MuteLedBlinkMode == otherBMACTHMicrophone.MuteLedBlinkMode
                 && CTBFMode == otherBMACTHMicrophone.CTBFMode
+                && LocateTimeout == otherBMACTHMicrophone.LocateTimeout
                 && PoeSwitchError == otherBMACTHMicrophone.PoeSwitchError
                 && PoeInjectorError == otherBMACTHMicrophone.PoeInjectorError
                 && PoeInjectorPower == otherBMACTHMicrophone.PoeInjectorPower
@@ -4313,6 +4345,10 @@ namespace WeldeNor
                             returnValue = CTBFMode;
                             break;
 
+                        case 258:
+                            returnValue = LocateTimeout;
+                            break;
+
                         case 274:
                             returnValue = PoeSwitchError;
                             break;
@@ -4406,6 +4442,10 @@ namespace WeldeNor
 
                         case 273:
                             returnValue = CTBFMode;
+                            break;
+
+                        case 258:
+                            returnValue = LocateTimeout;
                             break;
 
                         case 274:
@@ -4502,6 +4542,10 @@ namespace WeldeNor
 
                         case 273:
                             returnValue = CTBFMode;
+                            break;
+
+                        case 258:
+                            returnValue = LocateTimeout;
                             break;
 
                         case 274:
@@ -4612,6 +4656,11 @@ namespace WeldeNor
 
                         case 273:
                             CTBFMode = Convert.ToByte(value, new CultureInfo("en-US"));
+                            returnValue = true;
+                            break;
+
+                        case 258:
+                            LocateTimeout = Convert.ToUInt32(value, new CultureInfo("en-US"));
                             returnValue = true;
                             break;
 
@@ -4729,6 +4778,11 @@ namespace WeldeNor
                             returnValue = true;
                             break;
 
+                        case 258:
+                            LocateTimeout = Convert.ToUInt32(value, new CultureInfo("en-US"));
+                            returnValue = true;
+                            break;
+
                         case 274:
                             PoeSwitchError = Convert.ToBoolean(value, new CultureInfo("en-US"));
                             returnValue = true;
@@ -4835,6 +4889,11 @@ namespace WeldeNor
 
                         case 273:
                             CTBFMode = Convert.ToByte(value, new CultureInfo("en-US"));
+                            returnValue = true;
+                            break;
+
+                        case 258:
+                            LocateTimeout = Convert.ToUInt32(value, new CultureInfo("en-US"));
                             returnValue = true;
                             break;
 
@@ -5474,6 +5533,9 @@ namespace WeldeNor
                 case "CTBFMode":
                     CTBFMode = (byte)obj;
                     break;
+                case "LocateTimeout":
+                    LocateTimeout = (uint)obj;
+                    break;
 
                 case "PoeSwitchError":
                     PoeSwitchError = (bool)obj;
@@ -5588,6 +5650,8 @@ namespace WeldeNor
 
                 case "CTBFMode":
                     return CTBFMode;
+                case "LocateTimeout":
+                    return LocateTimeout;
 
                 case "PoeSwitchError":
                     return PoeSwitchError;
@@ -5681,6 +5745,7 @@ namespace WeldeNor
                 newNode.SetAttributeValue("UnMuteBrightness", UnMuteBrightness);
                 newNode.SetAttributeValue("MuteLedBlinkMode", MuteLedBlinkMode);
                 newNode.SetAttributeValue("CTBFMode", CTBFMode);
+                newNode.SetAttributeValue("LocateTimeout", LocateTimeout);
                 newNode.SetAttributeValue("PoeSwitchError", PoeSwitchError);
                 newNode.SetAttributeValue("PoeInjectorError", PoeInjectorError);
                 newNode.SetAttributeValue("PoeInjectorPower", PoeInjectorPower);
@@ -5975,6 +6040,14 @@ namespace WeldeNor
                             break;
                         }
                         CTBFMode = Convert.ToByte(attr.Value, new CultureInfo("en-US"));
+                        break;
+
+                    case "LocateTimeout":
+                        if (string.IsNullOrEmpty(attr.Value) || string.IsNullOrWhiteSpace(attr.Value))
+                        {
+                            break;
+                        }
+                        LocateTimeout = Convert.ToUInt32(attr.Value, new CultureInfo("en-US"));
                         break;
 
                     case "PoeSwitchError":

@@ -23,6 +23,7 @@ namespace WeldeNor
         private byte _UnMuteBrightness;
         private byte _MuteLedBlinkMode;
         private byte _CTBFMode;
+        private uint _LocateTimeout;
         private bool _PoeSwitchError;
         private bool _PoeInjectorError;
         private byte _PoeInjectorPower;
@@ -266,6 +267,34 @@ namespace WeldeNor
                     OnPropertyChanged("CTBFMode");
                 }
             }
+        }
+        /// <summary>
+        /// LocateTimeout is how long, in seconds, the device shows that it is being located. A value outside LocateTimeoutMin..LocateTimeoutMax is clamped.
+        /// </summary>
+        public virtual uint LocateTimeout
+        {
+            get { return _LocateTimeout; }
+            set
+            {
+                if (value == _LocateTimeout) return;
+                uint temp = value;
+                if (temp > LocateTimeoutMax) temp = LocateTimeoutMax;
+                if (temp < LocateTimeoutMin) temp = LocateTimeoutMin;
+                if (IsValidLocateTimeout(temp))
+                {
+                    _LocateTimeout = temp;
+                }
+                OnPropertyChanged("LocateTimeout");
+            }
+        }
+        public static uint LocateTimeoutMax { get { return 60; } }
+        public static uint LocateTimeoutMin { get { return 1; } }
+        public static uint LocateTimeoutDefault { get { return 30; } }
+        public static uint LocateTimeoutIncrement { get { return 1; } }
+        public static uint LocateTimeoutPropertyID { get { return (uint)Constants.EProperty.LocateTimeout; } }
+        protected static bool IsValidLocateTimeout(uint locatetimeout)
+        {
+            return locatetimeout >= LocateTimeoutMin && locatetimeout <= LocateTimeoutMax;
         }
         public virtual bool PoeSwitchError
         {
@@ -661,6 +690,7 @@ namespace WeldeNor
             UnMuteBrightness = 1;
             MuteLedBlinkMode = 0;
             CTBFMode = 3;
+            LocateTimeout = LocateTimeoutDefault;
             PoeSwitchError = false;
             PoeInjectorError = false;
             PoeInjectorPower = 0;
@@ -733,6 +763,7 @@ namespace WeldeNor
             UnMuteBrightness = bmactmicrophone.UnMuteBrightness;
             MuteLedBlinkMode = bmactmicrophone.MuteLedBlinkMode;
             CTBFMode = bmactmicrophone.CTBFMode;
+            LocateTimeout = bmactmicrophone.LocateTimeout;
             PoeSwitchError = bmactmicrophone.PoeSwitchError;
             PoeInjectorError = bmactmicrophone.PoeInjectorError;
             PoeInjectorPower = bmactmicrophone.PoeInjectorPower;
@@ -781,7 +812,7 @@ namespace WeldeNor
               && MuteBrightness == obj.MuteBrightness
               && UnMuteBrightness == obj.UnMuteBrightness
               && MuteLedBlinkMode == obj.MuteLedBlinkMode
-              && CTBFMode == obj.CTBFMode
+              && CTBFMode == obj.CTBFMode && LocateTimeout == obj.LocateTimeout
               && PoeSwitchError == obj.PoeSwitchError
               && PoeInjectorError == obj.PoeInjectorError
               && PoeInjectorPower == obj.PoeInjectorPower
@@ -959,6 +990,7 @@ namespace WeldeNor
                         case 271: { value = UnMuteBrightness; break; }
                         case 272: { value = MuteLedBlinkMode; break; }
                         case 273: { value = CTBFMode; break; }
+                        case 258: { value = LocateTimeout; break; }
                         case 274: { value = PoeSwitchError; break; }
                         case 275: { value = PoeInjectorError; break; }
                         case 277: { value = PoeInjectorPower; break; }
@@ -997,6 +1029,7 @@ namespace WeldeNor
                         case 271: { value = UnMuteBrightness; break; }
                         case 272: { value = MuteLedBlinkMode; break; }
                         case 273: { value = CTBFMode; break; }
+                        case 258: { value = LocateTimeout; break; }
                         case 274: { value = PoeSwitchError; break; }
                         case 275: { value = PoeInjectorError; break; }
                         case 277: { value = PoeInjectorPower; break; }
@@ -1035,6 +1068,7 @@ namespace WeldeNor
                         case 271: { value = UnMuteBrightness; break; }
                         case 272: { value = MuteLedBlinkMode; break; }
                         case 273: { value = CTBFMode; break; }
+                        case 258: { value = LocateTimeout; break; }
                         case 274: { value = PoeSwitchError; break; }
                         case 275: { value = PoeInjectorError; break; }
                         case 277: { value = PoeInjectorPower; break; }
@@ -1079,6 +1113,7 @@ namespace WeldeNor
                         case 271: { UnMuteBrightness = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US")); retVal = true; break; }
                         case 272: { MuteLedBlinkMode = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US")); retVal = true; break; }
                         case 273: { CTBFMode = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US")); retVal = true; break; }
+                        case 258: { LocateTimeout = Convert.ToUInt32(value, new System.Globalization.CultureInfo("en-US")); retVal = true; break; }
                         // Convert.ToBoolean accepts "True" or "False" text, or any number (nonzero
                         // means true).
                         case 274: { PoeSwitchError = Convert.ToBoolean(value, new System.Globalization.CultureInfo("en-US")); retVal = true; break; }
@@ -1120,6 +1155,7 @@ namespace WeldeNor
                         case 271: { UnMuteBrightness = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US")); retVal = true; break; }
                         case 272: { MuteLedBlinkMode = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US")); retVal = true; break; }
                         case 273: { CTBFMode = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US")); retVal = true; break; }
+                        case 258: { LocateTimeout = Convert.ToUInt32(value, new System.Globalization.CultureInfo("en-US")); retVal = true; break; }
                         case 274: { PoeSwitchError = Convert.ToBoolean(value, new System.Globalization.CultureInfo("en-US")); retVal = true; break; }
                         case 275: { PoeInjectorError = Convert.ToBoolean(value, new System.Globalization.CultureInfo("en-US")); retVal = true; break; }
                         case 277: { PoeInjectorPower = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US")); retVal = true; break; }
@@ -1158,6 +1194,7 @@ namespace WeldeNor
                         case 271: { UnMuteBrightness = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US")); retVal = true; break; }
                         case 272: { MuteLedBlinkMode = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US")); retVal = true; break; }
                         case 273: { CTBFMode = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US")); retVal = true; break; }
+                        case 258: { LocateTimeout = Convert.ToUInt32(value, new System.Globalization.CultureInfo("en-US")); retVal = true; break; }
                         case 274: { PoeSwitchError = Convert.ToBoolean(value, new System.Globalization.CultureInfo("en-US")); retVal = true; break; }
                         case 275: { PoeInjectorError = Convert.ToBoolean(value, new System.Globalization.CultureInfo("en-US")); retVal = true; break; }
                         case 277: { PoeInjectorPower = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US")); retVal = true; break; }
@@ -1418,6 +1455,7 @@ namespace WeldeNor
                 case "UnMuteBrightness": { UnMuteBrightness = (byte)obj; break; }
                 case "MuteLedBlinkMode": { MuteLedBlinkMode = (byte)obj; break; }
                 case "CTBFMode": { CTBFMode = (byte)obj; break; }
+                case "LocateTimeout": { LocateTimeout = (uint)obj; break; }
                 case "PoeSwitchError": { PoeSwitchError = (bool)obj; break; }
                 case "PoeInjectorError": { PoeInjectorError = (bool)obj; break; }
                 case "PoeInjectorPower": { PoeInjectorPower = (byte)obj; break; }
@@ -1456,6 +1494,7 @@ namespace WeldeNor
                 case "UnMuteBrightness": { return UnMuteBrightness; }
                 case "MuteLedBlinkMode": { return MuteLedBlinkMode; }
                 case "CTBFMode": { return CTBFMode; }
+                case "LocateTimeout": { return LocateTimeout; }
                 case "PoeSwitchError": { return PoeSwitchError; }
                 case "PoeInjectorError": { return PoeInjectorError; }
                 case "PoeInjectorPower": { return PoeInjectorPower; }
@@ -1505,6 +1544,7 @@ namespace WeldeNor
                 currentNode.SetAttributeValue("UnMuteBrightness", UnMuteBrightness);
                 currentNode.SetAttributeValue("MuteLedBlinkMode", MuteLedBlinkMode);
                 currentNode.SetAttributeValue("CTBFMode", CTBFMode);
+                currentNode.SetAttributeValue("LocateTimeout", LocateTimeout);
                 currentNode.SetAttributeValue("PoeSwitchError", PoeSwitchError);
                 currentNode.SetAttributeValue("PoeInjectorError", PoeInjectorError);
                 currentNode.SetAttributeValue("PoeInjectorPower", PoeInjectorPower);
@@ -1715,6 +1755,14 @@ namespace WeldeNor
                         if (!string.IsNullOrEmpty(attrib.Value) && !string.IsNullOrWhiteSpace(attrib.Value))
                         {
                             CTBFMode = Convert.ToByte(attrib.Value, new System.Globalization.CultureInfo("en-US"));
+                        }
+                        break;
+                    }
+                    case "LocateTimeout":
+                    {
+                        if (!string.IsNullOrEmpty(attrib.Value) && !string.IsNullOrWhiteSpace(attrib.Value))
+                        {
+                            LocateTimeout = Convert.ToUInt32(attrib.Value, new System.Globalization.CultureInfo("en-US"));
                         }
                         break;
                     }
@@ -2153,11 +2201,11 @@ namespace WeldeNor
             foreach (CFilter obj in Filter) { Filters.Add(obj); }
             BFZones = new ObservableCollection<CBFZone>();
             for (int i = 0; i < BFZone.Length; i++) { BFZones.Add(BFZone[i]); }
-            PreGainMeter.MeterType = EMeterType.mtLevel;
-            PostGainMeter.MeterType = EMeterType.mtPostGain;
-            ERLMeter.MeterType = EMeterType.mtERL;
-            ERLEMeter.MeterType = EMeterType.mtERLE;
-            PostGateMeter.MeterType = EMeterType.mtPostGate;
+            PreGainMeter.MeterType = (byte)EMeterType.PreGain;
+            PostGainMeter.MeterType = (byte)EMeterType.PostGain;
+            ERLMeter.MeterType = (byte)EMeterType.ERL;
+            ERLEMeter.MeterType = (byte)EMeterType.ERLE;
+            PostGateMeter.MeterType = (byte)EMeterType.PostGate;
             base.ExtInitializer();
             return;
         }

@@ -18,15 +18,27 @@ namespace WeldeNor
         /// Child elements FromXml does not recognise. ToXml writes them back, so a load followed by
         /// a save keeps them.
         /// </summary>
-        protected List<XElement> _UnknownNodes = new List<XElement>();
+        protected List<XNode> _UnknownNodes = new List<XNode>();
         /// <summary>
         /// Attributes other than ObjectIndex and XmlArrayIndex, kept and written back the same way.
         /// </summary>
         protected List<XAttribute> _UnknownAttributes = new List<XAttribute>();
         /// <summary>
+        /// What this class's own element holds beyond ObjectIndex and XmlArrayIndex. A derived
+        /// class writes that element as its "BaseObject" child; keeping these apart stops the
+        /// derived class's unknown content from being cleared by, or copied into, that child.
+        /// </summary>
+        private List<XNode> _BaseUnknownNodes = new List<XNode>();
+        private List<XAttribute> _BaseUnknownAttributes = new List<XAttribute>();
+        /// <summary>
         /// When false, OnPropertyChanged raises nothing.
         /// </summary>
         protected bool _SendNotification = true;
+
+        /// <summary>
+        /// The attribute that holds an element's position when it is written as part of an array.
+        /// </summary>
+        public const string XmlArrayIndexAttribute = "XmlArrayIndex";
 
         // Constructor
         public CBaseObject()
@@ -542,12 +554,12 @@ namespace WeldeNor
 
                 xmlnode.SetAttributeValue("ObjectIndex", ObjectIndex);
 
-                foreach (var attribute in _UnknownAttributes)
+                foreach (var attribute in _BaseUnknownAttributes)
                 {
                     xmlnode.SetAttributeValue(attribute.Name, attribute.Value);
                 }
 
-                foreach (var node in _UnknownNodes)
+                foreach (var node in _BaseUnknownNodes)
                 {
                     // XContainer.Add copies an element that already has a parent. The kept nodes
                     // therefore stay in the document they were read from, and every call writes a
@@ -586,10 +598,10 @@ namespace WeldeNor
             bool w_success = true;
 
             // Undefined XML tags should be stored and reassigned to the new file
-            _UnknownAttributes.Clear();
+            _BaseUnknownAttributes.Clear();
             // Both lists are cleared before reading so a second load does not keep extras from the
             // previous document.
-            _UnknownNodes.Clear();
+            _BaseUnknownNodes.Clear();
 
             // With notifications off, ObjectIndex changes made while reading raise nothing. A
             // single "CBaseObject" change is raised at the end instead.
@@ -628,7 +640,7 @@ namespace WeldeNor
                         }
                     default:
                         // Every other attribute is kept as is, to be written back by ToXml.
-                        _UnknownAttributes.Add(attribute);
+                        _BaseUnknownAttributes.Add(attribute);
                         break;
                 }
             }
@@ -640,7 +652,7 @@ namespace WeldeNor
                 {
                     default:
                         // This class reads no child elements, so every one is kept.
-                        _UnknownNodes.Add(node);
+                        _BaseUnknownNodes.Add(node);
                         break;
                 }
             }
@@ -663,6 +675,8 @@ namespace WeldeNor
         {
             _UnknownNodes.Clear();
             _UnknownAttributes.Clear();
+            _BaseUnknownNodes.Clear();
+            _BaseUnknownAttributes.Clear();
         }
 
         /// <summary>

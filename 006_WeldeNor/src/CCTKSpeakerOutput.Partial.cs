@@ -19,7 +19,7 @@ namespace WeldeNor
             foreach (var filter in Filter)
                 Filters.Add(filter);
             // Marks this meter as an output meter.
-            PostGainMeter.MeterType = (byte)Constants.MeterType.OutputMeter;
+            PostGainMeter.MeterType = (byte)EMeterType.PostGain;
             base.ExtInitializer();                        
         }
         //Dispose pattern

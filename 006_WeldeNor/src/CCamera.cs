@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Xml.Linq;
 using System.Collections.Generic;
-using WeldeNor.Exceptions;
 using WeldeNor;
 
 

@@ -931,11 +931,11 @@ namespace WeldeNor
 
             if (addNode)
             {// append the index number
-                // The appended node carries the Stack type, not Certificate. With 3 incoming nodes
-                // the result is a 4-node path ending in {ObjectIndex, Stack}.
+                // With 3 incoming nodes the result is a 4-node path ending in
+                // {ObjectIndex, Certificate}.
                 CIDNode nodeCertificate = new CIDNode();
                 nodeCertificate.ObjectID = ObjectIndex;
-                nodeCertificate.Type = (uint)Constants.EDataType.Stack;
+                nodeCertificate.Type = (uint)Constants.EDataType.Certificate;
 
                 // A new array is built, so the caller's nodes array is not modified.
                 // StackLocationID then holds the new path.

@@ -21,9 +21,9 @@ namespace WeldeNor {
         
         private uint _FVDimensionsCount;
         
-        private CLocationID _LocationID = new CLocationID();
+        protected CLocationID _LocationID = new CLocationID();
         
-        private CLocationID _RoomLocationID = new CLocationID();
+        protected CLocationID _RoomLocationID = new CLocationID();
         
         /// <summary>
         /// The array starts empty so that the loops and XML writers never meet a null array before

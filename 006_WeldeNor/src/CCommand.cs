@@ -413,7 +413,7 @@ namespace WeldeNor
 					{
 						// Property IDs other than 487 on this command are handled by the base
 						// class.
-						ret = base.SetValue(locationid, propertyid, value);
+						ret = base.SetValue(locationid, propertyid, (object)value);
 					}
 				}
 				else
@@ -450,7 +450,7 @@ namespace WeldeNor
 					}
 					else
 					{
-						ret = base.SetRoomValue(roomlocationid, propertyid, value);
+						ret = base.SetRoomValue(roomlocationid, propertyid, (object)value);
 					}
 				}
 				else
@@ -487,7 +487,7 @@ namespace WeldeNor
 					}
 					else
 					{
-						ret = base.SetStackValue(stacklocationid, propertyid, value);
+						ret = base.SetStackValue(stacklocationid, propertyid, (object)value);
 					}
 				}
 				else
@@ -682,7 +682,7 @@ namespace WeldeNor
                     }
 				default:
 					{
-						retVal = base.SetObjectProperty(name, obj);
+						retVal = base.SetObjectProperty(name, (object)obj);
 						break;
 					}
 			}

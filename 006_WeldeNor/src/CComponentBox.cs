@@ -940,7 +940,7 @@ namespace WeldeNor
 							if (_FVDimensionsCount > FVDimensionsElementCount)
 								_FVDimensionsCount = FVDimensionsElementCount;
 							if (FVDimensions.Length != _FVDimensionsCount)
-							BaseObject.UpdateArraySize(ref this._FVDimensions, _FVDimensionsCount, 0);
+							Array.Resize(ref this._FVDimensions, (int)_FVDimensionsCount);
 							foreach(var FVDimensionsNode in element.Nodes())
 							{
 								var FVDimensionsElement = (XElement) FVDimensionsNode;

@@ -9,72 +9,8 @@ namespace WeldeNor
     /// a case is added to both switches with the same spelling; a name missing from one switch
     /// falls through to CBaseObject instead.
     /// </summary>
-    public class CConfig : CBaseObject, INotifyPropertyChanged
+    public partial class CConfig : CBaseObject, INotifyPropertyChanged
     {
-        public virtual string Name{get; set;}
-        public virtual bool IsActive{get; set;}
-        public virtual UInt32 NextOrphanID{get; set;}
-        public CMicrophone[] Microphones{get; set;}
-        public CTelcoReceive[] TelcoReceives {get; set;}
-        public CTelcoTransmit[] TelcoTransmits {get; set;}
-        public CVoipTransmit[] VoipTransmits{get; set;}
-        public CKUsbTransmit[] UsbTransmits{get; set;}
-        public CProcBlock[] ProcBlocks{get; set;}
-        public CFader[] Faders{get; set;}
-        public CKUsbReceive[] UsbReceives{get; set;}
-        public CVoipReceive[] VoipReceives{get; set;}
-        public COutput[] Outputs{get; set;}
-        public CUsbTransmit[] TUsbTransmits { get; set; }
-        public CUsbReceive[] TUsbReceives { get; set; }
-        public CGatingGroup[] GatingGroups { get; set; }
-        public CSpeakerOutput[] SpeakerOutputs { get; set; }
-        public CBMA2Microphone[] BMA2Microphones{get; set;}
-        public CKBMA2Microphone[] KBMA2Microphones { get; set; }
-        public CAuxReceive[] AuxReceive { get; set; }
-        public CAuxTransmit[] AuxTransmit { get; set; }
-        public CHuddleMicrophone[] HuddleMicrophone { get; set; }
-        public CHuddleOutput[] HuddleOutput { get; set; }
-        public CHuddleLineInput[] HuddleLineInput { get; set; }
-        public CHuddleSpeakerOutput[] HuddleSpeakerOutput { get; set; }
-        public CCrosspoint[] Crosspoints { get; set; }
-        public CHuddleProcBlock[] HuddleProcBlock { get; set; }
-        public CBMACTHMicrophone[] BMACTHMicrophones { get; set; }
-        public CBMACTHSpeakerOutput[] BMACTHSpeakerOutputs { get; set; }
-        public CFVLine[] FVLines { get; set; }
-        public CLocationID RoomLocationID { get; set; }
-        public CGroup[] Groups { get; set; }
-        public CAnalogIO[] AnalogIOs { get; set; }
-        public CDanteInput[] DanteInputs { get; set; }
-        public CHDMIInput[] HDMIInputs { get; set; }
-        public CHDMIOutput[] HDMIOutputs { get; set; }
-        public CAECBlock[] AECBlocks { get; set; }
-        public COutputProcBlock[] OutputProcBlocks { get; set; }
-        public CZalviroProcBlock[] ZalviroProcBlocks { get; set; }
-        public CDanteOutput[] DanteOutputs { get; set; }
-        public CStandardMicrophone[] StandardMicrophones { get; set; }
-        public CVirtualReference[] VirturalReferences { get; set; }
-        public CD20Microphone[] D20Microphones { get; set; }
-        public CUsbReceiveExp[] UsbExpReceives { get; set; }
-        public CUsbTransmitExp[] UsbExpTransmits { get; set; }
-        public CBluetoothReceive[] TBluetoothReceives { get; set; }
-        public CBluetoothTransmit[] TBluetoothTransmits { get; set; }
-        public CKBluetoothReceive[] BluetoothReceives { get; set; }
-        public CKBluetoothTransmit[] BluetoothTransmits { get; set; }
-        public CBMACTMicrophone[] BMACTMicrophones { get; set; }
-        public CBMACTSpeakerOutput[] BMACTSpeakers { get; set; }
-        public CMixerBlock[] MixerBlocks { get; set; }
-        public CComponentBox[] ComponentBoxes { get; set; }
-        public CBMA360Microphone[] BMA360Microphones { get; set; }
-        public CBMA360SpeakerOutput[] BMA360Speakers { get; set; }
-        public CCTKBeamFormingMicrophone[] CTKBeamformingMicrophones { get; set; }
-        public CCTKSpeakerOutput[] CTKSpeakerOutput { get; set; }
-        public CVoiceLift[] VoiceLifts { get; set; }
-        public CBMA360DanteMicrophone[] BMA360DanteMicrophones { get; set; }
-        public CBMA360DanteSpeakerOutput[] BMA360DanteSpeakers { get; set; }
-        public CSignalGenerator[] SignalGenerators { get; set; }
-        public CCamera[] Camera { get; set; }
-        public CBMA360DAECReference[] BMA360DAECReference { get; set; }
-
         /// <summary>
         /// Assigns the value stored under a property name. The cast must match the declared type
         /// exactly, so a wrong type throws InvalidCastException rather than returning false. Names

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Xml.Linq;
+using System.Linq;
 
 #endregion
 
@@ -1179,7 +1180,7 @@ namespace WeldeNor
                     // content, so they always end up last under this configuration. XContainer.Add
                     // copies an element that already has a parent. If these elements are still
                     // attached elsewhere, that earlier tree is left untouched.
-                    IEnumerable<XElement> unknownNodes = this._UnknownNodes;
+                    IEnumerable<XElement> unknownNodes = this._UnknownNodes.OfType<XElement>();
                     foreach (XElement xElement in unknownNodes)
                     {
                         xmlNode.Add(xElement);

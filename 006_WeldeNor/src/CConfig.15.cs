@@ -1,9 +1,6 @@
 using WeldeNor;
 using System;
 using System.ComponentModel;
-using Interconnect.Shared.ComponentModel;
-using Interconnect.Shared;
-using Interconnect;
 using System.Xml.XPath;
 
 namespace WeldeNor

@@ -235,7 +235,15 @@ namespace WeldeNor
         /// The parts are joined with OR, so the config counts as valid when the base check or any
         /// one field check passes. It only counts as invalid when every check fails.
         /// </summary>
-        public override bool IsValid() => base.IsValid() || this.IsValidName(this.Name) || this.IsValidIsActive(this.IsActive) || this.IsValidNextOrphanID(this.NextOrphanID);
+        public override bool IsValid() => base.IsValid() || IsValidName(this.Name) || IsValidIsActive(this.IsActive) || IsValidNextOrphanID(this.NextOrphanID);
+
+        /// <summary>
+        /// The object at locationid below this one: the same lookup as GetObject.
+        /// </summary>
+        public CBaseObject GetLocalObject(CLocationID locationid)
+        {
+            return GetObject(locationid);
+        }
 
         /// <summary>
         /// The whole lookup is handed to the child search. This method itself holds no match

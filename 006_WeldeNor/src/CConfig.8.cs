@@ -1,7 +1,5 @@
 using System.ComponentModel;
 using System.Linq;
-using Constants;
-
 namespace WeldeNor
 {
     public partial class CConfig : CBaseObject, INotifyPropertyChanged

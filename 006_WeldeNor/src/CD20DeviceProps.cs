@@ -1,10 +1,6 @@
-using Common;
 using System;
 using System.Collections.Generic;
 using System.Xml.Linq;
-using Common.Enums;
-using XMLUtilities;
-using ICSharpCode;
 using System.ComponentModel;
 using System.Globalization;
 using System.Xml.XPath;

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Collections.Generic;
 using System.Xml.Linq;
 using System.Globalization;
-using WeldeNor.Constants;
+using static WeldeNor.Constants;
 
 namespace WeldeNor
 {
@@ -159,6 +159,7 @@ namespace WeldeNor
 
             this.SuccessStatus = deletecrosspointcmd.SuccessStatus;
             this.Message = deletecrosspointcmd.Message;
+            this.Boomeranged = deletecrosspointcmd.Boomeranged;
             // Calls SetValues on this command's own location objects instead of taking the
             // source's instances.
             this.RoomLocationID.SetValues(deletecrosspointcmd.RoomLocationID);
@@ -200,6 +201,37 @@ namespace WeldeNor
                     );
         }
 
+        private bool _Boomeranged;
+        /// <summary>
+        /// Marks a command that is echoed back. It is written and read as the "Boomeranged" attribute.
+        /// </summary>
+        public virtual bool Boomeranged
+        {
+            get
+            {
+                return this._Boomeranged;
+            }
+            set
+            {
+                if (value == this._Boomeranged)
+                {
+                    return;
+                }
+                this._Boomeranged = value;
+                this.OnPropertyChanged("Boomeranged");
+            }
+        }
+        public ICmd Clone()
+        {
+            return new CDeleteCrosspointCmd(this);
+        }
+        /// <summary>
+        /// The ICmd copy from a CBaseObject. This command is not a CBaseObject, so no such object is
+        /// ever one of its kind and nothing is copied; SetValues(CDeleteCrosspointCmd) copies a command of this kind.
+        /// </summary>
+        public void SetValues(CBaseObject obj)
+        {
+        }
         public EPayloadType PayloadType =>
             EPayloadType.DeleteCrosspointCmd;
 
@@ -229,6 +261,7 @@ namespace WeldeNor
 
 
                 node.SetAttributeValue("Message", this.Message);
+                node.SetAttributeValue("Boomeranged", this.Boomeranged);
 
 
                 // Attributes kept from the last FromXml are written after the known ones.
@@ -297,6 +330,9 @@ namespace WeldeNor
 
                     case "Message":
                         Message = Convert.ToString(attribute.Value, new CultureInfo("en-US"));
+                        break;
+                    case "Boomeranged":
+                        Boomeranged = Convert.ToBoolean(attribute.Value, new CultureInfo("en-US"));
                         break;
 
                     case "XmlArrayIndex":

@@ -214,7 +214,7 @@ namespace WeldeNor
 				var node = new CIDNode
 				{
 					ObjectID = this.ObjectIndex,
-					Type = (uint)Constants.EDataType.DeviceNetwork,
+					Type = (uint)Constants.EDataType.DeviceNetworkInfo,
 				};
 				// A new array is made, so the caller's nodes array is left unchanged.
 				var tempnodes = new CIDNode[nodes.Length + 1];

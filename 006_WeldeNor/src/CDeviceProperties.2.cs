@@ -28,6 +28,31 @@ namespace WeldeNor
             for (int i = 0; i < KBMA2DeviceProps.Length; i++)
                 KBMA2DeviceProps[i] = new CKBMA2DeviceProps(properties.KBMA2DeviceProps[i]);
 
+            BMA2DeviceProps = new CBMA2DeviceProps[properties.BMA2DeviceProps.Length];
+            for (int i = 0; i < BMA2DeviceProps.Length; i++)
+                BMA2DeviceProps[i] = new CBMA2DeviceProps(properties.BMA2DeviceProps[i]);
+            BMA360DeviceProps = new CBMA360DeviceProps[properties.BMA360DeviceProps.Length];
+            for (int i = 0; i < BMA360DeviceProps.Length; i++)
+                BMA360DeviceProps[i] = new CBMA360DeviceProps(properties.BMA360DeviceProps[i]);
+            BMACTDeviceProps = new CBMACTDeviceProps[properties.BMACTDeviceProps.Length];
+            for (int i = 0; i < BMACTDeviceProps.Length; i++)
+                BMACTDeviceProps[i] = new CBMACTDeviceProps(properties.BMACTDeviceProps[i]);
+            BMACTHDeviceProps = new CBMACTHDeviceProps[properties.BMACTHDeviceProps.Length];
+            for (int i = 0; i < BMACTHDeviceProps.Length; i++)
+                BMACTHDeviceProps[i] = new CBMACTHDeviceProps(properties.BMACTHDeviceProps[i]);
+            D20DeviceProps = new CD20DeviceProps[properties.D20DeviceProps.Length];
+            for (int i = 0; i < D20DeviceProps.Length; i++)
+                D20DeviceProps[i] = new CD20DeviceProps(properties.D20DeviceProps[i]);
+            GPIOExpanderDeviceProps = new CGPIOExpanderDeviceProps[properties.GPIOExpanderDeviceProps.Length];
+            for (int i = 0; i < GPIOExpanderDeviceProps.Length; i++)
+                GPIOExpanderDeviceProps[i] = new CGPIOExpanderDeviceProps(properties.GPIOExpanderDeviceProps[i]);
+            USBExpanderDeviceProps = new CUSBExpanderDeviceProps[properties.USBExpanderDeviceProps.Length];
+            for (int i = 0; i < USBExpanderDeviceProps.Length; i++)
+                USBExpanderDeviceProps[i] = new CUSBExpanderDeviceProps(properties.USBExpanderDeviceProps[i]);
+            TBluetoothDeviceProps = new CBluetoothDeviceProps[properties.TBluetoothDeviceProps.Length];
+            for (int i = 0; i < TBluetoothDeviceProps.Length; i++)
+                TBluetoothDeviceProps[i] = new CBluetoothDeviceProps(properties.TBluetoothDeviceProps[i]);
+
             HuddleDeviceProps = new CHuddleDeviceProps[properties.HuddleDeviceProps.Length];
             for (int i = 0; i < HuddleDeviceProps.Length; i++)
                 HuddleDeviceProps[i] = new CHuddleDeviceProps(properties.HuddleDeviceProps[i]);
@@ -139,6 +164,14 @@ namespace WeldeNor
                 (otherObject != null)
                 && base.Equals(other)
                 && KBMA2DevicePropsEquals(otherObject._KBMA2DeviceProps)
+                && BMA2DevicePropsEquals(otherObject._BMA2DeviceProps)
+                && BMA360DevicePropsEquals(otherObject._BMA360DeviceProps)
+                && BMACTDevicePropsEquals(otherObject._BMACTDeviceProps)
+                && BMACTHDevicePropsEquals(otherObject._BMACTHDeviceProps)
+                && D20DevicePropsEquals(otherObject._D20DeviceProps)
+                && GPIOExpanderDevicePropsEquals(otherObject._GPIOExpanderDeviceProps)
+                && USBExpanderDevicePropsEquals(otherObject._USBExpanderDeviceProps)
+                && TBluetoothDevicePropsEquals(otherObject._TBluetoothDeviceProps)
                 && HuddleDevicePropsEquals(otherObject._HuddleDeviceProps)
                 && StackLocationID.Equals(otherObject.StackLocationID)
                 && ZalviroDevicePropsEquals(otherObject._ZalviroDeviceProps)

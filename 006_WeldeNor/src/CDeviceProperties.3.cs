@@ -98,6 +98,102 @@ namespace WeldeNor
 
             if (item == null)
             {
+                foreach (CBMA2DeviceProps cdt in _BMA2DeviceProps)
+                {
+                    item = cdt.GetRoomObject(locationid);
+                    if (item != null)
+                    {
+                        break;
+                    }
+                }
+            }
+
+            if (item == null)
+            {
+                foreach (CBMA360DeviceProps cdt in _BMA360DeviceProps)
+                {
+                    item = cdt.GetRoomObject(locationid);
+                    if (item != null)
+                    {
+                        break;
+                    }
+                }
+            }
+
+            if (item == null)
+            {
+                foreach (CBMACTDeviceProps cdt in _BMACTDeviceProps)
+                {
+                    item = cdt.GetRoomObject(locationid);
+                    if (item != null)
+                    {
+                        break;
+                    }
+                }
+            }
+
+            if (item == null)
+            {
+                foreach (CBMACTHDeviceProps cdt in _BMACTHDeviceProps)
+                {
+                    item = cdt.GetRoomObject(locationid);
+                    if (item != null)
+                    {
+                        break;
+                    }
+                }
+            }
+
+            if (item == null)
+            {
+                foreach (CD20DeviceProps cdt in _D20DeviceProps)
+                {
+                    item = cdt.GetRoomObject(locationid);
+                    if (item != null)
+                    {
+                        break;
+                    }
+                }
+            }
+
+            if (item == null)
+            {
+                foreach (CGPIOExpanderDeviceProps cdt in _GPIOExpanderDeviceProps)
+                {
+                    item = cdt.GetRoomObject(locationid);
+                    if (item != null)
+                    {
+                        break;
+                    }
+                }
+            }
+
+            if (item == null)
+            {
+                foreach (CUSBExpanderDeviceProps cdt in _USBExpanderDeviceProps)
+                {
+                    item = cdt.GetRoomObject(locationid);
+                    if (item != null)
+                    {
+                        break;
+                    }
+                }
+            }
+
+            if (item == null)
+            {
+                foreach (CBluetoothDeviceProps cdt in _TBluetoothDeviceProps)
+                {
+                    item = cdt.GetRoomObject(locationid);
+                    if (item != null)
+                    {
+                        break;
+                    }
+                }
+            }
+
+            if (item == null)
+            {
 
                 foreach (CHuddleDeviceProps cdt in _HuddleDeviceProps)
                 {
@@ -464,6 +560,102 @@ namespace WeldeNor
 
             if (retval == false)
             {
+                foreach (CBMA2DeviceProps cdt in _BMA2DeviceProps)
+                {
+                    retval = cdt.SetRoomObjectByParent(parentlocationid, obj);
+                    if (retval == true)
+                    {
+                        break;
+                    }
+                }
+            }
+
+            if (retval == false)
+            {
+                foreach (CBMA360DeviceProps cdt in _BMA360DeviceProps)
+                {
+                    retval = cdt.SetRoomObjectByParent(parentlocationid, obj);
+                    if (retval == true)
+                    {
+                        break;
+                    }
+                }
+            }
+
+            if (retval == false)
+            {
+                foreach (CBMACTDeviceProps cdt in _BMACTDeviceProps)
+                {
+                    retval = cdt.SetRoomObjectByParent(parentlocationid, obj);
+                    if (retval == true)
+                    {
+                        break;
+                    }
+                }
+            }
+
+            if (retval == false)
+            {
+                foreach (CBMACTHDeviceProps cdt in _BMACTHDeviceProps)
+                {
+                    retval = cdt.SetRoomObjectByParent(parentlocationid, obj);
+                    if (retval == true)
+                    {
+                        break;
+                    }
+                }
+            }
+
+            if (retval == false)
+            {
+                foreach (CD20DeviceProps cdt in _D20DeviceProps)
+                {
+                    retval = cdt.SetRoomObjectByParent(parentlocationid, obj);
+                    if (retval == true)
+                    {
+                        break;
+                    }
+                }
+            }
+
+            if (retval == false)
+            {
+                foreach (CGPIOExpanderDeviceProps cdt in _GPIOExpanderDeviceProps)
+                {
+                    retval = cdt.SetRoomObjectByParent(parentlocationid, obj);
+                    if (retval == true)
+                    {
+                        break;
+                    }
+                }
+            }
+
+            if (retval == false)
+            {
+                foreach (CUSBExpanderDeviceProps cdt in _USBExpanderDeviceProps)
+                {
+                    retval = cdt.SetRoomObjectByParent(parentlocationid, obj);
+                    if (retval == true)
+                    {
+                        break;
+                    }
+                }
+            }
+
+            if (retval == false)
+            {
+                foreach (CBluetoothDeviceProps cdt in _TBluetoothDeviceProps)
+                {
+                    retval = cdt.SetRoomObjectByParent(parentlocationid, obj);
+                    if (retval == true)
+                    {
+                        break;
+                    }
+                }
+            }
+
+            if (retval == false)
+            {
                 foreach (CHuddleDeviceProps cdt in _HuddleDeviceProps)
                 {
                     retval = cdt.SetRoomObjectByParent(parentlocationid, obj);
@@ -803,6 +995,78 @@ namespace WeldeNor
                 
                 // Only this collection's loop ends here. The remaining collections are still
                 // visited.
+                if (retval == true)
+                {
+                   break;
+                }
+            }
+
+            foreach (CBMA2DeviceProps cdt in _BMA2DeviceProps)
+            {
+                retval = cdt.RemoveRoomObject(parentlocationid, rmlocationid);
+                if (retval == true)
+                {
+                   break;
+                }
+            }
+
+            foreach (CBMA360DeviceProps cdt in _BMA360DeviceProps)
+            {
+                retval = cdt.RemoveRoomObject(parentlocationid, rmlocationid);
+                if (retval == true)
+                {
+                   break;
+                }
+            }
+
+            foreach (CBMACTDeviceProps cdt in _BMACTDeviceProps)
+            {
+                retval = cdt.RemoveRoomObject(parentlocationid, rmlocationid);
+                if (retval == true)
+                {
+                   break;
+                }
+            }
+
+            foreach (CBMACTHDeviceProps cdt in _BMACTHDeviceProps)
+            {
+                retval = cdt.RemoveRoomObject(parentlocationid, rmlocationid);
+                if (retval == true)
+                {
+                   break;
+                }
+            }
+
+            foreach (CD20DeviceProps cdt in _D20DeviceProps)
+            {
+                retval = cdt.RemoveRoomObject(parentlocationid, rmlocationid);
+                if (retval == true)
+                {
+                   break;
+                }
+            }
+
+            foreach (CGPIOExpanderDeviceProps cdt in _GPIOExpanderDeviceProps)
+            {
+                retval = cdt.RemoveRoomObject(parentlocationid, rmlocationid);
+                if (retval == true)
+                {
+                   break;
+                }
+            }
+
+            foreach (CUSBExpanderDeviceProps cdt in _USBExpanderDeviceProps)
+            {
+                retval = cdt.RemoveRoomObject(parentlocationid, rmlocationid);
+                if (retval == true)
+                {
+                   break;
+                }
+            }
+
+            foreach (CBluetoothDeviceProps cdt in _TBluetoothDeviceProps)
+            {
+                retval = cdt.RemoveRoomObject(parentlocationid, rmlocationid);
                 if (retval == true)
                 {
                    break;

@@ -1,9 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Linq;
- 
-using DmsProtocol;
-
 namespace WeldeNor
 {
     /// <summary>
@@ -38,6 +35,54 @@ namespace WeldeNor
             // device's room path is this container's path plus the device itself. All children get
             // the same newNodes array.
             foreach (CKBMA2DeviceProps props in _KBMA2DeviceProps)
+            {
+                if (props != null)
+                    props.SetRoomLocationNodes(newNodes, true, true);
+            }
+
+            foreach (CBMA2DeviceProps props in _BMA2DeviceProps)
+            {
+                if (props != null)
+                    props.SetRoomLocationNodes(newNodes, true, true);
+            }
+
+            foreach (CBMA360DeviceProps props in _BMA360DeviceProps)
+            {
+                if (props != null)
+                    props.SetRoomLocationNodes(newNodes, true, true);
+            }
+
+            foreach (CBMACTDeviceProps props in _BMACTDeviceProps)
+            {
+                if (props != null)
+                    props.SetRoomLocationNodes(newNodes, true, true);
+            }
+
+            foreach (CBMACTHDeviceProps props in _BMACTHDeviceProps)
+            {
+                if (props != null)
+                    props.SetRoomLocationNodes(newNodes, true, true);
+            }
+
+            foreach (CD20DeviceProps props in _D20DeviceProps)
+            {
+                if (props != null)
+                    props.SetRoomLocationNodes(newNodes, true, true);
+            }
+
+            foreach (CGPIOExpanderDeviceProps props in _GPIOExpanderDeviceProps)
+            {
+                if (props != null)
+                    props.SetRoomLocationNodes(newNodes, true, true);
+            }
+
+            foreach (CUSBExpanderDeviceProps props in _USBExpanderDeviceProps)
+            {
+                if (props != null)
+                    props.SetRoomLocationNodes(newNodes, true, true);
+            }
+
+            foreach (CBluetoothDeviceProps props in _TBluetoothDeviceProps)
             {
                 if (props != null)
                     props.SetRoomLocationNodes(newNodes, true, true);
@@ -199,7 +244,7 @@ namespace WeldeNor
                 // The node appended for the stack path always uses the Container_V1 type rather
                 // than this object's own DataType, so the stack path and the room path can tag
                 // this level differently.
-                CIDNode newnode = new CIDNode() { ObjectID = ObjectIndex, Type = (uint)Constants.EDataType.DataType_Container_V1 };
+                CIDNode newnode = new CIDNode() { ObjectID = ObjectIndex, Type = (uint)Constants.EDataType.DeviceProperties };
 
                 // The new path is one longer than the parent path. The parent nodes are copied in
                 // order and this container's node is placed last, so the root comes first.
@@ -221,6 +266,54 @@ namespace WeldeNor
             // Each child is passed this container's full stack path, so a device's stack path is
             // always built on top of it.
             foreach (CKBMA2DeviceProps props in _KBMA2DeviceProps)
+            {
+                if (props != null)
+                    props.SetStackLocationNodes(StackLocationID.IDNode);
+            }
+
+            foreach (CBMA2DeviceProps props in _BMA2DeviceProps)
+            {
+                if (props != null)
+                    props.SetStackLocationNodes(StackLocationID.IDNode);
+            }
+
+            foreach (CBMA360DeviceProps props in _BMA360DeviceProps)
+            {
+                if (props != null)
+                    props.SetStackLocationNodes(StackLocationID.IDNode);
+            }
+
+            foreach (CBMACTDeviceProps props in _BMACTDeviceProps)
+            {
+                if (props != null)
+                    props.SetStackLocationNodes(StackLocationID.IDNode);
+            }
+
+            foreach (CBMACTHDeviceProps props in _BMACTHDeviceProps)
+            {
+                if (props != null)
+                    props.SetStackLocationNodes(StackLocationID.IDNode);
+            }
+
+            foreach (CD20DeviceProps props in _D20DeviceProps)
+            {
+                if (props != null)
+                    props.SetStackLocationNodes(StackLocationID.IDNode);
+            }
+
+            foreach (CGPIOExpanderDeviceProps props in _GPIOExpanderDeviceProps)
+            {
+                if (props != null)
+                    props.SetStackLocationNodes(StackLocationID.IDNode);
+            }
+
+            foreach (CUSBExpanderDeviceProps props in _USBExpanderDeviceProps)
+            {
+                if (props != null)
+                    props.SetStackLocationNodes(StackLocationID.IDNode);
+            }
+
+            foreach (CBluetoothDeviceProps props in _TBluetoothDeviceProps)
             {
                 if (props != null)
                     props.SetStackLocationNodes(StackLocationID.IDNode);
@@ -391,6 +484,94 @@ namespace WeldeNor
                         tempobj = props.GetStackObject(locationid);
 
                         if(tempobj != null)
+                            break;
+                    }
+                }
+
+                if (tempobj == null)
+                {
+                    foreach (CBMA2DeviceProps props in _BMA2DeviceProps)
+                    {
+                        tempobj = props.GetStackObject(locationid);
+
+                        if (tempobj != null)
+                            break;
+                    }
+                }
+
+                if (tempobj == null)
+                {
+                    foreach (CBMA360DeviceProps props in _BMA360DeviceProps)
+                    {
+                        tempobj = props.GetStackObject(locationid);
+
+                        if (tempobj != null)
+                            break;
+                    }
+                }
+
+                if (tempobj == null)
+                {
+                    foreach (CBMACTDeviceProps props in _BMACTDeviceProps)
+                    {
+                        tempobj = props.GetStackObject(locationid);
+
+                        if (tempobj != null)
+                            break;
+                    }
+                }
+
+                if (tempobj == null)
+                {
+                    foreach (CBMACTHDeviceProps props in _BMACTHDeviceProps)
+                    {
+                        tempobj = props.GetStackObject(locationid);
+
+                        if (tempobj != null)
+                            break;
+                    }
+                }
+
+                if (tempobj == null)
+                {
+                    foreach (CD20DeviceProps props in _D20DeviceProps)
+                    {
+                        tempobj = props.GetStackObject(locationid);
+
+                        if (tempobj != null)
+                            break;
+                    }
+                }
+
+                if (tempobj == null)
+                {
+                    foreach (CGPIOExpanderDeviceProps props in _GPIOExpanderDeviceProps)
+                    {
+                        tempobj = props.GetStackObject(locationid);
+
+                        if (tempobj != null)
+                            break;
+                    }
+                }
+
+                if (tempobj == null)
+                {
+                    foreach (CUSBExpanderDeviceProps props in _USBExpanderDeviceProps)
+                    {
+                        tempobj = props.GetStackObject(locationid);
+
+                        if (tempobj != null)
+                            break;
+                    }
+                }
+
+                if (tempobj == null)
+                {
+                    foreach (CBluetoothDeviceProps props in _TBluetoothDeviceProps)
+                    {
+                        tempobj = props.GetStackObject(locationid);
+
+                        if (tempobj != null)
                             break;
                     }
                 }

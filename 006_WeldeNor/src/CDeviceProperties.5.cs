@@ -1,4 +1,3 @@
-using CoreModule;
 using System;
 using System.Linq;
 namespace WeldeNor
@@ -63,6 +62,198 @@ namespace WeldeNor
             // Where keeps the order of the remaining entries. The list gets a new array only when
             // something was dropped, so an untouched list keeps its array instance.
             if (found) this.KBMA2DeviceProps = KBMA2DeviceProps.Where(x => x != null).ToArray();
+
+            found = false;
+            for (int i = 0; i < this.BMA2DeviceProps.Length; i++) if (this.BMA2DeviceProps[i].LocationID.Equals(locationid))
+                {
+                    BMA2DeviceProps[i] = null;
+                    found = true;
+                }
+                else
+                {
+                    bool match;
+                    match = true;
+                    for (int j = 0, m = Math.Min(this.BMA2DeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j < m; j++) if (!(this.BMA2DeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
+                        {
+                            match = false;
+                            break;
+                        }
+                    if ((match) && (exactMatch == false))
+                    {
+                        BMA2DeviceProps[i] = null;
+                        found = true;
+                    }
+                    else this.BMA2DeviceProps[i].RemoveObjectAndChildren(locationid, exactMatch);
+                }
+            if (found) this.BMA2DeviceProps = BMA2DeviceProps.Where(x => x != null).ToArray();
+
+            found = false;
+            for (int i = 0; i < this.BMA360DeviceProps.Length; i++) if (this.BMA360DeviceProps[i].LocationID.Equals(locationid))
+                {
+                    BMA360DeviceProps[i] = null;
+                    found = true;
+                }
+                else
+                {
+                    bool match;
+                    match = true;
+                    for (int j = 0, m = Math.Min(this.BMA360DeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j < m; j++) if (!(this.BMA360DeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
+                        {
+                            match = false;
+                            break;
+                        }
+                    if ((match) && (exactMatch == false))
+                    {
+                        BMA360DeviceProps[i] = null;
+                        found = true;
+                    }
+                    else this.BMA360DeviceProps[i].RemoveObjectAndChildren(locationid, exactMatch);
+                }
+            if (found) this.BMA360DeviceProps = BMA360DeviceProps.Where(x => x != null).ToArray();
+
+            found = false;
+            for (int i = 0; i < this.BMACTDeviceProps.Length; i++) if (this.BMACTDeviceProps[i].LocationID.Equals(locationid))
+                {
+                    BMACTDeviceProps[i] = null;
+                    found = true;
+                }
+                else
+                {
+                    bool match;
+                    match = true;
+                    for (int j = 0, m = Math.Min(this.BMACTDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j < m; j++) if (!(this.BMACTDeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
+                        {
+                            match = false;
+                            break;
+                        }
+                    if ((match) && (exactMatch == false))
+                    {
+                        BMACTDeviceProps[i] = null;
+                        found = true;
+                    }
+                    else this.BMACTDeviceProps[i].RemoveObjectAndChildren(locationid, exactMatch);
+                }
+            if (found) this.BMACTDeviceProps = BMACTDeviceProps.Where(x => x != null).ToArray();
+
+            found = false;
+            for (int i = 0; i < this.BMACTHDeviceProps.Length; i++) if (this.BMACTHDeviceProps[i].LocationID.Equals(locationid))
+                {
+                    BMACTHDeviceProps[i] = null;
+                    found = true;
+                }
+                else
+                {
+                    bool match;
+                    match = true;
+                    for (int j = 0, m = Math.Min(this.BMACTHDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j < m; j++) if (!(this.BMACTHDeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
+                        {
+                            match = false;
+                            break;
+                        }
+                    if ((match) && (exactMatch == false))
+                    {
+                        BMACTHDeviceProps[i] = null;
+                        found = true;
+                    }
+                    else this.BMACTHDeviceProps[i].RemoveObjectAndChildren(locationid, exactMatch);
+                }
+            if (found) this.BMACTHDeviceProps = BMACTHDeviceProps.Where(x => x != null).ToArray();
+
+            found = false;
+            for (int i = 0; i < this.D20DeviceProps.Length; i++) if (this.D20DeviceProps[i].LocationID.Equals(locationid))
+                {
+                    D20DeviceProps[i] = null;
+                    found = true;
+                }
+                else
+                {
+                    bool match;
+                    match = true;
+                    for (int j = 0, m = Math.Min(this.D20DeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j < m; j++) if (!(this.D20DeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
+                        {
+                            match = false;
+                            break;
+                        }
+                    if ((match) && (exactMatch == false))
+                    {
+                        D20DeviceProps[i] = null;
+                        found = true;
+                    }
+                    else this.D20DeviceProps[i].RemoveObjectAndChildren(locationid, exactMatch);
+                }
+            if (found) this.D20DeviceProps = D20DeviceProps.Where(x => x != null).ToArray();
+
+            found = false;
+            for (int i = 0; i < this.GPIOExpanderDeviceProps.Length; i++) if (this.GPIOExpanderDeviceProps[i].LocationID.Equals(locationid))
+                {
+                    GPIOExpanderDeviceProps[i] = null;
+                    found = true;
+                }
+                else
+                {
+                    bool match;
+                    match = true;
+                    for (int j = 0, m = Math.Min(this.GPIOExpanderDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j < m; j++) if (!(this.GPIOExpanderDeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
+                        {
+                            match = false;
+                            break;
+                        }
+                    if ((match) && (exactMatch == false))
+                    {
+                        GPIOExpanderDeviceProps[i] = null;
+                        found = true;
+                    }
+                    else this.GPIOExpanderDeviceProps[i].RemoveObjectAndChildren(locationid, exactMatch);
+                }
+            if (found) this.GPIOExpanderDeviceProps = GPIOExpanderDeviceProps.Where(x => x != null).ToArray();
+
+            found = false;
+            for (int i = 0; i < this.USBExpanderDeviceProps.Length; i++) if (this.USBExpanderDeviceProps[i].LocationID.Equals(locationid))
+                {
+                    USBExpanderDeviceProps[i] = null;
+                    found = true;
+                }
+                else
+                {
+                    bool match;
+                    match = true;
+                    for (int j = 0, m = Math.Min(this.USBExpanderDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j < m; j++) if (!(this.USBExpanderDeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
+                        {
+                            match = false;
+                            break;
+                        }
+                    if ((match) && (exactMatch == false))
+                    {
+                        USBExpanderDeviceProps[i] = null;
+                        found = true;
+                    }
+                    else this.USBExpanderDeviceProps[i].RemoveObjectAndChildren(locationid, exactMatch);
+                }
+            if (found) this.USBExpanderDeviceProps = USBExpanderDeviceProps.Where(x => x != null).ToArray();
+
+            found = false;
+            for (int i = 0; i < this.TBluetoothDeviceProps.Length; i++) if (this.TBluetoothDeviceProps[i].LocationID.Equals(locationid))
+                {
+                    TBluetoothDeviceProps[i] = null;
+                    found = true;
+                }
+                else
+                {
+                    bool match;
+                    match = true;
+                    for (int j = 0, m = Math.Min(this.TBluetoothDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j < m; j++) if (!(this.TBluetoothDeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
+                        {
+                            match = false;
+                            break;
+                        }
+                    if ((match) && (exactMatch == false))
+                    {
+                        TBluetoothDeviceProps[i] = null;
+                        found = true;
+                    }
+                    else this.TBluetoothDeviceProps[i].RemoveObjectAndChildren(locationid, exactMatch);
+                }
+            if (found) this.TBluetoothDeviceProps = TBluetoothDeviceProps.Where(x => x != null).ToArray();
 
             // This is the same removal as above, applied to HuddleDeviceProps.
             found = false;

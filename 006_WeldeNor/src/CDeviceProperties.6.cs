@@ -5,75 +5,6 @@ namespace WeldeNor
 {
     public partial class CDeviceProperties : CBaseObject
     {
-        #region Public Properties
-
-        /// <summary>
-        /// These counts, not the array lengths, decide how many entries ToXml visits and what it
-        /// writes to each "_...Count" attribute. Each count must not exceed the length of its
-        /// array. A larger count makes the indexer throw IndexOutOfRangeException. If the count is
-        /// above zero and the array is null, the indexer throws NullReferenceException. ToXml
-        /// catches neither, so both reach the caller.
-        /// </summary>
-        private uint _KBMA2DevicePropsCount;
-        private uint _HuddleDevicePropsCount;
-        private uint _ZalviroDevicePropsCount;
-        private uint _Timp120DevicePropsCount;
-        private uint _Timp012DevicePropsCount;
-        private uint _Timp128DevicePropsCount;
-        private uint _Timp128DDevicePropsCount;
-        private uint _Timp128TDevicePropsCount;
-        private uint _Timp128VDevicePropsCount;
-        private uint _Timp128VDDevicePropsCount;
-        private uint _Timp128VTDevicePropsCount;
-        private uint _Timp128VTDDevicePropsCount;
-        private uint _Timp128SRDevicePropsCount;
-        private uint _Timp128SRDDevicePropsCount;
-        private uint _Timp48TDevicePropsCount;
-        private uint _Timp48VDevicePropsCount;
-        private uint _Timp48VTDevicePropsCount;
-        private uint _Timp48VTDDevicePropsCount;
-        private uint _Timp128TDDevicePropsCount;
-        private uint _USBExpanderDevPropsCount;
-        private uint _BluetoothDevPropsCount;
-        private uint _CTKBeamForm2DevPropsCount;
-        private uint _KanabDevicePropsCount;
-        private uint _BMA360DanteDevicePropsCount;
-        /// <summary>
-        /// Each array goes with the count field of the same stem. The arrays may hold null entries,
-        /// which ToXml skips. A null array is only reached when its count is above zero.
-        /// </summary>
-        public CKBMA2DeviceProps[] KBMA2DeviceProps { get; set; }
-        public CHuddleDeviceProps[] HuddleDeviceProps { get; set; }
-        /// <summary>
-        /// This is the only single object among the arrays. ToXml writes it only when it is not
-        /// null, and it carries no count attribute.
-        /// </summary>
-        public CLocationID StackLocationID { get; set; }
-        public CZalviroDeviceProps[] ZalviroDeviceProps { get; set; }
-        public CTimp120DeviceProps[] Timp120DeviceProps { get; set; }
-        public CTimp012DeviceProps[] Timp012DeviceProps { get; set; }
-        public CTimp128DeviceProps[] Timp128DeviceProps { get; set; }
-        public CTimp128DDeviceProps[] Timp128DDeviceProps { get; set; }
-        public CTimp128TDeviceProps[] Timp128TDeviceProps { get; set; }
-        public CTimp128VDeviceProps[] Timp128VDeviceProps { get; set; }
-        public CTimp128VDDeviceProps[] Timp128VDDeviceProps { get; set; }
-        public CTimp128VTDeviceProps[] Timp128VTDeviceProps { get; set; }
-        public CTimp128VTDDeviceProps[] Timp128VTDDeviceProps { get; set; }
-        public CTimp128SRDeviceProps[] Timp128SRDeviceProps { get; set; }
-        public CTimp128SRDDeviceProps[] Timp128SRDDeviceProps { get; set; }
-        public CTimp48TDeviceProps[] Timp48TDeviceProps { get; set; }
-        public CTimp48VDeviceProps[] Timp48VDeviceProps { get; set; }
-        public CTimp48VTDeviceProps[] Timp48VTDeviceProps { get; set; }
-        public CTimp48VTDDeviceProps[] Timp48VTDDeviceProps { get; set; }
-        public CTimp128TDDeviceProps[] Timp128TDDeviceProps { get; set; }
-        public CKUSBExpanderDeviceProps[] USBExpanderDevProps { get; set; }
-        public CKBluetoothDeviceProps[] BluetoothDevProps { get; set; }
-        public CCTKBeamForm2DeviceProps[] CTKBeamForm2DevProps { get; set; }
-        public CKanabDeviceProps[] KanabDeviceProps { get; set; }
-        public CBMA360DanteDeviceProps[] BMA360DanteDeviceProps { get; set; }
-
-        #endregion
-
         /// <summary>
         /// This sets a member by its serialized name and returns true for every name listed here.
         /// Any other name goes to the base class, and its result is returned. Only the array or
@@ -90,6 +21,30 @@ namespace WeldeNor
             {
                 case "KBMA2DeviceProps":
                     KBMA2DeviceProps = (CKBMA2DeviceProps[])obj;
+                    break;
+                case "BMA2DeviceProps":
+                    BMA2DeviceProps = (CBMA2DeviceProps[])obj;
+                    break;
+                case "BMA360DeviceProps":
+                    BMA360DeviceProps = (CBMA360DeviceProps[])obj;
+                    break;
+                case "BMACTDeviceProps":
+                    BMACTDeviceProps = (CBMACTDeviceProps[])obj;
+                    break;
+                case "BMACTHDeviceProps":
+                    BMACTHDeviceProps = (CBMACTHDeviceProps[])obj;
+                    break;
+                case "D20DeviceProps":
+                    D20DeviceProps = (CD20DeviceProps[])obj;
+                    break;
+                case "GPIOExpanderDeviceProps":
+                    GPIOExpanderDeviceProps = (CGPIOExpanderDeviceProps[])obj;
+                    break;
+                case "USBExpanderDeviceProps":
+                    USBExpanderDeviceProps = (CUSBExpanderDeviceProps[])obj;
+                    break;
+                case "TBluetoothDeviceProps":
+                    TBluetoothDeviceProps = (CBluetoothDeviceProps[])obj;
                     break;
                 case "HuddleDeviceProps":
                     HuddleDeviceProps = (CHuddleDeviceProps[])obj;
@@ -183,6 +138,22 @@ namespace WeldeNor
             {
                 case "KBMA2DeviceProps":
                     return KBMA2DeviceProps;
+                case "BMA2DeviceProps":
+                    return BMA2DeviceProps;
+                case "BMA360DeviceProps":
+                    return BMA360DeviceProps;
+                case "BMACTDeviceProps":
+                    return BMACTDeviceProps;
+                case "BMACTHDeviceProps":
+                    return BMACTHDeviceProps;
+                case "D20DeviceProps":
+                    return D20DeviceProps;
+                case "GPIOExpanderDeviceProps":
+                    return GPIOExpanderDeviceProps;
+                case "USBExpanderDeviceProps":
+                    return USBExpanderDeviceProps;
+                case "TBluetoothDeviceProps":
+                    return TBluetoothDeviceProps;
                 case "HuddleDeviceProps":
                     return HuddleDeviceProps;
                 case "StackLocationID":
@@ -285,6 +256,118 @@ namespace WeldeNor
                     }
                     // The wrapper is added even if every entry was null; it is then empty while
                     // its count attribute stays above zero.
+                    tmpElem.Add(tmpClassArrayElem);
+                }
+                tmpElem.SetAttributeValue("_BMA2DevicePropsCount", _BMA2DevicePropsCount);
+                if (_BMA2DevicePropsCount > 0)
+                {
+                    XElement tmpClassArrayElem = new XElement("BMA2DeviceProps");
+                    for (uint i = 0; i < _BMA2DevicePropsCount; i++)
+                    {
+                        if (BMA2DeviceProps[i] != null)
+                        {
+                            success = BMA2DeviceProps[i].ToXml(ref tmpClassArrayElem, "BMA2DeviceProps", i);
+                            if (!success) { return (success); }
+                        }
+                    }
+                    tmpElem.Add(tmpClassArrayElem);
+                }
+                tmpElem.SetAttributeValue("_BMA360DevicePropsCount", _BMA360DevicePropsCount);
+                if (_BMA360DevicePropsCount > 0)
+                {
+                    XElement tmpClassArrayElem = new XElement("BMA360DeviceProps");
+                    for (uint i = 0; i < _BMA360DevicePropsCount; i++)
+                    {
+                        if (BMA360DeviceProps[i] != null)
+                        {
+                            success = BMA360DeviceProps[i].ToXml(ref tmpClassArrayElem, "BMA360DeviceProps", i);
+                            if (!success) { return (success); }
+                        }
+                    }
+                    tmpElem.Add(tmpClassArrayElem);
+                }
+                tmpElem.SetAttributeValue("_BMACTDevicePropsCount", _BMACTDevicePropsCount);
+                if (_BMACTDevicePropsCount > 0)
+                {
+                    XElement tmpClassArrayElem = new XElement("BMACTDeviceProps");
+                    for (uint i = 0; i < _BMACTDevicePropsCount; i++)
+                    {
+                        if (BMACTDeviceProps[i] != null)
+                        {
+                            success = BMACTDeviceProps[i].ToXml(ref tmpClassArrayElem, "BMACTDeviceProps", i);
+                            if (!success) { return (success); }
+                        }
+                    }
+                    tmpElem.Add(tmpClassArrayElem);
+                }
+                tmpElem.SetAttributeValue("_BMACTHDevicePropsCount", _BMACTHDevicePropsCount);
+                if (_BMACTHDevicePropsCount > 0)
+                {
+                    XElement tmpClassArrayElem = new XElement("BMACTHDeviceProps");
+                    for (uint i = 0; i < _BMACTHDevicePropsCount; i++)
+                    {
+                        if (BMACTHDeviceProps[i] != null)
+                        {
+                            success = BMACTHDeviceProps[i].ToXml(ref tmpClassArrayElem, "BMACTHDeviceProps", i);
+                            if (!success) { return (success); }
+                        }
+                    }
+                    tmpElem.Add(tmpClassArrayElem);
+                }
+                tmpElem.SetAttributeValue("_D20DevicePropsCount", _D20DevicePropsCount);
+                if (_D20DevicePropsCount > 0)
+                {
+                    XElement tmpClassArrayElem = new XElement("D20DeviceProps");
+                    for (uint i = 0; i < _D20DevicePropsCount; i++)
+                    {
+                        if (D20DeviceProps[i] != null)
+                        {
+                            success = D20DeviceProps[i].ToXml(ref tmpClassArrayElem, "D20DeviceProps", i);
+                            if (!success) { return (success); }
+                        }
+                    }
+                    tmpElem.Add(tmpClassArrayElem);
+                }
+                tmpElem.SetAttributeValue("_GPIOExpanderDevicePropsCount", _GPIOExpanderDevicePropsCount);
+                if (_GPIOExpanderDevicePropsCount > 0)
+                {
+                    XElement tmpClassArrayElem = new XElement("GPIOExpanderDeviceProps");
+                    for (uint i = 0; i < _GPIOExpanderDevicePropsCount; i++)
+                    {
+                        if (GPIOExpanderDeviceProps[i] != null)
+                        {
+                            success = GPIOExpanderDeviceProps[i].ToXml(ref tmpClassArrayElem, "GPIOExpanderDeviceProps", i);
+                            if (!success) { return (success); }
+                        }
+                    }
+                    tmpElem.Add(tmpClassArrayElem);
+                }
+                tmpElem.SetAttributeValue("_USBExpanderDevicePropsCount", _USBExpanderDevicePropsCount);
+                if (_USBExpanderDevicePropsCount > 0)
+                {
+                    XElement tmpClassArrayElem = new XElement("USBExpanderDeviceProps");
+                    for (uint i = 0; i < _USBExpanderDevicePropsCount; i++)
+                    {
+                        if (USBExpanderDeviceProps[i] != null)
+                        {
+                            success = USBExpanderDeviceProps[i].ToXml(ref tmpClassArrayElem, "USBExpanderDeviceProps", i);
+                            if (!success) { return (success); }
+                        }
+                    }
+                    tmpElem.Add(tmpClassArrayElem);
+                }
+                tmpElem.SetAttributeValue("_TBluetoothDevicePropsCount", _TBluetoothDevicePropsCount);
+                if (_TBluetoothDevicePropsCount > 0)
+                {
+                    XElement tmpClassArrayElem = new XElement("TBluetoothDeviceProps");
+                    for (uint i = 0; i < _TBluetoothDevicePropsCount; i++)
+                    {
+                        if (TBluetoothDeviceProps[i] != null)
+                        {
+                            success = TBluetoothDeviceProps[i].ToXml(ref tmpClassArrayElem, "TBluetoothDeviceProps", i);
+                            if (!success) { return (success); }
+                        }
+                    }
                     tmpElem.Add(tmpClassArrayElem);
                 }
                 tmpElem.SetAttributeValue("_HuddleDevicePropsCount", _HuddleDevicePropsCount);

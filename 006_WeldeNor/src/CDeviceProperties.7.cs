@@ -39,6 +39,62 @@ namespace WeldeNor
                         }
                         _KBMA2DevicePropsCount = System.Convert.ToUInt32(attr.Value, new CultureInfo("en-US"));
                         break;
+                    case "_BMA2DevicePropsCount":
+                        if (string.IsNullOrEmpty(attr.Value) || (string.IsNullOrWhiteSpace(attr.Value)))
+                        {
+                            break;
+                        }
+                        _BMA2DevicePropsCount = System.Convert.ToUInt32(attr.Value, new CultureInfo("en-US"));
+                        break;
+                    case "_BMA360DevicePropsCount":
+                        if (string.IsNullOrEmpty(attr.Value) || (string.IsNullOrWhiteSpace(attr.Value)))
+                        {
+                            break;
+                        }
+                        _BMA360DevicePropsCount = System.Convert.ToUInt32(attr.Value, new CultureInfo("en-US"));
+                        break;
+                    case "_BMACTDevicePropsCount":
+                        if (string.IsNullOrEmpty(attr.Value) || (string.IsNullOrWhiteSpace(attr.Value)))
+                        {
+                            break;
+                        }
+                        _BMACTDevicePropsCount = System.Convert.ToUInt32(attr.Value, new CultureInfo("en-US"));
+                        break;
+                    case "_BMACTHDevicePropsCount":
+                        if (string.IsNullOrEmpty(attr.Value) || (string.IsNullOrWhiteSpace(attr.Value)))
+                        {
+                            break;
+                        }
+                        _BMACTHDevicePropsCount = System.Convert.ToUInt32(attr.Value, new CultureInfo("en-US"));
+                        break;
+                    case "_D20DevicePropsCount":
+                        if (string.IsNullOrEmpty(attr.Value) || (string.IsNullOrWhiteSpace(attr.Value)))
+                        {
+                            break;
+                        }
+                        _D20DevicePropsCount = System.Convert.ToUInt32(attr.Value, new CultureInfo("en-US"));
+                        break;
+                    case "_GPIOExpanderDevicePropsCount":
+                        if (string.IsNullOrEmpty(attr.Value) || (string.IsNullOrWhiteSpace(attr.Value)))
+                        {
+                            break;
+                        }
+                        _GPIOExpanderDevicePropsCount = System.Convert.ToUInt32(attr.Value, new CultureInfo("en-US"));
+                        break;
+                    case "_USBExpanderDevicePropsCount":
+                        if (string.IsNullOrEmpty(attr.Value) || (string.IsNullOrWhiteSpace(attr.Value)))
+                        {
+                            break;
+                        }
+                        _USBExpanderDevicePropsCount = System.Convert.ToUInt32(attr.Value, new CultureInfo("en-US"));
+                        break;
+                    case "_TBluetoothDevicePropsCount":
+                        if (string.IsNullOrEmpty(attr.Value) || (string.IsNullOrWhiteSpace(attr.Value)))
+                        {
+                            break;
+                        }
+                        _TBluetoothDevicePropsCount = System.Convert.ToUInt32(attr.Value, new CultureInfo("en-US"));
+                        break;
                     case "_HuddleDevicePropsCount":
                         if (string.IsNullOrEmpty(attr.Value) || (string.IsNullOrWhiteSpace(attr.Value)))
                         {
@@ -247,6 +303,246 @@ namespace WeldeNor
                                         KBMA2DeviceProps[index_] = new CKBMA2DeviceProps();
                                     }
                                     success_ = KBMA2DeviceProps[index_].FromXml(childNode, "", isCopy, sendNotifications);
+                                    if (!success_)
+                                    {
+                                        return (success_);
+                                    }
+                                    break;
+                                default:
+                                    _UnknownNodes.Add(node);
+                                    break;
+                            }
+                        }
+                        break;
+                    case "BMA2DeviceProps":
+                    case "BMA2DeviceProps_BMA2DeviceProps":
+                        if (BMA2DeviceProps.Length != _BMA2DevicePropsCount)
+                        {
+                            BMA2DeviceProps = new CBMA2DeviceProps[_BMA2DevicePropsCount];
+                        }
+
+                        foreach (XElement childNode in node.Nodes())
+                        {
+                            switch (childNode.Name.LocalName)
+                            {
+                                case "BMA2DeviceProps":
+                                case "BMA2DeviceProps_BMA2DeviceProps":
+                                    index_ = System.Convert.ToUInt32(childNode.Attributes().FirstOrDefault(a => a.Name == "XmlArrayIndex").Value, new CultureInfo("en-US"));
+                                    if (BMA2DeviceProps[index_] == null)
+                                    {
+                                        BMA2DeviceProps[index_] = new CBMA2DeviceProps();
+                                    }
+                                    success_ = BMA2DeviceProps[index_].FromXml(childNode, "", isCopy, sendNotifications);
+                                    if (!success_)
+                                    {
+                                        return (success_);
+                                    }
+                                    break;
+                                default:
+                                    _UnknownNodes.Add(node);
+                                    break;
+                            }
+                        }
+                        break;
+                    case "BMA360DeviceProps":
+                    case "BMA360DeviceProps_BMA360DeviceProps":
+                        if (BMA360DeviceProps.Length != _BMA360DevicePropsCount)
+                        {
+                            BMA360DeviceProps = new CBMA360DeviceProps[_BMA360DevicePropsCount];
+                        }
+
+                        foreach (XElement childNode in node.Nodes())
+                        {
+                            switch (childNode.Name.LocalName)
+                            {
+                                case "BMA360DeviceProps":
+                                case "BMA360DeviceProps_BMA360DeviceProps":
+                                    index_ = System.Convert.ToUInt32(childNode.Attributes().FirstOrDefault(a => a.Name == "XmlArrayIndex").Value, new CultureInfo("en-US"));
+                                    if (BMA360DeviceProps[index_] == null)
+                                    {
+                                        BMA360DeviceProps[index_] = new CBMA360DeviceProps();
+                                    }
+                                    success_ = BMA360DeviceProps[index_].FromXml(childNode, "", isCopy, sendNotifications);
+                                    if (!success_)
+                                    {
+                                        return (success_);
+                                    }
+                                    break;
+                                default:
+                                    _UnknownNodes.Add(node);
+                                    break;
+                            }
+                        }
+                        break;
+                    case "BMACTDeviceProps":
+                    case "BMACTDeviceProps_BMACTDeviceProps":
+                        if (BMACTDeviceProps.Length != _BMACTDevicePropsCount)
+                        {
+                            BMACTDeviceProps = new CBMACTDeviceProps[_BMACTDevicePropsCount];
+                        }
+
+                        foreach (XElement childNode in node.Nodes())
+                        {
+                            switch (childNode.Name.LocalName)
+                            {
+                                case "BMACTDeviceProps":
+                                case "BMACTDeviceProps_BMACTDeviceProps":
+                                    index_ = System.Convert.ToUInt32(childNode.Attributes().FirstOrDefault(a => a.Name == "XmlArrayIndex").Value, new CultureInfo("en-US"));
+                                    if (BMACTDeviceProps[index_] == null)
+                                    {
+                                        BMACTDeviceProps[index_] = new CBMACTDeviceProps();
+                                    }
+                                    success_ = BMACTDeviceProps[index_].FromXml(childNode, "", isCopy, sendNotifications);
+                                    if (!success_)
+                                    {
+                                        return (success_);
+                                    }
+                                    break;
+                                default:
+                                    _UnknownNodes.Add(node);
+                                    break;
+                            }
+                        }
+                        break;
+                    case "BMACTHDeviceProps":
+                    case "BMACTHDeviceProps_BMACTHDeviceProps":
+                        if (BMACTHDeviceProps.Length != _BMACTHDevicePropsCount)
+                        {
+                            BMACTHDeviceProps = new CBMACTHDeviceProps[_BMACTHDevicePropsCount];
+                        }
+
+                        foreach (XElement childNode in node.Nodes())
+                        {
+                            switch (childNode.Name.LocalName)
+                            {
+                                case "BMACTHDeviceProps":
+                                case "BMACTHDeviceProps_BMACTHDeviceProps":
+                                    index_ = System.Convert.ToUInt32(childNode.Attributes().FirstOrDefault(a => a.Name == "XmlArrayIndex").Value, new CultureInfo("en-US"));
+                                    if (BMACTHDeviceProps[index_] == null)
+                                    {
+                                        BMACTHDeviceProps[index_] = new CBMACTHDeviceProps();
+                                    }
+                                    success_ = BMACTHDeviceProps[index_].FromXml(childNode, "", isCopy, sendNotifications);
+                                    if (!success_)
+                                    {
+                                        return (success_);
+                                    }
+                                    break;
+                                default:
+                                    _UnknownNodes.Add(node);
+                                    break;
+                            }
+                        }
+                        break;
+                    case "D20DeviceProps":
+                    case "D20DeviceProps_D20DeviceProps":
+                        if (D20DeviceProps.Length != _D20DevicePropsCount)
+                        {
+                            D20DeviceProps = new CD20DeviceProps[_D20DevicePropsCount];
+                        }
+
+                        foreach (XElement childNode in node.Nodes())
+                        {
+                            switch (childNode.Name.LocalName)
+                            {
+                                case "D20DeviceProps":
+                                case "D20DeviceProps_D20DeviceProps":
+                                    index_ = System.Convert.ToUInt32(childNode.Attributes().FirstOrDefault(a => a.Name == "XmlArrayIndex").Value, new CultureInfo("en-US"));
+                                    if (D20DeviceProps[index_] == null)
+                                    {
+                                        D20DeviceProps[index_] = new CD20DeviceProps();
+                                    }
+                                    success_ = D20DeviceProps[index_].FromXml(childNode, "", isCopy, sendNotifications);
+                                    if (!success_)
+                                    {
+                                        return (success_);
+                                    }
+                                    break;
+                                default:
+                                    _UnknownNodes.Add(node);
+                                    break;
+                            }
+                        }
+                        break;
+                    case "GPIOExpanderDeviceProps":
+                    case "GPIOExpanderDeviceProps_GPIOExpanderDeviceProps":
+                        if (GPIOExpanderDeviceProps.Length != _GPIOExpanderDevicePropsCount)
+                        {
+                            GPIOExpanderDeviceProps = new CGPIOExpanderDeviceProps[_GPIOExpanderDevicePropsCount];
+                        }
+
+                        foreach (XElement childNode in node.Nodes())
+                        {
+                            switch (childNode.Name.LocalName)
+                            {
+                                case "GPIOExpanderDeviceProps":
+                                case "GPIOExpanderDeviceProps_GPIOExpanderDeviceProps":
+                                    index_ = System.Convert.ToUInt32(childNode.Attributes().FirstOrDefault(a => a.Name == "XmlArrayIndex").Value, new CultureInfo("en-US"));
+                                    if (GPIOExpanderDeviceProps[index_] == null)
+                                    {
+                                        GPIOExpanderDeviceProps[index_] = new CGPIOExpanderDeviceProps();
+                                    }
+                                    success_ = GPIOExpanderDeviceProps[index_].FromXml(childNode, "", isCopy, sendNotifications);
+                                    if (!success_)
+                                    {
+                                        return (success_);
+                                    }
+                                    break;
+                                default:
+                                    _UnknownNodes.Add(node);
+                                    break;
+                            }
+                        }
+                        break;
+                    case "USBExpanderDeviceProps":
+                    case "USBExpanderDeviceProps_USBExpanderDeviceProps":
+                        if (USBExpanderDeviceProps.Length != _USBExpanderDevicePropsCount)
+                        {
+                            USBExpanderDeviceProps = new CUSBExpanderDeviceProps[_USBExpanderDevicePropsCount];
+                        }
+
+                        foreach (XElement childNode in node.Nodes())
+                        {
+                            switch (childNode.Name.LocalName)
+                            {
+                                case "USBExpanderDeviceProps":
+                                case "USBExpanderDeviceProps_USBExpanderDeviceProps":
+                                    index_ = System.Convert.ToUInt32(childNode.Attributes().FirstOrDefault(a => a.Name == "XmlArrayIndex").Value, new CultureInfo("en-US"));
+                                    if (USBExpanderDeviceProps[index_] == null)
+                                    {
+                                        USBExpanderDeviceProps[index_] = new CUSBExpanderDeviceProps();
+                                    }
+                                    success_ = USBExpanderDeviceProps[index_].FromXml(childNode, "", isCopy, sendNotifications);
+                                    if (!success_)
+                                    {
+                                        return (success_);
+                                    }
+                                    break;
+                                default:
+                                    _UnknownNodes.Add(node);
+                                    break;
+                            }
+                        }
+                        break;
+                    case "TBluetoothDeviceProps":
+                    case "TBluetoothDeviceProps_TBluetoothDeviceProps":
+                        if (TBluetoothDeviceProps.Length != _TBluetoothDevicePropsCount)
+                        {
+                            TBluetoothDeviceProps = new CBluetoothDeviceProps[_TBluetoothDevicePropsCount];
+                        }
+
+                        foreach (XElement childNode in node.Nodes())
+                        {
+                            switch (childNode.Name.LocalName)
+                            {
+                                case "TBluetoothDeviceProps":
+                                case "TBluetoothDeviceProps_TBluetoothDeviceProps":
+                                    index_ = System.Convert.ToUInt32(childNode.Attributes().FirstOrDefault(a => a.Name == "XmlArrayIndex").Value, new CultureInfo("en-US"));
+                                    if (TBluetoothDeviceProps[index_] == null)
+                                    {
+                                        TBluetoothDeviceProps[index_] = new CBluetoothDeviceProps();
+                                    }
+                                    success_ = TBluetoothDeviceProps[index_].FromXml(childNode, "", isCopy, sendNotifications);
                                     if (!success_)
                                     {
                                         return (success_);

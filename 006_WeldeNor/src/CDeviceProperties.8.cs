@@ -396,6 +396,134 @@ namespace WeldeNor
 			}
 			return value;
 		}
+
+		public bool BMA2DevicePropsEquals(CBMA2DeviceProps[] other)
+		{
+			bool value = true;
+			if (other == null || BMA2DeviceProps.Length != other.Length)
+			{
+				return false;
+			}
+			for (int i = 0; i < other.Length; i++)
+			{
+				value = BMA2DeviceProps[i].Equals(other[i]);
+				if (!value)
+					break;
+			}
+			return value;
+		}
+
+		public bool BMA360DevicePropsEquals(CBMA360DeviceProps[] other)
+		{
+			bool value = true;
+			if (other == null || BMA360DeviceProps.Length != other.Length)
+			{
+				return false;
+			}
+			for (int i = 0; i < other.Length; i++)
+			{
+				value = BMA360DeviceProps[i].Equals(other[i]);
+				if (!value)
+					break;
+			}
+			return value;
+		}
+
+		public bool BMACTDevicePropsEquals(CBMACTDeviceProps[] other)
+		{
+			bool value = true;
+			if (other == null || BMACTDeviceProps.Length != other.Length)
+			{
+				return false;
+			}
+			for (int i = 0; i < other.Length; i++)
+			{
+				value = BMACTDeviceProps[i].Equals(other[i]);
+				if (!value)
+					break;
+			}
+			return value;
+		}
+
+		public bool BMACTHDevicePropsEquals(CBMACTHDeviceProps[] other)
+		{
+			bool value = true;
+			if (other == null || BMACTHDeviceProps.Length != other.Length)
+			{
+				return false;
+			}
+			for (int i = 0; i < other.Length; i++)
+			{
+				value = BMACTHDeviceProps[i].Equals(other[i]);
+				if (!value)
+					break;
+			}
+			return value;
+		}
+
+		public bool D20DevicePropsEquals(CD20DeviceProps[] other)
+		{
+			bool value = true;
+			if (other == null || D20DeviceProps.Length != other.Length)
+			{
+				return false;
+			}
+			for (int i = 0; i < other.Length; i++)
+			{
+				value = D20DeviceProps[i].Equals(other[i]);
+				if (!value)
+					break;
+			}
+			return value;
+		}
+
+		public bool GPIOExpanderDevicePropsEquals(CGPIOExpanderDeviceProps[] other)
+		{
+			bool value = true;
+			if (other == null || GPIOExpanderDeviceProps.Length != other.Length)
+			{
+				return false;
+			}
+			for (int i = 0; i < other.Length; i++)
+			{
+				value = GPIOExpanderDeviceProps[i].Equals(other[i]);
+				if (!value)
+					break;
+			}
+			return value;
+		}
+
+		public bool USBExpanderDevicePropsEquals(CUSBExpanderDeviceProps[] other)
+		{
+			bool value = true;
+			if (other == null || USBExpanderDeviceProps.Length != other.Length)
+			{
+				return false;
+			}
+			for (int i = 0; i < other.Length; i++)
+			{
+				value = USBExpanderDeviceProps[i].Equals(other[i]);
+				if (!value)
+					break;
+			}
+			return value;
+		}
+
+		public bool TBluetoothDevicePropsEquals(CBluetoothDeviceProps[] other)
+		{
+			bool value = true;
+			if (other == null || TBluetoothDeviceProps.Length != other.Length)
+			{
+				return false;
+			}
+			for (int i = 0; i < other.Length; i++)
+			{
+				value = TBluetoothDeviceProps[i].Equals(other[i]);
+				if (!value)
+					break;
+			}
+			return value;
+		}
 		
 		/// <summary>
 		/// Check if the passed in array has the same values.
@@ -968,6 +1096,78 @@ namespace WeldeNor
 			}			
 			if (value == null)
 			{
+				for (int i = 0; i < _BMA2DeviceProps.Length; i++)
+				{
+					value = BMA2DeviceProps[i].GetObject(locationid);
+					if (value != null)
+						break;
+				}
+			}
+			if (value == null)
+			{
+				for (int i = 0; i < _BMA360DeviceProps.Length; i++)
+				{
+					value = BMA360DeviceProps[i].GetObject(locationid);
+					if (value != null)
+						break;
+				}
+			}
+			if (value == null)
+			{
+				for (int i = 0; i < _BMACTDeviceProps.Length; i++)
+				{
+					value = BMACTDeviceProps[i].GetObject(locationid);
+					if (value != null)
+						break;
+				}
+			}
+			if (value == null)
+			{
+				for (int i = 0; i < _BMACTHDeviceProps.Length; i++)
+				{
+					value = BMACTHDeviceProps[i].GetObject(locationid);
+					if (value != null)
+						break;
+				}
+			}
+			if (value == null)
+			{
+				for (int i = 0; i < _D20DeviceProps.Length; i++)
+				{
+					value = D20DeviceProps[i].GetObject(locationid);
+					if (value != null)
+						break;
+				}
+			}
+			if (value == null)
+			{
+				for (int i = 0; i < _GPIOExpanderDeviceProps.Length; i++)
+				{
+					value = GPIOExpanderDeviceProps[i].GetObject(locationid);
+					if (value != null)
+						break;
+				}
+			}
+			if (value == null)
+			{
+				for (int i = 0; i < _USBExpanderDeviceProps.Length; i++)
+				{
+					value = USBExpanderDeviceProps[i].GetObject(locationid);
+					if (value != null)
+						break;
+				}
+			}
+			if (value == null)
+			{
+				for (int i = 0; i < _TBluetoothDeviceProps.Length; i++)
+				{
+					value = TBluetoothDeviceProps[i].GetObject(locationid);
+					if (value != null)
+						break;
+				}
+			}
+			if (value == null)
+			{
 				for (int i = 0; i < _HuddleDeviceProps.Length; i++)
 				{
 					value = HuddleDeviceProps[i].GetObject(locationid);
@@ -1204,6 +1404,78 @@ namespace WeldeNor
 						break;
 				}
 			}			
+			if (value == null)
+			{
+				for (int i = 0; i < _BMA2DeviceProps.Length; i++)
+				{
+					value = BMA2DeviceProps[i].GetRoomObject(roomlocationid);
+					if (value != null)
+						break;
+				}
+			}
+			if (value == null)
+			{
+				for (int i = 0; i < _BMA360DeviceProps.Length; i++)
+				{
+					value = BMA360DeviceProps[i].GetRoomObject(roomlocationid);
+					if (value != null)
+						break;
+				}
+			}
+			if (value == null)
+			{
+				for (int i = 0; i < _BMACTDeviceProps.Length; i++)
+				{
+					value = BMACTDeviceProps[i].GetRoomObject(roomlocationid);
+					if (value != null)
+						break;
+				}
+			}
+			if (value == null)
+			{
+				for (int i = 0; i < _BMACTHDeviceProps.Length; i++)
+				{
+					value = BMACTHDeviceProps[i].GetRoomObject(roomlocationid);
+					if (value != null)
+						break;
+				}
+			}
+			if (value == null)
+			{
+				for (int i = 0; i < _D20DeviceProps.Length; i++)
+				{
+					value = D20DeviceProps[i].GetRoomObject(roomlocationid);
+					if (value != null)
+						break;
+				}
+			}
+			if (value == null)
+			{
+				for (int i = 0; i < _GPIOExpanderDeviceProps.Length; i++)
+				{
+					value = GPIOExpanderDeviceProps[i].GetRoomObject(roomlocationid);
+					if (value != null)
+						break;
+				}
+			}
+			if (value == null)
+			{
+				for (int i = 0; i < _USBExpanderDeviceProps.Length; i++)
+				{
+					value = USBExpanderDeviceProps[i].GetRoomObject(roomlocationid);
+					if (value != null)
+						break;
+				}
+			}
+			if (value == null)
+			{
+				for (int i = 0; i < _TBluetoothDeviceProps.Length; i++)
+				{
+					value = TBluetoothDeviceProps[i].GetRoomObject(roomlocationid);
+					if (value != null)
+						break;
+				}
+			}
 			if (value == null)
 			{
 				for (int i = 0; i < _HuddleDeviceProps.Length; i++)

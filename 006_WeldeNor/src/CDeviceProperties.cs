@@ -16,6 +16,14 @@ namespace WeldeNor
         public CDeviceProperties()
         {
             _KBMA2DevicePropsCount = 0; KBMA2DeviceProps = new CKBMA2DeviceProps[_KBMA2DevicePropsCount];
+            _BMA2DevicePropsCount = 0; BMA2DeviceProps = new CBMA2DeviceProps[_BMA2DevicePropsCount];
+            _BMA360DevicePropsCount = 0; BMA360DeviceProps = new CBMA360DeviceProps[_BMA360DevicePropsCount];
+            _BMACTDevicePropsCount = 0; BMACTDeviceProps = new CBMACTDeviceProps[_BMACTDevicePropsCount];
+            _BMACTHDevicePropsCount = 0; BMACTHDeviceProps = new CBMACTHDeviceProps[_BMACTHDevicePropsCount];
+            _D20DevicePropsCount = 0; D20DeviceProps = new CD20DeviceProps[_D20DevicePropsCount];
+            _GPIOExpanderDevicePropsCount = 0; GPIOExpanderDeviceProps = new CGPIOExpanderDeviceProps[_GPIOExpanderDevicePropsCount];
+            _USBExpanderDevicePropsCount = 0; USBExpanderDeviceProps = new CUSBExpanderDeviceProps[_USBExpanderDevicePropsCount];
+            _TBluetoothDevicePropsCount = 0; TBluetoothDeviceProps = new CBluetoothDeviceProps[_TBluetoothDevicePropsCount];
             _HuddleDevicePropsCount = 0; HuddleDeviceProps = new CHuddleDeviceProps[_HuddleDevicePropsCount];
             _ZalviroDevicePropsCount = 0; ZalviroDeviceProps = new CZalviroDeviceProps[_ZalviroDevicePropsCount];
             _Timp120DevicePropsCount = 0; Timp120DeviceProps = new CTimp120DeviceProps[_Timp120DevicePropsCount];
@@ -68,6 +76,23 @@ namespace WeldeNor
         CKBMA2DeviceProps[] _KBMA2DeviceProps; uint _KBMA2DevicePropsCount;
         /// <summary>KBMA2 Device properties </summary>
         public CKBMA2DeviceProps[] KBMA2DeviceProps { get { return _KBMA2DeviceProps; } set { if(value == null) return; _KBMA2DeviceProps = value; _KBMA2DevicePropsCount = (uint)value.Length; OnPropertyChanged(nameof(KBMA2DeviceProps)); } }
+        // The p-link devices of the project, one list per kind: the same rules as KBMA2DeviceProps.
+        CBMA2DeviceProps[] _BMA2DeviceProps; uint _BMA2DevicePropsCount;
+        public CBMA2DeviceProps[] BMA2DeviceProps { get { return _BMA2DeviceProps; } set { if(value == null) return; _BMA2DeviceProps = value; _BMA2DevicePropsCount = (uint)value.Length; OnPropertyChanged(nameof(BMA2DeviceProps)); } }
+        CBMA360DeviceProps[] _BMA360DeviceProps; uint _BMA360DevicePropsCount;
+        public CBMA360DeviceProps[] BMA360DeviceProps { get { return _BMA360DeviceProps; } set { if(value == null) return; _BMA360DeviceProps = value; _BMA360DevicePropsCount = (uint)value.Length; OnPropertyChanged(nameof(BMA360DeviceProps)); } }
+        CBMACTDeviceProps[] _BMACTDeviceProps; uint _BMACTDevicePropsCount;
+        public CBMACTDeviceProps[] BMACTDeviceProps { get { return _BMACTDeviceProps; } set { if(value == null) return; _BMACTDeviceProps = value; _BMACTDevicePropsCount = (uint)value.Length; OnPropertyChanged(nameof(BMACTDeviceProps)); } }
+        CBMACTHDeviceProps[] _BMACTHDeviceProps; uint _BMACTHDevicePropsCount;
+        public CBMACTHDeviceProps[] BMACTHDeviceProps { get { return _BMACTHDeviceProps; } set { if(value == null) return; _BMACTHDeviceProps = value; _BMACTHDevicePropsCount = (uint)value.Length; OnPropertyChanged(nameof(BMACTHDeviceProps)); } }
+        CD20DeviceProps[] _D20DeviceProps; uint _D20DevicePropsCount;
+        public CD20DeviceProps[] D20DeviceProps { get { return _D20DeviceProps; } set { if(value == null) return; _D20DeviceProps = value; _D20DevicePropsCount = (uint)value.Length; OnPropertyChanged(nameof(D20DeviceProps)); } }
+        CGPIOExpanderDeviceProps[] _GPIOExpanderDeviceProps; uint _GPIOExpanderDevicePropsCount;
+        public CGPIOExpanderDeviceProps[] GPIOExpanderDeviceProps { get { return _GPIOExpanderDeviceProps; } set { if(value == null) return; _GPIOExpanderDeviceProps = value; _GPIOExpanderDevicePropsCount = (uint)value.Length; OnPropertyChanged(nameof(GPIOExpanderDeviceProps)); } }
+        CUSBExpanderDeviceProps[] _USBExpanderDeviceProps; uint _USBExpanderDevicePropsCount;
+        public CUSBExpanderDeviceProps[] USBExpanderDeviceProps { get { return _USBExpanderDeviceProps; } set { if(value == null) return; _USBExpanderDeviceProps = value; _USBExpanderDevicePropsCount = (uint)value.Length; OnPropertyChanged(nameof(USBExpanderDeviceProps)); } }
+        CBluetoothDeviceProps[] _TBluetoothDeviceProps; uint _TBluetoothDevicePropsCount;
+        public CBluetoothDeviceProps[] TBluetoothDeviceProps { get { return _TBluetoothDeviceProps; } set { if(value == null) return; _TBluetoothDeviceProps = value; _TBluetoothDevicePropsCount = (uint)value.Length; OnPropertyChanged(nameof(TBluetoothDeviceProps)); } }
         /// <summary>
         /// The same rules apply as for KBMA2DeviceProps. A null value is dropped silently, and a
         /// non-null value replaces the list and raises PropertyChanged with the property's name.
@@ -187,6 +212,22 @@ namespace WeldeNor
             // example, a slot at position 2 gets ObjectIndex 2. With the count set to zero just
             // above, the array has length zero.
             for (int idx = 0; idx < _KBMA2DeviceProps.Length; idx++) { KBMA2DeviceProps[idx] = new CKBMA2DeviceProps(); KBMA2DeviceProps[idx].SetDefaultValues();  KBMA2DeviceProps[idx].ObjectIndex = (uint)idx; }
+            _BMA2DevicePropsCount = 0; BMA2DeviceProps = new CBMA2DeviceProps[_BMA2DevicePropsCount];
+            for (int idx = 0; idx < _BMA2DeviceProps.Length; idx++) { BMA2DeviceProps[idx] = new CBMA2DeviceProps(); BMA2DeviceProps[idx].SetDefaultValues();  BMA2DeviceProps[idx].ObjectIndex = (uint)idx; }
+            _BMA360DevicePropsCount = 0; BMA360DeviceProps = new CBMA360DeviceProps[_BMA360DevicePropsCount];
+            for (int idx = 0; idx < _BMA360DeviceProps.Length; idx++) { BMA360DeviceProps[idx] = new CBMA360DeviceProps(); BMA360DeviceProps[idx].SetDefaultValues();  BMA360DeviceProps[idx].ObjectIndex = (uint)idx; }
+            _BMACTDevicePropsCount = 0; BMACTDeviceProps = new CBMACTDeviceProps[_BMACTDevicePropsCount];
+            for (int idx = 0; idx < _BMACTDeviceProps.Length; idx++) { BMACTDeviceProps[idx] = new CBMACTDeviceProps(); BMACTDeviceProps[idx].SetDefaultValues();  BMACTDeviceProps[idx].ObjectIndex = (uint)idx; }
+            _BMACTHDevicePropsCount = 0; BMACTHDeviceProps = new CBMACTHDeviceProps[_BMACTHDevicePropsCount];
+            for (int idx = 0; idx < _BMACTHDeviceProps.Length; idx++) { BMACTHDeviceProps[idx] = new CBMACTHDeviceProps(); BMACTHDeviceProps[idx].SetDefaultValues();  BMACTHDeviceProps[idx].ObjectIndex = (uint)idx; }
+            _D20DevicePropsCount = 0; D20DeviceProps = new CD20DeviceProps[_D20DevicePropsCount];
+            for (int idx = 0; idx < _D20DeviceProps.Length; idx++) { D20DeviceProps[idx] = new CD20DeviceProps(); D20DeviceProps[idx].SetDefaultValues();  D20DeviceProps[idx].ObjectIndex = (uint)idx; }
+            _GPIOExpanderDevicePropsCount = 0; GPIOExpanderDeviceProps = new CGPIOExpanderDeviceProps[_GPIOExpanderDevicePropsCount];
+            for (int idx = 0; idx < _GPIOExpanderDeviceProps.Length; idx++) { GPIOExpanderDeviceProps[idx] = new CGPIOExpanderDeviceProps(); GPIOExpanderDeviceProps[idx].SetDefaultValues();  GPIOExpanderDeviceProps[idx].ObjectIndex = (uint)idx; }
+            _USBExpanderDevicePropsCount = 0; USBExpanderDeviceProps = new CUSBExpanderDeviceProps[_USBExpanderDevicePropsCount];
+            for (int idx = 0; idx < _USBExpanderDeviceProps.Length; idx++) { USBExpanderDeviceProps[idx] = new CUSBExpanderDeviceProps(); USBExpanderDeviceProps[idx].SetDefaultValues();  USBExpanderDeviceProps[idx].ObjectIndex = (uint)idx; }
+            _TBluetoothDevicePropsCount = 0; TBluetoothDeviceProps = new CBluetoothDeviceProps[_TBluetoothDevicePropsCount];
+            for (int idx = 0; idx < _TBluetoothDeviceProps.Length; idx++) { TBluetoothDeviceProps[idx] = new CBluetoothDeviceProps(); TBluetoothDeviceProps[idx].SetDefaultValues();  TBluetoothDeviceProps[idx].ObjectIndex = (uint)idx; }
             _HuddleDevicePropsCount = 0; HuddleDeviceProps = new CHuddleDeviceProps[_HuddleDevicePropsCount];
             for (int idx = 0; idx < _HuddleDeviceProps.Length; idx++) { HuddleDeviceProps[idx] = new CHuddleDeviceProps(); HuddleDeviceProps[idx].SetDefaultValues();  HuddleDeviceProps[idx].ObjectIndex = (uint)idx; }
             // StackLocationID is reset in place rather than replaced, so its setter is not called

@@ -2,8 +2,6 @@ using System;
 using System.Xml.Linq;
 using System.Globalization;
 using System.Collections.Generic;
-using SerializationUtilities_V1;
-
 namespace WeldeNor
 {
     /// <summary>

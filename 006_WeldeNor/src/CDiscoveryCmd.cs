@@ -3,8 +3,6 @@ using System.Xml.Linq;
 using System.ComponentModel;
 using System.Globalization;
 using System.Collections.Generic;
-using SerializationUtilities_V1;
-
 namespace WeldeNor
 {
     /// <summary>

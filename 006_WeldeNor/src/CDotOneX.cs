@@ -1105,7 +1105,7 @@ namespace WeldeNor
 						  break;
 						default:
 						  // Ids not defined here fall through to the base class.
-						  bRetVal = base.SetValue(locationid, propertyid, value);
+						  bRetVal = base.SetValue(locationid, propertyid, (object)value);
 						  break;
 					}
 				}
@@ -1168,7 +1168,7 @@ namespace WeldeNor
 						  bRetVal = true;
 						  break;
 						default:
-						  bRetVal = base.SetRoomValue(roomlocationid, propertyid, value);
+						  bRetVal = base.SetRoomValue(roomlocationid, propertyid, (object)value);
 						  break;
 					}
 				}
@@ -1232,7 +1232,7 @@ namespace WeldeNor
 						  bRetVal = true;
 						  break;
 						default:
-						  bRetVal = base.SetStackValue(stacklocationid, propertyid, value);
+						  bRetVal = base.SetStackValue(stacklocationid, propertyid, (object)value);
 						  break;
 					}
 				}
@@ -1490,7 +1490,7 @@ namespace WeldeNor
 				default:
 				  // Unknown names are passed to the base class, whose result becomes the return
 				  // value.
-				  bRetVal = base.SetObjectProperty(name, obj);
+				  bRetVal = base.SetObjectProperty(name, (object)obj);
 				  break;
 			}
 			return bRetVal;

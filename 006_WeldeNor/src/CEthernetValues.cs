@@ -16,6 +16,15 @@ namespace WeldeNor
 	/// </summary>
 	public class CEthernetValues : CBaseObject, INotifyPropertyChanged
 	{
+		/// <summary>
+		/// The slot of a device's primary and secondary network settings.
+		/// </summary>
+		public enum IDSTATINDEXTYPE
+		{
+			STAT_PRIMARY,
+			STAT_SECONDARY,
+		}
+
 		private string _FQDN;
 		private string _IPAddress;
 		private string _MacAddress;

@@ -141,6 +141,7 @@ namespace WeldeNor
             }
             SuccessStatus = firmwareupdatestatuscmd.SuccessStatus;
             Message = firmwareupdatestatuscmd.Message;
+            Boomeranged = firmwareupdatestatuscmd.Boomeranged;
             Percent = firmwareupdatestatuscmd.Percent;
             // Copies into the current location object instead of sharing the source's instance.
             LocationID.SetValues(firmwareupdatestatuscmd.LocationID);
@@ -157,6 +158,37 @@ namespace WeldeNor
         public virtual bool IsValid()
         {
             return IsValidSuccessStatus(this.SuccessStatus) || IsValidMessage(this.Message) || IsValidPercent(this.Percent);
+        }
+        private bool _Boomeranged;
+        /// <summary>
+        /// Marks a command that is echoed back. It is written and read as the "Boomeranged" attribute.
+        /// </summary>
+        public virtual bool Boomeranged
+        {
+            get
+            {
+                return this._Boomeranged;
+            }
+            set
+            {
+                if (value == this._Boomeranged)
+                {
+                    return;
+                }
+                this._Boomeranged = value;
+                this.OnPropertyChanged("Boomeranged");
+            }
+        }
+        public ICmd Clone()
+        {
+            return new CFirmwareUpdateStatusCmd(this);
+        }
+        /// <summary>
+        /// The ICmd copy from a CBaseObject. This command is not a CBaseObject, so no such object is
+        /// ever one of its kind and nothing is copied; SetValues(CFirmwareUpdateStatusCmd) copies a command of this kind.
+        /// </summary>
+        public void SetValues(CBaseObject obj)
+        {
         }
         public Constants.EPayloadType PayloadType
         {
@@ -183,6 +215,7 @@ namespace WeldeNor
                 XMLNode.SetAttributeValue("XmlArrayIndex", index);
                 XMLNode.SetAttributeValue("SuccessStatus", this.SuccessStatus);
                 XMLNode.SetAttributeValue("Message", this.Message);
+                XMLNode.SetAttributeValue("Boomeranged", this.Boomeranged);
                 XMLNode.SetAttributeValue("Percent", this.Percent);
                 // Writes back attributes the last FromXml did not recognise, so they survive a
                 // round trip.
@@ -238,6 +271,11 @@ namespace WeldeNor
                     case "Message":
                         {
                             Message = System.Convert.ToString(XAttribute.Value, System.Globalization.CultureInfo.CreateSpecificCulture("en-US"));
+                            break;
+                        }
+                    case "Boomeranged":
+                        {
+                            Boomeranged = System.Convert.ToBoolean(XAttribute.Value, System.Globalization.CultureInfo.CreateSpecificCulture("en-US"));
                             break;
                         }
                     case "Percent":

@@ -955,7 +955,7 @@ namespace WeldeNor
 
 
         /// <summary>
-        /// The appended node uses StackType, not DataType. When addNode is false, StackLocationID
+        /// The appended node carries the GatingGroup type. When addNode is false, StackLocationID
         /// is left as it is, but the children are still refreshed from its current path.
         /// </summary>
         public override void SetStackLocationNodes(CIDNode[] nodes, bool addNode = true)
@@ -965,7 +965,7 @@ namespace WeldeNor
 
             if (addNode == true)
             {
-                CIDNode node = new CIDNode() { ObjectID = this.ObjectIndex, Type = (uint)EDataType.StackType };
+                CIDNode node = new CIDNode() { ObjectID = this.ObjectIndex, Type = (uint)EDataType.GatingGroup };
                 // Copies the parent path into an array one longer and puts this group's node last.
                 CIDNode[] idNode = new CIDNode[nodes.Length + 1];
                 for (int i = 0; i < nodes.Length; i++)

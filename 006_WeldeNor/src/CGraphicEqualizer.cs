@@ -279,7 +279,7 @@ namespace WeldeNor
             {
                 // The node uses this object's ObjectIndex and type, and is appended last so the
                 // path reads as parent path followed by this object.
-                var newnode = new CIDNode{ObjectID = ObjectIndex, Type = Constants.EDataType.GraphicEqualizer};
+                var newnode = new CIDNode{ObjectID = ObjectIndex, Type = (uint)Constants.EDataType.GraphicEqualizer};
                 var newIDNode = new CIDNode[nodes.Length + 1];
                 len = nodes.Length;
                 for (i = 0; i < len; i++)
@@ -441,7 +441,7 @@ namespace WeldeNor
                         ret = true;
                     }
                     else
-                        ret = base.SetValue(locationid, propertyid, value);
+                        ret = base.SetValue(locationid, propertyid, (object)value);
                 }
                 else
                     ret = obj.SetValue(locationid, propertyid, value);
@@ -462,7 +462,7 @@ namespace WeldeNor
                         ret = true;
                     }
                     else
-                        ret = base.SetRoomValue(roomlocationid, propertyid, value);
+                        ret = base.SetRoomValue(roomlocationid, propertyid, (object)value);
                 }
                 else
                     ret = obj.SetRoomValue(roomlocationid, propertyid, value);
@@ -483,7 +483,7 @@ namespace WeldeNor
                         ret = true;
                     }
                     else
-                        ret = base.SetStackValue(stacklocationid, propertyid, value);
+                        ret = base.SetStackValue(stacklocationid, propertyid, (object)value);
                 }
                 else
                     ret = obj.SetStackValue(stacklocationid, propertyid, value);
@@ -688,7 +688,7 @@ namespace WeldeNor
                     EQBand = obj;
                     break;
                 default:
-                    ret = base.SetObjectProperty(name, obj);
+                    ret = base.SetObjectProperty(name, (object)obj);
                     break;
             }
             return ret;

@@ -777,7 +777,7 @@ namespace WeldeNor
     {
       // The meter type is set before the base initializer runs, so the meter is always marked as
       // an output meter.
-      LevelOutMeter.MeterType = CLevelMeter.EMeterType.output;
+      LevelOutMeter.MeterType = (byte)EMeterType.LevelOut;
       base.ExtInitializer();
     }
 

@@ -32,7 +32,7 @@ namespace WeldeNor
 			// This replaces the location with one node: the props' ObjectID plus the huddle type.
 			var newLocationID = new CIDNode();
 			newLocationID.ObjectID = HuddleDeviceProps.ObjectID;
-			newLocationID.Type = (uint)Constants.EObjectTypes.PP4_Huddle;
+			newLocationID.Type = (uint)Constants.EDataType.Huddle;
 			var newArr = new CIDNode[1] { newLocationID };
 			HuddleDeviceProps.LocationID.IDNode = newArr;
 			var typedElement = obj as CHuddleDeviceProps;

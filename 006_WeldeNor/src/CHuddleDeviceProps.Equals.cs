@@ -1,6 +1,4 @@
 using System;
-using Welvitec.Tesira.ObjectPropertyFramework;
-
 namespace WeldeNor
 {
     /// <summary>-CHuddleDeviceProps.cs-</summary>

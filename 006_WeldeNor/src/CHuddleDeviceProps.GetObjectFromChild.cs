@@ -1,4 +1,3 @@
-using Welvitec.Tesira.ObjectPropertyFramework;
 using System.Linq;
 
 namespace WeldeNor

@@ -1,5 +1,3 @@
-using Welvitec.Tesira.ObjectPropertyFramework;
-
 namespace WeldeNor
 {
     /// <summary>-CHuddleDeviceProps.cs-</summary>

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
-using Welvitec.Tesira.ObjectPropertyFramework;
-
 namespace WeldeNor
 {
     /// <summary>

@@ -1,4 +1,3 @@
-using DmsCommLib;
 using System;
 using System.Globalization;
 using System.Linq;

@@ -347,7 +347,7 @@ namespace WeldeNor
             {
                 // This node is appended to the parent's path. For example, a parent path of 2
                 // nodes gives this instance a 3-node LocationID.
-                CIDNode newHuddleSpeakerOutputNode = new CIDNode { ObjectID = ObjectIndex, Type = Constants.EDataType.HuddleSpeakerOutput } ;
+                CIDNode newHuddleSpeakerOutputNode = new CIDNode { ObjectID = ObjectIndex, Type = (uint)Constants.EDataType.HuddleSpeakerOutput } ;
                 CIDNode[] newNodes = new CIDNode[nodes.Length + 1];
                 for(int i = 0; i < nodes.Length; i++)
                 {

@@ -231,7 +231,7 @@ namespace WeldeNor
             {
                 if (obj is CKBluetoothReceive)
                 {
-                    result = base.SetValue(locationid, propertyid, value);
+                    result = base.SetValue(locationid, propertyid, (object)value);
                 }
                 else
                 {
@@ -248,7 +248,7 @@ namespace WeldeNor
             {
                 if (obj is CKBluetoothReceive)
                 {
-                    result = base.SetRoomValue(roomlocationid, propertyid, value);
+                    result = base.SetRoomValue(roomlocationid, propertyid, (object)value);
                 }
                 else
                 {
@@ -265,7 +265,7 @@ namespace WeldeNor
             {
                 if (obj is CKBluetoothReceive)
                 {
-                    result = base.SetStackValue(stacklocationid, propertyid, value);
+                    result = base.SetStackValue(stacklocationid, propertyid, (object)value);
                 }
                 else
                 {
@@ -422,7 +422,7 @@ namespace WeldeNor
                     break;
                 default:
                     {
-                        setVal = base.SetObjectProperty(name, obj);
+                        setVal = base.SetObjectProperty(name, (object)obj);
                     }
                     break;
             }
@@ -647,8 +647,8 @@ namespace WeldeNor
         {
             // Meter types are fixed by the channel, not by data, so they are set after
             // construction and again after copying.
-            PreGainMeter.MeterType = (uint)Constants.EMeter.KChannelPreGain_Meter;
-            PostGainMeter.MeterType = (uint)Constants.EMeter.KChannelPostGain_Meter;
+            PreGainMeter.MeterType = (byte)EMeterType.PreGain;
+            PostGainMeter.MeterType = (byte)EMeterType.PostGain;
             base.ExtInitializer();
         }
         public void Dispose()

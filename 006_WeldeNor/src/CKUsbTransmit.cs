@@ -666,7 +666,7 @@ namespace WeldeNor
         public override void ExtInitializer()
         {
             // The meter is always set to the post-gain type, including after a copy or a reset.
-            PostGainMeter.MeterType = (int)Constants.EMeterType.PostGain;
+            PostGainMeter.MeterType = (byte)EMeterType.PostGain;
             base.ExtInitializer();
         }
 

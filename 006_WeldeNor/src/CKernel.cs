@@ -568,6 +568,14 @@ namespace WeldeNor
             return base.IsValid() || IsValidName(Name) || IsValidDescription(Description) || IsValidOperationMode(OperationMode) || IsValidAuditRan(AuditRan) || IsValidAuthor(Author) || IsValidMajorVersion(MajorVersion) || IsValidMinorVersion(MinorVersion);
         }
 
+        /// <summary>
+        /// The object at locationid below this one: the same lookup as GetObject.
+        /// </summary>
+        public CBaseObject GetLocalObject(CLocationID locationid)
+        {
+            return GetObject(locationid);
+        }
+
         // Get the object associated with the locationid
         public override CBaseObject GetObject(CLocationID locationid)
         {

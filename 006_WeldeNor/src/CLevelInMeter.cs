@@ -520,7 +520,7 @@ namespace WeldeNor
         public override void ExtInitializer()
         {
             //Set defaults from Condition(s)
-            MeterType = ((ushort)(9));
+            MeterType = ((byte)(9));
             base.ExtInitializer();
         }
     }

@@ -247,7 +247,7 @@ namespace WeldeNor
                 CPostGateMeter? objTest = obj as CPostGateMeter;
                 if (objTest != null)
                 {
-                    result = base.SetValue(locationid, propertyid, value);
+                    result = base.SetValue(locationid, propertyid, (object)value);
                 }
             }
 
@@ -263,7 +263,7 @@ namespace WeldeNor
                 CPostGateMeter? objTest = obj as CPostGateMeter;
                 if (objTest != null)
                 {
-                    result = base.SetRoomValue(roomlocationid, propertyid, value);
+                    result = base.SetRoomValue(roomlocationid, propertyid, (object)value);
                 }
             }
 
@@ -280,7 +280,7 @@ namespace WeldeNor
                 CPostGateMeter? objTest = obj as CPostGateMeter;
                 if (objTest != null)
                 {
-                    result = base.SetStackValue(stacklocationid, propertyid, value);
+                    result = base.SetStackValue(stacklocationid, propertyid, (object)value);
                 }
             }
 
@@ -372,7 +372,7 @@ namespace WeldeNor
 
         public override bool SetObjectProperty(string name, dynamic obj)
         {
-            return base.SetObjectProperty(name, obj);
+            return base.SetObjectProperty(name, (object)obj);
         }
 
         public override dynamic? GetObjectProperty(string name)

@@ -1,4 +1,3 @@
-using Constants_v1;
 using System;
 using System.ComponentModel;
 using System.Linq;
@@ -294,7 +293,7 @@ namespace WeldeNor
             {
                 // A write is passed to the base only when the id resolves within this meter;
                 // otherwise the result is false.
-                result = base.SetValue(locationid, propertyid, value);
+                result = base.SetValue(locationid, propertyid, (object)value);
             }
 
             return result;
@@ -312,7 +311,7 @@ namespace WeldeNor
             //and is this object
             if (obj != null && obj is CPreGainMeter)
             {
-                result = base.SetRoomValue(roomlocationid, propertyid, value);
+                result = base.SetRoomValue(roomlocationid, propertyid, (object)value);
             }
 
             return result;
@@ -332,7 +331,7 @@ namespace WeldeNor
             {
                 // This branch never runs because GetStackObject always returns null, so stack
                 // writes always give false.
-                result = base.SetStackValue(stacklocationid, propertyid, value);
+                result = base.SetStackValue(stacklocationid, propertyid, (object)value);
             }
 
             return result;

@@ -1262,7 +1262,7 @@ namespace WeldeNor
             }
             // The meter is marked as a processing-block meter every time this runs, even after
             // values have been copied from another block.
-            ProcLevelMeter.MeterType = (int)Constants.ELevelMeterType.ProcessingBlock;
+            ProcLevelMeter.MeterType = (byte)EMeterType.ProcLevel;
             base.ExtInitializer();
         }
 

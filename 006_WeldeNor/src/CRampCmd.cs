@@ -291,6 +291,15 @@ namespace WeldeNor
             }
         }
 
+        /// <summary>
+        /// The location the command addresses: the same object as RoomLocationID.
+        /// </summary>
+        public CLocationID LocationID
+        {
+            get { return RoomLocationID; }
+            set { RoomLocationID = value; }
+        }
+
         public CLocationID RoomLocationID
         {
             get

@@ -1,8 +1,5 @@
 #nullable disable
 // ReSharper disable RedundantNameQualifier
-
-using Constants = WeldeNor.Common.Constants;
-
 namespace WeldeNor
 {
   public class CReOrderDeviceCmd : CBaseObject, ICmd, System.ComponentModel.INotifyPropertyChanged

@@ -9,7 +9,6 @@ using System.ComponentModel;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 #endif
-using WeldeNor.Helpers;
 using System.Runtime.CompilerServices;
 
 namespace WeldeNor

@@ -886,7 +886,7 @@ public override void SetStackLocationNodes(CIDNode[] nodes, bool addNode = true)
     }
     if (addNode)
     { // add the childrooms Objects
-        var tempnode = new CIDNode{ ObjectID = this.ObjectIndex, Type = (UInt32)Constants.EDataType.StackIndex };
+        var tempnode = new CIDNode{ ObjectID = this.ObjectIndex, Type = (UInt32)Constants.EDataType.SNMPSettings };
         // The stack node is appended last. For example, a path of 3 nodes becomes 4, with this
         // object's index as the final step.
         CIDNode[] newnodes = new CIDNode[nodes.Length + 1];

@@ -323,6 +323,15 @@ namespace WeldeNor
 		}
 		
 		/// <summary>
+		/// The location the command addresses: the same object as RoomLocationID.
+		/// </summary>
+		public CLocationID LocationID
+		{
+		    get { return RoomLocationID; }
+		    set { RoomLocationID = value; }
+		}
+
+		/// <summary>
 		/// Location in the stack. 
 		/// Supported compound value type or types: CLocationID.
 		/// </summary>

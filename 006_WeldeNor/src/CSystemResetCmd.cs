@@ -108,6 +108,20 @@ namespace WeldeNor
 			}
 		}
 
+		private CLocationID _LocationID = new CLocationID();
+		/// <summary>
+		/// The device the reset comes from or goes to.
+		/// </summary>
+		public CLocationID LocationID
+		{
+			get { return _LocationID; }
+			set
+			{
+				_LocationID = value;
+				OnPropertyChanged(nameof(LocationID));
+			}
+		}
+
 				
 		public override void SetDefaultValues()
 		{
@@ -116,7 +130,7 @@ namespace WeldeNor
 			SuccessStatus = false;
 			Message = "";
 			Boomeranged = false;
-			
+			LocationID.SetDefaultValues();
 		}
 
 		/// <summary>
@@ -134,6 +148,7 @@ namespace WeldeNor
 			SuccessStatus = systemresetcmd.SuccessStatus;
 			Message = systemresetcmd.Message;
 			Boomeranged = systemresetcmd.Boomeranged;
+			LocationID.SetValues(systemresetcmd.LocationID);
 		}		
 
 		public override bool Equals(object other)
@@ -144,7 +159,8 @@ namespace WeldeNor
 				this.Name == client.Name &&
 				this.SuccessStatus == client.SuccessStatus &&
 				this.Message == client.Message &&
-				this.Boomeranged == client.Boomeranged;
+				this.Boomeranged == client.Boomeranged &&
+				this.LocationID.Equals(client.LocationID);
 		}		
 
 		/// <summary>
@@ -216,6 +232,8 @@ namespace WeldeNor
 				systemresetcmdElement.SetAttributeValue( "SuccessStatus", SuccessStatus);		
 				systemresetcmdElement.SetAttributeValue( "Message", Message);		
 				systemresetcmdElement.SetAttributeValue( "Boomeranged", Boomeranged);		
+				retVal = LocationID.ToXml(ref systemresetcmdElement, "LocationID");
+				if (!retVal) return retVal;
 				
 				// Add any unknown attributes that has been collected
 				foreach (XAttribute unknownAttribute in _UnknownAttributes)
@@ -332,6 +350,12 @@ namespace WeldeNor
 			{
 				switch(element.Name.LocalName)
 				{								
+					case "LocationID":
+					case "LocationID_LocationID":
+						if (isCopy) break;
+						retVal = LocationID.FromXml(element, "", isCopy, sendNotifications);
+						if (!retVal) return retVal;
+						break;
 					case "":
 					case "_":
 						// A failed base read returns at once, before notifications are turned back

@@ -7,8 +7,6 @@ namespace WeldeNor
     using System.ComponentModel;
     using System.Runtime.CompilerServices;
     using System.Globalization;
-    using ICSharpCode.SharpZLib.GZip;
-
     /// <summary>
     /// Telephone-line settings for one device, with receive and transmit channels as child objects.
     /// Each setter clamps to its range, then stores the value only if it also lands on the allowed

@@ -2065,8 +2065,8 @@ namespace WeldeNor
         {
             // Each meter's role is fixed here: the first meter is the pre-gain meter and the
             // second the post-gain meter. The base initializer runs after these assignments.
-            PreGainMeter.MeterType = (byte)CPreGainMeter.ePreGainMeterType.PreMeter;
-            PostGainMeter.MeterType = (byte)CPostGainMeter.ePostGainMeterType.PostMeter;
+            PreGainMeter.MeterType = (byte)EMeterType.PreGain;
+            PostGainMeter.MeterType = (byte)EMeterType.PostGain;
             base.ExtInitializer();
         }
 

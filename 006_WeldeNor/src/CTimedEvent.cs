@@ -807,7 +807,7 @@ public class CTimedEvent : CBaseObject, INotifyPropertyChanged  {
                   }
                default:
                   {
-                     retval = base.SetValue(locationid, propertyid, value);
+                     retval = base.SetValue(locationid, propertyid, (object)value);
                      break;
                   }
             }
@@ -909,7 +909,7 @@ public class CTimedEvent : CBaseObject, INotifyPropertyChanged  {
                   }
                default:
                   {
-                     retval = base.SetRoomValue(roomlocationid, propertyid, value);
+                     retval = base.SetRoomValue(roomlocationid, propertyid, (object)value);
                      break;
                   }
             }
@@ -1011,7 +1011,7 @@ public class CTimedEvent : CBaseObject, INotifyPropertyChanged  {
                   }
                default:
                   {
-                     retval = base.SetStackValue(stacklocationid, propertyid, value);
+                     retval = base.SetStackValue(stacklocationid, propertyid, (object)value);
                      break;
                   }
             }
@@ -1209,7 +1209,7 @@ public class CTimedEvent : CBaseObject, INotifyPropertyChanged  {
             break; 
          default:
             {
-               retval = base.SetObjectProperty(name, obj); 
+               retval = base.SetObjectProperty(name, (object)obj); 
                break;
             }
       }

@@ -6,8 +6,6 @@ using System.Globalization;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Xml.Linq;
-using WeldeNor.Helpers;
-
 /// <summary>
 /// Settings model for one device holding fixed banks of child objects: 8 outputs, 12 standard
 /// microphones and 28 virtual references. Every child is addressed by a location path built from
@@ -800,7 +798,7 @@ public class CTimp128SRDeviceProps : CCP2DeviceProps, INotifyPropertyChanged
             // Same routing as GetValue. It returns false when no object matches the path.
             if (obj is CTimp128SRDeviceProps tempTimp128SRDeviceProps)
             {
-                ret = base.SetValue(locationid, propertyid, value);
+                ret = base.SetValue(locationid, propertyid, (object)value);
             }
             else
             {
@@ -819,7 +817,7 @@ public class CTimp128SRDeviceProps : CCP2DeviceProps, INotifyPropertyChanged
         {
             if (obj is CTimp128SRDeviceProps tempTimp128SRDeviceProps)
             {
-                ret = base.SetRoomValue(roomlocationid, propertyid, value);
+                ret = base.SetRoomValue(roomlocationid, propertyid, (object)value);
             }
             else
             {
@@ -838,7 +836,7 @@ public class CTimp128SRDeviceProps : CCP2DeviceProps, INotifyPropertyChanged
         {
             if (obj is CTimp128SRDeviceProps tempTimp128SRDeviceProps)
             {
-                ret = base.SetStackValue(stacklocationid, propertyid, value);
+                ret = base.SetStackValue(stacklocationid, propertyid, (object)value);
             }
             else
             {
@@ -1255,7 +1253,7 @@ public class CTimp128SRDeviceProps : CCP2DeviceProps, INotifyPropertyChanged
                 break;
             default:
                 // Names not handled here fall through to the base class.
-                ret = base.SetObjectProperty(name, obj);
+                ret = base.SetObjectProperty(name, (object)obj);
                 break;
         }
         return ret;

@@ -1047,7 +1047,7 @@ namespace WeldeNor
 					VirtualReferences = (CVirtualReference[])obj;
 					break;
 				default:
-					retVal = base.SetObjectProperty(name, obj);
+					retVal = base.SetObjectProperty(name, (object)obj);
 					break;
 			}
 			return retVal;

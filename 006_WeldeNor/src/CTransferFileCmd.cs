@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Xml.Linq;
 using System.Linq;
 using System.ComponentModel;
-using Globals;
-
 namespace WeldeNor
 {
     /// <summary>

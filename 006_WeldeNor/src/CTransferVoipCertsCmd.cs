@@ -204,6 +204,7 @@ namespace WeldeNor
             SipCACerts[3] = transfervoipcertscmd.SipCACerts[3];
             SipCACerts[4] = transfervoipcertscmd.SipCACerts[4];
             Message = transfervoipcertscmd.Message;
+            Boomeranged = transfervoipcertscmd.Boomeranged;
             Query = transfervoipcertscmd.Query;
             SuccessStatus = transfervoipcertscmd.SuccessStatus;
         }
@@ -221,6 +222,37 @@ namespace WeldeNor
         public virtual bool IsValid()
         {
             return IsValidSipPrivateCert(this.SipPrivateCert) || IsValidSipPublicCert(this.SipPublicCert) || IsValidSipCACerts(this.SipCACerts[0]) || IsValidSipCACerts(this.SipCACerts[1]) || IsValidSipCACerts(this.SipCACerts[2]) || IsValidSipCACerts(this.SipCACerts[3]) || IsValidSipCACerts(this.SipCACerts[4]) || IsValidMessage(this.Message) || IsValidQuery(this.Query) || IsValidSuccessStatus(this.SuccessStatus);
+        }
+        private bool _Boomeranged;
+        /// <summary>
+        /// Marks a command that is echoed back. It is written and read as the "Boomeranged" attribute.
+        /// </summary>
+        public virtual bool Boomeranged
+        {
+            get
+            {
+                return this._Boomeranged;
+            }
+            set
+            {
+                if (value == this._Boomeranged)
+                {
+                    return;
+                }
+                this._Boomeranged = value;
+                this.OnPropertyChanged("Boomeranged");
+            }
+        }
+        public ICmd Clone()
+        {
+            return new CTransferVoipCertsCmd(this);
+        }
+        /// <summary>
+        /// The ICmd copy from a CBaseObject. This command is not a CBaseObject, so no such object is
+        /// ever one of its kind and nothing is copied; SetValues(CTransferVoipCertsCmd) copies a command of this kind.
+        /// </summary>
+        public void SetValues(CBaseObject obj)
+        {
         }
         public Constants.EPayloadType PayloadType
         {
@@ -253,6 +285,7 @@ namespace WeldeNor
                 XMLNode.SetAttributeValue("SipCACerts_3", this.SipCACerts[3]);
                 XMLNode.SetAttributeValue("SipCACerts_4", this.SipCACerts[4]);
                 XMLNode.SetAttributeValue("Message", this.Message);
+                XMLNode.SetAttributeValue("Boomeranged", this.Boomeranged);
                 XMLNode.SetAttributeValue("Query", this.Query);
                 XMLNode.SetAttributeValue("SuccessStatus", this.SuccessStatus);
                 foreach (XAttribute XAtribute in _UnknownAttributes)
@@ -331,6 +364,11 @@ namespace WeldeNor
                     case "Message":
                         {
                             Message = System.Convert.ToString(XAttribute.Value, System.Globalization.CultureInfo.CreateSpecificCulture("en-US"));
+                            break;
+                        }
+                    case "Boomeranged":
+                        {
+                            Boomeranged = System.Convert.ToBoolean(XAttribute.Value, System.Globalization.CultureInfo.CreateSpecificCulture("en-US"));
                             break;
                         }
                     case "Query":

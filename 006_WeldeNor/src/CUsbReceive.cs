@@ -284,7 +284,7 @@ namespace WeldeNor
             {
                 if(obj is CUsbReceive)
                 {
-                    retvalue = base.SetValue(locationid, propertyid, value);
+                    retvalue = base.SetValue(locationid, propertyid, (object)value);
                 }
                 else
                 {
@@ -309,7 +309,7 @@ namespace WeldeNor
             {
                 if(rmobject is CUsbReceive)
                 {
-                    retvalue = base.SetRoomValue(roomlocationid, propertyid, value);
+                    retvalue = base.SetRoomValue(roomlocationid, propertyid, (object)value);
                 }
                 else
                 {
@@ -334,7 +334,7 @@ namespace WeldeNor
             {
                 if(stackobject is CUsbReceive)
                 {
-                    retvalue = base.SetStackValue(stacklocationid, propertyid, value);
+                    retvalue = base.SetStackValue(stacklocationid, propertyid, (object)value);
                 }
                 else
                 {

@@ -2,8 +2,6 @@ using System;
 using System.Linq;
 
 using DataModels;
-using Extended;
-
 using System.Xml.Linq;
 using System.ComponentModel;
 using System.Globalization;

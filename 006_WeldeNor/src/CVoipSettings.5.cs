@@ -7,75 +7,10 @@ namespace WeldeNor
     ///<summary>
     /// Code Generated Class
     ///</summary> 
-    public class CVoipSettings : CBaseObject, INotifyPropertyChanged
+    public partial class CVoipSettings : CBaseObject, INotifyPropertyChanged
     {
 
 //********************************DMS OBJECT: CVoipSettings***************************************************
-		public virtual string FQDN { get; set; }                                // PropertyID: 25
-		public virtual byte MaxDNSServers { get; set; }                         // PropertyID: 297
-		public virtual ushort DNSServerPort { get; set; }                       // PropertyID: 298
-		public virtual byte MaxDNSDomains { get; set; }                         // PropertyID: 300
-		public virtual uint StackTcpPort { get; set; }                          // PropertyID: 390
-		public virtual uint StackUdpPort { get; set; }                          // PropertyID: 391
-		public virtual string UserDomain { get; set; }                          // PropertyID: 392
-		public virtual string RegistarAddress { get; set; }                     // PropertyID: 393
-		public virtual uint RegistarPort { get; set; }                          // PropertyID: 394
-		public virtual string OutboundProxyAddress { get; set; }                // PropertyID: 395
-		public virtual uint OutboundProxyPort { get; set; }                     // PropertyID: 396
-		public virtual byte TransportType { get; set; }                         // PropertyID: 397
-		public virtual bool ObpEnable { get; set; }                             // PropertyID: 398
-		public virtual uint StackTlsPort { get; set; }                          // PropertyID: 399
-		public virtual byte DtmfRelay { get; set; }                             // PropertyID: 400
-		public virtual uint RtpStartPort { get; set; }                          // PropertyID: 401
-		public virtual uint RtpRange { get; set; }                              // PropertyID: 402
-		public virtual byte SipDscpPacketTagging { get; set; }                  // PropertyID: 403
-		public virtual byte RtpDscpPacketTagging { get; set; }                  // PropertyID: 404
-		public virtual uint RtpVLanPriority { get; set; }                       // PropertyID: 405
-		public virtual uint RegistrationExpire_inSec { get; set; }              // PropertyID: 406
-		public virtual uint UnRegistrationExpire_inSec { get; set; }            // PropertyID: 407
-		public virtual uint DialToneDuration_inMSec { get; set; }               // PropertyID: 408
-		public virtual bool SessionTimerRefreshByUpdate { get; set; }           // PropertyID: 409
-		public virtual uint SessionTimerMinimumAllowed { get; set; }            // PropertyID: 410
-		public virtual uint SessionTimerSessionExpires { get; set; }            // PropertyID: 411
-		public virtual uint DigitMapShortTimer { get; set; }                    // PropertyID: 412
-		public virtual uint DigitMapLongTimer { get; set; }                     // PropertyID: 413
-		public virtual uint DigitMapStartTimeout { get; set; }                  // PropertyID: 414
-		public virtual byte DebugLevel { get; set; }                            // PropertyID: 415
-		public virtual bool Secondary_Enable { get; set; }                      // PropertyID: 416
-		public virtual string DialPlan { get; set; }                            // PropertyID: 418
-		public virtual byte CodecULawPriority { get; set; }                     // PropertyID: 419
-		public virtual byte CodecALawPriority { get; set; }                     // PropertyID: 420
-		public virtual byte Codec722Priority { get; set; }                      // PropertyID: 421
-		public virtual ushort DtmfRelayDynamicPayload { get; set; }             // PropertyID: 422
-		public virtual string CurrentVLanIPAddress { get; set; }                // PropertyID: 423
-		public virtual byte EnableSRTCP { get; set; }                           // PropertyID: 424
-		public virtual string DNSServer1 { get; set; }                          // PropertyID: 425
-		public virtual string DNSServer2 { get; set; }                          // PropertyID: 426
-		public virtual string DNSServer3 { get; set; }                          // PropertyID: 427
-		public virtual string DNSServer4 { get; set; }                          // PropertyID: 428
-		public virtual string DNSServer5 { get; set; }                          // PropertyID: 429
-		public virtual string DNSDomain1 { get; set; }                          // PropertyID: 430
-		public virtual string DNSDomain2 { get; set; }                          // PropertyID: 431
-		public virtual string DNSDomain3 { get; set; }                          // PropertyID: 432
-		public virtual string DNSDomain4 { get; set; }                          // PropertyID: 433
-		public virtual string DNSDomain5 { get; set; }                          // PropertyID: 434
-		public virtual uint SecondaryStackTcpPort { get; set; }                 // PropertyID: 498
-		public virtual uint SecondaryStackUdpPort { get; set; }                 // PropertyID: 499
-		public virtual string SecondaryUserDomain { get; set; }                 // PropertyID: 500
-		public virtual string SecondaryRegistarAddress { get; set; }            // PropertyID: 501
-		public virtual uint SecondaryRegistarPort { get; set; }                 // PropertyID: 502
-		public virtual string SecondaryOutboundProxyAddress { get; set; }       // PropertyID: 503
-		public virtual uint SecondaryOutboundProxyPort { get; set; }            // PropertyID: 504
-		public virtual byte SecondaryTransportType { get; set; }                // PropertyID: 505
-		public virtual bool SecondaryObpEnable { get; set; }                    // PropertyID: 506
-		public virtual uint SecondaryStackTlsPort { get; set; }                 // PropertyID: 507
-		public virtual byte AutoConfigOption { get; set; }                      // PropertyID: 515
-		public virtual bool VoipAutoConfigEnable { get; set; }                  // PropertyID: 518
-		public virtual bool VoipAutoConfigOnBoot { get; set; }                  // PropertyID: 521
-		public virtual string VoipAutoConfigPassword { get; set; }              // PropertyID: 520
-		public virtual string VoipAutoConfigUserName { get; set; }              // PropertyID: 519
-		public virtual string VoipAutoConfigUrl { get; set; }                   // PropertyID: 525
-		public virtual bool EnableTls { get; set; }                             // PropertyID: 66355
 //*****************************ROOM-AWARE DMS Functions **********************************************************
         public override bool SetRoomValue(CLocationID roomlocationid, uint propertyid, object value)
         {

@@ -210,7 +210,7 @@ namespace WeldeNor
             {
                 // The node type is always the VoIP settings type, so the stack path identifies
                 // this object by that type whatever DataType holds.
-                var tmpnode = new CIDNode() { ObjectID = ObjectIndex, Type = (uint)Constants.EDataType.atVOIPSETTINGS };
+                var tmpnode = new CIDNode() { ObjectID = ObjectIndex, Type = (uint)Constants.EDataType.VoipSettings };
                 var tmparr = new CIDNode[nodes.Length + 1];
                 for (int n = 0; n < nodes.Length; n++)
                 {

@@ -2,9 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Diagnostics.CodeAnalysis;
-using DataModels.Generators;
-using DataModels.Tree;
-using static DataModels.Tree.TreeUtils;
 using WeldeNor;
 
 

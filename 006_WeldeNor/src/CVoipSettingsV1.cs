@@ -1,4 +1,3 @@
-using DmsMessageDefinitionFilesLib;
 using System;
 using System.ComponentModel;
 using System.Globalization;

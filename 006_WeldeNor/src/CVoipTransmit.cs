@@ -608,7 +608,7 @@ namespace WeldeNor
 		#region external methods 
 		public override void ExtInitializer()
 		{
-			LevelOutMeter.MeterType = CLevelMeter.LevelMeterTypes.Normal;
+			LevelOutMeter.MeterType = (byte)EMeterType.LevelOut;
 		}
 
 		#endregion external methods

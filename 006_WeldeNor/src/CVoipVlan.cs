@@ -223,7 +223,7 @@ namespace WeldeNor
             if (nodes == null)
                 return;
             if (addNode) { 
-                CIDNode tmpnode = new CIDNode() { ObjectID = ObjectIndex, Type = (uint)Constants.EDataObjectType.Vlan };
+                CIDNode tmpnode = new CIDNode() { ObjectID = ObjectIndex, Type = (uint)Constants.EDataType.VoipVlan };
                 CIDNode[] nodearray = new CIDNode[nodes.Length + 1];
                 for(int n = 0; n < nodes.Length; ++n)
                 {

@@ -304,7 +304,7 @@ namespace WeldeNor {
                 return;
             }
             if (addNode) {
-                CIDNode Node = new CIDNode() { ObjectID = this.ObjectIndex, Type = CIDNode.EType.ZalviroDelay };
+                CIDNode Node = new CIDNode() { ObjectID = this.ObjectIndex, Type = (uint)Constants.EDataType.ZalviroDelay };
                 CIDNode[] Nodes = new CIDNode[((Int32)((nodes.Length + 1)))];
                 for (Int32 i = 0; (i < nodes.Length); i = (i + 1)) {
                     Nodes[i] = nodes[i];

@@ -83,7 +83,7 @@ namespace WeldeNor
         #endregion
 
         #region Properties
-        [PropertyType(PropertyTypes.ePropTypeNormal, Constants.EDataType.CString, "TimeZone", "TimeZone will set the time zone from UTC.")]
+        [PropertyType(PropertyTypes.ePropTypeNormal, Constants.EDataType.UTF8_String, "TimeZone", "TimeZone will set the time zone from UTC.")]
         public virtual string TimeZone
         {
             get { return _TimeZone; }
@@ -109,7 +109,7 @@ namespace WeldeNor
             }
         }
 
-        [PropertyType(PropertyTypes.ePropTypeNormal, Constants.EDataType.CU8, "SafetyMute", "SafetyMute will get/set the safety mute for a device.")]
+        [PropertyType(PropertyTypes.ePropTypeNormal, Constants.EDataType.UInt_8, "SafetyMute", "SafetyMute will get/set the safety mute for a device.")]
         public virtual byte SafetyMute
         {
             get { return _SafetyMute; }
@@ -142,7 +142,7 @@ namespace WeldeNor
             }
         }
 
-        [PropertyType(PropertyTypes.ePropTypeNormal, Constants.EDataType.CString, "FamilyID", "The familyID is used to group devices together into a physical/logical association.")]
+        [PropertyType(PropertyTypes.ePropTypeNormal, Constants.EDataType.UTF8_String, "FamilyID", "The familyID is used to group devices together into a physical/logical association.")]
         public virtual string FamilyID
         {
             get { return _FamilyID; }
@@ -164,7 +164,7 @@ namespace WeldeNor
             }
         }
 
-        [PropertyType(PropertyTypes.ePropTypeNormal, Constants.EDataType.CString, "VirtualDID", "Virtual DID")]
+        [PropertyType(PropertyTypes.ePropTypeNormal, Constants.EDataType.UTF8_String, "VirtualDID", "Virtual DID")]
         public virtual string VirtualDID
         {
             get { return _VirtualDID; }
@@ -188,7 +188,7 @@ namespace WeldeNor
             }
         }
 
-        [PropertyType(PropertyTypes.ePropTypeNormal, Constants.EDataType.CU8, "HighChannelCLinkCount", "HighChannelCLinkCount will state whether or not the stack will have 66 CLink channels or 150 CLink Channels")]
+        [PropertyType(PropertyTypes.ePropTypeNormal, Constants.EDataType.UInt_8, "HighChannelCLinkCount", "HighChannelCLinkCount will state whether or not the stack will have 66 CLink channels or 150 CLink Channels")]
         public virtual byte HighChannelCLinkCount
         {
             get { return _HighChannelCLinkCount; }
@@ -220,7 +220,7 @@ namespace WeldeNor
             }
         }
 
-        [PropertyType(PropertyTypes.ePropTypeNormal, Constants.EDataType.CString, "Password", "Password will contain the authentication string used to establish a connection to a system.")]
+        [PropertyType(PropertyTypes.ePropTypeNormal, Constants.EDataType.UTF8_String, "Password", "Password will contain the authentication string used to establish a connection to a system.")]
         public virtual string Password
         {
             get { return _Password; }
@@ -244,7 +244,7 @@ namespace WeldeNor
             }
         }
 
-        [PropertyType(PropertyTypes.ePropTypeNormal, Constants.EDataType.CBool, "UseDaylightSavings", "UseDaylightSavings will set whether or not to adjust the time for daylight savings.")]
+        [PropertyType(PropertyTypes.ePropTypeNormal, Constants.EDataType.Boolean, "UseDaylightSavings", "UseDaylightSavings will set whether or not to adjust the time for daylight savings.")]
         public virtual bool UseDaylightSavings
         {
             get { return _UseDaylightSavings; }
@@ -266,7 +266,7 @@ namespace WeldeNor
             }
         }
 
-        [PropertyType(PropertyTypes.ePropTypeNormal, Constants.EDataType.CString, "UserName", "UserName will set the SNMP user name.")]
+        [PropertyType(PropertyTypes.ePropTypeNormal, Constants.EDataType.UTF8_String, "UserName", "UserName will set the SNMP user name.")]
         public virtual string UserName
         {
             get { return _UserName; }
@@ -289,7 +289,7 @@ namespace WeldeNor
             }
         }
 
-        [PropertyType(PropertyTypes.ePropTypeNormal, Constants.EDataType.CBool, "UseNetworkTime", "Use network time")]
+        [PropertyType(PropertyTypes.ePropTypeNormal, Constants.EDataType.Boolean, "UseNetworkTime", "Use network time")]
         public virtual bool UseNetworkTime
         {
             get { return _UseNetworkTime; }
@@ -311,7 +311,7 @@ namespace WeldeNor
             }
         }
 
-        [PropertyType(PropertyTypes.ePropTypeNormal, Constants.EDataType.CString, "NTPServer1", "Network Time Protocol Server 1")]
+        [PropertyType(PropertyTypes.ePropTypeNormal, Constants.EDataType.UTF8_String, "NTPServer1", "Network Time Protocol Server 1")]
         public virtual string NTPServer1
         {
             get { return _NTPServer1; }
@@ -335,7 +335,7 @@ namespace WeldeNor
             }
         }
 
-        [PropertyType(PropertyTypes.ePropTypeNormal, Constants.EDataType.CString, "NTPServer2", "Network Time Protocol Server 1")]
+        [PropertyType(PropertyTypes.ePropTypeNormal, Constants.EDataType.UTF8_String, "NTPServer2", "Network Time Protocol Server 1")]
         public virtual string NTPServer2
         {
             get { return _NTPServer2; }
@@ -357,7 +357,7 @@ namespace WeldeNor
             }
         }
 
-        [PropertyType(PropertyTypes.ePropTypeNormal, Constants.EDataType.CBool, "UseSMTP", "Use SMTP or not")]
+        [PropertyType(PropertyTypes.ePropTypeNormal, Constants.EDataType.Boolean, "UseSMTP", "Use SMTP or not")]
         public virtual bool UseSMTP
         {
             get { return _UseSMTP; }
@@ -379,7 +379,7 @@ namespace WeldeNor
             }
         }
 
-        [PropertyType(PropertyTypes.ePropTypeNormal, Constants.EDataType.CArray, "GatingGroups", "All  floor/wing GatingGroups")]
+        [PropertyType(PropertyTypes.ePropTypeNormal, Constants.EDataType.GatingGroup, "GatingGroups", "All  floor/wing GatingGroups")]
         public CGatingGroup[] GatingGroups
         {
             get { return _GatingGroups; }
@@ -402,7 +402,7 @@ namespace WeldeNor
             }
         }
 
-        [PropertyType(PropertyTypes.ePropTypeChildObject, Constants.EDataType.CSNMPSettings, "SNMPSettings", "calendar management system setup")]
+        [PropertyType(PropertyTypes.ePropTypeChildObject, Constants.EDataType.SNMPSettings, "SNMPSettings", "calendar management system setup")]
         public CSNMPSettings SNMPSettings
         {
             get { return _SNMPSettings; }
@@ -415,7 +415,7 @@ namespace WeldeNor
             }
         }
 
-        [PropertyType(PropertyTypes.ePropTypeChildObject, Constants.EDataType.CLocationID, "StackLocationID", "location ID of the room on the stack")]
+        [PropertyType(PropertyTypes.ePropTypeChildObject, Constants.EDataType.LocationID, "StackLocationID", "location ID of the room on the stack")]
         public CLocationID StackLocationID
         {
             get { return _StackLocationID; }
@@ -426,7 +426,7 @@ namespace WeldeNor
             }
         }
 
-        [PropertyType(PropertyTypes.ePropTypeChildObject, Constants.EDataType.CVoipSettings, "VoipSettings", "All VOIP settings for the stack")]
+        [PropertyType(PropertyTypes.ePropTypeChildObject, Constants.EDataType.VoipSettings, "VoipSettings", "All VOIP settings for the stack")]
         public CVoipSettings VoipSettings
         {
             get { return _VoipSettings; }
@@ -437,7 +437,7 @@ namespace WeldeNor
             }
         }
 
-        [PropertyType(PropertyTypes.ePropTypeChildObject, Constants.EDataType.CDotOneX, "DotOneX", "Settings for 802.1X authentication on this stack.")]
+        [PropertyType(PropertyTypes.ePropTypeChildObject, Constants.EDataType.DotOneX, "DotOneX", "Settings for 802.1X authentication on this stack.")]
         public CDotOneX DotOneX
         {
             get { return _DotOneX; }
@@ -448,7 +448,7 @@ namespace WeldeNor
             }
         }
 
-        [PropertyType(PropertyTypes.ePropTypeChildObject, Constants.EDataType.CLocationID, "NtpClockMasterLocationID")]
+        [PropertyType(PropertyTypes.ePropTypeChildObject, Constants.EDataType.LocationID, "NtpClockMasterLocationID")]
         public CLocationID NtpClockMasterLocationID
         {
             get { return _NtpClockMasterLocationID; }

@@ -8,7 +8,9 @@ public enum EEditMode : byte
 	Normal		= 0,			// Online normal edit
 	Runtime		= 1,			// Online runtime emit
 	MacroRecord	= 2,			// Macro recording
-	TemplateEditor = 3			// Template Editor
+	TemplateEditor = 3,			// Template Editor
+	Live = Normal,			// Online edit, as the channel view names it
+	Offline = 4				// No device connected
 }
 
 public enum EDebugLevel : byte
@@ -124,7 +126,8 @@ public enum EGateMode : byte
 {
 	Auto = 1,
 	ManualOn = 2,
-	ManualOff = 3
+	ManualOff = 3,
+	EGateMode_Open = ManualOn
 }
 
 public enum EHighOrLowPassType : byte
@@ -237,7 +240,55 @@ public enum EFilterType : byte
 	LinkwitzRiley = 10,
 	Notch = 11,
 	LowPass = 2,
-	HighPass = 3
+	HighPass = 3,
+	/// <summary>
+	/// The names the other parts use for the types above, each the same type as the member it
+	/// equals, and the crossover and band-pass types, which have numbers of their own.
+	/// </summary>
+	EFilterType_Off = None,
+	NotSet = None,
+	ClearFilter = None,
+	Lp1Pole = LowPass,
+	Hp1Pole = HighPass,
+	Ap1Pole = AllPass,
+	Low = LowShelving,
+	High = HighShelving,
+	LowShelf = LowShelving,
+	HighShelf = HighShelving,
+	Peq = PEQ,
+	Horn = CDHorn,
+	HornEq = CDHorn,
+	LowPassBessel = Bessel,
+	XoverBessel = Bessel,
+	XoverButterworth = Butterworth,
+	XoverLR = LinkwitzRiley,
+	Crossover = 12,
+	CrossoverLow = 13,
+	CrossoverHigh = 14,
+	CrossoverHighLow = 15,
+	BandPass = 16,
+	FirLp = Bessel,
+	FirHp = Butterworth,
+	FirBp = LinkwitzRiley
+}
+
+/// <summary>
+/// The filter types of the Kanab beamforming microphone, with the numbers of the same types in
+/// EFilterType.
+/// </summary>
+public enum EFilter : byte
+{
+	K11HighShelf = (byte)EFilterType.HighShelving,
+	K11PeakParametric = (byte)EFilterType.PEQ
+}
+
+/// <summary>
+/// The operation mode of a project (CKernel.OperationMode).
+/// </summary>
+public enum EKernelOperation : byte
+{
+	Normal = 0,
+	Advanced = 1
 }
 
 public enum EDecayRate : byte
@@ -314,7 +365,8 @@ public enum ECTSpeakerFilterType : byte
 public enum EBFMode : byte
 {
 	WideAngleMode = 2,
-	StandardMode = 3
+	StandardMode = 3,
+	EBFM_MAX = StandardMode
 }
 
 public enum EBFMMountStyle : byte
@@ -595,7 +647,17 @@ public enum EDeviceTypes : byte
 	[Description("BMA 360D")]
 	BMA360Dante		= 0b0001_0000,
 
-	All				= 0b1111_1111
+	All				= 0b1111_1111,
+	/// <summary>
+	/// The names the other parts use for the families above (Versa is the Kanab product, CP2 the
+	/// Timp one), and the kind of a device found by discovery, which has a bit of its own.
+	/// </summary>
+	NONE = None,
+	KANAB = Kanab,
+	Versa = Kanab,
+	CP2 = Timp,
+	VTableDevice = 0b0010_0000,
+	SpeakerAware = VTableDevice
 }
 
 /// <summary>
@@ -623,14 +685,29 @@ public enum EFeedbackCommand : byte
 	FeedbackGainQuery			= 8,
 	TotalNodesUsedQuery			= 9,
 	FixedNodeCountQuery			= 10,
-	DynamicNodeCountQuery		= 11
+	DynamicNodeCountQuery		= 11,
+	/// <summary>
+	/// The names the user interface sends, each the same command as the member it equals.
+	/// </summary>
+	EFeedbackCommand_RunSetup = RunSetup,
+	EFeedbackCommand_Stop = StopUpdate,
+	EFeedbackCommand_ResetFeedback = ResetAllNodesQuery,
+	EFeedbackCommand_ReportState = SetupCompleteQuery,
+	EFeedbackCommand_ReportElimGainLevel = FeedbackGainQuery
 }
 
 public enum EFeedbackSetupState : byte
 {
 	Off			= 0,
 	Running		= 1,
-	Complete	= 2
+	Complete	= 2,
+	/// <summary>
+	/// The names the user interface reads; a setup that stopped before completing has a number of
+	/// its own.
+	/// </summary>
+	EFBSetup_Running = Running,
+	EFBSetup_Completed = Complete,
+	EFBSetup_DidNotComplete = 3
 }
 
 public enum EFeedbackDepth : byte
@@ -655,7 +732,8 @@ public enum ENodeSlope : byte
 {
 	dB12 = 12,
 	dB18 = 18,
-	dB24 = 24
+	dB24 = 24,
+	db48 = 48
 }
 
 public enum ECountryCode : byte

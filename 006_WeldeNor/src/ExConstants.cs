@@ -147,25 +147,13 @@ namespace WeldeNor
         }
 
         /// <summary>
-        /// Each of these simply forwards to its DEFAULT counterpart. Callers should use these, so a
-        /// different source can be swapped in at one place.
+        /// Each of these starts as its DEFAULT counterpart. Callers should use these, so a
+        /// different source can be swapped in at one place: the site address, login and password
+        /// can be set.
         /// </summary>
-        public static string WEBSITELOGIN
-        {
-            get
-            {
-                return WEBSITELOGINDEFAULT;
-            }
-        }
+        public static string WEBSITELOGIN { get; set; } = WEBSITELOGINDEFAULT;
 
-        public static string WEBSITEPASSWORD
-        {
-            get
-            {
-                return WEBSITEPASSWORDDEFAULT;
-
-            }
-        }
+        public static string WEBSITEPASSWORD { get; set; } = WEBSITEPASSWORDDEFAULT;
 
         public static string WEBSITEPRODUCTFAMILY
         {
@@ -175,13 +163,7 @@ namespace WeldeNor
             }
         }
 
-        public static string WEBSITEURL
-        {
-            get
-            {
-                return WEBSITEURLDEFAULT;
-            }
-        }
+        public static string WEBSITEURL { get; set; } = WEBSITEURLDEFAULT;
 
         public static string WEBSITEDOWNLOADFILE
         {

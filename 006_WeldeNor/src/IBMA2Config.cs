@@ -1,7 +1,5 @@
 namespace WeldeNor
 {
-	using DmsInterfaces_V1;
-
 	/// <summary>
 	/// Configuration of a BMA2 microphone. Beam zones come from IBMAZones.
 	/// </summary>
@@ -12,5 +10,6 @@ namespace WeldeNor
 		short BeamConfiguration { get; set; }
 		string MuteOffCommand { get; set; }
 		string MuteOnCommand { get; set; }
+		uint LocateTimeout { get; }
 	}
 }

@@ -1,7 +1,5 @@
 namespace WeldeNor
 {
-	using DmsInterfaces_V1;
-
 	/// <summary>
 	/// Configuration of a BMA360 microphone that is also a routable channel. PoE state members are
 	/// get-only and report hardware status.
@@ -38,5 +36,8 @@ namespace WeldeNor
         bool CustomBeam { get; set; }
         uint AllocatedCustomBeams { get; set; }
         uint EnabledCustomBeams { get; set; }
+        uint LocateTimeout { get; }
+        ushort CoveragePattern { get; }
+        byte CoverageSize { get; }
     }
 }

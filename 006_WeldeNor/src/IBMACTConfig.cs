@@ -1,7 +1,5 @@
 namespace WeldeNor
 {
-	using DmsInterfaces_V1;
-
 	/// <summary>
 	/// Configuration of a CT beamforming microphone, with its mute and unmute LED appearance.
 	/// </summary>
@@ -18,5 +16,6 @@ namespace WeldeNor
         /// PoE switch position is get-only and reported by the device.
         /// </summary>
         byte PoeSwitchPosition { get; }
+        uint LocateTimeout { get; }
 	}
 }

@@ -1,7 +1,5 @@
 namespace WeldeNor
 {
-	using DmsInterfaces_V1;
-
 	/// <summary>
 	/// Identity and chain position of a CT device. The configured and online PLink orders are kept
 	/// separately.

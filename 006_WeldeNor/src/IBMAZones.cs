@@ -1,8 +1,6 @@
 namespace WeldeNor
 {
 	using System.Collections.ObjectModel;
-	using DmsInterfaces_V1;
-
 	/// <summary>
 	/// Exposes the beam zones as both an observable collection and an array.
 	/// </summary>

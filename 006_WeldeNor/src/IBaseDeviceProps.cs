@@ -1,7 +1,6 @@
 namespace WeldeNor
 {
 	using System;
-	using DmsInterfaces_V1;
     using System.Net.NetworkInformation;
 
     /// <summary>

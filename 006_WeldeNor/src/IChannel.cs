@@ -23,5 +23,9 @@ namespace WeldeNor
 		/// </summary>
 		bool FromXml(XElement rootNode, string name = "", bool isCopy = false, bool sendNotifications = true);
 		void SetValues(CBaseObject obj);
+		/// <summary>
+		/// A channel is allocated once it has a name, as CCameraProps.IsAllocated counts it.
+		/// </summary>
+		bool IsAllocated => !string.IsNullOrEmpty(Name);
 	}
 }

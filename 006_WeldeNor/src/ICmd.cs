@@ -2,8 +2,6 @@ namespace WeldeNor
 {
 	using System;
 	using System.Xml.Linq;
-	using DmsInterfaces_V1;
-
 	/// <summary>
 	/// Contract for a protocol command. Commands can be cloned, compared and serialized to XML.
 	/// </summary>

@@ -1,6 +1,5 @@
 namespace WeldeNor
 {
-	using DmsInterfaces_V1;
 	/// <summary>
 	/// Adds a writable name to the base device contract.
 	/// </summary>

@@ -1,7 +1,5 @@
 namespace WeldeNor
 {
-	using DmsInterfaces_V1;
-
 	/// <summary>
 	/// General identity, network and health properties of a device. Change notification lets bound
 	/// views update.

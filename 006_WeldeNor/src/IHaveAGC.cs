@@ -1,7 +1,5 @@
 namespace WeldeNor
 {
-	using DmsInterfaces_V1;
-
 	/// <summary>
 	/// A channel that owns an AGC block, with its device and room locations.
 	/// </summary>

@@ -1,8 +1,6 @@
 namespace WeldeNor
 {
     using System;
-    using DmsProtocol_ParaFBD;
-
     public class CTimp128T : ITimpDevice
     {
         private CTimp128TDeviceProps _Timp128TDeviceProps = new CTimp128TDeviceProps();

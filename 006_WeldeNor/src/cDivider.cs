@@ -878,7 +878,7 @@ namespace WeldeNor
                   default:
                   {
                      // Property IDs the divider does not own are passed to the base class.
-                     returnvalue = base.SetValue(locationid, propertyid, value);
+                     returnvalue = base.SetValue(locationid, propertyid, (object)value);
 
                      break;
                   }
@@ -939,7 +939,7 @@ namespace WeldeNor
 
                   default:
                   {
-                     returnvalue = base.SetRoomValue(roomlocationid, propertyid, value);
+                     returnvalue = base.SetRoomValue(roomlocationid, propertyid, (object)value);
 
                      break;
                   }
@@ -999,7 +999,7 @@ namespace WeldeNor
 
                   default:
                   {
-                     returnvalue = base.SetStackValue(stacklocationid, propertyid, value);
+                     returnvalue = base.SetStackValue(stacklocationid, propertyid, (object)value);
 
                      break;
                   }

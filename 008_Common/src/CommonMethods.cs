@@ -17,7 +17,7 @@ namespace Common
         /// </summary>
         /// <param name="enumType"></param>
         /// <returns>list of strings</returns>
-        public static List<string> GetEnumDescriptions(Type enumType)
+        public static List<string> GetEnumDescriptions(this Type enumType)
         {
             List<string> allEnums = new List<string>();
             // A Nullable<TEnum> is unwrapped here, but the check below still treats it as
@@ -57,7 +57,7 @@ namespace Common
         /// <typeparam name="T"></typeparam>
         /// <param name="description"></param>
         /// <returns></returns>
-        public static T GetValueFromDescription<T>(string description)
+        public static T GetValueFromDescription<T>(this string description)
         {
             var type = typeof(T);
             if (!type.IsEnum)

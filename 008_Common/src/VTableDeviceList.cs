@@ -5,7 +5,7 @@ namespace Common
     /// <summary>
     /// List of devices with a lookup keyed by hardware address instead of object identity.
     /// </summary>
-    public class VTableDeviceList : List<VTableDevice>
+    public class VTableDeviceList : List<WeldeNor.CVTableDevice>
     {
         /// <summary>
         /// A linear scan comparing MAC addresses only; returns on the first match, so duplicates in
@@ -13,9 +13,9 @@ namespace Common
         /// </summary>
         public bool ContainsDevice(WeldeNor.CVTableDevice vTableDevice)
         {
-            foreach (VTableDevice device in this)
+            foreach (WeldeNor.CVTableDevice device in this)
             {
-                if (device.Device.MacAddress == vTableDevice.MacAddress)
+                if (device.MacAddress == vTableDevice.MacAddress)
                 {
                     return true;
                 }

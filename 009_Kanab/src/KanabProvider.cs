@@ -88,8 +88,6 @@ namespace Kanab
                 if (settingItems == null)
                 {
                     settingItems = new List<ISettings>();
-                     // Builds a settings view bound to SettingsVM but never adds it, so
-                     // SettingItems stays an empty list.
                      LoadSettingInstances();
                 }
                 return settingItems;
@@ -195,6 +193,7 @@ namespace Kanab
         private void LoadSettingInstances()
         {
             var uiSetting = new Views.SettingsUC {DataContext = MainVM.SettingsVM};
+            settingItems.Add(new SettingsItem(Resources.DeviceSettings, new Lazy<object>(() => uiSetting), new Lazy<IViewProvider>(() => MainVM.SettingsVM)));
         }
 
         private void LoadContextBarItems()

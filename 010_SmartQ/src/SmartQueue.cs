@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using WeldeNor;
-using WeldeNor.Constants;
+using static WeldeNor.Constants;
 
 namespace SmartQ
 {
@@ -15,7 +15,8 @@ namespace SmartQ
 
         /// <summary>
         /// The values 0 through 4 name the real queues, with lower values taken first by
-        /// GetNextCommand. All is valid only for ClearQueue and GetCount.
+        /// GetNextCommand. All is valid only for ClearQueue and GetCount. NORMAL and HIGH are
+        /// other names of Medium and High.
         /// </summary>
         public enum EPriority
         {
@@ -25,6 +26,8 @@ namespace SmartQ
             Low,
             Lowest,
             All,
+            NORMAL = Medium,
+            HIGH = High,
         }
         #endregion
 
@@ -257,9 +260,7 @@ namespace SmartQ
             bool commandAdded = false;
             if (FilterCommands)
             {
-                // IndexOf goes through RoomRSmartQueueItem.Equals. That method throws
-                // NotImplementedException when the payload type is not listed there, and the
-                // exception leaves this method while the caller's lock is released.
+                // IndexOf goes through RoomRSmartQueueItem.Equals.
                 int index = queue.IndexOf(item); // don't miss the equals implementation here!
                 if (index != -1)
                 {
@@ -733,10 +734,10 @@ namespace SmartQ
                             result = Command.Equals(other.Command);
                             break;
                         default:
-                            // Any payload type not listed above throws here. This includes both
-                            // items having a CommandID outside the enum. Adding a new payload type
-                            // needs a case here before it can be queued with filtering on.
-                            throw new NotImplementedException(String.Format("Command {0} not implemented", (EPayloadType)CommandID));
+                            // Any payload type not listed above, including a CommandID outside
+                            // the enum, counts as different, like the first group: it is queued
+                            // and sent.
+                            break;
                     }
                 }
             }

@@ -81,7 +81,7 @@ namespace BusinessModels.History
         /// </summary>
         private void PopulateOldCommand(CConfig config, CLocationID filterLocID)
         {
-            var filter = (CFilter)config.GetLocalObject(filterLocID);
+            var filter = (CFilter)config.GetObject(filterLocID);
 
             // Dropping the last node of the filter's location gives the owning channel, e.g. a
             // three-node filter path becomes its first two nodes. Paths of two nodes or fewer keep
@@ -91,7 +91,7 @@ namespace BusinessModels.History
                 var idNode = new CIDNode[filterLocID.IDNode.Length - 1];
                 Array.Copy(filterLocID.IDNode, idNode, filterLocID.IDNode.Length - 1);
                 var locationID = new CLocationID() { IDNode = idNode };
-                var channel = (IChannel)config.GetLocalObject(locationID);
+                var channel = (IChannel)config.GetObject(locationID);
                 CommandName = channel.Name;
             }
 

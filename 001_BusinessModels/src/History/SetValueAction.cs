@@ -4,8 +4,7 @@ using UndoFramework;
 using UndoFramework.Interfaces;
 using WeldeNor;
 using BusinessModels.Interfaces;
-using BusinessModels.Enums;
-using WeldeNor.Constants;
+using static WeldeNor.Constants;
 using Common.Helpers;
 
 namespace BusinessModels.History
@@ -102,7 +101,7 @@ namespace BusinessModels.History
 			{
 				case nameof(EProperty.Mute):
 				case nameof(EProperty.Polarity):
-				case nameof(EProperty.NoiseCancellationEnable):
+				case nameof(EOverriddenProperty.NoiseCancellationEnable):
 					propertyValue = ((EOnOff)value).GetDescription();
 					break;
 

@@ -5,7 +5,7 @@ using CommonUI.ViewModels;
 using DataModels;
 using DataModels.Interfaces;
 using WeldeNor;
-using WeldeNor.Constants;
+using static WeldeNor.Constants;
 using System.Collections.Generic;
 using System.Windows;
 

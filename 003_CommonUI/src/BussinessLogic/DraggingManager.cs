@@ -11,7 +11,7 @@ using CommonUI.Enumerations;
 using Common.Enumerations;
 using CommonUI.Helpers;
 using WeldeNor;
-using WeldeNor.Constants;
+using static WeldeNor.Constants;
 using BusinessModels;
 
 namespace CommonUI.BussinessLogic

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
 using WeldeNor;
-using WeldeNor.Constants;
+using static WeldeNor.Constants;
 using Common.Helpers;
 namespace CommonUI.BussinessLogic
 {

@@ -1,5 +1,4 @@
 using BusinessModels;
-using BusinessModels.Extensions;
 using CommonUI.Controls;
 using CommonUI.Enumerations;
 using CommonUI.Helpers;

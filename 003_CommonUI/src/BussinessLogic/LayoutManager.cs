@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using CommonUI.ViewModels;
-using WeldeNor.Constants;
+using static WeldeNor.Constants;
 
 namespace CommonUI.BussinessLogic
 {

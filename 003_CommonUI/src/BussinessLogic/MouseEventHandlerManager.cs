@@ -249,7 +249,7 @@ namespace CommonUI.BussinessLogic
                     case EFVMouseEventAction.OnMovingObject:
                         if (customCanvas != null)
                         {
-                            CanvasVM.DraggingManager.DoMoving(CanvasVM, Mouse.GetPosition(customCanvas));
+                            CanvasVM.DraggingManager.DoMoving(CanvasVM, Mouse.GetPosition(customCanvas), CanvasVM.Model.Ratio);
                         }
                         break;
                     #endregion

@@ -4,7 +4,7 @@ using CommonUI.Interfaces;
 using CommonUI.Models;
 using CommonUI.ViewModels;
 using WeldeNor;
-using WeldeNor.Constants;
+using static WeldeNor.Constants;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;

@@ -1,6 +1,6 @@
 using CommonUI.Helpers;
 using DataModels.Interfaces;
-using WeldeNor.Constants;
+using static WeldeNor.Constants;
 using System;
 using System.Collections.Generic;
 

@@ -1,4 +1,3 @@
-using CommonUI.Extensions;
 using System.Collections.Generic;
 using System.Windows;
 

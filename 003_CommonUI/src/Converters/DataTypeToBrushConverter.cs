@@ -1,4 +1,4 @@
-using WeldeNor.Constants;
+using static WeldeNor.Constants;
 using System;
 using System.Diagnostics;
 using System.Globalization;

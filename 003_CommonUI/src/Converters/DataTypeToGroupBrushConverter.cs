@@ -2,7 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Data;
 using System.Windows.Media;
-using WeldeNor.Constants;
+using static WeldeNor.Constants;
 
 namespace CommonUI.Converters
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Data;
 using CommonUI.Properties;
-using WeldeNor.Constants;
+using static WeldeNor.Constants;
 
 namespace CommonUI.Converters
 {

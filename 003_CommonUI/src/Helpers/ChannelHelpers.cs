@@ -1,9 +1,8 @@
 using System.Linq;
 using System.Text.RegularExpressions;
 
-using Common.Extensions;
 
-using WeldeNor.Constants;
+using static WeldeNor.Constants;
 
 namespace CommonUI.Helpers
 {

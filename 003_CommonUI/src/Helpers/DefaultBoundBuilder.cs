@@ -3,7 +3,7 @@ using System.Windows;
 
 using CommonUI.Models;
 
-using WeldeNor.Constants;
+using static WeldeNor.Constants;
 
 namespace CommonUI.Helpers
 {
@@ -132,7 +132,7 @@ namespace CommonUI.Helpers
             // With a single argument the node is sized as a collapsed GRP_INPUT. With two or more,
             // param[1] must be an FVGroupModel or the cast throws.
             EDataType dataType = param.Length >= 2 ? ((FVGroupModel)param[1]).GroupDataType : EDataType.GRP_INPUT;
-            objBound.ObjectSize = param.Length >= 2 ? GenerateSize(dataType, (FVGroupModel)param[1]) : GenerateSize(dataType);
+            objBound.ObjectSize = param.Length >= 2 ? GenerateSize(dataType, (FVGroupModel)param[1]) : GenerateSize(dataType, null);
 
             Point posistion = new Point();
 

@@ -2,7 +2,7 @@ using CommonUI.Controls;
 using CommonUI.Models;
 using CommonUI.ViewModels;
 using CommonUI.Views;
-using Enumerations;
+using CommonUI.Enumerations;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;

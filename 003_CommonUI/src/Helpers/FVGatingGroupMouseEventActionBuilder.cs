@@ -4,7 +4,7 @@ using CommonUI.ViewModels;
 using CommonUI.Views;
 using System.Collections.Generic;
 using CommonUI.Interfaces;
-using Enumerations;
+using CommonUI.Enumerations;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;

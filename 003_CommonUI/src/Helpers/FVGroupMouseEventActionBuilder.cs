@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using static Enumerations;
+using CommonUI.Enumerations;
 
 namespace CommonUI.Helpers
 {

@@ -2,7 +2,7 @@ using CommonUI.Interfaces;
 using CommonUI.Models;
 using CommonUI.ViewModels;
 using WeldeNor;
-using WeldeNor.Constants;
+using static WeldeNor.Constants;
 
 namespace CommonUI.Helpers
 {

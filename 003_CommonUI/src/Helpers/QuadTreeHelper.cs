@@ -3,7 +3,6 @@ using System.Linq;
 using CommonUI.Containers;
 using CommonUI.Interfaces;
 using CommonUI.Models;
-using DataModels.CanvasModel.ModelHelpers;
 
 namespace CommonUI.Helpers
 {

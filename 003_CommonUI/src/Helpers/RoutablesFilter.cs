@@ -5,6 +5,8 @@ using Common;
 
 namespace CommonUI.Helpers
 {
+    using Enumerations = Common.Enumerations;
+
     /// <summary>
     /// Endpoint filter by routable type.
     /// </summary>

@@ -15,7 +15,7 @@ namespace CommonUI.Helpers
         /// Starts at the parent, so current is never returned even if it is a T. The result is the
         /// nearest T above it, or null.
         /// </summary>
-        public static T FindAncestor<T>(DependencyObject current) where T : DependencyObject
+        public static T FindAncestor<T>(this DependencyObject current) where T : DependencyObject
         {
             current = VisualTreeHelper.GetParent(current);
 

@@ -4,8 +4,8 @@ namespace CommonUI.Models
 
     using C1Logger;
     using CommonUI.Helpers;
-    using CommonUI.Resources;
     using WeldeNor;
+    using static CommonUI.Models.ChannelBaseModel;
     using System;
     using System.Collections.Generic;
     using System.Collections.ObjectModel;
@@ -277,7 +277,7 @@ namespace CommonUI.Models
             if (ChannelType != EChannelType.Template)
             {
                 object devObject;
-                if (KernelManager.GetParent(SelectedChannel.LocationID, out devObject) == Enumerations.EErrorCode.NoError)
+                if (KernelManager.GetParent(SelectedChannel.LocationID, out devObject) == Common.Enumerations.EErrorCode.NoError)
                 {
                     CBMA360DeviceProps config = devObject as CBMA360DeviceProps;
                     if (config != null)

@@ -120,19 +120,19 @@ namespace CommonUI.Models
         }
 
         /// <summary>
-        /// FilterType is declared on CFilter, and the other names come from CBaseFilter. Any of
-        /// them can change both FilterStatus and the cross-channel comparison.
+        /// The names are CFilter's. Any of them can change both FilterStatus and the
+        /// cross-channel comparison.
         /// </summary>
         private void Filter_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             switch (e.PropertyName)
             {
-                case nameof(CBaseFilter.Bandwidth):
-                case nameof(CBaseFilter.Enable):
-                case nameof(CBaseFilter.FilterGain):
-                case nameof(CBaseFilter.FilterSlope):
-                case nameof(CBaseFilter.FilterSubType):
-                case nameof(CBaseFilter.Frequency):
+                case nameof(CFilter.Bandwidth):
+                case nameof(CFilter.Enable):
+                case nameof(CFilter.FilterGain):
+                case nameof(CFilter.FilterSlope):
+                case nameof(CFilter.FilterSubType):
+                case nameof(CFilter.Frequency):
                 case nameof(CFilter.FilterType):
                     RaisePropertyChanged(nameof(FilterStatus));
                     RaisePropertyChanged(nameof(FiltersIndeterminate));

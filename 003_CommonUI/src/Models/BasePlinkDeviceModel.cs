@@ -1,7 +1,6 @@
 using Common;
 using WeldeNor;
-using WeldeNor.Constants;
-using CommonUI.DeviceModels;
+using static WeldeNor.Constants;
 using CommonUI.Interfaces;
 
 namespace CommonUI.Models
@@ -12,7 +11,7 @@ namespace CommonUI.Models
     /// </summary>
     public class BasePlinkDeviceModel : ViewModelSupport.ViewModelBase, IPLinkDeviceModel
     {
-        public BasePlinkDeviceModel(IPlinkDeviceProps plinkDeviceProps, IDeviceModel parentDeviceModel)
+        public BasePlinkDeviceModel(IPlinkDeviceProps plinkDeviceProps, IDeviceModel parentDeviceModel = null)
         {
             PlinkDeviceProps = plinkDeviceProps;
             ParentDeviceModel = parentDeviceModel;

@@ -3,10 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Common;
-using CommonUI.DeviceModels;
 using CommonUI.Interfaces;
 using WeldeNor;
-using WeldeNor.Constants;
+using static WeldeNor.Constants;
 
 namespace CommonUI.Models
 {

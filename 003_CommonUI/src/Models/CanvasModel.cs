@@ -83,9 +83,13 @@ namespace CommonUI.Models
         public ObservableCollection<IFVLazyObject> Nodes
         {
             get => _nodes;
-            // Swapping the collection raises no change notification, so bindings keep the old
-            // instance.
-            set => _nodes = value;
+            // StartUpManager swaps in the loaded collection after the canvas view is bound, so the
+            // swap is announced.
+            set
+            {
+                _nodes = value;
+                RaisePropertyChanged(nameof(Nodes));
+            }
         }
 
         public double ContentOffsetX

@@ -622,7 +622,16 @@ namespace CommonUI.Models
             StandAlone, // Typical use case - model is receiving data from one channel model
             Adhoc,      // Receiving data from more than one channel models
             Group,      // Receiving data from a group of channel models
-            Template    // Receiving data from a group configuration
+            Template,   // Receiving data from a group configuration
+            // Names the block models use for the single channel case
+            None = StandAlone,
+            NoChannel = StandAlone,
+            Unitialized = StandAlone,
+            Unallocated = StandAlone,
+            Untracked = StandAlone,
+            Config = StandAlone,
+            Channel = StandAlone,
+            Normal = StandAlone
         }
 
     }

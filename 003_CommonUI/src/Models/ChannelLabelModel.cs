@@ -5,6 +5,7 @@ using BusinessModels;
 using Common;
 using Common.Enumerations;
 using WeldeNor;
+using ERoutableType = Common.Enumerations.ERoutableType;
 using System.ComponentModel;
 
 namespace CommonUI.Models

@@ -226,7 +226,7 @@ namespace CommonUI.Models
             // The clipboard format includes the channel's runtime type name, for example the
             // identifier followed by "CUsbReceive", so copied data can be pasted only onto
             // channels of the same type.
-            return Constants.ClipboardIdentifier + channel.GetType().Name;
+            return Common.Constants.ClipboardIdentifier + channel.GetType().Name;
         }
 
         /// <summary>

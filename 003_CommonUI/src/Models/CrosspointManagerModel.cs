@@ -146,7 +146,7 @@ namespace CommonUI.Models
 
             // An untracked crosspoint with type None has nothing to send, so it returns false and
             // sends no command.
-            if (model.Key == null && crosspointModel.CrosspointType == Enumerations.ECrosspointType.None)
+            if (model.Key == null && crosspointModel.CrosspointType == ECrosspointType.None)
                 return false;
 
             var crosspointUpdateCmd = new CMatrixCmd();

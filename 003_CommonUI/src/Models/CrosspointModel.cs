@@ -4,16 +4,16 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 
 using BusinessModels;
-using CommonUI.Extensions;
 
 using WeldeNor;
 
 using Common;
-using Common.Request;
 using BusinessModels.Helpers;
 
 namespace CommonUI.Models
 {
+    using Enumerations = Common.Enumerations;
+
     /// <summary>
     /// Wraps one CCrosspoint and re-raises its property changes as this model's own. Level, mute
     /// and type edits all go through SetValue.

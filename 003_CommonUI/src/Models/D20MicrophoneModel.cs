@@ -303,7 +303,7 @@ namespace CommonUI.Models
                     CGate gate = (CGate)Activator.CreateInstance(((IHaveGate)channel).Gate.GetType(), ((IHaveGate)channel).Gate);
                     // The target keeps its own ID and location, so the command addresses that
                     // channel's gate.
-                    gate.FromXml(value, ignoreID: true, ignoreLocation: true);
+                    gate.FromXml(value, isCopy: true);
                     CSetValueObjectCmd cmd = new CSetValueObjectCmd()
                     {
                         ObjectData = gate,

@@ -4,6 +4,7 @@ using System.Collections.Specialized;
 using System.ComponentModel;
 
 using WeldeNor;
+using static CommonUI.Models.ChannelBaseModel;
 
 namespace CommonUI.Models
 {

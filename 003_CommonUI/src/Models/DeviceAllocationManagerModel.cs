@@ -5,7 +5,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Common;
-using WeldeNor.Constants;
+using static WeldeNor.Constants;
+using Constants = WeldeNor.Constants;
 using BusinessModels;
 using ViewModelSupport;
 

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using WeldeNor;
+using static CommonUI.Models.ChannelBaseModel;
 
 namespace CommonUI.Models
 {

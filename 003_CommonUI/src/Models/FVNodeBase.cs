@@ -11,7 +11,7 @@ namespace CommonUI.Models
     /// Canvas node wrapping a protocol object. It forwards the object's PropertyChanged and exposes
     /// its position through Skeleton.
     /// </summary>
-    public abstract class FVNodeBase : ViewModelSupport.SimpleViewModelBase, IFVItem, IFVIDAble, IFVNodeLocation
+    public abstract class FVNodeBase : SimpleViewModelBase, IFVItem, IFVIDAble, IFVNodeLocation
     {
         public delegate void RefNodePropertyChangedHandler(object sender, PropertyChangedEventArgs e);
 
@@ -122,7 +122,19 @@ namespace CommonUI.Models
         }
 
 
-        public bool IsOnCollisionMode { get => throw new NotImplementedException(); set => throw new NotImplementedException(); }
+        private bool isOnCollisionMode;
+        /// <summary>
+        /// True while the node, being moved, overlaps another node.
+        /// </summary>
+        public bool IsOnCollisionMode
+        {
+            get => isOnCollisionMode;
+            set
+            {
+                isOnCollisionMode = value;
+                RaisePropertyChanged(nameof(IsOnCollisionMode));
+            }
+        }
 
         #endregion -- IMovable --
         #endregion --- Interface Items ---

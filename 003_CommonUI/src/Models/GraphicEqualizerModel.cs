@@ -1,6 +1,7 @@
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using WeldeNor;
+using static CommonUI.Models.ChannelBaseModel;
 
 namespace CommonUI.Models
 {

@@ -5,7 +5,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
-using static Common.Enumerations;
+using Common.Enumerations;
 using static WeldeNor.CCommand;
 
 namespace CommonUI.Models

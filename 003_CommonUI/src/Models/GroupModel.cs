@@ -4,7 +4,7 @@ using System.ComponentModel;
 using BusinessModels;
 using BusinessModels.Interfaces;
 using WeldeNor;
-using WeldeNor.Constants;
+using static WeldeNor.Constants;
 
 namespace CommonUI.Models
 {

@@ -10,7 +10,7 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Linq;
 using System.Threading.Tasks;
-using static Common.Enumerations;
+using Common.Enumerations;
 
 namespace CommonUI.Models
 {

@@ -186,7 +186,7 @@ namespace CommonUI.Models
 			{
 				foreach (CFilter filter in ((IHaveFilters)SelectedChannel).Filter)
 				{
-					if (filter.FilterType != EFilterType.None && filter.Enable == 1)
+					if ((EFilterType)filter.FilterType != EFilterType.None && filter.Enable == 1)
 						return 1;
 				}
 				return 0;

@@ -13,10 +13,8 @@ using CommonUI.Interfaces;
 using DataModels;
 using DataModels.Interfaces;
 using WeldeNor;
-using WeldeNor.Constants;
+using static WeldeNor.Constants;
 using ViewModelSupport;
-using Enumerations = CommonUI.Helpers.Enumerations;
-using Xceed.Wpf.Toolkit;
 
 /// <summary>
 /// Side bar state. A master list is kept in step with the kernel's available resources, and

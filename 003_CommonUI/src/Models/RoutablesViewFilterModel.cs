@@ -3,7 +3,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using BusinessModels;
 using Common.Enumerations;
-using CommonUI.Annotations;
 using CommonUI.Enumerations;
 using CommonUI.Helpers;
 using CommonUI.Helpers.ChannelFilters;

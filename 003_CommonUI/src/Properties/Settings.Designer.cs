@@ -112,9 +112,9 @@ namespace CommonUI.Properties {
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("Grid")]
-        public global::Enumerations.EViewLayout ChannelViewLayoutType {
+        public global::CommonUI.Enumerations.EViewLayout ChannelViewLayoutType {
             get {
-                return ((global::Enumerations.EViewLayout)(this["ChannelViewLayoutType"]));
+                return ((global::CommonUI.Enumerations.EViewLayout)(this["ChannelViewLayoutType"]));
             }
             set {
                 this["ChannelViewLayoutType"] = value;
@@ -148,9 +148,9 @@ namespace CommonUI.Properties {
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("Daily")]
-        public global::Enumerations.EUpdateFrequency FirmwareUpdateFrequency {
+        public global::CommonUI.Enumerations.EUpdateFrequency FirmwareUpdateFrequency {
             get {
-                return ((global::Enumerations.EUpdateFrequency)(this["FirmwareUpdateFrequency"]));
+                return ((global::CommonUI.Enumerations.EUpdateFrequency)(this["FirmwareUpdateFrequency"]));
             }
             set {
                 this["FirmwareUpdateFrequency"] = value;

@@ -289,7 +289,7 @@ namespace CommonUI.ViewModels
         /// The wedge is clipped to the graphic zone rectangle, then joined with the label
         /// rectangle. Every part is frozen, which makes the result read-only and shareable.
         /// </summary>
-        public Geometry DefiningGeometry
+        public System.Windows.Media.Geometry DefiningGeometry
         {
             get
             {

@@ -17,12 +17,9 @@ using DataModels.Interfaces;
 using WeldeNor;
 using BusinessModels;
 using static BusinessModels.BusinessManager;
-using Common.Interfaces;
 using Common.Enumerations;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
-using DataModels.Enumerations;
-using Enumerations = CommonUI.BussinessLogic.Enumerations;
 
 namespace CommonUI.ViewModels
 {

@@ -2,7 +2,7 @@ using CommonUI.Helpers;
 using CommonUI.Models;
 using CommonUI.Views;
 using WeldeNor;
-using WeldeNor.Constants;
+using static WeldeNor.Constants;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

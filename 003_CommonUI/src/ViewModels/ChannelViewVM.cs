@@ -14,7 +14,7 @@ using CommonUI.Interfaces;
 using CommonUI.Models;
 using CommonUI.Properties;
 using WeldeNor;
-using WeldeNor.Constants;
+using static WeldeNor.Constants;
 using System.Windows.Controls;
 using System.Windows.Threading;
 using ViewModelSupport;

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using CommonUI.Models;
 using Common.Enumerations;
 using WeldeNor;
+using ERoutableType = Common.Enumerations.ERoutableType;
 
 namespace CommonUI.ViewModels
 {
@@ -76,7 +77,7 @@ namespace CommonUI.ViewModels
         /// <summary>
         /// CrosspointType.
         /// </summary>
-        public Enumerations.ECrosspointType CrosspointType
+        public ECrosspointType CrosspointType
         {
             get
             {
@@ -181,7 +182,7 @@ namespace CommonUI.ViewModels
         internal void Clear()
         {
             // Resets attenuation and mute to 0 and the type to None in a single model call.
-            CrosspointModel.SetValue(0, 0, Enumerations.ECrosspointType.None);
+            CrosspointModel.SetValue(0, 0, ECrosspointType.None);
         }
 
         internal void ToggleCrosspointType()

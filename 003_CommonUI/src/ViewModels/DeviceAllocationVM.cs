@@ -9,6 +9,7 @@ using System.Windows.Input;
 using ViewModelSupport;
 using DragDropLibrary;
 using System.Windows;
+using Common;
 
 namespace CommonUI.ViewModels
 {
@@ -210,7 +211,7 @@ namespace CommonUI.ViewModels
         {
             // Only the device type is passed, and the model creates the device. This list updates
             // when the model raises AllocatedDeviceModels.
-            AllocationManagerModel.AddDevice(deviceVM.DeviceDataType);
+            AllocationManagerModel.AddDevice(deviceVM.DeviceDataType.DeviceTypeToDataType());
         }
 
         internal void AddPLink(DeviceVM parentDevice, PLinkVM pLink)
@@ -226,6 +227,14 @@ namespace CommonUI.ViewModels
 
         private void ExecuteDevicePropertiesCommand(object param)
         {
+            // The device's general settings in the property dialog. The dialog disposes its view
+            // model on close, so it gets its own DeviceVM over the same device model.
+            if (param is DeviceVM deviceVM)
+            {
+                var dialog = new Views.PropertyDialog { Title = deviceVM.Name };
+                dialog.presenter.Content = new Views.DeviceGeneralSettingsUC { DataContext = new DeviceVM(deviceVM.DeviceModel) };
+                dialog.ShowDialog();
+            }
         }
 
         private void ExecuteDeleteDeviceCommand(object param)
@@ -244,6 +253,12 @@ namespace CommonUI.ViewModels
 
         private void ExecuteReplaceDeviceCommand(object param)
         {
+            // Like AddPLink: the selected allocated device becomes a device of the type given (an
+            // entry of the list of all devices). The list follows when the model reports the morph.
+            if (SelectedDevice != null && param is DeviceVM newDevice)
+            {
+                AllocationManagerModel.MorphDevice(SelectedDevice.DeviceModel.DeviceLocation, newDevice.DeviceDataType.DeviceTypeToDataType());
+            }
         }
 
         // This is a handler that takes care of making modifications to this class' properties when the underlying AllocationManagerModel gets updated

@@ -4,7 +4,7 @@ using CommonUI.Models;
 using CommonUI.Views;
 
 using WeldeNor;
-using WeldeNor.Constants;
+using static WeldeNor.Constants;
 
 using System;
 using System.Collections.ObjectModel;
@@ -48,7 +48,7 @@ namespace CommonUI.ViewModels
             switch (e.PropertyName)
             {
                 case nameof(Model.Name): break;
-                case nameof(Model.FVDimension): break;
+                case "FVDimension": break;
                 case nameof(Model.GatingGroup): break;
             }
         }

@@ -5,7 +5,7 @@ using CommonUI.Models;
 using CommonUI.Views;
 
 using WeldeNor;
-using WeldeNor.Constants;
+using static WeldeNor.Constants;
 
 using System;
 using System.Collections.Generic;
@@ -54,14 +54,14 @@ namespace CommonUI.ViewModels
             switch (e.PropertyName)
             {
                 case nameof(Model.Name): break;
-                case nameof(Model.LastMic): break;
-                case nameof(Model.MaxMic): break;
-                case nameof(Model.NOM): break;
-                case nameof(Model.FirstMicPriorityEnable): break;
+                case nameof(CGatingGroup.LastMic): break;
+                case "MaxMic": break;
+                case nameof(CGatingGroup.NOM): break;
+                case nameof(CGatingGroup.FirstMicPriorityEnable): break;
                 // Only a change to MicLocationIDs raises an event. The other listed names are
                 // accepted and ignored.
-                case nameof(Model.MicLocationIDs): GatingGroupMemberChanged(); break;
-                case nameof(Model.FVDimension): break;
+                case nameof(CGatingGroup.MicLocationIDs): GatingGroupMemberChanged(); break;
+                case "FVDimension": break;
             }
         }
 

@@ -3,7 +3,7 @@ using CommonUI.Interfaces;
 using CommonUI.Models;
 using CommonUI.Views;
 
-using WeldeNor.Constants;
+using static WeldeNor.Constants;
 
 using System;
 using System.Collections.ObjectModel;

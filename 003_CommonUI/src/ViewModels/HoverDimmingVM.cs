@@ -7,7 +7,7 @@ using System;
 using System.Windows;
 using System.Windows.Input;
 using CommonUI.Comparers;
-using Enumerations;
+using CommonUI.Enumerations;
 using Common;
 
 namespace CommonUI.ViewModels

@@ -10,14 +10,11 @@ using WeldeNor;
 using System.Collections.Generic;
 using System.Linq;
 using CommonUI.Views;
-using CommonUI.UserControls.Channels;
 using CommonUI.Interfaces;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
 using System.Diagnostics.CodeAnalysis;
-using BusinessModels.DataManagement;
-using WeldeNor.Constants;
-using CommonUI.Dialogs;
+using static WeldeNor.Constants;
 using System.Collections.Concurrent;
 using Common;
 using Common.Collections;
@@ -179,7 +176,7 @@ namespace CommonUI.ViewModels
                 // Each label appears once per entry on the other side, so names are deduplicated.
                 // For example, 3 inputs and 4 outputs give 12 entries and each input label 4
                 // times.
-                return MatrixEntries.Where(x => x.IsInputAGroup).Select(x => x.InputLabelVM).DistinctBy(x => x.Name);
+                return Enumerable.DistinctBy(MatrixEntries.Where(x => x.IsInputAGroup).Select(x => x.InputLabelVM), x => x.Name);
             }
         }
 
@@ -190,7 +187,7 @@ namespace CommonUI.ViewModels
         {
             get
             {
-                return MatrixEntries.Where(x => x.IsOutputAGroup).Select(x => x.OutputLabelVM).DistinctBy(x => x.Name);
+                return Enumerable.DistinctBy(MatrixEntries.Where(x => x.IsOutputAGroup).Select(x => x.OutputLabelVM), x => x.Name);
             }
         }
 
@@ -625,8 +622,8 @@ namespace CommonUI.ViewModels
             // One label per unique input name, paired with a crosspoint that carries that input's
             // channel and room location for the filters below; every later filter narrows this
             // array, and its final order becomes the row order.
-            var inputsCount = this.MatrixModel.Crosspoints.AsParallel().DistinctBy(x => x.Key.InputChannelLabelModel.Name).Select(x => new KeyValuePair<CrosspointModel, MatrixLabelVM>(x.Key, new MatrixLabelVM(x.Key.InputChannelLabelModel, true))).ToArray();
-            var outputsCount = this.MatrixModel.Crosspoints.AsParallel().DistinctBy(x => x.Key.OutputChannelLabelModel.Name).Select(x => new KeyValuePair<CrosspointModel, MatrixLabelVM>(x.Key, new MatrixLabelVM(x.Key.OutputChannelLabelModel, false))).ToArray();
+            var inputsCount = Enumerable.DistinctBy(this.MatrixModel.Crosspoints.AsParallel(), x => x.Key.InputChannelLabelModel.Name).Select(x => new KeyValuePair<CrosspointModel, MatrixLabelVM>(x.Key, new MatrixLabelVM(x.Key.InputChannelLabelModel, true))).ToArray();
+            var outputsCount = Enumerable.DistinctBy(this.MatrixModel.Crosspoints.AsParallel(), x => x.Key.OutputChannelLabelModel.Name).Select(x => new KeyValuePair<CrosspointModel, MatrixLabelVM>(x.Key, new MatrixLabelVM(x.Key.OutputChannelLabelModel, false))).ToArray();
 
             // Keyed by input and output label name, so the lookup when building entries relies on
             // names being unique on each side; a concurrent dictionary because the ForAll below

@@ -57,7 +57,7 @@ namespace CommonUI.ViewModels
         public string SelectedCrosspointType
         {
             get => EnumDescription.GetDescription(CrosspointVM.CrosspointType);
-            set => CrosspointVM.CrosspointType = CommonMethods.GetValueFromDescription<Enumerations.ECrosspointType>(value);
+            set => CrosspointVM.CrosspointType = CommonMethods.GetValueFromDescription<Common.Enumerations.ECrosspointType>(value);
         }
 
         #region Commands

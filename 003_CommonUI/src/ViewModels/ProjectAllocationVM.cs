@@ -12,7 +12,6 @@ using CommonUI.Interfaces;
 using BusinessModels;
 using C1Logger;
 using DragDropLibrary;
-using Enumerations = CommonUI.BussinessLogic.Enumerations;
 using System.Windows.Controls;
 using Common.Enumerations;
 

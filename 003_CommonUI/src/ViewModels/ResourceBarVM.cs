@@ -4,7 +4,7 @@ using CommonUI.Models;
 
 using DataModels.Interfaces;
 
-using Enumerations;
+using CommonUI.Enumerations;
 
 using System.Windows;
 using System.Windows.Controls;

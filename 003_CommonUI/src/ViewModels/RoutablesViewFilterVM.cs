@@ -400,7 +400,7 @@ namespace CommonUI.ViewModels
             }
         }
 
-        public Enumerations.EConcreteRoutableType Type => ConcreteRoutableModel.Type;
+        public EConcreteRoutableType Type => ConcreteRoutableModel.Type;
     }
 
     /// <summary>

@@ -1,9 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
-using C1.XAP.Common.DragDrop;
-using CommonUI.Common;
 
-using CommonUI.Model;
 using BusinessModels;
 
 namespace CommonUI.Views

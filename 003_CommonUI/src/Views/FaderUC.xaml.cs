@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using BusinessModels;
-using CommonUI.Common;
 
 namespace CommonUI.Views
 {

@@ -1,8 +1,3 @@
-using DataModels.DataModels.Channels;
-using C1.Logger;
-using BusinessModels.TuningWizard;
-using BusinessModels.AudioSubChannel;
-using Common.AudioChannel;
 using System.Windows.Controls.Primitives;
 
 namespace CommonUI.Views

@@ -1,5 +1,3 @@
-using C1.Logger;
-using Common.AudioChannel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;

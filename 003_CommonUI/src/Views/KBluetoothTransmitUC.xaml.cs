@@ -1,4 +1,3 @@
-using BusinessModels.TuningWizard;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 

@@ -424,7 +424,7 @@ namespace Aurora.ViewModels
             if (!mainVM.DisconnectFromDevice())
                 return;
 
-            if (ESaveWorkStatus.CANCEL == mainVM.UIProvider.CloseWork())
+            if (ESaveWorkStatus.Cancelled == mainVM.UIProvider.CloseWork())
                 return;
 
             CommonUI.Properties.Settings.Default.ActiveLanguage = EnumDescription.GetDescription(value.ELanguage);
@@ -514,7 +514,7 @@ namespace Aurora.ViewModels
                 {
                     // When a device is connected, the save-work prompt is skipped and installation
                     // starts at once.
-                    if (mainVM.IsConnected || mainVM.UIProvider.CloseWork() != ESaveWorkStatus.CANCEL)
+                    if (mainVM.IsConnected || mainVM.UIProvider.CloseWork() != ESaveWorkStatus.Cancelled)
                     {
                         StartSoftwareInstallation();
                     }

@@ -46,7 +46,7 @@ namespace CP2.Models
 		{
 			// Kernel is not set by the constructor, so this throws until SetDataObject has been
 			// called.
-			get { return this.Kernel.StackSettings.Name; }
+			get { return this.Kernel.Name; }
 		}
 
 		#endregion
@@ -83,7 +83,7 @@ namespace CP2.Models
 
 			for (UInt32 i = 0; i < 12; i++)
 			{
-				CAddDeviceCmd add = new CAddDeviceCmd() { Type = (UInt32)Constants.EForeignDeviceTypes.Timp128VTD, Name = $"C128VTD_{i + 1}" };
+				CAddDeviceCmd add = new CAddDeviceCmd() { Type = (UInt32)Constants.EDevice.Timp128VTD, Name = $"C128VTD_{i + 1}" };
 				// The send is synchronous, so each device exists before GetCP2DeviceProps runs
 				// below; the returned status is not inspected.
 				var retval = BusinessModels.BusinessManager.Manager.SendCommandSynchronous(add);
@@ -104,7 +104,7 @@ namespace CP2.Models
 					{
 						Name = $"{devProps[d].Name}_BMACT_{b + 1}",
 						ParentLocationID = devProps[d].LocationID,
-						Type = (UInt32)Constants.EPLinkDeviceTypes.BMACT
+						Type = (UInt32)Constants.EDataType.BMACTDeviceProps
 					};
 
 					var retval = BusinessModels.BusinessManager.Manager.SendCommandSynchronous(add);
@@ -122,7 +122,7 @@ namespace CP2.Models
 					{
 						Name = $"{device.Name}_D20_{d + 1}",
 						ParentLocationID = device.LocationID,
-						Type = (UInt32)Constants.EPLinkDeviceTypes.D20
+						Type = (UInt32)Constants.EDataType.D20DeviceProps
 					};
 					var retval = BusinessModels.BusinessManager.Manager.SendCommandSynchronous(add);
 				}
@@ -185,7 +185,7 @@ namespace CP2.Models
 			}
 
 			// Allocate the BMACT channels
-			var pLinkProps = this.KernelManager.GetPlinkDeviceProps(Constants.EDataType.BMACT);
+			var pLinkProps = this.KernelManager.GetPlinkDeviceProps(Constants.EDataType.BMACTDeviceProps);
 
 			// Every BMACT sub-device the kernel returns gets its microphone allocated, including
 			// all 36 added above.
@@ -219,7 +219,7 @@ namespace CP2.Models
 			}
 
 			// Allocate the D20 channels
-			var d20PLinkProps = this.KernelManager.GetPlinkDeviceProps(Constants.EDataType.D20);
+			var d20PLinkProps = this.KernelManager.GetPlinkDeviceProps(Constants.EDataType.D20DeviceProps);
 
 			// The D20 props are fetched after all D20 sub-devices were added, so each of their
 			// microphones is allocated.
@@ -295,7 +295,7 @@ namespace CP2.Models
 					Name = "BMACTMics",
 					ControlGroup = false,
 					ObjectIndex = 4,
-					Type = (UInt32)EDataType.BMACTMic,
+					Type = (UInt32)EDataType.BMACTMicrophone,
 					MemberLocationIDs = new CLocationID[] { config.BMACTMicrophones[0].LocationID, config.BMACTMicrophones[1].LocationID, config.BMACTMicrophones[2].LocationID },
 					MemberRoomLocationIDs = new CLocationID[] { config.BMACTMicrophones[0].RoomLocationID, config.BMACTMicrophones[1].RoomLocationID },
 				};
@@ -315,7 +315,7 @@ namespace CP2.Models
 					Name = "D20Mics",
 					ControlGroup = false,
 					ObjectIndex = 6,
-					Type = (UInt32)EDataType.D20MicInput,
+					Type = (UInt32)EDataType.D20Microphone,
 					MemberLocationIDs = new CLocationID[] { config.D20Microphones[0].LocationID, config.D20Microphones[1].LocationID, config.D20Microphones[2].LocationID },
 					MemberRoomLocationIDs = new CLocationID[] { config.D20Microphones[0].RoomLocationID,config.D20Microphones[1].RoomLocationID },
 				};
@@ -345,18 +345,18 @@ namespace CP2.Models
 			{
 				// The device count set here drives the indexing further down. Three C128VTDs are
 				// needed for indexes 0 to 2.
-				CAddDeviceCmd add = new CAddDeviceCmd() { Type = (UInt32)Constants.EForeignDeviceTypes.Timp128VTD, Name = $"C128VTD_{i + 1}" };
+				CAddDeviceCmd add = new CAddDeviceCmd() { Type = (UInt32)Constants.EDevice.Timp128VTD, Name = $"C128VTD_{i + 1}" };
 				var retval = BusinessModels.BusinessManager.Manager.SendCommandSynchronous(add);
 			}
 
 			for (UInt32 i = 0; i < 2; i++)
 			{
-				CAddDeviceCmd add = new CAddDeviceCmd() { Type = (UInt32)Constants.EForeignDeviceTypes.Timp48T, Name = $"C48T_{i + 1}" };
+				CAddDeviceCmd add = new CAddDeviceCmd() { Type = (UInt32)Constants.EDevice.Timp48T, Name = $"C48T_{i + 1}" };
 				var retval = BusinessModels.BusinessManager.Manager.SendCommandSynchronous(add);
 			}
 
 			// A single 128SR is added, and the 128SR block below only ever uses index 0.
-			CAddDeviceCmd add128SR = new CAddDeviceCmd() { Type = (UInt32)Constants.EForeignDeviceTypes.Timp128SR, Name = $"C128SR_1" };
+			CAddDeviceCmd add128SR = new CAddDeviceCmd() { Type = (UInt32)Constants.EDevice.Timp128SR, Name = $"C128SR_1" };
 			var retval128SR = BusinessModels.BusinessManager.Manager.SendCommandSynchronous(add128SR);
 
 			/* Allocating DSP-Dependent Devices */
@@ -373,7 +373,7 @@ namespace CP2.Models
 					CAddSubDeviceCmd add = new CAddSubDeviceCmd() {
 						Name = $"{Timp128SRProps[0].Name}_xUsb_{d + 1}",
 						ParentLocationID = Timp128SRProps[0].LocationID,
-						Type = (UInt32)Constants.EPLinkDeviceTypes.USBExpander
+						Type = (UInt32)Constants.EDataType.USBExpanderDeviceProps
 					};
 					var retval = BusinessModels.BusinessManager.Manager.SendCommandSynchronous(add);
 				}
@@ -382,7 +382,7 @@ namespace CP2.Models
 					CAddSubDeviceCmd add = new CAddSubDeviceCmd() {
 						Name = $"{Timp128SRProps[0].Name}_D20_{d + 1}",
 						ParentLocationID = Timp128SRProps[0].LocationID,
-						Type = (UInt32)Constants.EPLinkDeviceTypes.D20
+						Type = (UInt32)Constants.EDataType.D20DeviceProps
 					};
 					var retval = BusinessModels.BusinessManager.Manager.SendCommandSynchronous(add);
 				}
@@ -392,7 +392,7 @@ namespace CP2.Models
 					CAddSubDeviceCmd add = new CAddSubDeviceCmd() {
 						Name = $"{Timp128SRProps[0].Name}_BT",
 						ParentLocationID = Timp128SRProps[0].LocationID,
-						Type = (UInt32)Constants.EPLinkDeviceTypes.Bluetooth
+						Type = (UInt32)Constants.EDataType.BluetoothDeviceProps
 					};
 					var retval = BusinessModels.BusinessManager.Manager.SendCommandSynchronous(add);
 				}
@@ -442,7 +442,7 @@ namespace CP2.Models
 					CAddSubDeviceCmd add = new CAddSubDeviceCmd() {
 						Name = $"{C128VTDProps[0].Name}_BMA2_{d + 1}",
 						ParentLocationID = C128VTDProps[0].LocationID,
-						Type = (UInt32)Constants.EPLinkDeviceTypes.BMA2
+						Type = (UInt32)Constants.EDataType.BMA2DeviceProps
 					};
 					var retval = BusinessModels.BusinessManager.Manager.SendCommandSynchronous(add);
 				}
@@ -451,7 +451,7 @@ namespace CP2.Models
 					CAddSubDeviceCmd add = new CAddSubDeviceCmd() {
 						Name = $"{C128VTDProps[0].Name}_BT",
 						ParentLocationID = C128VTDProps[0].LocationID,
-						Type = (UInt32)Constants.EPLinkDeviceTypes.Bluetooth
+						Type = (UInt32)Constants.EDataType.BluetoothDeviceProps
 					};
 					var retval = BusinessModels.BusinessManager.Manager.SendCommandSynchronous(add);
 				}
@@ -463,7 +463,7 @@ namespace CP2.Models
 					CAddSubDeviceCmd add = new CAddSubDeviceCmd() {
 						Name = $"{C128VTDProps[1].Name}_BMACT_{d + 1}",
 						ParentLocationID = C128VTDProps[1].LocationID,
-						Type = (UInt32)Constants.EPLinkDeviceTypes.BMACT
+						Type = (UInt32)Constants.EDataType.BMACTDeviceProps
 					};
 					var retval = BusinessModels.BusinessManager.Manager.SendCommandSynchronous(add);
 				}
@@ -473,7 +473,7 @@ namespace CP2.Models
 					CAddSubDeviceCmd add = new CAddSubDeviceCmd() {
 						Name = $"{C128VTDProps[0].Name}_BT",
 						ParentLocationID = C128VTDProps[0].LocationID,
-						Type = (UInt32)Constants.EPLinkDeviceTypes.Bluetooth
+						Type = (UInt32)Constants.EDataType.BluetoothDeviceProps
 					};
 					var retval = BusinessModels.BusinessManager.Manager.SendCommandSynchronous(add);
 				}
@@ -484,7 +484,7 @@ namespace CP2.Models
 					CAddSubDeviceCmd add = new CAddSubDeviceCmd() {
 						Name = $"{C128VTDProps[2].Name}_BMA360_{d + 1}",
 						ParentLocationID = C128VTDProps[2].LocationID,
-						Type = (UInt32)Constants.EPLinkDeviceTypes.BMA360
+						Type = (UInt32)Constants.EDataType.BMA360DeviceProps
 					};
 					var retval = BusinessModels.BusinessManager.Manager.SendCommandSynchronous(add);
 				}
@@ -550,7 +550,7 @@ namespace CP2.Models
 					var retvalVoipRx = BusinessModels.BusinessManager.Manager.SendCommandSynchronous(voipRx);
 
 					CAllocateAssetCmd voipTx = new CAllocateAssetCmd() {
-						AssetLocationID = device.VoipProps.Voiptransmits[0].LocationID,
+						AssetLocationID = device.VoipProps.VoipTransmits[0].LocationID,
 						RoomLocationID = config.RoomLocationID,
 						Name = $"{device.Name}_VoipTx"
 					};
@@ -651,7 +651,7 @@ namespace CP2.Models
 			/* * * * * * * *  End allocating C48Ts * * * * * * * */
 
 			/* Allocating DSP-Dependent Devices - Shared Assets */
-			var BMA2PLinkProps = this.KernelManager.GetPlinkDeviceProps(Constants.EDataType.BMA2);
+			var BMA2PLinkProps = this.KernelManager.GetPlinkDeviceProps(Constants.EDataType.BMA2DeviceProps);
 
 			foreach (var BMA2 in BMA2PLinkProps) {
 				var bma2Chnl = (CBMA2DeviceProps)BMA2;
@@ -664,7 +664,7 @@ namespace CP2.Models
 				var retval = BusinessModels.BusinessManager.Manager.SendCommandSynchronous(alloc);
 			}
 
-			var BMACTPLinkProps = this.KernelManager.GetPlinkDeviceProps(Constants.EDataType.BMACT);
+			var BMACTPLinkProps = this.KernelManager.GetPlinkDeviceProps(Constants.EDataType.BMACTDeviceProps);
 
 			// Each BMACT gets its microphone plus every speaker output. The same alloc variable is
 			// reused for the speaker commands.
@@ -689,7 +689,7 @@ namespace CP2.Models
 				}
 			}
 
-			var BMA360PLinkProps = this.KernelManager.GetPlinkDeviceProps(Constants.EDataType.BMA360);
+			var BMA360PLinkProps = this.KernelManager.GetPlinkDeviceProps(Constants.EDataType.BMA360DeviceProps);
 
 			foreach (var BMA360 in BMA360PLinkProps) {
 				var bma360Chnl = (CBMA360DeviceProps)BMA360;
@@ -712,7 +712,7 @@ namespace CP2.Models
 				}
 			}
 
-			var D20PLinkProps = this.KernelManager.GetPlinkDeviceProps(Constants.EDataType.D20);
+			var D20PLinkProps = this.KernelManager.GetPlinkDeviceProps(Constants.EDataType.D20DeviceProps);
 
 			// This covers the two D20s added under the 128SR. Their channels are named with _D20_
 			// plus a 1-based index.
@@ -729,7 +729,7 @@ namespace CP2.Models
 				}
 			}
 
-			var USBExpPLinkProps = this.KernelManager.GetPlinkDeviceProps(Constants.EDataType.USBExpander);
+			var USBExpPLinkProps = this.KernelManager.GetPlinkDeviceProps(Constants.EDataType.USBExpanderDeviceProps);
 
 			foreach (var usb in USBExpPLinkProps) {
 				var usbChnl = (CUSBExpanderDeviceProps)usb;
@@ -753,7 +753,7 @@ namespace CP2.Models
 				}
 			}
 
-			var BluetoothPLinkProps = this.KernelManager.GetPlinkDeviceProps(Constants.EDataType.Bluetooth);
+			var BluetoothPLinkProps = this.KernelManager.GetPlinkDeviceProps(Constants.EDataType.BluetoothDeviceProps);
 
 			// Each Bluetooth sub-device returned gets all its receives and one transmit. The
 			// C128VTD block adds two sub-devices named with _BT to its first device.
@@ -805,7 +805,7 @@ namespace CP2.Models
 					Name = "StdMicGroup",
 					ControlGroup = false,
 					ObjectIndex = objectIndex++,
-					Type = (UInt32)EDataType.StandardMic,
+					Type = (UInt32)EDataType.StandardMicrophone,
 					MemberLocationIDs = new CLocationID[] { config.StandardMicrophones[0].LocationID, config.StandardMicrophones[1].LocationID },
 					MemberRoomLocationIDs = new CLocationID[] { config.StandardMicrophones[0].RoomLocationID, config.StandardMicrophones[1].RoomLocationID },
 				};
@@ -814,7 +814,7 @@ namespace CP2.Models
 					Name = "BMA2MicGroup",
 					ControlGroup = false,
 					ObjectIndex = objectIndex++,
-					Type = (UInt32)EDataType.BMA2Mic,
+					Type = (UInt32)EDataType.BMA2Microphone,
 					MemberLocationIDs = new CLocationID[] { config.BMA2Microphones[0].LocationID, config.BMA2Microphones[1].LocationID },
 					MemberRoomLocationIDs = new CLocationID[] { config.BMA2Microphones[0].RoomLocationID, config.BMA2Microphones[1].RoomLocationID },
 				};
@@ -823,7 +823,7 @@ namespace CP2.Models
 					Name = "BMACTMicGroup",
 					ControlGroup = false,
 					ObjectIndex = objectIndex++,
-					Type = (UInt32)EDataType.BMACTMic,
+					Type = (UInt32)EDataType.BMACTMicrophone,
 					MemberLocationIDs = new CLocationID[] { config.BMACTMicrophones[0].LocationID, config.BMACTMicrophones[1].LocationID },
 					MemberRoomLocationIDs = new CLocationID[] { config.BMACTMicrophones[0].RoomLocationID, config.BMACTMicrophones[1].RoomLocationID },
 				};
@@ -832,7 +832,7 @@ namespace CP2.Models
 					Name = "BMA360MicGroup",
 					ControlGroup = false,
 					ObjectIndex = objectIndex++,
-					Type = (UInt32)EDataType.BMA360Mic,
+					Type = (UInt32)EDataType.BMA360Microphone,
 					MemberLocationIDs = new CLocationID[] { config.BMA360Microphones[0].LocationID, config.BMA360Microphones[1].LocationID },
 					MemberRoomLocationIDs = new CLocationID[] { config.BMA360Microphones[0].RoomLocationID, config.BMA360Microphones[1].RoomLocationID },
 				};
@@ -841,7 +841,7 @@ namespace CP2.Models
 					Name = "D20Mics",
 					ControlGroup = false,
 					ObjectIndex = objectIndex++,
-					Type = (UInt32)EDataType.D20MicInput,
+					Type = (UInt32)EDataType.D20Microphone,
 					MemberLocationIDs = new CLocationID[] { config.D20Microphones[0].LocationID, config.D20Microphones[1].LocationID },
 					MemberRoomLocationIDs = new CLocationID[] { config.D20Microphones[0].RoomLocationID, config.D20Microphones[1].RoomLocationID },
 				};
@@ -861,7 +861,7 @@ namespace CP2.Models
 					Name = "SpeakerGroup",
 					ControlGroup = false,
 					ObjectIndex = objectIndex++,
-					Type = (UInt32)EDataType.Speaker,
+					Type = (UInt32)EDataType.SpeakerOutput,
 					MemberLocationIDs = new CLocationID[] { config.SpeakerOutputs[0].LocationID, config.SpeakerOutputs[1].LocationID },
 					MemberRoomLocationIDs = new CLocationID[] { config.SpeakerOutputs[0].RoomLocationID, config.SpeakerOutputs[1].RoomLocationID },
 				};
@@ -906,7 +906,7 @@ namespace CP2.Models
 					Name = "UsbRxGroup",
 					ControlGroup = false,
 					ObjectIndex = objectIndex++,
-					Type = (UInt32)EDataType.TimpUsbReceive,
+					Type = (UInt32)EDataType.UsbReceive,
 					MemberLocationIDs = new CLocationID[] { config.TUsbReceives[0].LocationID, config.TUsbReceives[1].LocationID },
 					MemberRoomLocationIDs = new CLocationID[] { config.TUsbReceives[0].RoomLocationID, config.TUsbReceives[1].RoomLocationID },
 				};
@@ -915,7 +915,7 @@ namespace CP2.Models
 					Name = "xUsbRxGroup",
 					ControlGroup = false,
 					ObjectIndex = objectIndex++,
-					Type = (UInt32)EDataType.UsbExpReceive,
+					Type = (UInt32)EDataType.UsbReceiveExp,
 					MemberLocationIDs = new CLocationID[] { config.UsbExpReceives[0].LocationID, config.UsbExpReceives[1].LocationID },
 					MemberRoomLocationIDs = new CLocationID[] { config.UsbExpReceives[0].RoomLocationID, config.UsbExpReceives[1].RoomLocationID },
 				};
@@ -924,7 +924,7 @@ namespace CP2.Models
 					Name = "UsbTxGroup",
 					ControlGroup = false,
 					ObjectIndex = objectIndex++,
-					Type = (UInt32)EDataType.TimpUsbTransmit,
+					Type = (UInt32)EDataType.UsbTransmit,
 					MemberLocationIDs = new CLocationID[] { config.TUsbTransmits[0].LocationID, config.TUsbTransmits[1].LocationID },
 					MemberRoomLocationIDs = new CLocationID[] { config.TUsbTransmits[0].RoomLocationID, config.TUsbTransmits[1].RoomLocationID },
 				};
@@ -933,7 +933,7 @@ namespace CP2.Models
 					Name = "xUsbTxGroup",
 					ControlGroup = false,
 					ObjectIndex = objectIndex++,
-					Type = (UInt32)EDataType.UsbExpTransmit,
+					Type = (UInt32)EDataType.UsbTransmitExp,
 					MemberLocationIDs = new CLocationID[] { config.UsbExpTransmits[0].LocationID, config.UsbExpTransmits[1].LocationID },
 					MemberRoomLocationIDs = new CLocationID[] { config.UsbExpTransmits[0].RoomLocationID, config.UsbExpTransmits[1].RoomLocationID },
 				};
@@ -942,7 +942,7 @@ namespace CP2.Models
 					Name = "TelcoRxGroup",
 					ControlGroup = false,
 					ObjectIndex = objectIndex++,
-					Type = (UInt32)EDataType.TeleReceive,
+					Type = (UInt32)EDataType.TelcoReceive,
 					MemberLocationIDs = new CLocationID[] { config.TelcoReceives[0].LocationID, config.TelcoReceives[1].LocationID },
 					MemberRoomLocationIDs = new CLocationID[] { config.TelcoReceives[0].RoomLocationID, config.TelcoReceives[1].RoomLocationID },
 				};
@@ -951,7 +951,7 @@ namespace CP2.Models
 					Name = "TelcoTxGroup",
 					ControlGroup = false,
 					ObjectIndex = objectIndex++,
-					Type = (UInt32)EDataType.TeleTransmit,
+					Type = (UInt32)EDataType.TelcoTransmit,
 					MemberLocationIDs = new CLocationID[] { config.TelcoTransmits[0].LocationID, config.TelcoTransmits[1].LocationID },
 					MemberRoomLocationIDs = new CLocationID[] { config.TelcoTransmits[0].RoomLocationID, config.TelcoTransmits[1].RoomLocationID },
 				};
@@ -978,7 +978,7 @@ namespace CP2.Models
 					Name = "BTRxGroup",
 					ControlGroup = false,
 					ObjectIndex = objectIndex++,
-					Type = (UInt32)EDataType.BTReceive,
+					Type = (UInt32)EDataType.BluetoothReceive,
 					MemberLocationIDs = new CLocationID[] { config.TBluetoothReceives[0].LocationID, config.TBluetoothReceives[1].LocationID },
 					MemberRoomLocationIDs = new CLocationID[] { config.TBluetoothReceives[0].RoomLocationID, config.TBluetoothReceives[1].RoomLocationID },
 				};
@@ -987,7 +987,7 @@ namespace CP2.Models
 					Name = "BTTxGroup",
 					ControlGroup = false,
 					ObjectIndex = objectIndex++,
-					Type = (UInt32)EDataType.BTTransmit,
+					Type = (UInt32)EDataType.BluetoothTransmit,
 					MemberLocationIDs = new CLocationID[] { config.TBluetoothTransmits[0].LocationID, config.TBluetoothTransmits[1].LocationID },
 					MemberRoomLocationIDs = new CLocationID[] { config.TBluetoothTransmits[0].RoomLocationID, config.TBluetoothTransmits[1].RoomLocationID },
 				};

@@ -1,5 +1,4 @@
 using BusinessModels;
-using Common.Enums;
 using CommonUI.Helpers;
 using DataModels;
 using Common.Helpers;
@@ -57,8 +56,8 @@ namespace CP2.Models
            // in this order for SetViewAction; RecordAction's result is returned unchanged.
            return  BusinessManager.Manager.HistoryManager.RecordAction(
                 new ActionBundle(
-                    actionContextType: typeof(SetViewAction),
-                    parameters: new object[]
+                    typeof(SetViewAction),
+                    new object[]
                     {
                         parentObject, propertyName, value
                     }

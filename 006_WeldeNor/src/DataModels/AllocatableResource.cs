@@ -1,7 +1,7 @@
 using DataModels.Interfaces;
 using WeldeNor;
 using System.ComponentModel;
-using WeldeNor.Constants;
+using static WeldeNor.Constants;
 
 namespace DataModels
 {

@@ -72,15 +72,17 @@ namespace DeviceManagers.Kanab
 		private void FindDevice( object stateInfo )
 		{
 			// Guards against overlapping scans from queued work items; the flag check and set are
-			// not atomic, so two threads may still both enter.
-			if ( !_FindingDevices )
+			// not atomic, so two threads may still both enter. A scan queued before Stop finds
+			// no list and does nothing.
+			var list = _DeviceList;
+			if ( !_FindingDevices && list != null )
 			{
 				_FindingDevices = true;
-				// One timestamp stamps every device seen in this scan, so a device whose Date
-				// differs was not seen this time.
+				// One timestamp stamps every device seen in this scan.
 				var cur = DateTime.Now;
+				var seen = new List< CVTableDevice >();
 
-				foreach ( var d in _DeviceList.GetHidDevices( _LorneDexVid, _KanabPid ) )
+				foreach ( var d in list.GetHidDevices( _LorneDexVid, _KanabPid ) )
 				{
 					var nd = new CVTableDevice()
 					{
@@ -89,7 +91,7 @@ namespace DeviceManagers.Kanab
 						Date = cur.ToString( CultureInfo.CreateSpecificCulture( "en-US" ) ),
 						IsAvailable = true
 					};
-					nd.IDNode.Type = (uint)Constants.ENodeType.Kanab;
+					nd.IDNode.Type = (uint)WeldeNor.Constants.ENodeType.Kanab;
 					//See if found device is already in list
 					var fd = _FoundDevices.FirstOrDefault(x => x.Key.Name == nd.Name && x.Key.DevicePath == nd.DevicePath);
 					// Devices are matched by name and path, and the entry is replaced so its Date
@@ -101,14 +103,14 @@ namespace DeviceManagers.Kanab
 					}
 
 					_FoundDevices.TryAdd( nd , true );
+					seen.Add( nd );
 					//Status will be checked when trying to open the device
 				}
 				var oldDevices = new List< CVTableDevice >();
 				foreach ( var d in _FoundDevices )
 				{
-					// Dates are compared as en-US strings, so two scans within the same second
-					// give equal strings and a missing device is not marked unavailable.
-					if ( d.Key.Date != cur.ToString( CultureInfo.CreateSpecificCulture( "en-US" ) ) )
+					// A known device that this scan did not see is marked unavailable.
+					if ( !seen.Any( x => x.Name == d.Key.Name && x.DevicePath == d.Key.DevicePath ) )
 					{
 						oldDevices.Add( d.Key );
 					}

@@ -2,12 +2,9 @@ using C1Logger;
 using DeviceManagers.Kanab.Helpers;
 using DataModels;
 using WeldeNor;
-using WeldeNor.CErrors;
-using WeldeNor.Internal;
 using HidSharp;
 using Common;
 using Common.Enumerations;
-using SmartQueue;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -15,7 +12,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
-using WeldeNor.Constants;
+using static WeldeNor.Constants;
 
 namespace DeviceManagers.Kanab
 {
@@ -1077,7 +1074,7 @@ namespace DeviceManagers.Kanab
                         Type propType = Type.GetType(prop.PropertyType.FullName);
                         if (C1Packet.CLRTypeToDmsTypeID.ContainsKey(propType))
                         {
-                            uint propertyType = C1Packet.CLRTypeToDmsTypeID[propType];
+                            uint propertyType = (uint)C1Packet.CLRTypeToDmsTypeID[propType];
                             ICmd setValue = CommandHelpers.PropertyToSetValueCommand(string.Empty, cmd.LocationID, propertyID, value);
                             ret = _Translator.TranslateCommand(setValue, out byte[] sendCommand);
                             if (ret == EErrorCode.Success)

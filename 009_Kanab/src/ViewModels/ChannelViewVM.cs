@@ -185,7 +185,7 @@ namespace Kanab.ViewModels
 
                 List<IChannel> channels = new() { channel };
 
-                channelVM.SetDataModelObjects(channels, Model.Config, Model.UseContext);
+                channelVM.SetDataModelObjects(channels, Model.Config, Model.UseContext, ChannelBaseModel.EChannelType.StandAlone);
 
                 Tuple<ChannelBaseVM, UserControl> tuple = new(channelVM, channelUC);
                 VisibleChannels.Add(tuple);
@@ -225,7 +225,7 @@ namespace Kanab.ViewModels
                     channelUC.DataContext = channelVM;
 
                     channelVM.SetDataModelObjects(members, Model.Config, Model.UseContext,
-                        ChannelBaseModel.EChannelType.Grouping, group.Name);
+                        ChannelBaseModel.EChannelType.Group, group.Name);
 
                     Tuple<ChannelBaseVM, UserControl> tuple = new(channelVM, channelUC);
                     VisibleChannels.Add(tuple);

@@ -10,6 +10,7 @@ using System.Globalization;
 using System.IO;
 using System.Windows;
 using System.Windows.Input;
+using Constants = Common.Constants;
 
 namespace Kanab.ViewModels
 {

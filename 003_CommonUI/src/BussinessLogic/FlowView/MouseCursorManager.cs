@@ -1,6 +1,6 @@
 using CommonUI.Helpers;
 using CommonUI.ViewModels;
-using Enumerations;
+using CommonUI.Enumerations;
 using System.Reflection;
 using System.Windows.Input;
 

@@ -1,5 +1,5 @@
 using WeldeNor;
-using WeldeNor.Constants;
+using static WeldeNor.Constants;
 using System.Collections.Generic;
 using System.Reflection;
 
@@ -78,7 +78,7 @@ namespace DataModels.Helpers
                 {
                     // Transmits are yielded before receives, and either array may be null without
                     // stopping the other.
-                    if(voipProps.Voiptransmits is CVoipTransmit[] voipTransmits)
+                    if(voipProps.VoipTransmits is CVoipTransmit[] voipTransmits)
                     {
                         foreach (var voipTransmit in voipTransmits)
                         {

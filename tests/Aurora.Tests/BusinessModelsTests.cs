@@ -1,0 +1,251 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using System.Xml.Linq;
+using BusinessModels;
+using HidSharp;
+using Common.Enumerations;
+using Common.Web;
+using KanabStandIn;
+using WeldeNor;
+using Xunit;
+
+namespace Aurora.Tests
+{
+    /// <summary>
+    /// 001's jobs through BusinessManager.Manager, as the UI calls them. The class shares the
+    /// stand-in HID device list (DeviceList.Local) with the other device tests, so it runs in
+    /// their collection.
+    /// </summary>
+    [Collection("KanabStandIn")]
+    public class BusinessModelsTests : IDisposable
+    {
+        static readonly CVersion Version = new CVersion { Major = 1, Minor = 2, Revision = 3, Build = 4 };
+
+        readonly string _Dir = Directory.CreateTempSubdirectory("b001-").FullName;
+
+        public void Dispose()
+        {
+            // Dispose also clears the singleton, so each test starts with a fresh manager.
+            BusinessManager.Manager.Dispose();
+            Directory.Delete(_Dir, true);
+        }
+
+        static string Xml(CFileContainerCmd project)
+        {
+            var root = new XElement("Project");
+            project.ToXml(ref root);
+            return root.ToString();
+        }
+
+        static T WaitFor<T>(Func<T> read, Func<T, bool> done)
+        {
+            T value = read();
+            for (int i = 0; i < 100 && !done(value); i++)
+            {
+                Thread.Sleep(50);
+                value = read();
+            }
+            return value;
+        }
+
+        [Theory]
+        [InlineData(EDeviceTypes.Versa, "project.CVUE")]
+        [InlineData(EDeviceTypes.CP2, "project.PCCP2X")]
+        public void ProjectIsCreatedSavedClosedAndOpenedAgain(EDeviceTypes type, string fileName)
+        {
+            var manager = BusinessManager.Manager;
+            string path = Path.Combine(_Dir, fileName);
+
+            Assert.Equal(EErrorCode.Success, manager.CreateNewProject(type, Version));
+            Assert.Equal(EErrorCode.Success, manager.SaveProject(path, Version));
+            string saved = Xml(manager.GetActiveProjectClone());
+            manager.CloseProject();
+            Assert.False(manager.IsProjectOpen);
+
+            Assert.Equal(EErrorCode.Success, manager.OpenProject(path, type));
+            Assert.Equal(type, manager.KrnlManager.CurrentDeviceType);
+            Assert.Equal(saved, Xml(manager.GetActiveProjectClone()));
+        }
+
+        [Fact]
+        public void OfflineSetValueChangesTheModelAndUndoRedoFollow()
+        {
+            var manager = BusinessManager.Manager;
+            manager.HistoryManager.IsStopped = false;
+            manager.CreateNewProject(EDeviceTypes.Versa, Version);
+            CConfig config = manager.KrnlManager.GetFirstSubroom().Configurations[0];
+            CLocationID usbIn = config.UsbReceives[0].LocationID;
+            uint gain = CChannelBase.GainPropertyID;
+            object before = config.GetValue(usbIn, gain);
+
+            Assert.Equal(EErrorCode.Success, manager.SendCommand(new CSetValueCmd { LocationID = usbIn, PropertyID = gain, ObjectData = -6.5m }));
+            Assert.Equal(-6.5m, config.GetValue(usbIn, gain));
+            Assert.True(manager.HistoryManager.CanUndo);
+
+            manager.HistoryManager.Undo();
+            Assert.Equal(before, config.GetValue(usbIn, gain));
+            Assert.True(manager.HistoryManager.CanRedo);
+
+            manager.HistoryManager.Redo();
+            Assert.Equal(-6.5m, config.GetValue(usbIn, gain));
+            Assert.False(manager.HistoryManager.CanRedo);
+        }
+
+        [Fact]
+        public void OfflineFilterChangeIsUndoneAndRedone()
+        {
+            var manager = BusinessManager.Manager;
+            manager.HistoryManager.IsStopped = false;
+            manager.CreateNewProject(EDeviceTypes.Versa, Version);
+            CFilter filter = manager.KrnlManager.GetFirstSubroom().Configurations[0].CTKBeamformingMicrophones[0].Filter[0];
+
+            manager.SendCommand(new CPeqFilterCmd { LocationID = new CLocationID(filter.LocationID), Frequency = 2000m, FilterGain = -3m, Bandwidth = 1m, Enable = 1 });
+            Assert.Equal(2000m, filter.Frequency);
+
+            manager.HistoryManager.Undo();
+            Assert.Equal(80m, filter.Frequency);
+
+            manager.HistoryManager.Redo();
+            Assert.Equal(2000m, filter.Frequency);
+        }
+
+        [Fact]
+        public void AKanabProjectListsTheChannelsOfItsConfiguration()
+        {
+            var manager = BusinessManager.Manager;
+            manager.CreateNewProject(EDeviceTypes.Versa, Version);
+            CConfig config = manager.KrnlManager.GetFirstSubroom().Configurations[0];
+
+            Assert.Equal(2, KernelManager.GetConfigChannelsByType(config, Constants.EDataType.CTKSpeakerOutput).Count());
+            // Bluetooth in and out, the beam mic, two speakers, USB in and out.
+            Assert.Equal(7, manager.KrnlManager.GetAllAllocatedChannels().Count());
+        }
+
+        [Fact]
+        public void ConnectedSetValueReachesTheDeviceAndTheModelFollowsItsReply()
+        {
+            // One stand-in list serves every device test of the run.
+            var devices = DeviceList.Local as StandInDeviceList ?? StandInDeviceList.Install();
+            var device = new KanabDevice("/standin/kanab/b001");
+            devices.Plug(device);
+            var manager = BusinessManager.Manager;
+            manager.StartDiscoveringDevices(EDeviceTypes.Versa);
+            CVTableDevice found = WaitFor(() => manager.GetFoundDevices(EDeviceTypes.Versa).FirstOrDefault(d => d.DevicePath == device.DevicePath), d => d != null);
+
+            Assert.Equal(EErrorCode.Success, manager.ConnectToDevice(found));
+            Assert.True(manager.IsConnected());
+            Assert.True(manager.IsProjectOpen);
+            CConfig config = manager.KrnlManager.GetFirstSubroom().Configurations[0];
+            CLocationID usbIn = config.UsbReceives[0].LocationID;
+            uint gain = CChannelBase.GainPropertyID;
+
+            Assert.Equal(EErrorCode.Success, manager.SendCommand(new CSetValueCmd { LocationID = usbIn, PropertyID = gain, ObjectData = -6.5m }));
+            Assert.Equal("-6.5", WaitFor(() => device.ValueOf("USB RX GAIN"), v => v == "-6.5"));
+            Assert.Equal(-6.5m, WaitFor(() => config.GetValue(usbIn, gain), v => Equals(v, -6.5m)));
+
+            manager.DisconnectFromDevice();
+            Assert.False(manager.IsConnected());
+            devices.Unplug(device);
+        }
+
+        [Fact]
+        public void OpeningAFileThatIsNotAProjectIsRefused()
+        {
+            string path = Path.Combine(_Dir, "notes.CVUE");
+            File.WriteAllText(path, "not a project");
+
+            Assert.Equal(EErrorCode.CannotConvertFromZippedXmlToObject, BusinessManager.Manager.OpenProject(path, EDeviceTypes.Versa));
+            Assert.False(BusinessManager.Manager.IsProjectOpen);
+        }
+    }
+
+    /// <summary>
+    /// UpdateManager against the loopback FTP server of CommonTests, pointed at by
+    /// ExConstants.WEBSITEURL.
+    /// </summary>
+    public class UpdateManagerTests : IClassFixture<LoopbackFtpServer>
+    {
+        readonly LoopbackFtpServer _Ftp;
+
+        public UpdateManagerTests(LoopbackFtpServer ftp)
+        {
+            _Ftp = ftp;
+        }
+
+        static string UpdateList(string fileName, int size, string expires) =>
+            "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<root>\n  <Files Description=\"Files\">\n" +
+            $"    <File FileName=\"{fileName}\" FileType=\"software\" ProductFamily=\"Converge Pro Console 2\" DisplayOrder=\"1\">\n" +
+            $"      <FileData FileSize=\"{size}\" ReleaseDate=\"2024-03-01\" ExpirationDate=\"{expires}\" />\n" +
+            "    </File>\n  </Files>\n</root>\n";
+
+        [Fact]
+        public void UpdateManagerReadsTheUpdateListAndDownloadsItsCurrentFiles()
+        {
+            byte[] setup = Encoding.ASCII.GetBytes("installer 1.2.3.4");
+            _Ftp.Put("updates/software/Setup_V1.2.3.4.exe", setup);
+            _Ftp.Put("updates/cai-info.xml", Encoding.UTF8.GetBytes(UpdateList("Setup_V1.2.3.4.exe", setup.Length, "2099-12-31")));
+            string url = ExConstants.WEBSITEURL, login = ExConstants.WEBSITELOGIN;
+            ExConstants.WEBSITEURL = _Ftp.Url + "updates/";
+            ExConstants.WEBSITELOGIN = "anonymous";
+            try
+            {
+                using (var updates = new UpdateManager())
+                using (var done = new ManualResetEventSlim())
+                {
+                    updates.ProgressChangedEvent += (sender, e) =>
+                    {
+                        if (updates.UpdateStatus == EWebUpdateStatus.Completed || updates.UpdateStatus == EWebUpdateStatus.NoFilesFound)
+                            done.Set();
+                    };
+                    updates.StartUpdatesAsync();
+
+                    Assert.True(done.Wait(TimeSpan.FromSeconds(30)), "the update check did not end");
+                    Assert.Equal(EWebUpdateStatus.Completed, updates.UpdateStatus);
+                    WebFile file = Assert.Single(updates.WebFiles);
+                    string local = Path.Combine(file.LocalDirectoryName, file.FileName);
+                    Assert.Equal(setup, File.ReadAllBytes(local));
+                    File.Delete(local);
+                }
+            }
+            finally
+            {
+                ExConstants.WEBSITEURL = url;
+                ExConstants.WEBSITELOGIN = login;
+            }
+        }
+
+        [Fact]
+        public void AnExpiredFileIsNotOffered()
+        {
+            _Ftp.Put("expired/cai-info.xml", Encoding.UTF8.GetBytes(UpdateList("Setup_V0.9.exe", 10, "2001-01-01")));
+            string url = ExConstants.WEBSITEURL, login = ExConstants.WEBSITELOGIN;
+            ExConstants.WEBSITEURL = _Ftp.Url + "expired/";
+            ExConstants.WEBSITELOGIN = "anonymous";
+            try
+            {
+                using (var updates = new UpdateManager())
+                using (var done = new ManualResetEventSlim())
+                {
+                    updates.ProgressChangedEvent += (sender, e) =>
+                    {
+                        if (updates.UpdateStatus == EWebUpdateStatus.Completed || updates.UpdateStatus == EWebUpdateStatus.NoFilesFound)
+                            done.Set();
+                    };
+                    updates.StartUpdatesAsync();
+
+                    Assert.True(done.Wait(TimeSpan.FromSeconds(30)), "the update check did not end");
+                    Assert.Equal(EWebUpdateStatus.NoFilesFound, updates.UpdateStatus);
+                    Assert.Equal("Setup_V0.9.exe", Assert.Single(updates.UpdateData.Files.File).FileName);
+                }
+            }
+            finally
+            {
+                ExConstants.WEBSITEURL = url;
+                ExConstants.WEBSITELOGIN = login;
+            }
+        }
+    }
+}

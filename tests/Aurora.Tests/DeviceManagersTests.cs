@@ -1,0 +1,171 @@
+using System;
+using System.Collections.Concurrent;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Common;
+using Common.Enumerations;
+using DeviceManagers;
+using KanabStandIn;
+using WeldeNor;
+using Xunit;
+
+namespace Aurora.Tests
+{
+    /// <summary>
+    /// 007's device communication, called the way BusinessManager calls it (through CommandManager),
+    /// against the stand-in Kanab device of stubs/KanabStandIn.
+    /// </summary>
+    [Collection("KanabStandIn")]
+    public class DeviceManagersTests : IDisposable
+    {
+        private static readonly StandInDeviceList Devices;
+        private static int _Next;
+
+        private readonly KanabDevice _Device = new KanabDevice("/standin/kanab/" + Interlocked.Increment(ref _Next));
+        private readonly DeviceManager _Manager = new DeviceManager();
+        private readonly ConcurrentQueue<DeviceArrivalEventArgs> _Changes = new ConcurrentQueue<DeviceArrivalEventArgs>();
+        private readonly ConcurrentQueue<ICmd> _Received = new ConcurrentQueue<ICmd>();
+        private readonly CKUsbReceive _UsbRx = new CKanab().KUSBExpanderDeviceProps.KUsbReceive;
+
+        static DeviceManagersTests()
+        {
+            // Before any discovery starts; another class of the collection may have installed it.
+            Devices = HidSharp.DeviceList.Local as StandInDeviceList ?? StandInDeviceList.Install();
+        }
+
+        public DeviceManagersTests()
+        {
+            Devices.Plug(_Device);
+            _Manager.DeviceChanged += (s, e) => _Changes.Enqueue(e);
+            _Manager.CommandReceived += (s, e) => _Received.Enqueue(e.Cmd);
+        }
+
+        public void Dispose()
+        {
+            _Manager.Dispose();
+            Devices.Unplug(_Device);
+        }
+
+        private static bool Eventually(Func<bool> condition, int ms = 5000)
+        {
+            DateTime until = DateTime.UtcNow.AddMilliseconds(ms);
+            while (!condition())
+            {
+                if (DateTime.UtcNow > until)
+                {
+                    return false;
+                }
+                Thread.Sleep(20);
+            }
+            return true;
+        }
+
+        private CVTableDevice Discover()
+        {
+            _Manager.StartDiscoveringDevices(EDeviceTypes.KANAB);
+            Assert.True(Eventually(() => _Changes.Any(e => e.Arrival && e.Device.DevicePath == _Device.DevicePath)));
+            return _Manager.GetFoundDevices(EDeviceTypes.KANAB).Single(d => d.DevicePath == _Device.DevicePath);
+        }
+
+        private void Connect()
+        {
+            Assert.Equal(EErrorCode.NONE, _Manager.ConnectToDevice(Discover()));
+        }
+
+        private ICmd SetUsbRxGain(decimal gain)
+        {
+            return CommandHelpers.PropertyToSetValueCommand(string.Empty, _UsbRx.LocationID, CKUsbReceive.GainPropertyID, gain);
+        }
+
+        [Fact]
+        public void Discovery_ReportsTheDeviceAndItsRemoval()
+        {
+            CVTableDevice found = Discover();
+            Assert.True(found.IsAvailable);
+            Thread.Sleep(200);
+
+            Devices.Unplug(_Device);
+
+            Assert.True(Eventually(() => _Changes.Any(e => !e.Arrival && e.Device.DevicePath == _Device.DevicePath)));
+        }
+
+        [Fact]
+        public void Connect_OpensTheDevice()
+        {
+            Connect();
+
+            Assert.True(_Manager.IsConnected);
+        }
+
+        [Fact]
+        public void SetValue_ReachesTheDevice_AndGetReadsItBack()
+        {
+            Connect();
+
+            _Manager.SendCommand(SetUsbRxGain(-6.5m));
+            Assert.True(Eventually(() => _Device.ValueOf("USB RX GAIN") == "-6.5"));
+            Assert.True(Eventually(() => _Received.Count > 0));
+            _Received.Clear();
+
+            _Manager.SendCommand(new CGetValueCmd { LocationID = new CLocationID(_UsbRx.LocationID), PropertyID = CKUsbReceive.GainPropertyID });
+
+            Assert.True(Eventually(() => _Received.OfType<CSetValueCmd>().Any(c =>
+                c.LocationID.Equals(_UsbRx.LocationID) && c.PropertyID == CKUsbReceive.GainPropertyID && (-6.5m).Equals(c.ObjectData))));
+        }
+
+        [Fact]
+        public void Meters_ArriveWhileOn_AndStopWhenOff()
+        {
+            Connect();
+
+            _Manager.SendCommand(new CMeterCmd { Enable = 1, Meter = new[] { new CMeter(_UsbRx.PreGainMeter) } });
+            Assert.True(Eventually(() => _Received.OfType<CMeterCmd>().Count() >= 3));
+            Assert.Contains(_Received.OfType<CMeterCmd>().First().Meter, m => m.LocationID.Equals(_UsbRx.PreGainMeter.LocationID));
+
+            _Manager.SendCommand(new CMeterCmd { Enable = 0, Meter = new[] { new CMeter(_UsbRx.PreGainMeter) } });
+            Thread.Sleep(500);
+            int count = _Received.Count;
+            Thread.Sleep(500);
+
+            Assert.Equal(count, _Received.Count);
+        }
+
+        [Fact]
+        public void FirmwareTransfer_EndsWithProgress100()
+        {
+            var progress = new ConcurrentQueue<ProgressEventArgs>();
+            var finished = new ConcurrentQueue<FirmwareUpdateEventArgs>();
+            _Manager.Progress += (s, e) => progress.Enqueue(e);
+            _Manager.FirmwareFinishedUpdate += (s, e) => finished.Enqueue(e);
+            byte[] image = Enumerable.Range(0, 640).Select(i => (byte)(i * 7)).ToArray();
+            string file = Path.GetTempFileName();
+            File.WriteAllBytes(file, image);
+            Connect();
+
+            _Manager.SendCommand(new CFirmwareUpdateCmd { Type = (uint)WeldeNor.Constants.EDataType.KUSBExpander, BinaryFilename = file });
+
+            Assert.True(Eventually(() => !finished.IsEmpty, 10000));
+            File.Delete(file);
+            Assert.Equal(EErrorCode.Success, finished.Single().EErrorCode);
+            Assert.Equal(100m, progress.Last().PercentComplete);
+            Assert.Equal(image, _Device.FirmwareImage);
+        }
+
+        [Fact]
+        public void Send_WhileNotConnected_IsRefused()
+        {
+            var disconnected = new ConcurrentQueue<DisconnectedEventArgs>();
+            _Manager.DeviceDisconnected += (s, e) => disconnected.Enqueue(e);
+            Connect();
+            _Manager.DisconnectFromDevice();
+            Assert.Contains(disconnected, e => e.Reason == EDisconnectReason.DEVICE_MANAGER);
+
+            _Manager.SendCommand(SetUsbRxGain(-3m));
+            Thread.Sleep(500);
+
+            Assert.False(_Manager.IsConnected);
+            Assert.Null(_Device.ValueOf("USB RX GAIN"));
+        }
+    }
+}

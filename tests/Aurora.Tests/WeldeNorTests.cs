@@ -1,0 +1,100 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+using WeldeNor;
+using Xunit;
+
+namespace Aurora.Tests
+{
+    public class WeldeNorTests
+    {
+        private static CKernel NewProject()
+        {
+            var kernel = new CKernel { Name = "Test project", Author = "Tester" };
+            kernel.PhysicalRooms = new[] { new CPhysicalRoom() };
+            kernel.PhysicalRooms[0].Subrooms = new[] { new CSubroom() };
+            var config = new CConfig { Name = "Config 1", IsActive = true };
+            config.Microphones = new[] { new CMicrophone { Name = "Mic 1" }, new CMicrophone { Name = "Mic 2" } };
+            config.Faders = new[] { new CFader { Name = "Fader 1" } };
+            config.Microphones[1].Gate.OffAttenuation = 12.5m;
+            kernel.PhysicalRooms[0].Subrooms[0].Configurations = new[] { config };
+            return kernel;
+        }
+
+        [Fact]
+        public void ProjectSavedAsZippedXmlReadsBackEqual()
+        {
+            CKernel kernel = NewProject();
+            string dir = Path.Combine(Path.GetTempPath(), "WeldeNorTests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            try
+            {
+                Assert.True(C1Packet.ObjectToZippedXml(kernel, "project", dir));
+                Assert.True(File.Exists(Path.Combine(dir, "project")));
+
+                Assert.True(C1Packet.ZippedXmlToObject(Path.Combine(dir, "project"), out dynamic read));
+
+                CKernel loaded = Assert.IsType<CKernel>(read);
+                Assert.Equal(kernel, loaded);
+                CConfig config = loaded.PhysicalRooms[0].Subrooms[0].Configurations[0];
+                Assert.Equal("Mic 2", config.Microphones[1].Name);
+                Assert.Equal(12.5m, config.Microphones[1].Gate.OffAttenuation);
+                Assert.Equal("Fader 1", config.Faders[0].Name);
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void XmlRoundTripKeepsValuesAndUnknownContent()
+        {
+            var gate = new CGate { GateRatio = 3, OffAttenuation = 20m, AdaptiveAmbientEnable = true };
+            var root = new XElement("Root");
+            Assert.True(gate.ToXml(ref root));
+            XElement gateNode = root.Elements().Single();
+            gateNode.SetAttributeValue("FutureSetting", "42");
+            gateNode.Add(new XElement("FutureBlock", new XAttribute("Level", "7")));
+
+            var read = new CGate();
+            Assert.True(read.FromXml(gateNode));
+            Assert.Equal(gate, read);
+
+            var again = new XElement("Root");
+            Assert.True(read.ToXml(ref again));
+            XElement written = again.Elements().Single();
+            Assert.Equal("42", (string)written.Attribute("FutureSetting"));
+            Assert.Equal("7", (string)written.Element("FutureBlock").Attribute("Level"));
+            // Written once: not also into the base part's element, where a second load would double it.
+            Assert.Single(written.Descendants("FutureBlock"));
+        }
+
+        [Fact]
+        public void SetValueByPropertyIdStoresOnlyValidValues()
+        {
+            var mic = new CMicrophone();
+            mic.SetLocationNodes(new[] { new CIDNode { ObjectID = 1, Type = (uint)Constants.EDataType.Timp128T } });
+            CLocationID gate = mic.Gate.LocationID;
+
+            Assert.True(mic.SetValue(gate, CGate.OffAttenuationPropertyID, 12.5m));
+            Assert.Equal(12.5m, mic.GetValue(gate, CGate.OffAttenuationPropertyID));
+
+            // 12.3 is off the 0.5 step, so IsValidOffAttenuation refuses it and the value stays.
+            mic.SetValue(gate, CGate.OffAttenuationPropertyID, 12.3m);
+            Assert.Equal(12.5m, mic.Gate.OffAttenuation);
+        }
+
+        [Fact]
+        public void PropertyTypeMappingHasEveryPropertyIdOnce()
+        {
+            Constants.InitPropertyTypeMapping();
+
+            // The first and the last entry the method adds: an ID added twice would have thrown in
+            // between and left the table half built.
+            Assert.Equal(0, Constants.PropertyTypeMapping[0u]);
+            Assert.Equal(3, Constants.PropertyTypeMapping[Constants.TruthConfigTruthConfigStatePropertyID]);
+        }
+    }
+}
