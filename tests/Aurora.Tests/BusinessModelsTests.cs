@@ -202,7 +202,7 @@ namespace Aurora.Tests
                     };
                     updates.StartUpdatesAsync();
 
-                    Assert.True(done.Wait(TimeSpan.FromSeconds(30)), "the update check did not end");
+                    Assert.True(done.Wait(TimeSpan.FromSeconds(30)), $"the update check did not end: {updates.UpdateStatus} {string.Join("; ", updates.WebFiles.Select(f => f.DowlnoadErrorString))}");
                     Assert.Equal(EWebUpdateStatus.Completed, updates.UpdateStatus);
                     WebFile file = Assert.Single(updates.WebFiles);
                     string local = Path.Combine(file.LocalDirectoryName, file.FileName);

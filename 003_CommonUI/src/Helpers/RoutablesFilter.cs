@@ -52,7 +52,12 @@ namespace CommonUI.Helpers
                             Enumerations.ERoutableType.AwareMicToChannelInput,
                             Enumerations.ERoutableType.AwareBeamformInput,
                             Enumerations.ERoutableType.BmaMic,
-                            Enumerations.ERoutableType.BmaSpeaker
+                            Enumerations.ERoutableType.BmaSpeaker,
+                            // The other input channels of this program (what DataTypeToRoutable
+                            // gives for them), so the matrix shows them.
+                            Enumerations.ERoutableType.StandardMicrophone,
+                            Enumerations.ERoutableType.HuddleMic,
+                            Enumerations.ERoutableType.HuddleLineInput
                     });
             ChannelFilters.ConcreteRoutable telcoConcrete =
                 new ChannelFilters.ConcreteRoutable(Enumerations.EConcreteRoutableType.Telco
@@ -99,12 +104,15 @@ namespace CommonUI.Helpers
                             Enumerations.ERoutableType.Speaker,
                             Enumerations.ERoutableType.BmaCtSpeaker,
                             Enumerations.ERoutableType.BmaCth360Speaker,
+                            Enumerations.ERoutableType.HuddleOutput,
+                            Enumerations.ERoutableType.HuddleSpeakerOutput,
                     });
             ChannelFilters.ConcreteRoutable procBlkConcrete =
                 new ChannelFilters.ConcreteRoutable(Enumerations.EConcreteRoutableType.ProcBlk
                     , new List<Enumerations.ERoutableType>
                     {
                             Enumerations.ERoutableType.ProcessingBlock,
+                            Enumerations.ERoutableType.HuddleProcBlock,
                     });
             ChannelFilters.ConcreteRoutable faderConcrete =
                 new ChannelFilters.ConcreteRoutable(Enumerations.EConcreteRoutableType.Fader
