@@ -5,6 +5,10 @@ using System.Threading;
 using C1Logger;
 using Xunit;
 
+// The parts share process-wide state (the Logger singleton, C1Packet's temporary project file,
+// the installed HID device list), so the test classes run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Aurora.Tests {
     public class LoggerTests {
         [Fact]
