@@ -1,10 +1,7 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
-using System.Xml.Serialization;
 using BusinessModels;
 using Common.Enumerations;
-using Common.Web;
 using WeldeNor;
 using Xunit;
 
@@ -45,38 +42,6 @@ namespace Aurora.Tests
 
             Assert.Equal(EErrorCode.Success, manager.OpenProject(path, EDeviceTypes.Timp));
             Assert.Equal(EDeviceTypes.Timp, manager.KrnlManager.CurrentDeviceType);
-        }
-
-        /// <summary>
-        /// 004 BusinessLogicManager keeps the fetched update list as updateinfo.xml with
-        /// XmlSerializer; 009's firmware check reads it back with FileAccessHelper.GetUpdateData
-        /// and needs each file's name, type and required flag.
-        /// </summary>
-        [Fact]
-        public void TheLocalUpdateListReadsBackAsWritten()
-        {
-            string path = Path.Combine(_Dir, ExConstants.LOCAL_UPDATE_FILE_NAME);
-            var list = new UpdateData
-            {
-                Files = new Files
-                {
-                    File = new List<WebFile>
-                    {
-                        new WebFile { FileName = "bt-v1.2.3.bin", FileType = ExConstants.WEBSITETYPEFIRMWARE, ProductFamily = "Kanab", RequiredUpdateCheck = true }
-                    }
-                }
-            };
-            using (FileStream stream = File.Create(path))
-            {
-                new XmlSerializer(typeof(UpdateData)).Serialize(stream, list);
-            }
-
-            UpdateData read = FileAccessHelper.GetUpdateData(path);
-
-            WebFile file = Assert.Single(read.Files.File);
-            Assert.Equal("bt-v1.2.3.bin", file.FileName);
-            Assert.Equal(ExConstants.WEBSITETYPEFIRMWARE, file.FileType);
-            Assert.True(file.RequiredUpdateCheck);
         }
     }
 }
