@@ -11,7 +11,7 @@
 //   "HIDLOAD <part>"    takes the following output reports as a raw firmware image; once no more
 //                       data comes it reports "<part> FWSTATUS=25" ... "<part> FWSTATUS=100";
 //   "<part> RESET"      reports the reset back (the accessory announces its reboot);
-//   "GETALL"            reports every value it keeps.
+//   "GETALL"            reports every value it keeps, then "GETALL" to say the list is complete.
 // Input reports are 65 bytes: byte 0 report ID 0, byte 2 a report counter, bytes 5... the text.
 // On open the stream first hands out the device's current report, as the host expects.
 // Unplug() takes the device off the list: an open stream then gets no more reports, and writes
@@ -179,6 +179,7 @@ namespace KanabStandIn
                     {
                         Report(kv.Key + "=" + kv.Value);
                     }
+                    Report(text);
                 }
                 else if (text.EndsWith(" RESET", StringComparison.Ordinal))
                 {

@@ -138,6 +138,8 @@ namespace Aurora.Tests
             Assert.Equal(EErrorCode.Success, manager.ConnectToDevice(found));
             Assert.True(manager.IsConnected());
             Assert.True(manager.IsProjectOpen);
+            // The device's answer to the live-values request ends the live file.
+            Assert.True(WaitFor(() => manager.LiveValuesReceived, v => v));
             CConfig config = manager.KrnlManager.GetFirstSubroom().Configurations[0];
             CLocationID usbIn = config.UsbReceives[0].LocationID;
             uint gain = CChannelBase.GainPropertyID;

@@ -25,7 +25,8 @@ namespace DeviceManagers.Kanab
     /// <item>firmware: the setup words of a part (e.g. "HIDLOAD USB"), then the image as raw
     /// 64-byte reports; the device reports "USB FWSTATUS=50" ... "USB FWSTATUS=100";</item>
     /// <item>"USB RESET" resets a part (the USB expander's reset reboots the accessory);
-    /// "GETALL" makes the device report every value it holds.</item>
+    /// "GETALL" makes the device report every value it holds, then "GETALL" back: that answer is
+    /// the live-values response (EPayloadType.GetLiveValuesResponse) that ends the live file.</item>
     /// </list>
     /// The words are built from 006's property metadata: each object of CKanab with a LocationID
     /// and each static "XPropertyID" of its class.
@@ -206,6 +207,9 @@ namespace DeviceManagers.Kanab
                     break;
                 case EPayloadType.SystemResetCmd:
                     commands.Add(new CSystemResetCmd { LocationID = loc, SuccessStatus = true });
+                    break;
+                case EPayloadType.GetLiveValuesCmd:
+                    commands.Add(new CGetLiveValuesCmd { SuccessStatus = true });
                     break;
                 default:
                     if (!_Filters.TryGetValue(key.Item3, out var filter))
