@@ -3,6 +3,7 @@ using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using BusinessModels;
 using Common;
 using Common.Enumerations;
 using DeviceManagers;
@@ -150,6 +151,30 @@ namespace Aurora.Tests
             Assert.Equal(EErrorCode.Success, finished.Single().EErrorCode);
             Assert.Equal(100m, progress.Last().PercentComplete);
             Assert.Equal(image, _Device.FirmwareImage);
+        }
+
+        [Fact]
+        public void ProjectPush_LeavesTheProjectsValuesAndFiltersOnTheDevice()
+        {
+            // A Kanab project with one value and one filter changed, made and saved as the program does.
+            var version = new CVersion { Major = 1, Minor = 2, Revision = 3, Build = 4 };
+            string file = Path.Combine(Path.GetTempPath(), "push-" + Guid.NewGuid().ToString("N") + ".CVUE");
+            BusinessManager.Manager.CreateNewProject(EDeviceTypes.Versa, version);
+            CConfig config = BusinessManager.Manager.KrnlManager.GetFirstSubroom().Configurations[0];
+            BusinessManager.Manager.SendCommand(new CSetValueCmd { LocationID = config.UsbReceives[0].LocationID, PropertyID = CKUsbReceive.GainPropertyID, ObjectData = -6.5m });
+            CFilter filter = config.CTKBeamformingMicrophones[0].Filter[0];
+            BusinessManager.Manager.SendCommand(new CPeqFilterCmd { LocationID = new CLocationID(filter.LocationID), Frequency = 2000m, FilterGain = -3m, Bandwidth = 1m, Enable = 1 });
+            Assert.Equal(EErrorCode.Success, BusinessManager.Manager.SaveProject(file, version));
+            BusinessManager.Manager.Dispose();
+            Connect();
+
+            // As KanabModel.SendProjectFile sends it; the handler echoes the command when done.
+            _Manager.SendCommand(new CSetSystemFileCmd { BinaryFilename = file });
+
+            Assert.True(Eventually(() => _Received.OfType<CSetSystemFileCmd>().Any(), 60000));
+            File.Delete(file);
+            Assert.Equal("-6.5", _Device.ValueOf("USB RX GAIN"));
+            Assert.Equal("2000 -3 1 1", _Device.ValueOf("CTK MIC FLT1 PEQ"));
         }
 
         [Fact]

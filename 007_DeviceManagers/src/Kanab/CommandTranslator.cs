@@ -83,8 +83,10 @@ namespace DeviceManagers.Kanab
 		public List< Tuple< CLocationID, uint, Constants.EPayloadType > > GetFilterCommandKeys()
 		{
 			// Keys are grouped by payload type in this fixed order: set, get, get range, add,
-			// clear, add range, delete.
+			// clear, add range, delete. CommandMap keeps the set commands under the filter
+			// command kinds (pass ... clear), which GetSetCommandsList matches to each filter.
 			var retVal = CommandMap.CmdMap.Keys.Where( x => x.Item3 == Constants.EPayloadType.eSetFilter ).ToList();
+			retVal.AddRange( CommandMap.CmdMap.Keys.Where( x => x.Item3 >= Constants.EPayloadType.PassFilterCmd && x.Item3 <= Constants.EPayloadType.ClearFilterCmd ) );
 			retVal.AddRange( CommandMap.CmdMap.Keys.Where( x => x.Item3 == Constants.EPayloadType.eGetFilter ).ToList() );
 			retVal.AddRange( CommandMap.CmdMap.Keys.Where( x => x.Item3 == Constants.EPayloadType.eGetRangeFilter ).ToList() );
 			retVal.AddRange( CommandMap.CmdMap.Keys.Where( x => x.Item3 == Constants.EPayloadType.eAddFilter ).ToList() );

@@ -448,7 +448,7 @@ namespace DeviceManagers.Kanab
                         {
                             LocationID = item.Item1,
                             PropertyID = item.Item2,
-                            ObjectData = CommandMap.GetValueArrayFromString(val.ToString(),
+                            ObjectData = CommandMap.GetValueArrayFromString(Convert.ToString(val, CultureInfo.InvariantCulture),
                                                                                 CommandMap.PropertyTypeMapping[item.Item2]),
                         };
                         // A Bluetooth device's PowerState is sent as its byte value in decimal
