@@ -206,8 +206,16 @@ namespace BusinessModels
 				foreach (var resource in GetAvailableNames(channel))
 				{
 					// Each Dante channel may add several resources, one for each allocatable name;
-					// a channel with none adds nothing.
-					channels.Add(new AllocatableResource(resource.resourceType, 0, 0, channel.ObjectIndex, channel.ObjectID, resource.name));
+					// a channel with none adds nothing. The device's channels are unnamed, so the
+					// displayed name is the device name, the type's base name and the one-based
+					// index, e.g. "CP2_Output_1"; it is the name the channel takes when allocated,
+					// and a named channel in an active room counts as allocated.
+					string baseName = CTemplateLibrary.GetTemplateBaseName(new TemplateIdentifier(resource.resourceType, default));
+					channels.Add(new AllocatableResource(resource.resourceType, 0, 0, channel.ObjectIndex, channel.ObjectID, channel.Name + "_" + baseName + "_" + (resource.location.IDNode.Last().ObjectID + 1))
+					{
+						LocationID = resource.location,
+						IsAllocated = GetAllocatedChannel(resource.location) != null
+					});
 				}
 			}
 
@@ -232,7 +240,10 @@ namespace BusinessModels
 					null,
 					gg.ObjectIndex,
 					"Stack :: GatingGroup" + (gg.ObjectIndex + 1)
-				));
+				)
+				{
+					IsAllocated = ActiveConfigurations.Any(config => config.GatingGroups.Any(allocated => allocated.StackLocationID.Equals(gg.StackLocationID)))
+				});
 			}
 
 			return resources;
@@ -242,10 +253,10 @@ namespace BusinessModels
 		/// Generates a list of all the channels available for an association.
 		/// </summary>
 		/// <param name="cp2DevProp">Channel to get resources from.</param>
-		/// <returns>Names and data types of the resources that can be associated with the provided channel.</returns>
-		private static List<(string name, EDataType resourceType)> GetAvailableNames(CCP2DeviceProps cp2DevProp)
+		/// <returns>Names, data types and locations of the resources that can be associated with the provided channel.</returns>
+		private static List<(string name, EDataType resourceType, CLocationID location)> GetAvailableNames(CCP2DeviceProps cp2DevProp)
 		{
-			var result = new List<(string name, EDataType resourceType)>();
+			var result = new List<(string name, EDataType resourceType, CLocationID location)>();
 
 			foreach (var resource in CP2DevicePropsHelper.GetAllocatableResources(cp2DevProp))
 				result.Add(resource);

@@ -94,7 +94,8 @@ namespace BusinessModels
 
 		/// <summary>
 		/// Replaces the values of the object at LocationID with those of the command's object (a
-		/// pasted or synced block), or sets the state of the checklist item the object names.
+		/// pasted or synced block), sets the project's checklist, or sets the state of the
+		/// checklist item the object names.
 		/// </summary>
 		private EErrorCode HandleSetValueObjectCmd( ICmd cmd )
 		{
@@ -105,7 +106,14 @@ namespace BusinessModels
 
 			if ( IsProjectOpen )
 			{
-				if ( _lCmd.ObjectData is CCheckListItem _lItem )
+				if ( _lCmd.ObjectData is CCheckList _lCheckList )
+				{
+					// A whole checklist (the template a project is first given) becomes the project's.
+					_CurrentProject.Kernel.Checklist = _lCheckList;
+					_lFound = true;
+					CheckListChangedEvent?.Invoke( _lCheckList, EventArgs.Empty );
+				}
+				else if ( _lCmd.ObjectData is CCheckListItem _lItem )
 				{
 					// Checklist items are found by their ID; only the state is taken over.
 					CCheckListItem _lTarget = GetCheckListItem( _lItem.ItemID, _CurrentProject.Kernel.Checklist.CheckListItem );
@@ -113,7 +121,7 @@ namespace BusinessModels
 					{
 						_lTarget.ItemState = _lItem.ItemState;
 						_lFound = true;
-						CheckListChangedEvent?.Invoke( this, EventArgs.Empty );
+						CheckListChangedEvent?.Invoke( _CurrentProject.Kernel.Checklist, EventArgs.Empty );
 					}
 				}
 				else if ( _lCmd.ObjectData is CBaseObject _lObject )
@@ -228,14 +236,14 @@ namespace BusinessModels
 
 			if ( IsProjectOpen )
 			{
-				CBaseObject _lAsset = _lCmd.AssetLocationID != null
+				CBaseObject _lAsset = _lCmd.AssetLocationID?.IDNode.Length > 0
 					? _CurrentProject.Kernel.GetObject( _lCmd.AssetLocationID )
 					: _CurrentProject.Kernel.GetStackObject( _lCmd.AssetStackLocationID );
 
 				if ( _lAsset != null )
 				{
 					// The room keeps its own copy; the device's channel stays as it is.
-					CBaseObject _lNewObject = (CBaseObject)Activator.CreateInstance( _lAsset.GetType(), _lAsset );
+					CBaseObject _lNewObject = (CBaseObject)Activator.CreateInstance( _lAsset.GetType(), new object[] { _lAsset } );
 					if ( _lNewObject is IChannel _lChannel )
 					{
 						_lChannel.Name = _lCmd.Name;
@@ -243,6 +251,10 @@ namespace BusinessModels
 						{
 							_lChannel.FVDimensions = _lCmd.FVDimensions;
 						}
+					}
+					else if ( _lNewObject is CGatingGroup _lGatingGroup )
+					{
+						_lGatingGroup.FVDimensions = _lCmd.FVDimensions;
 					}
 
 					_lRetVal = EErrorCode.EErrorCode_RoomLocationIDInvalid;
@@ -267,10 +279,28 @@ namespace BusinessModels
 
 			if ( _lRetVal == EErrorCode.EErrorCode_Ok )
 			{
-				AssetChangedEvent?.Invoke( this, new AssetChangedEventArgs( _lCmd.AssetLocationID ?? _lCmd.AssetStackLocationID, EAssetChangeType.AssetAdded ) );
+				AssetChangedEvent?.Invoke( this, new AssetChangedEventArgs( _lCmd.AssetLocationID?.IDNode.Length > 0 ? _lCmd.AssetLocationID : _lCmd.AssetStackLocationID, EAssetChangeType.AssetAdded ) );
 			}
 
 			return _lRetVal;
+		}
+
+		/// <summary>
+		/// Adds the command's flow view line to every active configuration, under the next free
+		/// line index there.
+		/// </summary>
+		private EErrorCode HandleAllocateFVLineCmd( ICmd cmd )
+		{
+			CAllocateFVLineCmd _lCmd = (CAllocateFVLineCmd)cmd;
+
+			foreach ( CConfig config in ActiveConfigurations )
+			{
+				CFVLine _lLine = new CFVLine( _lCmd.FVLine );
+				_lLine.ObjectIndex = config.FVLines.Select( line => line.ObjectIndex + 1 ).DefaultIfEmpty( 0U ).Max();
+				config.SetRoomObjectByParent( config.RoomLocationID, _lLine );
+			}
+
+			return EErrorCode.EErrorCode_Ok;
 		}
 
 		/// <summary>
@@ -288,10 +318,14 @@ namespace BusinessModels
 
 				if ( _lAsset != null )
 				{
-					CBaseObject _lMoved = (CBaseObject)Activator.CreateInstance( _lAsset.GetType(), _lAsset );
+					CBaseObject _lMoved = (CBaseObject)Activator.CreateInstance( _lAsset.GetType(), new object[] { _lAsset } );
 					if ( ( _lCmd.FVDimensions != null ) && ( _lMoved is IChannel _lChannel ) )
 					{
 						_lChannel.FVDimensions = _lCmd.FVDimensions;
+					}
+					else if ( _lMoved is CGatingGroup _lGatingGroup )
+					{
+						_lGatingGroup.FVDimensions = _lCmd.FVDimensions;
 					}
 
 					foreach ( CPhysicalRoom _lPhysicalRoom in _CurrentProject.Kernel.PhysicalRooms )
@@ -356,6 +390,8 @@ namespace BusinessModels
 			switch ( _lType )
 			{
 			case EDataType.BluetoothProp:
+				_lNewDevice = new CBluetoothDeviceProps();
+				break;
 			case EDataType.KBluetoothProp:
 				_lNewDevice = new CKBluetoothDeviceProps();
 				break;
@@ -401,6 +437,8 @@ namespace BusinessModels
 			switch ( _lType )
 			{
 			case EDataType.BluetoothProp:
+				_lProps.TBluetoothDeviceProps = _lProps.TBluetoothDeviceProps.Append( (CBluetoothDeviceProps)_lNewDevice ).ToArray();
+				break;
 			case EDataType.KBluetoothProp:
 				_lProps.BluetoothDevProps = _lProps.BluetoothDevProps.Append( (CKBluetoothDeviceProps)_lNewDevice ).ToArray();
 				break;
@@ -452,7 +490,7 @@ namespace BusinessModels
 		}
 
 		/// <summary>
-		/// Removes the sub-device at LocationID with the channels allocated from it.
+		/// Removes the sub-device at LocationID (by exact match, so channels allocated from it stay).
 		/// </summary>
 		private EErrorCode HandleRemoveSubDeviceCmd( ICmd cmd )
 		{
@@ -643,7 +681,8 @@ namespace BusinessModels
 				return EErrorCode.EErrorCode_ObjectNotFound;
 			}
 
-			_CurrentProject.Kernel.RemoveObjectAndChildren( locationID );
+			// A sub-device is matched exactly: the prefix match would also take its parent device.
+			_CurrentProject.Kernel.RemoveObjectAndChildren( locationID, level == EDeviceLevel.SubDevice );
 
 			DevicesChangedEventHandler?.Invoke( this, new DevicesChangedEventArgs( level, locationID, EDevicesChangeType.RemoveDevice ) );
 

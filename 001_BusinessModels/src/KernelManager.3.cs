@@ -109,6 +109,9 @@ namespace BusinessModels
                     case Constants.EPayloadType.AllocateAsset:
                         errorCode = HandleAllocateAsset(e.Cmd);
                         break;
+                    case Constants.EPayloadType.AllocateFVLineCmd:
+                        errorCode = HandleAllocateFVLineCmd(e.Cmd);
+                        break;
                     case Constants.EPayloadType.AllocateRoomAsset:
                         errorCode = HandleAllocateRoomAssetCmd(e.Cmd);
                         break;

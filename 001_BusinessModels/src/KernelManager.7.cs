@@ -172,18 +172,17 @@ namespace BusinessModels
 					eErrorCode = Common.Enumerations.EErrorCode.GeneralError;
 					break;
 				}
-				// This runs for every branch, including the default one. A false return from
-				// SetStackObject turns the result into GeneralError even when the switch
-				// succeeded.
-				if (!_CurrentProject.Kernel.DeviceProperties.SetStackObject(_CurrentProject.Kernel.DeviceProperties.StackLocationID, (CBaseObject)obj))
+				// This runs for every branch, including the default one. The device is appended to
+				// its model's list as a morph appends it; a type that has no list there turns the
+				// result into GeneralError even when the switch succeeded.
+				if (AddChangedDeviceToDevProps((Constants.EDevice)cAddDeviceCmd.Type, obj) != Common.Enumerations.EErrorCode.NoError)
 				{
 					eErrorCode = Common.Enumerations.EErrorCode.GeneralError;
 				}
 				if (eErrorCode == Common.Enumerations.EErrorCode.NoError)
 				{
-					// Only Kanab, Huddle and CP2 property objects raise DevicesChanged. Every Timp
-					// type is stored without notifying listeners, so a new type needs its own
-					// branch here if listeners must see it.
+					// Only the Timp models have a list in AddChangedDeviceToDevProps, so only their
+					// CCP2DeviceProps reach this point and raise DevicesChanged.
 					if (obj is CKanabDeviceProps)
 					{
 						DevicesChangedEventHandler?.Invoke(this, new Common.DevicesChangedEventArgs(Common.Enumerations.EDeviceLevel.Main, ((CKanabDeviceProps)obj).LocationID, Common.Enumerations.EDevicesChangeType.Add));

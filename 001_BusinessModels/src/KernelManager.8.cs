@@ -38,7 +38,7 @@ namespace BusinessModels
                         ObjectIndex = this.GetNextIndexForGroup(),
                         FVDimensions = cmdAddGroup.FVDimensions
                     };
-                    if (config.SetRoomObject(cmdAddGroup.RoomLocationID, (CBaseObject)group) == false)
+                    if (config.SetRoomObjectByParent(cmdAddGroup.RoomLocationID, (CBaseObject)group) == false)
                     {
                         result = EErrorCode.GROUP_PLACE_FAILED;
                     }
@@ -51,9 +51,9 @@ namespace BusinessModels
 
                 if (result == EErrorCode.SUCCESS)
                 {
-                    // The newly placed group is assumed to be the last entry in config.Groups
-                    // after SetRoomObject, so its RoomLocationID comes from that entry rather than
-                    // the local object.
+                    // The newly placed group is the last entry in config.Groups after
+                    // SetRoomObjectByParent, so its RoomLocationID comes from that entry rather
+                    // than the local object.
                     group = config.Groups.Last();
                     this.GroupChangedEvent?.Invoke(this, new Common.GroupChangedEventArgs(group.RoomLocationID, EGroupChangeType.Add));
                 }
@@ -129,10 +129,10 @@ namespace BusinessModels
                 var existingMacro = room.Macros.Any(x => x.Name == cmdAddMacro.Macro.Name);
                 if (existingMacro == false)
                 {
-                    // The index is assigned before placement, so a failed SetRoomObject still
+                    // The index is assigned before placement, so a failed SetRoomObjectByParent still
                     // leaves the caller's macro object with the new index.
                     cmdAddMacro.Macro.ObjectIndex = GetNextIndexForMacro(room);
-                    if (room.SetRoomObject(cmdAddMacro.RoomLocationID, cmdAddMacro.Macro) == false)
+                    if (room.SetRoomObjectByParent(cmdAddMacro.RoomLocationID, cmdAddMacro.Macro) == false)
                     {
                         // Placement failure reuses the group error code; callers cannot tell a
                         // macro failure from a group one.

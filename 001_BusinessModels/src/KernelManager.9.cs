@@ -896,9 +896,10 @@ namespace BusinessModels
 		}
 
 		/// <summary>
-		/// Morphs a device in three steps: it records the new type in the device properties,
-		/// retypes the channels allocated to it, then removes the old device. Each step runs only
-		/// if the previous one returned Ok.
+		/// Morphs a device in three steps: it adds a device of the new type under the old one's name
+		/// (as an add command does, with its own LocationID and event), retypes the channels
+		/// allocated to it, then removes the old device. Each step runs only if the previous one
+		/// returned Ok.
 		/// </summary>
 		private EErrorCode HandleMorphDeviceCmd( ICmd cmd )
 		{
@@ -912,7 +913,7 @@ namespace BusinessModels
 
 			if ( _lDevice != null )
 			{
-				_lRetVal            = AddChangedDeviceToDevProps( (EDevice)_lCmd.Type, _lDevice );
+				_lRetVal            = HandleAddDeviceCmd( new CAddDeviceCmd { Type = _lCmd.Type, Name = ( (CBaseDeviceProps)_lDevice ).Name } );
 
 				if ( _lRetVal == EErrorCode.EErrorCode_Ok )
 				{

@@ -194,20 +194,19 @@ namespace BusinessModels
             // Unsubscribe first so a file raising the event again cannot be counted twice.
             sender.DownloadComplete -= DownloadComplete;
 
+            // update failed - error message not empty.
+            if(!string.IsNullOrWhiteSpace(sender.DowlnoadErrorString))
+            {
+                Logger.Log.LogIt(ELogLevels.LERROR, $"Update failed for file {sender.FileName}");
+                Logger.Log.LogIt(ELogLevels.LERROR, $"Update failure reason = {sender.DowlnoadErrorString}");
+            }
+
             // Checks every file rather than the sender, so Completed is set only when the last
-            // flagged file has finished.
-            if (!WebFiles.Any(file => file.DownloadFile))
+            // flagged file has finished; a refused file (one with an error) has finished too.
+            if (!WebFiles.Any(file => file.DownloadFile && string.IsNullOrWhiteSpace(file.DowlnoadErrorString)))
             {
                 UpdateStatus = EWebUpdateStatus.Completed;
                 Logger.Log.LogIt(ELogLevels.LINFO, "All updates downloaded" + sender.DownloadFile);
-            }
-            else
-            { // update failed - error message not empty.
-                if(!string.IsNullOrWhiteSpace(sender.DowlnoadErrorString))
-                {
-                    Logger.Log.LogIt(ELogLevels.LERROR, $"Update failed for file {sender.FileName}");
-                    Logger.Log.LogIt(ELogLevels.LERROR, $"Update failure reason = {sender.DowlnoadErrorString}");
-                }
             }
         }
 

@@ -97,6 +97,22 @@ namespace Aurora
 		}
 
 		/// <summary>
+		/// Property for the command to open the log viewer window
+		/// </summary>
+		public ICommand OpenLogViewerCommand
+		{
+			get
+			{
+				if (openLogViewerCommand == null)
+				{
+					openLogViewerCommand = new RelayCommand(param => ExecuteOpenLogViewerCommand());
+				}
+
+				return openLogViewerCommand;
+			}
+		}
+
+		/// <summary>
 		/// Property for the command to open CVTable webpage help
 		/// </summary>
 		public ICommand HelpCommand
@@ -702,6 +718,18 @@ namespace Aurora
         }
 
         /// <summary>
+        /// Executes open log viewer command
+        /// </summary>
+        private void ExecuteOpenLogViewerCommand()
+        {
+            CommonUI.Views.LogViewerWindow logViewerWindow = new CommonUI.Views.LogViewerWindow();
+            logViewerWindow.Closed += LogViewerWindow_Closed;
+            logViewerWindowIsNotOpened = false;
+            RaisePropertyChanged(nameof(LogViewerWindowIsNotOpened));
+            logViewerWindow.Show();
+        }
+
+        /// <summary>
         /// Handler for the LogViewerWindow closed event, so we can set the flag to false again
         /// </summary>
         /// <param name="sender">The sender</param>
@@ -760,11 +788,16 @@ namespace Aurora
 				{
 					// A document named on the command line is opened before device discovery
 					// starts; with a project open, arriving devices do not connect automatically.
-					OpenProject(openDocument);
+					EErrorCode result = OpenProject(openDocument);
+					if (result != EErrorCode.NoError)
+					{
+						C1MessageBox.Show(Path.GetFileName(openDocument) + ": " + result, CommonUI.Properties.Resources.Error);
+					}
 				}
-				else
+
+				if (!IsProjectOpen)
 				{
-					// select the first navigation bar tab
+					// select the first navigation bar tab (also after a failed open)
 					UIProvider.ActiveNavigationTab = UIProvider.NavBarItems.Where(x => x.ViewType == EViewType.InitialLoad).FirstOrDefault();
 				}
 
@@ -935,16 +968,8 @@ namespace Aurora
             EErrorCode errorCode = MainModel.CreateNewOfflineProject(productType, projectName);
             if (errorCode == EErrorCode.NoError)
             {
-				switch (productType)
-				{
-					// Kanab keeps the current provider; its views come from KanabHomeVM.
-					case EProduct.Kanab:
-						break;
-
-				    default:
-						UIProvider.LoadProvider(productType);
-						break;
-				}
+				// A new project loads the provider of its product, as an opened one does.
+				UIProvider.LoadProvider(productType);
             }
 
 			RaisePropertyChanged(nameof(IsProjectOpen));
@@ -1012,6 +1037,10 @@ namespace Aurora
         /// Open log command
         /// </summary>
         private ICommand openLogCommand;
+        /// <summary>
+        /// Open log viewer command
+        /// </summary>
+        private ICommand openLogViewerCommand;
         /// <summary>
         /// The help command
         /// </summary>

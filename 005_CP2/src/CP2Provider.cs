@@ -25,6 +25,8 @@ namespace CP2
         private FlowViewUC flowViewUC;
         private MacroCommand.View.CmdEditor cmdEditor;
         private MatrixUC matrixViewUC;
+        private CheckListUC checkListUC;
+        private CheckListVM checkListVM;
 
         private readonly IUIProvider baseProvider;
  
@@ -144,6 +146,8 @@ namespace CP2
         public FlowViewUC FlowViewUC => flowViewUC ?? (flowViewUC = new FlowViewUC());
         public MacroCommand.View.CmdEditor CmdEditor => cmdEditor ?? (cmdEditor = new MacroCommand.View.CmdEditor());
         public MatrixUC MatrixViewUC => matrixViewUC ?? (matrixViewUC = new MatrixUC());
+        public CheckListUC CheckListUC => checkListUC ?? (checkListUC = new CheckListUC());
+        public CheckListVM CheckListVM => checkListVM ?? (checkListVM = new CheckListVM());
         private void LoadNavBarItems()
         {
             // Dispatcher.Invoke blocks until the delegate finishes, so the list is filled before
@@ -181,6 +185,11 @@ namespace CP2
                                             CommonUI.Properties.Resources.MacroView,
                                             new Lazy<object>(() => this.CmdEditor),
                                             new Lazy<IViewProvider>(() => this.MainVM.CmdEditorVM)));
+
+                    navBarItems.Add(new NavigationItem(EViewType.CheckList,
+                                            CommonUI.Properties.Resources.CheckList,
+                                            new Lazy<object>(() => this.CheckListUC),
+                                            new Lazy<IViewProvider>(() => this.CheckListVM)));
                 }),
             System.Windows.Threading.DispatcherPriority.Normal, null);
         }
@@ -216,17 +225,21 @@ namespace CP2
             }
 
             MainVM.Dispose();
+            checkListVM?.Dispose();
         }
 
         public void EnterProvider()
         {
-            // Selects the flow tab, or null if none exists. The test-data dialog then runs and may
-            // close the work.
+            // Selects the flow tab, or null if none exists. A project that holds no CP2 device yet
+            // is a new one: the creation dialog then runs and may close the work.
             ActiveNavigationTab = NavBarItems.Where(x => x.ViewType == EViewType.FlowView)
                                              .FirstOrDefault();
 
 
-            MainVM.InitTestData();
+            if (!BusinessModels.BusinessManager.Manager.KrnlManager.CP2DeviceProps.Any())
+            {
+                MainVM.InitTestData();
+            }
         }
         public void ReBuildView(ERebuildType rebuildType)
         {

@@ -89,6 +89,8 @@ namespace CP2
         {
             // The ?. skips members that were never created.
             flowViewVM?.Dispose();
+            cmdEditorVM?.Dispose();
+            matrixVM?.Dispose();
             channelViewVM?.Dispose();
             adminVM?.Dispose();
             mainModel?.Dispose();

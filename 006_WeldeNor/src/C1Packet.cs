@@ -344,6 +344,7 @@ namespace WeldeNor
             bool bResult = true;
             obj = null;
             string tempXmlFile = Path.Combine(Path.GetTempPath(), "Temp.xml");
+            XElement FirstLevelElement = null;
 
             FileStream fs = File.OpenRead(pathToZippedFile);
             try
@@ -366,6 +367,8 @@ namespace WeldeNor
                 zf.IsStreamOwner = true;
                 zf.Close(); // Ensure we release resources
                 fs.Dispose();
+                // Load the xml; content that is not XML is refused like a file that is not a zip
+                FirstLevelElement = (XDocument.Load(tempXmlFile).FirstNode as XElement);
             }
             catch
             {
@@ -376,8 +379,6 @@ namespace WeldeNor
 
             if (bResult)
             {
-                // Load the xml
-                XElement FirstLevelElement = (XDocument.Load(tempXmlFile).FirstNode as XElement);
                 if (FirstLevelElement.Name.LocalName == "Root")
                 {
                     XElement? xElement = FirstLevelElement.FirstNode as XElement;

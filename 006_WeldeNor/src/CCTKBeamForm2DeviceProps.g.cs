@@ -88,7 +88,7 @@ namespace WeldeNor
 		public static string VersionDefault { get {return "";} }
 		public static uint VersionIncrement { get {return (byte)1;} }
 		public static byte VersionPrecision { get {return (byte)1;} }
-		public static bool VersionReadOnly { get {return (bool)false;} }
+		public static bool VersionReadOnly { get {return (bool)true;} }
 		public static uint VersionArrayCount { get {return (byte)0;} }
 		public static string VersionDescription { get {return "Version will hold a version number in the form of 0xAABBCCDD which will be the string version of \'AA.BB.CC.DD\'";} }
 		public static uint VersionPropertyID { get {return 166;} }

@@ -434,7 +434,7 @@ namespace WeldeNor
         /// </summary>
         public static bool VersionReadOnly
         {
-            get { return false; }
+            get { return true; }
         }
         /// <summary>
         /// Version will hold a version number in the form of 0xAABBCCDD which will be the string version of 'AA.BB.CC.DD'

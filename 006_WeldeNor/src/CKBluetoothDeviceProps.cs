@@ -300,7 +300,7 @@ namespace WeldeNor
         public static string VersionDefault => "";
         public static uint VersionIncrement => 1;
         public static byte VersionPrecision => 1;
-        public static bool VersionReadOnly => false;
+        public static bool VersionReadOnly => true;
         public static uint VersionArrayCount => 0;
         public static string VersionDescription => "Version will hold a version number in the form of 0xAABBCCDD which will be the string version of 'AA.BB.CC.DD'";
         public static uint VersionPropertyID => 166;

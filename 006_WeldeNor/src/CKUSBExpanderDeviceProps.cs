@@ -303,7 +303,7 @@ namespace WeldeNor
     {
       get
       {
-        return false;
+        return true;
       }
     }
     static public uint VersionArrayCount 

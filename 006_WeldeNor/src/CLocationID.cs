@@ -88,10 +88,9 @@ namespace WeldeNor
         }
 
         /// <summary>
-        /// Hashing defers to the base while Equals also compares the node paths, so two locations
-        /// with equal paths hash alike only as far as the base hash agrees.
+        /// Hashes the node path, so locations that are Equal hash alike (as dictionary keys do).
         /// </summary>
-        public override int GetHashCode() => base.GetHashCode();
+        public override int GetHashCode() => (int)GetHashCodeCustom();
 
         public override bool IsValid() => base.IsValid();
 

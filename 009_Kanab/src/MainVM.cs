@@ -213,7 +213,8 @@ namespace Kanab
                 notificationMessageBuilder.Append(Environment.NewLine);
                 notificationMessageBuilder.Append(Resources.FirmwareUpgradeRequired);
                 // The modal box blocks, inside the lock, until it is acknowledged; after that
-                // every newly found compulsory upgrade starts without further confirmation.
+                // every newly found compulsory upgrade starts without further confirmation, each
+                // when the one before has ended (the device handler runs them in turn).
                 C1MessageBox.Show(notificationMessageBuilder.ToString(), Resources.FirmwareUpdate, System.Windows.MessageBoxButton.OK);
                 foreach (var kvp in newUpgradedProcessed)
                 {

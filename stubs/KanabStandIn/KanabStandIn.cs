@@ -11,6 +11,7 @@
 //   "HIDLOAD <part>"    takes the following output reports as a raw firmware image; once no more
 //                       data comes it reports "<part> FWSTATUS=25" ... "<part> FWSTATUS=100";
 //   "<part> RESET"      reports the reset back (the accessory announces its reboot);
+//   "DEFAULTS"          reports the factory defaults back, as it does a reset;
 //   "GETALL"            reports every value it keeps, then "GETALL" to say the list is complete.
 // Input reports are 65 bytes: byte 0 report ID 0, byte 2 a report counter, bytes 5... the text.
 // On open the stream first hands out the device's current report, as the host expects.
@@ -181,7 +182,7 @@ namespace KanabStandIn
                     }
                     Report(text);
                 }
-                else if (text.EndsWith(" RESET", StringComparison.Ordinal))
+                else if (text.EndsWith(" RESET", StringComparison.Ordinal) || text == "DEFAULTS")
                 {
                     Report(text);
                 }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Text;
 using System.Threading;
@@ -156,10 +157,16 @@ namespace Aurora.Tests
         [Fact]
         public void OpeningAFileThatIsNotAProjectIsRefused()
         {
-            string path = Path.Combine(_Dir, "notes.CVUE");
+            string path = Path.Combine(_Dir, "notes.CVUE"), zip = Path.Combine(_Dir, "notes-zip.CVUE");
             File.WriteAllText(path, "not a project");
+            using (ZipArchive archive = ZipFile.Open(zip, ZipArchiveMode.Create))
+            using (var writer = new StreamWriter(archive.CreateEntry("notes.txt").Open()))
+                writer.Write("not XML either");
 
             Assert.Equal(EErrorCode.CannotConvertFromZippedXmlToObject, BusinessManager.Manager.OpenProject(path, EDeviceTypes.Versa));
+            // As MainModel does, the refused kernel is closed before the next file is tried.
+            BusinessManager.Manager.CloseProject();
+            Assert.Equal(EErrorCode.CannotConvertFromZippedXmlToObject, BusinessManager.Manager.OpenProject(zip, EDeviceTypes.Versa));
             Assert.False(BusinessManager.Manager.IsProjectOpen);
         }
     }
@@ -188,7 +195,10 @@ namespace Aurora.Tests
         {
             byte[] setup = Encoding.ASCII.GetBytes("installer 1.2.3.4");
             _Ftp.Put("updates/software/Setup_V1.2.3.4.exe", setup);
-            _Ftp.Put("updates/cai-info.xml", Encoding.UTF8.GetBytes(UpdateList("Setup_V1.2.3.4.exe", setup.Length, "2099-12-31")));
+            // A second file whose size does not match the list's is refused; the check still ends.
+            _Ftp.Put("updates/software/Setup_V1.2.3.3.exe", setup);
+            _Ftp.Put("updates/cai-info.xml", Encoding.UTF8.GetBytes(UpdateList("Setup_V1.2.3.4.exe", setup.Length, "2099-12-31").Replace("</Files>",
+                "<File FileName=\"Setup_V1.2.3.3.exe\" FileType=\"software\" ProductFamily=\"Converge Pro Console 2\"><FileData FileSize=\"1\" /></File></Files>")));
             string url = ExConstants.WEBSITEURL, login = ExConstants.WEBSITELOGIN;
             ExConstants.WEBSITEURL = _Ftp.Url + "updates/";
             ExConstants.WEBSITELOGIN = "anonymous";
@@ -206,7 +216,7 @@ namespace Aurora.Tests
 
                     Assert.True(done.Wait(TimeSpan.FromSeconds(30)), $"the update check did not end: {updates.UpdateStatus} {string.Join("; ", updates.WebFiles.Select(f => f.DowlnoadErrorString))}");
                     Assert.Equal(EWebUpdateStatus.Completed, updates.UpdateStatus);
-                    WebFile file = Assert.Single(updates.WebFiles);
+                    WebFile file = updates.WebFiles.Single(f => f.FileName == "Setup_V1.2.3.4.exe");
                     string local = Path.Combine(file.LocalDirectoryName, file.FileName);
                     Assert.Equal(setup, File.ReadAllBytes(local));
                     File.Delete(local);

@@ -133,24 +133,69 @@ namespace Aurora.Tests
         }
 
         [Fact]
-        public void FirmwareTransfer_EndsWithProgress100()
+        public void FirmwareTransfers_RunOneAfterAnother_AndEndWithProgress100()
         {
             var progress = new ConcurrentQueue<ProgressEventArgs>();
             var finished = new ConcurrentQueue<FirmwareUpdateEventArgs>();
+            var images = new ConcurrentQueue<byte[]>();
             _Manager.Progress += (s, e) => progress.Enqueue(e);
-            _Manager.FirmwareFinishedUpdate += (s, e) => finished.Enqueue(e);
-            byte[] image = Enumerable.Range(0, 640).Select(i => (byte)(i * 7)).ToArray();
-            string file = Path.GetTempFileName();
-            File.WriteAllBytes(file, image);
+            _Manager.FirmwareFinishedUpdate += (s, e) => { finished.Enqueue(e); images.Enqueue(_Device.FirmwareImage); };
+            byte[] usb = Enumerable.Range(0, 640).Select(i => (byte)(i * 7)).ToArray(), ctk = usb.Reverse().ToArray();
+            string usbFile = Path.GetTempFileName(), ctkFile = Path.GetTempFileName();
+            File.WriteAllBytes(usbFile, usb);
+            File.WriteAllBytes(ctkFile, ctk);
             Connect();
 
-            _Manager.SendCommand(new CFirmwareUpdateCmd { Type = (uint)WeldeNor.Constants.EDataType.KUSBExpander, BinaryFilename = file });
+            // As compulsory upgrades of two parts are started: at once.
+            _Manager.SendCommand(new CFirmwareUpdateCmd { Type = (uint)WeldeNor.Constants.EDataType.KUSBExpander, BinaryFilename = usbFile });
+            _Manager.SendCommand(new CFirmwareUpdateCmd { Type = (uint)WeldeNor.Constants.EDataType.CTKBeamFormingMicrophone, BinaryFilename = ctkFile });
 
-            Assert.True(Eventually(() => !finished.IsEmpty, 10000));
-            File.Delete(file);
-            Assert.Equal(EErrorCode.Success, finished.Single().EErrorCode);
+            Assert.True(Eventually(() => finished.Count == 2, 20000));
+            File.Delete(usbFile);
+            File.Delete(ctkFile);
+            Assert.All(finished, f => Assert.Equal(EErrorCode.Success, f.EErrorCode));
+            Assert.Contains(images, i => usb.SequenceEqual(i));
+            Assert.Contains(images, i => ctk.SequenceEqual(i));
+            // One progress (one dialog) follows the transfer and the device's status to 100.
+            Assert.All(progress, p => Assert.Equal(WeldeNor.Constants.EPayloadType.FirmwareUpdate, p.ProgressReason));
             Assert.Equal(100m, progress.Last().PercentComplete);
-            Assert.Equal(image, _Device.FirmwareImage);
+        }
+
+        [Fact]
+        public void FactoryDefaults_AreAnsweredByTheDevice()
+        {
+            Connect();
+
+            _Manager.SendCommand(new CSystemDefaultCmd());
+
+            Assert.True(Eventually(() => _Received.OfType<CSystemDefaultCmd>().Any()));
+        }
+
+        [Fact]
+        public void Restart_OfTheUsbExpander_DisconnectsAsRebooted()
+        {
+            var disconnected = new ConcurrentQueue<DisconnectedEventArgs>();
+            _Manager.DeviceDisconnected += (s, e) => disconnected.Enqueue(e);
+            Connect();
+
+            // As KanabModel.ExecuteRebootSequence sends it.
+            _Manager.SendCommand(new CSystemResetCmd { LocationID = new CLocationID(new CKanab().KUSBExpanderDeviceProps.LocationID) });
+
+            Assert.True(Eventually(() => disconnected.Any(e => e.Reason == EDisconnectReason.DeviceRebooted)));
+        }
+
+        [Fact]
+        public void AnotherDevicePluggedInAndOut_LeavesTheConnectionUp()
+        {
+            Connect();
+            var other = new KanabDevice(_Device.DevicePath + "-other");
+            Devices.Plug(other);
+            Assert.True(Eventually(() => _Changes.Any(e => e.Arrival && e.Device.DevicePath == other.DevicePath)));
+
+            Devices.Unplug(other);
+
+            Assert.True(Eventually(() => _Changes.Any(e => !e.Arrival && e.Device.DevicePath == other.DevicePath)));
+            Assert.False(Eventually(() => !_Manager.IsConnected, 2000));
         }
 
         [Fact]
@@ -175,6 +220,9 @@ namespace Aurora.Tests
             File.Delete(file);
             Assert.Equal("-6.5", _Device.ValueOf("USB RX GAIN"));
             Assert.Equal("2000 -3 1 1", _Device.ValueOf("CTK MIC FLT1 PEQ"));
+            // The device's own identity, read-only in 006, is not written over.
+            Assert.Null(_Device.ValueOf("USB VERSION"));
+            Assert.Null(_Device.ValueOf("USB SERIALNUMBER"));
         }
 
         [Fact]

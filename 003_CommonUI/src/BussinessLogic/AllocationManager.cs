@@ -111,7 +111,6 @@ namespace CommonUI.BussinessLogic
                                 Y = (decimal)item.Value.ObjBound.BodyBound.Y
                             };
                             fvLocationList.Add(fvLocation);
-                            IFVLazyObject fvAssetVM;
                             switch (singleResource.Key)
                             {
                                 case EDataType.DT_Touch_panel:
@@ -157,13 +156,17 @@ namespace CommonUI.BussinessLogic
                                     }
                                     
                                 default:
-                                    // All other types become a new channel node, added straight
-                                    // onto the canvas.
-                                    fvAssetVM = FVResourceInitializer.CreateChannel(new CChannel(),
-                                         item.Value.ObjBound.BodyBound.X,
-                                         item.Value.ObjBound.BodyBound.Y
-                                     );
-                                    _canvasVM.Model.Nodes.Add(fvAssetVM);
+                                    // All other types (channels, gating groups) are allocated
+                                    // from their device or stack location; the node is added by
+                                    // AssetAllocatedHandler once the kernel has placed the copy.
+                                    BusinessModels.BusinessManager.Manager.SendCommand(new CAllocateAssetCmd()
+                                    {
+                                        Name = item.Key.HardwareAddressString,
+                                        AssetLocationID = item.Key.LocationID,
+                                        AssetStackLocationID = item.Key.StackLocationID,
+                                        RoomLocationID = _canvasVM.ActiveConfig.RoomLocationID,
+                                        FVDimensions = fvLocationList.ToArray()
+                                    });
                                     break;
                             }
                         }
@@ -182,8 +185,12 @@ namespace CommonUI.BussinessLogic
         /// </summary>
         public void AssetAllocatedHandler(object obj)
         {
-            if (obj is CChannelBase)
+            if (obj is CChannel channel)
             {
+                Application.Current.Dispatcher.Invoke(new System.Action(() =>
+                {
+                    _canvasVM.Model.Nodes.Add(FVResourceInitializer.CreateChannel(channel, 0, 0));
+                }));
             }
             else if (obj is CGatingGroup gatingGroup)
             {

@@ -1,9 +1,12 @@
+using BusinessModels;
 using CommonUI.Containers;
 using CommonUI.Helpers;
 using CommonUI.Interfaces;
 using CommonUI.ViewModels;
 using CommonUI.Views;
 using DataModels;
+using WeldeNor;
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
@@ -24,6 +27,18 @@ namespace CommonUI.BussinessLogic
         }
 
         private CanvasVM CanvasVM => _canvasVM;
+
+        /// <summary>
+        /// The node a route is drawn from, and whether it is the route's source (the route left
+        /// its output side) rather than its destination.
+        /// </summary>
+        private IFVLazyObject _routeStart;
+        private bool _isRouteStartSource;
+
+        /// <summary>
+        /// The canvas point grabbed when panning started. Panning keeps it under the pointer.
+        /// </summary>
+        private Point _panningStart;
 
         #region Selection core
         /// <summary>
@@ -254,11 +269,149 @@ namespace CommonUI.BussinessLogic
                         break;
                     #endregion
 
+                    #region Zoom, Panning
+                    case EFVMouseEventAction.ZoomWithMouseWheel:
+                        if (mea is MouseWheelEventArgs wheel)
+                        {
+                            CanvasVM.Model.Ratio = Math.Min(CanvasVM.Model.Canvas_MaxScale, Math.Max(CanvasVM.Model.Canvas_MinScale, CanvasVM.Model.Ratio * (wheel.Delta > 0 ? 1.1 : 1 / 1.1)));
+                        }
+                        break;
+                    case EFVMouseEventAction.StartPanning:
+                        if (customCanvas != null)
+                        {
+                            CanvasVM.CanvasStateManager.SetState(Enumerations.EFVRootState.Panning, Enumerations.EFVUnitState.Panning);
+                            _panningStart = Mouse.GetPosition(customCanvas);
+                        }
+                        break;
+                    case EFVMouseEventAction.OnPanning:
+                        if (customCanvas != null)
+                        {
+                            // The content follows the pointer, which brings the grabbed point back
+                            // under it.
+                            var panned = Mouse.GetPosition(customCanvas) - _panningStart;
+                            CanvasVM.Model.ContentOffsetX -= panned.X;
+                            CanvasVM.Model.ContentOffsetY -= panned.Y;
+                        }
+                        break;
+                    case EFVMouseEventAction.EndPanning:
+                        CanvasVM.CanvasStateManager.ResetFromState(Enumerations.EFVRootState.Panning);
+                        break;
+                    case EFVMouseEventAction.EnsureMovingContentOffset_Normal:
+                    case EFVMouseEventAction.EnsureMovingContentOffset_DirectionalPad:
+                        if (customCanvas != null)
+                        {
+                            EnsureContentOffset(Mouse.GetPosition(customCanvas));
+                        }
+                        break;
+                    case EFVMouseEventAction.UpdateObjectProperties:
+                        UpdateObjectProperties();
+                        break;
+                    #endregion
+
+                    #region Routing
+                    case EFVMouseEventAction.StartRouting_ConnectorPos_Left:
+                    case EFVMouseEventAction.StartRouting_ConnectorPos_Right:
+                    case EFVMouseEventAction.StartRouting_ConnectorPos_Tag:
+                        if (customCanvas != null && mea.Source is FrameworkElement { DataContext: IFVLazyObject routeStart })
+                        {
+                            // The output connector and the output tag start at the source; the
+                            // input connector and the mic reference at the destination.
+                            _routeStart = routeStart;
+                            _isRouteStartSource = action == EFVMouseEventAction.StartRouting_ConnectorPos_Right || (mea.OriginalSource as FrameworkElement)?.Tag as string == "Channel_Border_OutputRef";
+                            CanvasVM.CanvasStateManager.SetState(Enumerations.EFVRootState.Routing, Enumerations.EFVUnitState.InvalidRouting);
+                            // SubTree capture sends the moves and the release to the canvas or to
+                            // the node under the pointer, so a node can be checked and ended on.
+                            Mouse.Capture(customCanvas, CaptureMode.SubTree);
+                        }
+                        break;
+                    case EFVMouseEventAction.OnRouting:
+                        // Over a node the route condition check sets the state.
+                        if (mea.Source is Controls.CustomCanvas)
+                        {
+                            CanvasVM.CanvasStateManager.SetState(Enumerations.EFVUnitState.InvalidRouting);
+                        }
+                        break;
+                    case EFVMouseEventAction.CheckRouteCondition_ConnectorPos_Left:
+                    case EFVMouseEventAction.CheckRouteCondition_ConnectorPos_Right:
+                    case EFVMouseEventAction.CheckRouteCondition_ConnectorPos_Tag:
+                    case EFVMouseEventAction.CheckRouteCondition_ConnectorPos_NA:
+                        // Another node is a target on its body, or on the side that fits the start:
+                        // the input side when the route leaves a source, the output side otherwise.
+                        bool isValidRouting = mea.Source is FrameworkElement { DataContext: IFVLazyObject routeTarget } && routeTarget != _routeStart
+                            && (action == EFVMouseEventAction.CheckRouteCondition_ConnectorPos_NA || (action == EFVMouseEventAction.CheckRouteCondition_ConnectorPos_Left) == _isRouteStartSource);
+                        CanvasVM.CanvasStateManager.SetState(isValidRouting ? Enumerations.EFVUnitState.ValidRouting : Enumerations.EFVUnitState.InvalidRouting);
+                        break;
+                    case EFVMouseEventAction.EndRouting:
+                        // Only a release on another node makes the route. Escape, or a release
+                        // anywhere else, only ends routing.
+                        if (_routeStart != null && mea is MouseButtonEventArgs && mea.Source is FrameworkElement { DataContext: IFVLazyObject routeEnd } && routeEnd != _routeStart)
+                        {
+                            CanvasVM.Route(_isRouteStartSource ? _routeStart : routeEnd, _isRouteStartSource ? routeEnd : _routeStart);
+                        }
+                        _routeStart = null;
+                        CanvasVM.CanvasStateManager.ResetFromState(Enumerations.EFVRootState.Routing);
+                        customCanvas?.ReleaseMouseCapture();
+                        break;
+                    #endregion
+
+                    #region Highlight
+                    case EFVMouseEventAction.RequestHighlight_Channel:
+                    case EFVMouseEventAction.RequestHighlight_Tag:
+                        if (mea.Source is FrameworkElement { DataContext: IFVLazyObject hovered })
+                        {
+                            CanvasVM.Highlight(hovered);
+                        }
+                        break;
+                    case EFVMouseEventAction.StopHighlight_Normal:
+                    case EFVMouseEventAction.StopHighlight_Force:
+                        CanvasVM.Highlight(null);
+                        break;
+                    #endregion
+
                     default:
                         break;
                 }
             }
         }
+        /// <summary>
+        /// Scrolls the view a step toward the pointer (canvas coordinates) when it comes within a
+        /// margin of the view's edge, so a drag can go on past what is shown.
+        /// </summary>
+        private void EnsureContentOffset(Point position)
+        {
+            const double margin = 20, step = 10;
+            var model = CanvasVM.Model;
+            if (position.X < model.ContentOffsetX + margin) model.ContentOffsetX = Math.Max(0, model.ContentOffsetX - step);
+            else if (position.X > model.ContentOffsetX + model.ContentViewportWidth - margin) model.ContentOffsetX += step;
+            if (position.Y < model.ContentOffsetY + margin) model.ContentOffsetY = Math.Max(0, model.ContentOffsetY - step);
+            else if (position.Y > model.ContentOffsetY + model.ContentViewportHeight - margin) model.ContentOffsetY += step;
+        }
+
+        /// <summary>
+        /// Sends a move within the active config (CMoveAssetCmd) for each selected node whose place
+        /// differs from the flow-view dimension the project holds for it, then redraws the lines.
+        /// </summary>
+        private void UpdateObjectProperties()
+        {
+            foreach (var node in CanvasVM.SelectionManager.GetSelectedNodes())
+            {
+                var stored = CanvasVM.ActiveConfig.GetRoomObject(node.Model.RoomLocationID);
+                var dimensions = (stored as IChannel)?.FVDimensions ?? (stored as CGatingGroup)?.FVDimensions;
+                var place = node.Model.DataLocation;
+                if (dimensions != null && (dimensions.Length == 0 || (double)dimensions[0].X != place.X || (double)dimensions[0].Y != place.Y))
+                {
+                    BusinessManager.Manager.SendCommand(new CMoveAssetCmd
+                    {
+                        AssetRoomLocationID = node.Model.RoomLocationID,
+                        OldRoomLocationID = CanvasVM.ActiveConfig.RoomLocationID,
+                        NewRoomLocationID = CanvasVM.ActiveConfig.RoomLocationID,
+                        FVDimensions = new[] { new CFVDimension { X = (decimal)place.X, Y = (decimal)place.Y } }
+                    });
+                }
+            }
+            CanvasVM.RefreshLines();
+        }
+
         #region Mouse Event
         /// <summary>
         /// Each handler takes object so it can be bound as a command parameter. A parameter that is

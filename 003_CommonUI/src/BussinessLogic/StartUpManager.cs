@@ -25,8 +25,9 @@ namespace CommonUI.BussinessLogic
         }
 
         /// <summary>
-        /// Builds all nodes from the kernel and lays them out. Positions are set before the nodes
-        /// are assigned to the canvas and before FirstLoad runs.
+        /// Builds all nodes from the kernel, lays out those the project holds no place for and
+        /// draws the project's lines. Positions are set before the nodes are assigned to the canvas
+        /// and before FirstLoad runs.
         /// </summary>
         public void Load()
         {
@@ -41,8 +42,8 @@ namespace CommonUI.BussinessLogic
             foreach (var iChannel in channels)
             {
                 lazyNodes.Add(FVResourceInitializer.CreateChannel((CChannel)iChannel, x, y));
-                // These positions stack 50 apart, but PlaceChannels moves every node whose flow
-                // type has a column. They remain only for the other flow types.
+                // These positions stack 50 apart, but PlaceChannels moves every node without
+                // dimensions whose flow type has a column. They remain only for the other flow types.
                 y = y + 50;
             }
 
@@ -68,15 +69,25 @@ namespace CommonUI.BussinessLogic
                 lazyNodes.Add(newGroup);
             }
 
+            foreach (var gatingGroup in KernelManager.GetAllGatingGroups(_canvasVM.ActiveConfig))
+            {
+                var gatingGroupVM = FVResourceInitializer.CreateGatingGroup(gatingGroup);
+                gatingGroupVM.GatingGroupMemberMicChangedEvt += _canvasVM.GatingGroupManager.GatingGroupMemberMicChangedHandler;
+                lazyNodes.Add(gatingGroupVM);
+            }
+
             // An extra empty AudioAnalog group is always added after the allocated ones.
             var tempGroup = FVResourceInitializer.CreateGroup(new CGroup(), EDataType.AudioAnalog);
 
             lazyNodes.Add(tempGroup);
 
-            // Cast throws if any node is not an FVNodeBaseVM.
-            _canvasVM.LayoutManager.PlaceChannels(lazyNodes.Cast<FVNodeBaseVM>(), new Point(0, 0));
+            // Cast throws if any node is not an FVNodeBaseVM. Nodes whose object holds flow-view
+            // dimensions keep the place taken from them.
+            _canvasVM.LayoutManager.PlaceChannels(lazyNodes.Cast<FVNodeBaseVM>().Where(node => ((node.Model.RefNode as IChannel)?.FVDimensions ?? ((CGatingGroup)node.Model.RefNode).FVDimensions).Length == 0), new Point(0, 0));
 
             _canvasVM.Model.Nodes = new System.Collections.ObjectModel.ObservableCollection<IFVLazyObject>(lazyNodes);
+
+            _canvasVM.RefreshLines();
 
             _canvasVM.FirstLoad();
 

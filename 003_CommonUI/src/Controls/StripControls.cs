@@ -18,10 +18,16 @@ namespace CommonUI.Controls
     }
 
     /// <summary>
-    /// Level meter of a channel strip.
+    /// Level meter of a channel strip; it spans the meters' level range (CMeter.LevelMin to
+    /// LevelMax) unless its view binds another.
     /// </summary>
     public class PeakMeter : ProgressBar
     {
+        public PeakMeter()
+        {
+            Minimum = (double)WeldeNor.CMeter.LevelMin;
+            Maximum = (double)WeldeNor.CMeter.LevelMax;
+        }
     }
 
     /// <summary>

@@ -157,6 +157,7 @@ namespace CommonUI.Enumerations
     {
         Enable,
         RollMode,
+        CopyMode,
     }
 
     /// <summary>
@@ -193,6 +194,7 @@ namespace CommonUI.Enumerations
         MatrixView,
         MacroList,
         ChannelPropertiesView,
+        CheckList,
     }
 
     public enum ESaveWorkStatus

@@ -3,17 +3,21 @@ using CommonUI.Models;
 using CommonUI.ViewModels;
 using WeldeNor;
 using static WeldeNor.Constants;
+using System.Windows;
 
 namespace CommonUI.Helpers
 {
     public static class FVResourceInitializer
     {
         /// <summary>
-        /// Wraps the protocol channel in a model and a lazy view model.
+        /// Wraps the protocol channel in a model and a lazy view model, its body placed at the
+        /// channel's first flow-view dimension, or at (x, y) when it has none.
         /// </summary>
         public static FVLazyChannelVM CreateChannel(CChannel cChannel, double x, double y)
         {
-            return new FVLazyChannelVM(new FVChannelModel(cChannel));
+            var channelVM = new FVLazyChannelVM(new FVChannelModel(cChannel));
+            channelVM.Move(cChannel.FVDimensions.Length != 0 ? new Point((double)cChannel.FVDimensions[0].X, (double)cChannel.FVDimensions[0].Y) : new Point(x, y));
+            return channelVM;
         }
 
         public static FVLazyGatingGroupVM CreateGatingGroup(CGatingGroup refCGating)

@@ -42,6 +42,8 @@ namespace CommonUI.Helpers
             { EDataType.BluetoothTransmit, (typeof(KBluetoothTransmitUC), typeof(BluetoothTransmitVM)) },
             { EDataType.KBluetoothReceive, (typeof(KBluetoothReceiveUC), typeof(ChannelStripVM<KBluetoothReceiveModel>)) },
             { EDataType.KBluetoothTransmit, (typeof(KBluetoothTransmitUC), typeof(ChannelStripVM<KBluetoothTransmitModel>)) },
+            { EDataType.KUsbReceive, (typeof(KBluetoothReceiveUC), typeof(ChannelStripVM<KBluetoothReceiveModel>)) },
+            { EDataType.KUsbTransmit, (typeof(KBluetoothTransmitUC), typeof(ChannelStripVM<KBluetoothTransmitModel>)) },
             { EDataType.Fader, (typeof(FaderUC), typeof(ChannelStripVM<FaderModel>)) },
             { EDataType.ProcBlock, (typeof(FaderUC), typeof(ChannelStripVM<ProcBlockModel>)) },
             { EDataType.Output, (typeof(SpeakerOutputUC), typeof(ChannelStripVM<OutputModel>)) },

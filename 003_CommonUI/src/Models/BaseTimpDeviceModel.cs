@@ -39,7 +39,9 @@ namespace CommonUI.Models
 
         public CLocationID DeviceLocation => DeviceProps.LocationID;
 
-        public EDevice DeviceDataType => DevicePropDataType.DataTypeToDeviceType();
+        // The props' own DataType names the props class; the model is the type of the first node
+        // of its LocationID.
+        public EDevice DeviceDataType => ((EDataType)DeviceProps.LocationID.IDNode[0].Type).DataTypeToDeviceType();
 
         public string ModelName => DeviceDataType.DeviceTypeToDeviceModelName();
 

@@ -14,6 +14,7 @@ namespace CommonUI.Models
         private double _contentViewportWidth;
         private double _contentViewportHeight;
         private ObservableCollection<IFVLazyObject> _nodes = new ObservableCollection<IFVLazyObject>();
+        private ObservableCollection<System.Windows.Shapes.Line> _lines = new ObservableCollection<System.Windows.Shapes.Line>();
 
         /// <summary>
         /// Both match the 12000 limit written into the viewport setters; changing one without the
@@ -89,6 +90,19 @@ namespace CommonUI.Models
             {
                 _nodes = value;
                 RaisePropertyChanged(nameof(Nodes));
+            }
+        }
+
+        /// <summary>
+        /// The drawn routes, one line per line of the project (CanvasVM.RefreshLines).
+        /// </summary>
+        public ObservableCollection<System.Windows.Shapes.Line> Lines
+        {
+            get => _lines;
+            set
+            {
+                _lines = value;
+                RaisePropertyChanged(nameof(Lines));
             }
         }
 

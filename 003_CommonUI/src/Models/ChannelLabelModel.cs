@@ -42,7 +42,8 @@ namespace CommonUI.Models
             }
             set
             {
-                Channel.Name = value;
+                // Sent as every other edit is, so the device is told and undo records it.
+                BusinessManager.Manager.SendCommand(CommandHelpers.PropertyToSetValueCommand(string.Empty, Channel.LocationID, CChannelBase.NamePropertyID, value));
             }
         }
         /// <summary>

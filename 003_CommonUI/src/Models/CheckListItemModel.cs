@@ -155,7 +155,7 @@ namespace CommonUI.Models
         /// <param name="e">property changed event args</param>
         private void DataModel_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            this.RaisePropertyChanged("PropertyName");
+            this.RaisePropertyChanged(e.PropertyName);
         }
         /// <summary>
         /// Adds a new child to the collection of children for the instance,

@@ -151,62 +151,73 @@ namespace CommonUI.Models
         public static IEnumerable<IDeviceModel> GetAllDeviceModels()
         {
             // This is an iterator, so the NotSupportedException is thrown during enumeration, when
-            // an unlisted type is reached, not when the method is called. Timp128TR and Timp48VR
-            // are skipped, so the result can be shorter than the type list.
+            // an unlisted type is reached, not when the method is called. Timp128TR, Timp48VR and
+            // the types that are no CP2 model (or repeat one) are skipped, so the result can be
+            // shorter than the type list. Each props comes from its device class, which gives it
+            // the model's LocationID.
             foreach (var deviceType in GetAllDeviceTypes())
             {
                 switch (deviceType)
                 {
                     case Constants.EDevice.Timp128T:
-                        yield return new BaseTimpDeviceModel(new CTimp128TDeviceProps());
+                        yield return new BaseTimpDeviceModel(new CTimp128T().Timp128TDeviceProps);
                         break;
                     case Constants.EDevice.Timp128:
-                        yield return new BaseTimpDeviceModel(new CTimp128DeviceProps());
+                        yield return new BaseTimpDeviceModel(new CTimp128().Timp128DeviceProps);
                         break;
                     case Constants.EDevice.Timp128D:
-                        yield return new BaseTimpDeviceModel(new CTimp128DDeviceProps());
+                        yield return new BaseTimpDeviceModel(new CTimp128D().Timp128DDeviceProps);
                         break;
                     case Constants.EDevice.Timp128TD:
-                        yield return new BaseTimpDeviceModel(new CTimp128TDDeviceProps());
+                        yield return new BaseTimpDeviceModel(new CTimp128TD().Timp128TDDeviceProps);
                         break;
                     case Constants.EDevice.Timp128V:
-                        yield return new BaseTimpDeviceModel(new CTimp128VDeviceProps());
+                        yield return new BaseTimpDeviceModel(new CTimp128V().Timp128VDeviceProps);
                         break;
                     case Constants.EDevice.Timp128VD:
-                        yield return new BaseTimpDeviceModel(new CTimp128VDDeviceProps());
+                        yield return new BaseTimpDeviceModel(new CTimp128VD().Timp128VDDeviceProps);
                         break;
                     case Constants.EDevice.Timp120:
-                        yield return new BaseTimpDeviceModel(new CTimp120DeviceProps());
+                        yield return new BaseTimpDeviceModel(new CTimp120().Timp120DeviceProps);
                         break;
                     case Constants.EDevice.Timp48T:
-                        yield return new BaseTimpDeviceModel(new CTimp48TDeviceProps());
+                        yield return new BaseTimpDeviceModel(new CTimp48T().Timp48TDeviceProps);
                         break;
                     case Constants.EDevice.Timp128SR:
-                        yield return new BaseTimpDeviceModel(new CTimp128SRDeviceProps());
+                        yield return new BaseTimpDeviceModel(new CTimp128SR().Timp128SRDeviceProps);
                         break;
                     case Constants.EDevice.Timp128SRD:
-                        yield return new BaseTimpDeviceModel(new CTimp128SRDDeviceProps());
+                        yield return new BaseTimpDeviceModel(new CTimp128SRD().Timp128SRDDeviceProps);
                         break;
                     case Constants.EDevice.Timp48V:
-                        yield return new BaseTimpDeviceModel(new CTimp48VDeviceProps());
+                        yield return new BaseTimpDeviceModel(new CTimp48V().Timp48VDeviceProps);
                         break;
                     case Constants.EDevice.Timp012:
-                        yield return new BaseTimpDeviceModel(new CTimp012DeviceProps());
+                        yield return new BaseTimpDeviceModel(new CTimp012().Timp012DeviceProps);
                         break;
                     case Constants.EDevice.Timp128VT:
-                        yield return new BaseTimpDeviceModel(new CTimp128VTDeviceProps());
+                        yield return new BaseTimpDeviceModel(new CTimp128VT().Timp128VTDeviceProps);
                         break;
                     case Constants.EDevice.Timp128VTD:
-                        yield return new BaseTimpDeviceModel(new CTimp128VTDDeviceProps());
+                        yield return new BaseTimpDeviceModel(new CTimp128VTD().Timp128VTDDeviceProps);
                         break;
                     case Constants.EDevice.Timp48VT:
-                        yield return new BaseTimpDeviceModel(new CTimp48VTDeviceProps());
+                        yield return new BaseTimpDeviceModel(new CTimp48VT().Timp48VTDeviceProps);
                         break;
                     case Constants.EDevice.Timp48VTD:
-                        yield return new BaseTimpDeviceModel(new CTimp48VTDDeviceProps());
+                        yield return new BaseTimpDeviceModel(new CTimp48VTD().Timp48VTDDeviceProps);
                         break;
                     case Constants.EDevice.Timp128TR:
                     case Constants.EDevice.Timp48VR:
+                    case Constants.EDevice.EDeviceKanab:
+                    case Constants.EDevice.EDeviceTimp:
+                    case Constants.EDevice.Kanab:
+                    case Constants.EDevice.DT_TIMP_128SR_48VDC:
+                    case Constants.EDevice.DT_TIMP_48_VDC:
+                    case Constants.EDevice.Huddle:
+                    case Constants.EDevice.Zalviro:
+                    case Constants.EDevice.BMA360Dante:
+                    case Constants.EDevice.DeviceCT:
                         break;
                     default:
                         throw new NotSupportedException("Device model not added");
@@ -217,9 +228,10 @@ namespace CommonUI.Models
         public static IEnumerable<Constants.EDevice> GetAllDeviceTypes()
         {
             // Types are rebuilt from their description strings, so their order follows
-            // GetEnumDescriptions.
+            // GetEnumDescriptions, which lists a value once per name; each type is kept once.
             return GetAllDeviceListAsString()
-                .Select(x => x.GetValueFromDescription<Constants.EDevice>());
+                .Select(x => x.GetValueFromDescription<Constants.EDevice>())
+                .Distinct();
         }
 
         public static List<string> GetAllDeviceListAsString()

@@ -9,7 +9,8 @@ using WeldeNor;
 namespace CommonUI.Models
 {
 	/// <summary>
-	/// Shows a Bluetooth receive channel. Only the selected channel's pre- and post-gain meters are
+	/// Shows a Kanab Bluetooth or USB receive channel (CKBluetoothReceive, CKUsbReceive: the same
+	/// two meters on a CChannelBase). Only the selected channel's pre- and post-gain meters are
 	/// followed.
 	/// </summary>
 	public class KBluetoothReceiveModel : ChannelBaseModel
@@ -25,8 +26,8 @@ namespace CommonUI.Models
 		/// </summary>
 		protected override void Dispose(bool disposing)
 		{
-			((CKBluetoothReceive)SelectedChannel).PreGainMeter.PropertyChanged -= PreGainMeter_PropertyChanged;
-			((CKBluetoothReceive)SelectedChannel).PostGainMeter.PropertyChanged -= PostGainMeter_PropertyChanged;
+			PreGainMeterOf(SelectedChannel).PropertyChanged -= PreGainMeter_PropertyChanged;
+			PostGainMeterOf(SelectedChannel).PropertyChanged -= PostGainMeter_PropertyChanged;
 			Deactivate();
 
 			base.Dispose(disposing);
@@ -53,16 +54,16 @@ namespace CommonUI.Models
 		{
 			if (oldChannel != null && !(oldChannel.Equals(newChannel)))
 			{
-				((CKBluetoothReceive)oldChannel).PreGainMeter.PropertyChanged -= PreGainMeter_PropertyChanged;
-				((CKBluetoothReceive)oldChannel).PostGainMeter.PropertyChanged -= PostGainMeter_PropertyChanged;
+				PreGainMeterOf(oldChannel).PropertyChanged -= PreGainMeter_PropertyChanged;
+				PostGainMeterOf(oldChannel).PropertyChanged -= PostGainMeter_PropertyChanged;
 				if (AreMetersAvailable && IsActive)
 					EnableMeters(false, oldChannel);
 			}
 
 			if (newChannel != null)
 			{
-				((CKBluetoothReceive)newChannel).PreGainMeter.PropertyChanged += PreGainMeter_PropertyChanged;
-				((CKBluetoothReceive)newChannel).PostGainMeter.PropertyChanged += PostGainMeter_PropertyChanged;
+				PreGainMeterOf(newChannel).PropertyChanged += PreGainMeter_PropertyChanged;
+				PostGainMeterOf(newChannel).PropertyChanged += PostGainMeter_PropertyChanged;
 
 				if (AreMetersAvailable && IsActive)
 					EnableMeters(true, newChannel);
@@ -79,8 +80,8 @@ namespace CommonUI.Models
 			// Both meters go in one command, so they switch on or off together.
 			CMeter[] meters = new CMeter[]
 			{
-				new CMeter(((CKBluetoothReceive)channel).PreGainMeter),
-				new CMeter(((CKBluetoothReceive)channel).PostGainMeter)
+				new CMeter(PreGainMeterOf(channel)),
+				new CMeter(PostGainMeterOf(channel))
 			};
 
 			CMeterCmd cmd = new CMeterCmd
@@ -92,14 +93,18 @@ namespace CommonUI.Models
 			CommandConsumer.SendCommand(cmd);
 		}
 
+		private static CPreGainMeter PreGainMeterOf(IChannel channel) => channel is CKUsbReceive usb ? usb.PreGainMeter : ((CKBluetoothReceive)channel).PreGainMeter;
+
+		private static CPostGainMeter PostGainMeterOf(IChannel channel) => channel is CKUsbReceive usb ? usb.PostGainMeter : ((CKBluetoothReceive)channel).PostGainMeter;
+
 		public decimal PreGainMeterLevel
 		{
-			get { return ((CKBluetoothReceive)SelectedChannel).PreGainMeter.Level; }
+			get { return PreGainMeterOf(SelectedChannel).Level; }
 		}
 
 		public decimal PostGainMeterLevel
 		{
-			get { return ((CKBluetoothReceive)SelectedChannel).PostGainMeter.Level; }
+			get { return PostGainMeterOf(SelectedChannel).Level; }
 		}
 
 		/// <summary>

@@ -9,7 +9,8 @@ using WeldeNor;
 namespace CommonUI.Models
 {
 	/// <summary>
-	/// Shows a Bluetooth transmit channel. Only the selected channel's post-gain meter is followed.
+	/// Shows a Kanab Bluetooth or USB transmit channel (CKBluetoothTransmit, CKUsbTransmit: the same
+	/// meter on a CChannelBase). Only the selected channel's post-gain meter is followed.
 	/// </summary>
 	public class KBluetoothTransmitModel : ChannelBaseModel
 	{
@@ -24,7 +25,7 @@ namespace CommonUI.Models
 		/// </summary>
 		protected override void Dispose(bool disposing)
 		{
-			((CKBluetoothTransmit)SelectedChannel).PostGainMeter.PropertyChanged -= PostGainMeter_PropertyChanged;
+			PostGainMeterOf(SelectedChannel).PropertyChanged -= PostGainMeter_PropertyChanged;
 			Deactivate();
 
 			base.Dispose(disposing);
@@ -44,14 +45,14 @@ namespace CommonUI.Models
 		{
 			if (oldChannel != null && !(oldChannel.Equals(newChannel)))
 			{
-				((CKBluetoothTransmit)oldChannel).PostGainMeter.PropertyChanged -= PostGainMeter_PropertyChanged;
+				PostGainMeterOf(oldChannel).PropertyChanged -= PostGainMeter_PropertyChanged;
 				if (AreMetersAvailable && IsActive)
 					EnableMeters(false, oldChannel);
 			}
 
 			if (newChannel != null)
 			{
-				((CKBluetoothTransmit)newChannel).PostGainMeter.PropertyChanged += PostGainMeter_PropertyChanged;
+				PostGainMeterOf(newChannel).PropertyChanged += PostGainMeter_PropertyChanged;
 
 				if (AreMetersAvailable && IsActive)
 					EnableMeters(true, newChannel);
@@ -67,7 +68,7 @@ namespace CommonUI.Models
 
 			CMeter[] meters = new CMeter[]
 			{
-				new CMeter(((CKBluetoothTransmit)channel).PostGainMeter)
+				new CMeter(PostGainMeterOf(channel))
 			};
 
 			CMeterCmd cmd = new CMeterCmd
@@ -79,9 +80,11 @@ namespace CommonUI.Models
 			CommandConsumer.SendCommand(cmd);
 		}
 
+		private static CPostGainMeter PostGainMeterOf(IChannel channel) => channel is CKUsbTransmit usb ? usb.PostGainMeter : ((CKBluetoothTransmit)channel).PostGainMeter;
+
 		public decimal PostGainMeterLevel
 		{
-			get { return ((CKBluetoothTransmit)SelectedChannel).PostGainMeter.Level; }
+			get { return PostGainMeterOf(SelectedChannel).Level; }
 		}
 
 		/// <summary>

@@ -145,11 +145,12 @@ namespace CommonUI.Models
                     var crosspoint = new CCrosspoint
                     {
                         InputRoomLocationID = input.RoomLocationID,
-                        OutputRoomLocationID = output.RoomLocationID
+                        OutputRoomLocationID = output.RoomLocationID,
+                        CrosspointType = (short)ECrosspointType.None
                     };
 
                     // An existing crosspoint from the manager is reused so that both sides share
-                    // one model. Otherwise a new virtual crosspoint is created.
+                    // one model. Otherwise a new virtual crosspoint, of type None, is created.
                     var existingcrosspoint = this.ExistingCrosspoints
                                                  .FirstOrDefault(x => x.Key.IsMatching(crosspoint));
 

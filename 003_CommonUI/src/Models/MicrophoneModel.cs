@@ -706,7 +706,8 @@ namespace CommonUI.Models
         public byte SigGenEnabled
         {
             get { return (SelectedChannel as CMicrophone).SignalGenerator.Enable; }
-            set { SetValue((uint)(CSignalGenerator.EnablePropertyID), value, false); }
+            // Enable is the signal generator's own property, so the write is addressed to it.
+            set { SetObjectValue((SelectedChannel as CMicrophone).SignalGenerator.LocationID, CSignalGenerator.EnablePropertyID, value); }
         }
 
         /// <summary>

@@ -78,11 +78,12 @@ public class ResourceBarModel : ViewModelBase
         {
             if (_groupItems == null)
             {
-                // Built once. All three entries share DMixerBlock and differ only by label.
+                // Built once. The group is a DSP group, which AllocationManager.Drop adds; the
+                // other two share DMixerBlock and differ only by label.
                 _groupItems = new List<AllocatableResource>
                               {
                                   new(EDataType.DMixerBlock, "Mixer Block"),
-                                  new(EDataType.DMixerBlock, "Group"),
+                                  new(EDataType.DT_Asset_DSP_Group, "Group"),
                                   new(EDataType.DMixerBlock, "Boundary Box")
                               };
             }
@@ -156,6 +157,12 @@ public class ResourceBarModel : ViewModelBase
         // This sort only sets the order in which new items reach the master list. Display position
         // comes from ResourceCompare at insertion.
         List<IAllocatableResource> newResources = _KernelMgr.GetAllocatableResourcesAvailiable();
+
+        // "Hide allocated" leaves the allocated resources out, so the passes below drop them.
+        if (_showAllocated == Enumerations.EShowAllocated.Hide)
+        {
+            newResources.RemoveAll(resource => resource.IsAllocated);
+        }
 
         // sort new resource
         newResources.Sort(new AllocatableResourceSortComparer(Enumerations.EChannelSortBy.Alphanumeric));

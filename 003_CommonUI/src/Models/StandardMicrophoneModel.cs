@@ -748,7 +748,8 @@ namespace CommonUI.Models
             }
             set
             {
-                SetValue(CSignalGenerator.EnablePropertyID, value);
+                // Enable is the signal generator's own property, so the write is addressed to it.
+                SetObjectValue((SelectedChannel as CStandardMicrophone).SignalGenerator.LocationID, CSignalGenerator.EnablePropertyID, value);
             }
         }
 

@@ -32,11 +32,14 @@ namespace CommonUI.Models
 
     /// <summary>
     /// The data model's property name is forwarded unchanged, so bound properties here must keep
-    /// the same names as their CTelcoProps counterparts or they will not refresh.
+    /// the same names as their CTelcoProps counterparts or they will not refresh. CountryCodeIndex
+    /// is raised with CountryCode.
     /// </summary>
     private void DataModel_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
     {
       RaisePropertyChanged(e.PropertyName);
+      if (e.PropertyName == nameof(CountryCode))
+        RaisePropertyChanged(nameof(CountryCodeIndex));
     }
 
     protected ICommandConsumer CommandConsumer
@@ -246,6 +249,15 @@ namespace CommonUI.Models
     public List<string> CountryCodeList
     {
       get { return PropertyHelpers.EnumToResourceStringList(typeof(ECountryCode)); }
+    }
+
+    /// <summary>
+    /// The place of CountryCode in CountryCodeList, which starts at US = 1.
+    /// </summary>
+    public byte CountryCodeIndex
+    {
+      get { return (byte)(CountryCode - 1); }
+      set { CountryCode = (byte)(value + 1); }
     }
 
     /// <summary>

@@ -910,6 +910,15 @@ namespace CommonUI.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Checklist.
+        /// </summary>
+        public static string CheckList {
+            get {
+                return ResourceManager.GetString("CheckList", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to China.
         /// </summary>
         public static string China {
@@ -2526,7 +2535,7 @@ namespace CommonUI.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Firmware Upgrade Needed.
+        ///   Looks up a localized string similar to Firmware Upgrade Needed: {0} from V{1} to V{2}.
         /// </summary>
         public static string FirmwareUpgradeNeeded {
             get {
@@ -2535,7 +2544,7 @@ namespace CommonUI.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Firmware Upgrade Possible.
+        ///   Looks up a localized string similar to Firmware Upgrade Possible: {0} from V{1} to V{2}.
         /// </summary>
         public static string FirmwareUpgradePossible {
             get {
@@ -5030,6 +5039,15 @@ namespace CommonUI.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Redo.
+        /// </summary>
+        public static string Redo {
+            get {
+                return ResourceManager.GetString("Redo", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Warning: Changing the USB mode will result in losing your MAC address when the unit flips between Dante mode and Telco mode..
         /// </summary>
         public static string RedirectUsbMacWarning {
@@ -6116,6 +6134,15 @@ namespace CommonUI.Properties {
         public static string Type3 {
             get {
                 return ResourceManager.GetString("Type3", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Undo.
+        /// </summary>
+        public static string Undo {
+            get {
+                return ResourceManager.GetString("Undo", resourceCulture);
             }
         }
         

@@ -7,11 +7,13 @@ namespace CommonUI.ViewModels
     /// <summary>
     /// The attenuation dialog of one matrix cell: its level and mute edit the crosspoint directly.
     /// </summary>
-    public class AttenuationDlgVM
+    public class AttenuationDlgVM : ViewModelSupport.ViewModelBase
     {
         public AttenuationDlgVM(CrosspointVM crosspointVM)
         {
             CrosspointVM = crosspointVM;
+            // The cell's changes are raised as the dialog's own, so its level and mute follow the model.
+            CrosspointVM.PropertyChanged += (sender, e) => RaisePropertyChanged(e.PropertyName);
         }
 
         public CrosspointVM CrosspointVM { get; }

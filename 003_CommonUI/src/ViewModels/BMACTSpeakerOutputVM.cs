@@ -86,23 +86,6 @@ namespace CommonUI.ViewModels
 
         private RelayCommand _OutputRefsPropertiesCommand;
 
-
-        private RelayCommand _AudioFilterPropertiesCommand;
-
-
-        /// <summary>
-        /// This detaches and clears Dialog so the closed window is not kept, and the next
-        /// ShowDialog creates a new one.
-        /// </summary>
-        private void Dialog_Closed(object sender, EventArgs e)
-        {
-            if (this.Dialog != null)
-            {
-                this.Dialog.Closed -= Dialog_Closed;
-                this.Dialog = null;
-            }
-        }
-
         public byte FilterStatus => ((BMACTSpeakerOutputModel)this.Model).FilterStatus;
 
         public bool FiltersIndeterminate => ((BMACTSpeakerOutputModel)this.Model).FiltersIndeterminate;
@@ -129,30 +112,10 @@ namespace CommonUI.ViewModels
         public decimal LevelOutMeterLevel => ((BMACTSpeakerOutputModel)this.Model).LevelOutMeterLevel;
 
         /// <summary>
-        /// This opens a modal property dialog on a dialog view model that is filled from this
-        /// strip.
+        /// The shared strip view (CTSpeakerOutputUC) binds the model's values through this, as it
+        /// does on ChannelStripVM.
         /// </summary>
-        private void ShowDialog(ExtendedChannelVM vm, UserControl uc, string title)
-        {
-            uc.DataContext = vm;
-
-            // The dialog gets a new List copied from Channels, so adding or removing channels
-            // later does not change the list it holds.
-            vm.SetDataModelObjects(this.Model.Config, new System.Collections.Generic.List<IChannel>(this.Channels), this.SelectedChannel, this.Model.UseContext, this.Model.IsAutoSync, this.ChannelType, this.GroupName);
-
-
-            this.Dialog = new PropertyDialog();
-            this.Dialog.Title = title;
-            this.Dialog.presenter.Content = uc;
-            this.Dialog.Closed += new System.EventHandler(this.Dialog_Closed);
-            // The modal loop starts later through the dispatcher, so the command returns at once.
-            // Dialog is already set when the window opens.
-            System.Windows.Application.Current.Dispatcher.BeginInvoke(new Action(() =>
-            {
-                this.Dialog.ShowDialog();
-            }), System.Windows.Threading.DispatcherPriority.Normal);
-        }
-
+        public BMACTSpeakerOutputModel StripModel => (BMACTSpeakerOutputModel)this.Model;
 
         /// <summary>
         /// Opens a dialog to edit the OutputReferences of the Output
@@ -163,34 +126,13 @@ namespace CommonUI.ViewModels
             {
                 if (_OutputRefsPropertiesCommand == null)
                 {
-                    // The title joins the resource text and the strip name, so a name of "Out 1"
-                    // gives "<OutputReferences text> - Out 1".
                     _OutputRefsPropertiesCommand = new RelayCommand(
-                        param => ShowDialog(new OutputReferencePropertiesVM(), new OutputReferencePropertiesUC(), string.Format(CultureInfo.CurrentCulture, "{0} - {1}", CommonUI.Properties.Resources.OutputReferences, this.Name)),
+                        param => ShowDialog(new OutputReferencePropertiesVM(), new OutputReferencePropertiesUC(), CommonUI.Properties.Resources.OutputReferences),
                         param => { return true; }
                         );
                 }
                 return _OutputRefsPropertiesCommand;
             }
         }
-
-        /// <summary>
-        /// Opens a dialog to edit the filters of the Output
-        /// </summary>
-        public ICommand AudioFilterPropertiesCommand
-        {
-            get
-            {
-                if (_AudioFilterPropertiesCommand == null)
-                {
-                    _AudioFilterPropertiesCommand = new RelayCommand(
-                        param => ShowDialog(new AudioFilterVM(), new AudioFilterUC(), string.Format(CultureInfo.CurrentCulture, "{0} - {1}", CommonUI.Properties.Resources.Filters, this.Name)),
-                        param => { return true; }
-                        );
-                }
-                return _AudioFilterPropertiesCommand;
-            }
-        }
-
     }
 }

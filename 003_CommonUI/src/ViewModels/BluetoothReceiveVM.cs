@@ -42,22 +42,15 @@ namespace CommonUI.ViewModels
 			RaisePropertyChanged(e.PropertyName);
 		}
 
-		/// <summary>
-		/// Detaches from the dialog and clears Dialog, so the next command builds a new one.
-		/// </summary>
-		private void Dialog_Closed(object sender, System.EventArgs e)
-		{
-			if (Dialog != null)
-			{
-				Dialog.Closed -= Dialog_Closed;
-				Dialog = null;
-			}
-		}
-
 		#endregion
 
 		#region Public Readonly Properties
         public decimal PostGainMeterLevel => ((BluetoothReceiveModel)Model).PostGainMeterLevel;
+        /// <summary>
+        /// The shared strip view (KBluetoothReceiveUC) binds the model's values through this, as it
+        /// does on ChannelStripVM.
+        /// </summary>
+        public BluetoothReceiveModel StripModel => (BluetoothReceiveModel)Model;
         /// <summary>
         /// Device settings are offered only for stand-alone channels.
         /// </summary>
@@ -81,7 +74,9 @@ namespace CommonUI.ViewModels
                     _DevicePropsCommand = new RelayCommand(
                         param =>
                         {
-                            ShowDialog(new BluetoothDevicePropsVM(), new Views.BluetoothDevicePropsUC(), $"{Properties.Resources.Bluetooth} - {Name}");
+                            var vm = new BluetoothDevicePropsVM();
+                            vm.SetDataModelObjects(((BluetoothReceiveModel)Model).DeviceProps);
+                            ShowDialog(vm, new Views.BluetoothDevicePropsUC(), Properties.Resources.Bluetooth);
                         },
                         param => true
                     );
@@ -91,26 +86,6 @@ namespace CommonUI.ViewModels
             }
         }
 
-        #endregion
-
-        #region Private Methods
-        /// <summary>
-        /// The view gets its DataContext and data before the dialog exists. The modal ShowDialog is
-        /// queued on the dispatcher, so the command returns before the dialog's loop starts.
-        /// </summary>
-        void ShowDialog(BluetoothDevicePropsVM vm, System.Windows.Controls.UserControl uc, string title)
-        {
-            uc.DataContext = vm;
-            vm.SetDataModelObjects(((BluetoothReceiveModel)Model).DeviceProps);
-
-            Dialog = new Views.PropertyDialog { Title = title };
-            Dialog.presenter.Content = uc;
-            Dialog.Closed += Dialog_Closed;
-
-            System.Windows.Application.Current.Dispatcher.BeginInvoke(
-                System.Windows.Threading.DispatcherPriority.Normal,
-                new System.Action(() => { Dialog.ShowDialog(); }));
-        }
         #endregion
     }
 }

@@ -20,6 +20,9 @@ using static BusinessModels.BusinessManager;
 using Common.Enumerations;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
+using System.Windows.Media;
+using System.Windows.Shapes;
+using System.Collections.ObjectModel;
 
 namespace CommonUI.ViewModels
 {
@@ -131,6 +134,12 @@ namespace CommonUI.ViewModels
         }
 
         public KernelManager KernelManager { get; }
+
+        /// <summary>
+        /// Set by FlowViewVM. Its level and switch decide what Highlight dims.
+        /// </summary>
+        public HoverDimmingVM HoverDimmingVM { get; set; }
+
         /// <summary>
         /// Queried from the kernel on every read. It is the first config with IsActive set, or null
         /// when there is none or there is no KernelManager.
@@ -233,11 +242,14 @@ namespace CommonUI.ViewModels
             {
                 switch (e.ChangeType)
                 {
-                    // Only GroupAdded is handled. The group is looked up as a room object and goes
-                    // through the same allocation path as an added asset.
+                    // An added group is looked up as a room object and goes through the same
+                    // allocation path as an added asset; a removed one leaves like a removed asset.
                     case EGroupChangeType.GroupAdded:
                         object obj = ActiveConfig.GetRoomObject(e.ObjectLocationID);
                         AllocationManager.AssetAllocatedHandler(obj);
+                        break;
+                    case EGroupChangeType.GroupRemoved:
+                        DeallocationManager.AssetDeallocatedHandler(Model.Nodes.GetObjectByRoomLocationID(e.ObjectLocationID));
                         break;
                 }
             }
@@ -518,6 +530,63 @@ namespace CommonUI.ViewModels
         internal void FirstLoad()
         {
             Refresher = true;
+        }
+
+        /// <summary>
+        /// Draws each line of the active config from its left node's right side to its right
+        /// node's left side. A line whose two nodes are not both on the canvas is not drawn.
+        /// </summary>
+        internal void RefreshLines()
+        {
+            var lines = new ObservableCollection<Line>();
+            foreach (CFVLine fvLine in ActiveConfig.FVLines)
+            {
+                IFVLazyObject left = Model.Nodes.GetObjectByRoomLocationID(fvLine.LeftRoomLocationID), right = Model.Nodes.GetObjectByRoomLocationID(fvLine.RightRoomLocationID);
+                if (left != null && right != null)
+                {
+                    lines.Add(new Line { X1 = left.Bound.Right, Y1 = left.Bound.Top + left.Bound.Height / 2, X2 = right.Bound.Left, Y2 = right.Bound.Top + right.Bound.Height / 2, Stroke = Brushes.Black, StrokeThickness = 2, Tag = fvLine });
+                }
+            }
+            Model.Lines = lines;
+        }
+
+        /// <summary>
+        /// Routes source to destination: the crosspoint through the matrix's own path, the line
+        /// through CAllocateFVLineCmd. Nothing is sent for a pair the matrix cannot route.
+        /// </summary>
+        internal void Route(IFVLazyObject source, IFVLazyObject destination)
+        {
+            var crosspointManager = new CrosspointManagerModel(ActiveConfig);
+            var crosspoint = new CrosspointModel(crosspointManager);
+            crosspoint.SetDataModelObject(new CCrosspoint { InputRoomLocationID = source.Model.RoomLocationID, OutputRoomLocationID = destination.Model.RoomLocationID, CrosspointType = (short)ECrosspointType.None },
+                source.Model.RefNode as IChannel, destination.Model.RefNode as IChannel);
+            if (crosspoint.IsRoutingAllowed)
+            {
+                crosspoint.ToggleCrosspointType();
+                BusinessManager.Manager.SendCommand(new CAllocateFVLineCmd { FVLine = new CFVLine { LeftRoomLocationID = source.Model.RoomLocationID, RightRoomLocationID = destination.Model.RoomLocationID } });
+                RefreshLines();
+            }
+            crosspoint.Dispose();
+            crosspointManager.Dispose();
+        }
+
+        /// <summary>
+        /// Dims every node and line to HoverDimmingVM.OpacityLevel except the hovered node, the
+        /// selected nodes unless AreSelectedObjectsAndRoutesDimmed, and the lines of those. Null
+        /// lights everything again.
+        /// </summary>
+        internal void Highlight(IFVLazyObject hovered)
+        {
+            Func<IFVLazyObject, bool> isLit = node => hovered == null || node == hovered || (node.Model.IsSelected && !HoverDimmingVM.AreSelectedObjectsAndRoutesDimmed);
+            foreach (FVNodeBaseVM node in Model.Nodes.Where(node => ((FVNodeBaseVM)node).View != null))
+            {
+                node.View.Opacity = isLit(node) ? 1 : HoverDimmingVM.OpacityLevel;
+            }
+            foreach (Line line in Model.Lines)
+            {
+                var fvLine = (CFVLine)line.Tag;
+                line.Opacity = Model.Nodes.Any(node => isLit(node) && (node.Model.RoomLocationID.Equals(fvLine.LeftRoomLocationID) || node.Model.RoomLocationID.Equals(fvLine.RightRoomLocationID))) ? 1 : HoverDimmingVM.OpacityLevel;
+            }
         }
 
         #endregion

@@ -139,10 +139,13 @@ namespace CommonUI.ViewModels
         
         public bool MuteIndeterminate => Model.MuteIndeterminate;
 
+        /// <summary>
+        /// A fader's value is snapped to GainIncrement, the only steps CChannelBase.Gain takes.
+        /// </summary>
         public virtual decimal Gain
         {
             get => Model.Gain;
-            set => Model.Gain = value;
+            set => Model.Gain = PropertyHelpers.RoundInc(value, GainIncrement);
         }
 
         /// <summary>
@@ -213,6 +216,99 @@ namespace CommonUI.ViewModels
         /// References show for a group or for any strip that combines more than one channel.
         /// </summary>
         public bool ReferenceVisible => (ChannelType == Models.ChannelBaseModel.EChannelType.Group) || (Channels.Count > 1);
+        #endregion
+
+        #region Block editors
+
+        /// <summary>
+        /// This opens a modal property dialog on a dialog view model that is filled from this
+        /// strip.
+        /// </summary>
+        protected void ShowDialog(ExtendedChannelVM vm, UserControl uc, string title)
+        {
+            // The dialog gets a new List copied from Channels, so adding or removing channels
+            // later does not change the list it holds.
+            vm.SetDataModelObjects(this.Model.Config, new List<IChannel>(this.Channels), this.SelectedChannel, this.Model.UseContext, this.Model.IsAutoSync, this.ChannelType, this.GroupName);
+
+            this.ShowDialog((ViewModelSupport.ViewModelBase)vm, uc, title);
+        }
+
+        /// <summary>
+        /// Shows uc, with its filled view model vm as DataContext, in a modal property dialog. The
+        /// title joins the editor's name and the strip name, so "Filters" on "Out 1" gives
+        /// "Filters - Out 1".
+        /// </summary>
+        protected void ShowDialog(ViewModelSupport.ViewModelBase vm, UserControl uc, string title)
+        {
+            uc.DataContext = vm;
+
+            this.Dialog = new PropertyDialog();
+            this.Dialog.Title = string.Format(CultureInfo.CurrentCulture, "{0} - {1}", title, this.Name);
+            this.Dialog.presenter.Content = uc;
+            this.Dialog.Closed += new System.EventHandler(this.Dialog_Closed);
+            // The modal loop starts later through the dispatcher, so the command returns at once.
+            // Dialog is already set when the window opens.
+            System.Windows.Application.Current.Dispatcher.BeginInvoke(new Action(() =>
+            {
+                this.Dialog.ShowDialog();
+            }), System.Windows.Threading.DispatcherPriority.Normal);
+        }
+
+        /// <summary>
+        /// This detaches and clears Dialog so the closed window is not kept, and the next
+        /// ShowDialog creates a new one.
+        /// </summary>
+        private void Dialog_Closed(object sender, EventArgs e)
+        {
+            if (this.Dialog != null)
+            {
+                this.Dialog.Closed -= Dialog_Closed;
+                this.Dialog = null;
+            }
+        }
+
+        /// <summary>
+        /// A command that opens the editor of the selected channel's TBlock. One strip view serves
+        /// several channel types, and a block's button also shows (on some microphones switches)
+        /// the block's state, so the command stays enabled and opens nothing on a channel without
+        /// that block.
+        /// </summary>
+        private RelayCommand EditorCommand<TBlock>(Func<ExtendedChannelVM> newVM, Func<UserControl> newView, string title)
+        {
+            return new RelayCommand(param =>
+            {
+                if (this.SelectedChannel is TBlock)
+                    this.ShowDialog(newVM(), newView(), title);
+            });
+        }
+
+        private RelayCommand _AudioFilterPropertiesCommand;
+        private RelayCommand _AgcPropertiesCommand;
+        private RelayCommand _GatePropertiesCommand;
+        private RelayCommand _DelayPropertiesCommand;
+        private RelayCommand _AecPropertiesCommand;
+        private RelayCommand _HDAecPropertiesCommand;
+        private RelayCommand _SignalGeneratorPropertiesCommand;
+        private RelayCommand _GraphicEqualizerPropertiesCommand;
+        private RelayCommand _FeedbackEliminationPropertiesCommand;
+
+        public ICommand AudioFilterPropertiesCommand => _AudioFilterPropertiesCommand ??= EditorCommand<IHaveFilters>(() => new AudioFilterVM(), () => new AudioFilterUC(), CommonUI.Properties.Resources.Filters);
+
+        public ICommand AgcPropertiesCommand => _AgcPropertiesCommand ??= EditorCommand<IHaveAGC>(() => new AgcVM(), () => new AgcUC(), CommonUI.Properties.Resources.AGC);
+
+        public ICommand GatePropertiesCommand => _GatePropertiesCommand ??= EditorCommand<IHaveGate>(() => new ExtendedChannelVM<GateModel>(), () => new GateUC(), CommonUI.Properties.Resources.Gate);
+
+        public ICommand DelayPropertiesCommand => _DelayPropertiesCommand ??= EditorCommand<IHaveDelay>(() => new ExtendedChannelVM<DelayModel>(), () => new DelayUC(), CommonUI.Properties.Resources.Delay);
+
+        public ICommand AecPropertiesCommand => _AecPropertiesCommand ??= EditorCommand<IHaveEchoCanceller>(() => new ExtendedChannelVM<EchoCancellerModel>(), () => new EchoCancellerUC(), CommonUI.Properties.Resources.AEC);
+
+        public ICommand HDAecPropertiesCommand => _HDAecPropertiesCommand ??= EditorCommand<IHaveHDEchoCanceller>(() => new ExtendedChannelVM<HDEchoCancellerModel>(), () => new HDEchoCancellerUC(), CommonUI.Properties.Resources.HDAEC);
+
+        public ICommand SignalGeneratorPropertiesCommand => _SignalGeneratorPropertiesCommand ??= EditorCommand<IHaveSignalGenerator>(() => new ExtendedChannelVM<SignalGeneratorModel>(), () => new SignalGeneratorUC(), CommonUI.Properties.Resources.SignalGenerator);
+
+        public ICommand GraphicEqualizerPropertiesCommand => _GraphicEqualizerPropertiesCommand ??= EditorCommand<IHaveGraphicEqualizer>(() => new GraphicEqualizerVM(), () => new GraphicEqualizerUC(), CommonUI.Properties.Resources.GraphicEQ);
+
+        public ICommand FeedbackEliminationPropertiesCommand => _FeedbackEliminationPropertiesCommand ??= EditorCommand<IHaveFeedbackElimination>(() => new FeedbackEliminationVM(), () => new FeedbackEliminationUC(), CommonUI.Properties.Resources.FeedbackEliminator);
         #endregion
 
         public void SetDataModelObjects(List<IChannel> dataModels, CommonUI.Models.ConfigModel config, Enumerations.EUseContext useContext, Models.ChannelBaseModel.EChannelType groupType, string groupName="")

@@ -1,4 +1,8 @@
+using System.Windows.Input;
+using CommonUI.Helpers;
 using CommonUI.Models;
+using CommonUI.Views;
+using WeldeNor;
 
 namespace CommonUI.ViewModels
 {
@@ -16,6 +20,42 @@ namespace CommonUI.ViewModels
         }
 
         public TModel StripModel => (TModel)Model;
+
+        /// <summary>
+        /// The settings of the device a stand-alone channel belongs to open from its strip: the
+        /// telephone line of a telco receive, the Kanab Bluetooth device, the USB expander.
+        /// </summary>
+        public bool AreDevicePropsAvailable => ChannelType == ChannelBaseModel.EChannelType.StandAlone &&
+            (SelectedChannel is CTelcoReceive || SelectedChannel is CKBluetoothReceive || SelectedChannel is CKBluetoothTransmit || SelectedChannel is CUsbReceiveExp);
+
+        private RelayCommand _DevicePropsCommand;
+
+        public ICommand DevicePropsCommand => _DevicePropsCommand ??= new RelayCommand(param =>
+        {
+            switch (StripModel)
+            {
+                case TelcoReceiveModel telco:
+                    var telcoProps = new TelcoPropsModel();
+                    telcoProps.SetDataModelObjects(telco.DeviceProps);
+                    ShowDialog(telcoProps, new TelcoPropsUC(), Properties.Resources.TelcoDeviceProperties);
+                    break;
+                case KBluetoothReceiveModel receive:
+                    var receiveProps = new KBluetoothDevicePropsModel();
+                    receiveProps.SetDataModelObjects(receive.DeviceProps);
+                    ShowDialog(receiveProps, new KBluetoothDevicePropsUC(), Properties.Resources.BluetoothDeviceProperties);
+                    break;
+                case KBluetoothTransmitModel transmit:
+                    var transmitProps = new KBluetoothDevicePropsModel();
+                    transmitProps.SetDataModelObjects(transmit.DeviceProps);
+                    ShowDialog(transmitProps, new KBluetoothDevicePropsUC(), Properties.Resources.BluetoothDeviceProperties);
+                    break;
+                case UsbReceiveExpModel usb:
+                    var usbProps = new USBExpanderDevicePropsModel();
+                    usbProps.SetDataModelObjects(usb.DeviceProps);
+                    ShowDialog(usbProps, new UsbExpanderDevicePropertiesUC(), Properties.Resources.UsbExpDeviceProperties);
+                    break;
+            }
+        }, param => AreDevicePropsAvailable);
 
         protected override void Dispose(bool disposing)
         {

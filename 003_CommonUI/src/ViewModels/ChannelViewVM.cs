@@ -65,6 +65,7 @@ namespace CommonUI.ViewModels
             Model.DataModelChanged -= Model_DataModelChanged;
             Model.LiveValuesReceivedChanged -= Model_LiveValuesReceivedChanged;
             SelectedChannels.CollectionChanged -= SelectedChannels_CollectionChanged;
+            Model.Dispose();
 
             base.Dispose(disposing);
         }
@@ -675,19 +676,17 @@ namespace CommonUI.ViewModels
 
         private void ExecutePasteCommand()
         {
-            List<IChannel> newChannels = new List<IChannel>();
-
             // Nothing is pasted when no item is selected.
             if (SelectedItem == null)
                 return;
 
-            Model.Paste(newChannels);
+            Model.Paste(new List<IChannel>() { SelectedItem.Channel });
         }
 
         public bool CanPasteCommand()
         {
-            List<IChannel> newChannels = new List<IChannel>();
-            return Model.CanPaste(newChannels);
+            // A group item has no channel to paste onto.
+            return SelectedItem?.Channel != null && Model.CanPaste(new List<IChannel>() { SelectedItem.Channel });
         }
 
         #endregion

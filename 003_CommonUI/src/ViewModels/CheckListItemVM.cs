@@ -1,5 +1,6 @@
 using CommonUI.Models;
 using System.Collections.Generic;
+using System.ComponentModel;
 
 namespace CommonUI.ViewModels
 {
@@ -25,6 +26,8 @@ namespace CommonUI.ViewModels
         public CheckListItemVM(CheckListItemModel dataModel)
         {
             CheckListItemModel = dataModel;
+            // Follows the model, so ItemState shows the state once the project has taken it.
+            CheckListItemModel.PropertyChanged += CheckListItemModel_PropertyChanged;
         }
 
         #endregion Constructors
@@ -79,8 +82,8 @@ namespace CommonUI.ViewModels
 
             set
             {
-                // Writes through only on an actual change. This setter raises no PropertyChanged
-                // of its own.
+                // Writes through only on an actual change. The change is raised when the model
+                // reports it.
                 if (CheckListItemModel.ItemState != value)
                 {
                     CheckListItemModel.ItemState = value;
@@ -135,5 +138,10 @@ namespace CommonUI.ViewModels
         }
 
         #endregion Public Properties
+
+        private void CheckListItemModel_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            RaisePropertyChanged(e.PropertyName);
+        }
     }
 }

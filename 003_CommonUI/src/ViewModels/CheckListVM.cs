@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using CommonUI.Helpers;
+using CommonUI.Interfaces;
 using CommonUI.Models;
 using System.Linq;
 using System.Windows.Input;
@@ -8,9 +9,10 @@ namespace CommonUI.ViewModels
 {
     /// <summary>
     /// Owns the checklist model and exposes its top-level items as a list. It adds a
-    /// collapse/expand toggle and an optional mode that keeps only one section expanded.
+    /// collapse/expand toggle and an optional mode that keeps only one section expanded. It is the
+    /// view model of CP2's checklist tab.
     /// </summary>
-    public class CheckListVM : ViewModelSupport.ViewModelBase
+    public class CheckListVM : ViewModelSupport.ViewModelBase, IViewProvider
     {
         #region Private Fields
 
@@ -28,6 +30,8 @@ namespace CommonUI.ViewModels
         public CheckListVM()
         {
             CheckListModel = new CheckListModel();
+            // The project's checklist, or the template when the project has none yet.
+            CheckListModel.InitCheckList();
         }
 
         #endregion Constructors
@@ -150,5 +154,20 @@ namespace CommonUI.ViewModels
         }
 
         #endregion Private Methods
+
+        public void EnterView()
+        {
+        }
+
+        public void ExitView()
+        {
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            // The model is subscribed to the kernel manager's checklist changes.
+            CheckListModel.Dispose();
+            base.Dispose(disposing);
+        }
     }
 }

@@ -21,4 +21,24 @@ namespace CommonUI.ViewModels
             Model.SetDataModelObjects(config, dataModels, selectedChannel, useContext, isAutoSync, groupType, groupName);
         }
     }
+
+    /// <summary>
+    /// View model of a block editor whose model has no view model of its own (delay, gate, echo
+    /// cancellers, signal generator): the view binds the model's own values through Model, which
+    /// raises their changes itself.
+    /// </summary>
+    public class ExtendedChannelVM<TModel> : ExtendedChannelVM
+        where TModel : ExtendedChannelModel, new()
+    {
+        public ExtendedChannelVM()
+        {
+            Model = new TModel();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            Model.Dispose();
+            base.Dispose(disposing);
+        }
+    }
 }

@@ -3,6 +3,7 @@ using CommonUI.Models;
 
 using WeldeNor;
 
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 
@@ -61,25 +62,26 @@ namespace CommonUI.ViewModels
 
         /// <summary>
         /// Shifts the skeleton by a vector. The overload below places the body bound at a point.
-        /// Either way, Canvas coordinates are set only when a View exists.
+        /// Either way, the Canvas coordinates of the View and the mini map Thumbnail follow.
         /// </summary>
         public void Move(Vector shiftVector)
         {
             Model.Skeleton.Move(shiftVector);
-            if (View != null)
-            {
-                Canvas.SetLeft(View, Model.X);
-                Canvas.SetTop(View, Model.Y);
-            }
+            Place();
         }
 
         public void Move(Point toPoint)
         {
             Model.Skeleton.MoveBodyBound(toPoint);
-            if (View != null)
+            Place();
+        }
+
+        private void Place()
+        {
+            foreach (var visual in new[] { View, Thumbnail }.Where(visual => visual != null))
             {
-                Canvas.SetLeft(View, Model.X);
-                Canvas.SetTop(View, Model.Y);
+                Canvas.SetLeft(visual, Model.X);
+                Canvas.SetTop(visual, Model.Y);
             }
         }
 

@@ -37,7 +37,7 @@ namespace CommonUI.ViewModels
         public void EnterView()
         {
             CanvasSection = new CanvasUC();
-            CanvasVM canvasVM = new CanvasVM();
+            CanvasVM canvasVM = new CanvasVM() { HoverDimmingVM = HoverDimmingVM };
             CanvasSection.DataContext = canvasVM;
             // Start-up loading runs after the canvas view model is set as the canvas DataContext.
             canvasVM.StartUpManager.Load();

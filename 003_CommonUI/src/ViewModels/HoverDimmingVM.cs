@@ -18,7 +18,10 @@ namespace CommonUI.ViewModels
     /// </summary>
     public class HoverDimmingVM : ViewModelBase
     {
-        public double OpacityLevel { get; set; }
+        /// <summary>
+        /// The opacity the canvas gives what a hovered node dims; 1 dims nothing.
+        /// </summary>
+        public double OpacityLevel { get; set; } = 1;
 
         public bool AreSelectedObjectsAndRoutesDimmed { get; set; }
 

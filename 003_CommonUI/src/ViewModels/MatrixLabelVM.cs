@@ -11,7 +11,7 @@ namespace CommonUI.ViewModels
 {
     /// <summary>
     /// A row (input) or column (output) label of the matrix, over one channel or group. Its name
-    /// edits write through to the channel.
+    /// edits are sent to the channel.
     /// </summary>
     public class MatrixLabelVM : ViewModelBase
     {

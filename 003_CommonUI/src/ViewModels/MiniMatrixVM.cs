@@ -9,8 +9,8 @@ using ViewModelSupport;
 namespace CommonUI.ViewModels
 {
     /// <summary>
-    /// Hosts a MatrixVM built from the given config and channel locations under a fixed title
-    /// string.
+    /// Hosts a MatrixVM built from the given config and channel locations under the title of the
+    /// Matrix View button that opens it.
     /// </summary>
     public class MiniMatrixVM : ViewModelBase
     {
@@ -22,7 +22,7 @@ namespace CommonUI.ViewModels
             // binds to it.
             MatrixVM.EnterView(); //needed to enforce crosspoint
 
-            Title = "Goblin";
+            Title = Properties.Resources.MatrixView;
         }
 
         public MatrixVM MatrixVM { get; }

@@ -157,8 +157,9 @@ namespace CommonUI.ViewModels
                 if (y.RoutableType == ERoutableType.SinkHybridIoInput) return 1;
             }
 
-            // Alphabetical compares names with the same comparer that orders same-type groups.
-            if (_SortType == Enumerations.EChannelSortBy.Alphabetical)
+            // Alphanumeric and Alphabetical compare names with the same comparer that orders
+            // same-type groups.
+            if (_SortType != Enumerations.EChannelSortBy.DeviceConnector)
             {
                 return naturalComparer.DoCompare(x.Name, y.Name);
             }

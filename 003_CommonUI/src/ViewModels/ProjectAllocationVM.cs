@@ -19,8 +19,8 @@ namespace CommonUI.ViewModels
 {
     /// <summary>
     /// Dialog view model that assigns devices and their links to a project. Adds are forwarded to
-    /// DeviceAllocationVM. DeviceVM items can be dragged from it, and dropping them is offered as a
-    /// copy.
+    /// DeviceAllocationVM. DeviceVM and PLinkVM items can be dragged from it, and dropping a device
+    /// on it is offered as a copy.
     /// </summary>
     public class ProjectAllocationVM : ViewModelBase, IDragSource, IDropTarget
     {
@@ -271,8 +271,9 @@ namespace CommonUI.ViewModels
         #region IDragSource Members
         public bool CanStartDrag(IDragInfo dragInfo)
         {
-            // Only DeviceVM items can be dragged; a null dragInfo gives false.
-            return dragInfo?.Data is DeviceVM;
+            // Devices and P-links can be dragged (DeviceAllocationVM.Drop takes both); a null
+            // dragInfo gives false.
+            return dragInfo?.Data is DeviceVM || dragInfo?.Data is PLinkVM;
         }
 
         public void DragCancelled()

@@ -53,7 +53,8 @@ namespace CommonUI.ViewModels
                     selectedCells = value;
 
                     // In Enable or RollMode the selection goes straight to multi-crosspoint
-                    // handling. In any other mode the selection drives copy and paste instead.
+                    // handling. In CopyMode the first selection is the cell copied, later ones
+                    // are pasted to, and an empty selection ends the copy.
                     if (CellSelectionMode == Enumerations.ECrosspointSelectionMode.Enable
                         || CellSelectionMode == Enumerations.ECrosspointSelectionMode.RollMode)
                     {

@@ -104,12 +104,12 @@ namespace Aurora.ViewModels
                 if (activeLanguage == ELanguage.INVALID)
                 {
                     //default to system language
-                    if (CultureList.Any(c => c.CultureInfo == CultureInfo.CurrentCulture))
+                    if (CultureList.Any(c => c.CultureInfo.Equals(CultureInfo.CurrentCulture)))
                     {
                         // Matches the system culture only when a supported CultureInfo is equal to
                         // it, e.g. fr-FR; a neutral culture such as plain fr does not match and
                         // falls through to US English.
-                        var cultureHelper = CultureList.Where(c => c.CultureInfo == CultureInfo.CurrentCulture).First();
+                        var cultureHelper = CultureList.Where(c => c.CultureInfo.Equals(CultureInfo.CurrentCulture)).First();
                         CommonUI.Properties.Settings.Default.ActiveLanguage = EnumDescription.GetDescription(cultureHelper.ELanguage);
                         CommonUI.Properties.Settings.Default.Save();
                         activeLanguage = cultureHelper.ELanguage;

@@ -1,8 +1,11 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Input;
 using BusinessModels;
 using Common.Helpers;
 using CommonUI.Helpers;
+using UndoFramework.Interfaces;
 using ViewModelSupport;
 
 namespace Aurora.ViewModels
@@ -14,6 +17,8 @@ namespace Aurora.ViewModels
     {
         private ICommand undoCommand;
         private ICommand redoCommand;
+        private ICommand moveBackCommand;
+        private ICommand moveForwardCommand;
 
         public HistoryManagerVM(MainVM mainVM)
         {
@@ -54,6 +59,20 @@ namespace Aurora.ViewModels
 
         public ICommand RedoCommand => redoCommand ?? (redoCommand = new RelayCommand(param => HistoryManager.Redo(), param => CanRedo));
 
+        /// <summary>
+        /// The applied steps, oldest first; going back to one undoes it and every later one.
+        /// </summary>
+        public IList<IAction> UndoableActions => HistoryManager.ActionManager?.EnumUndoableActions().ToList();
+
+        /// <summary>
+        /// The undone steps, next first; going forward to one redoes every step up to and including it.
+        /// </summary>
+        public IList<IAction> RedoableActions => HistoryManager.ActionManager?.EnumRedoableActions().ToList();
+
+        public ICommand MoveBackCommand => moveBackCommand ?? (moveBackCommand = new RelayCommand(param => HistoryManager.MoveBack((IAction)param)));
+
+        public ICommand MoveForwardCommand => moveForwardCommand ?? (moveForwardCommand = new RelayCommand(param => HistoryManager.MoveForward((IAction)param)));
+
         private static HistoryManager HistoryManager => BusinessManager.Manager.HistoryManager;
 
         public void ClearHistory()
@@ -73,6 +92,8 @@ namespace Aurora.ViewModels
         {
             RaisePropertyChanged(nameof(CanUndo));
             RaisePropertyChanged(nameof(CanRedo));
+            RaisePropertyChanged(nameof(UndoableActions));
+            RaisePropertyChanged(nameof(RedoableActions));
         }
 
         protected override void Dispose(bool disposing)

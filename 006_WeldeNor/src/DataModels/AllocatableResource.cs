@@ -15,7 +15,8 @@ namespace DataModels
         private bool _isSelected;
         /// <summary>
         /// Starts true, so the display-name constructor yields an allocated resource even though
-        /// PhysRoomID stays 0. Every other constructor overwrites this from PhysRoomID.
+        /// PhysRoomID stays 0. The other constructors work it out from PhysRoomID, the copy takes
+        /// the source's.
         /// </summary>
         private bool _isAllocated = true;
         public AllocatableResource(EDataType type, string displayName)
@@ -40,9 +41,8 @@ namespace DataModels
             this.IDofDevice = allocatableResource.IDofDevice;
             this.HardwareAddressString = allocatableResource.HardwareAddressString;
             this.PLinkDevID = allocatableResource.PLinkDevID;
-            // Allocation is recomputed from the room ID rather than copied, so a nonzero
-            // PhysRoomID always means allocated.
-            this.IsAllocated = allocatableResource.PhysRoomID != 0;
+            // Allocation is copied, as the kernel sets it for resources that carry no room ID.
+            this.IsAllocated = allocatableResource.IsAllocated;
             this.StackLocationID = allocatableResource.StackLocationID;
             this.RoomLocationID = allocatableResource.RoomLocationID;
             this.LocationID = allocatableResource.LocationID;
@@ -129,7 +129,7 @@ namespace DataModels
                 this.PhysRoomID = allocatableResource.PhysRoomID;
                 this.RoomResourceID = allocatableResource.RoomResourceID;
                 this.PLinkDevID = allocatableResource.PLinkDevID;
-                this.IsAllocated = allocatableResource.PhysRoomID != 0;
+                this.IsAllocated = allocatableResource.IsAllocated;
                 this.StackLocationID = allocatableResource.StackLocationID;
                 this.RoomLocationID = allocatableResource.RoomLocationID;
                 this.LocationID = allocatableResource.LocationID;

@@ -25,6 +25,7 @@ namespace DeviceManagers.Kanab
     /// <item>firmware: the setup words of a part (e.g. "HIDLOAD USB"), then the image as raw
     /// 64-byte reports; the device reports "USB FWSTATUS=50" ... "USB FWSTATUS=100";</item>
     /// <item>"USB RESET" resets a part (the USB expander's reset reboots the accessory);
+    /// "DEFAULTS" restores the factory defaults, and the device answers with the same words;
     /// "GETALL" makes the device report every value it holds, then "GETALL" back: that answer is
     /// the live-values response (EPayloadType.GetLiveValuesResponse) that ends the live file.</item>
     /// </list>
@@ -34,8 +35,8 @@ namespace DeviceManagers.Kanab
     internal class CommandMap
     {
         /// <summary>
-        /// Commands other than properties: meters, filters, resets, firmware status and setup,
-        /// live values. Key: (location, 0, kind).
+        /// Commands other than properties: meters, filters, resets, factory defaults, firmware
+        /// status and setup, live values. Key: (location, 0, kind).
         /// </summary>
         public static Dictionary<Tuple<CLocationID, uint, EPayloadType>, string[]> CmdMap { get; } = new Dictionary<Tuple<CLocationID, uint, EPayloadType>, string[]>();
 
@@ -43,6 +44,12 @@ namespace DeviceManagers.Kanab
         /// Properties. Key: (location, property ID, SetValue).
         /// </summary>
         public static Dictionary<Tuple<CLocationID, uint, EPayloadType>, string[]> PropMap { get; } = new Dictionary<Tuple<CLocationID, uint, EPayloadType>, string[]>();
+
+        /// <summary>
+        /// The keys of PropMap whose property 006 marks read-only (its static "XReadOnly" is true):
+        /// the device reports them, but a project push does not send them.
+        /// </summary>
+        public static HashSet<Tuple<CLocationID, uint, EPayloadType>> ReadOnlyProps { get; } = new HashSet<Tuple<CLocationID, uint, EPayloadType>>();
 
         /// <summary>
         /// Property ID to its type code (an EDataType scalar kind), as 006 defines it.
@@ -90,6 +97,7 @@ namespace DeviceManagers.Kanab
             AddPart(k.CTKBeamForm2DeviceProps, "CTK");
             AddPart(k.KBMA2DeviceProps, "BMA");
             Add(CmdMap, k.KanabDeviceProps.LocationID, 0, EPayloadType.GetLiveValuesCmd, "GETALL");
+            Add(CmdMap, k.KanabDeviceProps.LocationID, 0, EPayloadType.SystemDefaultCmd, "DEFAULTS");
 
             // Firmware setup, in the order CommandTranslator.GetFirmwareCommands sends them.
             Add(CmdMap, k.KUSBExpanderDeviceProps.LocationID, 0, EPayloadType.eParameter, "HIDLOAD", "USB");
@@ -145,7 +153,8 @@ namespace DeviceManagers.Kanab
                     }
                     else
                     {
-                        // A command that names no location (live values) goes by its kind alone.
+                        // A command that names no location (live values, factory defaults) goes by
+                        // its kind alone.
                         var entry = CmdMap.FirstOrDefault(x => x.Key.Item3 == cmd.PayloadType);
                         if (entry.Key != null)
                         {
@@ -210,6 +219,9 @@ namespace DeviceManagers.Kanab
                     break;
                 case EPayloadType.GetLiveValuesCmd:
                     commands.Add(new CGetLiveValuesCmd { SuccessStatus = true });
+                    break;
+                case EPayloadType.SystemDefaultCmd:
+                    commands.Add(new CSystemDefaultCmd { SuccessStatus = true });
                     break;
                 default:
                     if (!_Filters.TryGetValue(key.Item3, out var filter))
@@ -313,7 +325,11 @@ namespace DeviceManagers.Kanab
                 if (prop != null && prop.CanWrite && IsSimple(prop.PropertyType) && name != "ObjectIndex" && name != "PresenceValue"
                     && PropertyTypeMapping.ContainsKey(propertyID))
                 {
-                    Add(PropMap, loc, propertyID, EPayloadType.SetValueCmd, words.Append(name.ToUpperInvariant()).ToArray());
+                    var key = Add(PropMap, loc, propertyID, EPayloadType.SetValueCmd, words.Append(name.ToUpperInvariant()).ToArray());
+                    if (type.GetProperty(name + "ReadOnly", BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy)?.GetValue(null) is true)
+                    {
+                        ReadOnlyProps.Add(key);
+                    }
                 }
             }
             if (obj is CFilter)

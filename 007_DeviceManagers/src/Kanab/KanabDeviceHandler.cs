@@ -50,6 +50,8 @@ namespace DeviceManagers.Kanab
         private bool _CancelSetSystemFile = false;
         private bool _Disconnecting = false;
         private readonly CKanab _Dev = new CKanab();
+        // Set while no update runs; an update waits for it, and each end of an update sets it.
+        private readonly AutoResetEvent _FirmwareUpdateTurn = new AutoResetEvent(true);
         #endregion
 
         #region Constructor
@@ -58,6 +60,7 @@ namespace DeviceManagers.Kanab
         {
             _DiscoveryAgent.DeviceChanged += DiscoveryAgent_DeviceChanged;
             _MeterManager.SendMeter += MeterManager_SendMeter;
+            FirmwareFinishedUpdate += (s, e) => _FirmwareUpdateTurn.Set();
         }
         #endregion
         #region Disposal
@@ -259,8 +262,6 @@ namespace DeviceManagers.Kanab
                     // so SendCommand returns Success at once for these.
                     case EPayloadType.FirmwareUpdate:
                         //Kick off thread for file transfer.
-                        _CancelFirmwareUpdate = false;
-                        _InFirmwareUpdate = true;
                         ThreadPool.QueueUserWorkItem(HandleFirmwareUpdate, command);
                         break;
                     case EPayloadType.Meter:
@@ -362,7 +363,7 @@ namespace DeviceManagers.Kanab
             else
             {
                 DeviceChanged?.Invoke(sender, e);
-                if (e.Arrival == false)
+                if (e.Arrival == false && e.Device.DevicePath == _ConnectedDev?.DevicePath)
                 {
                     DisconnectFromDevice(EDisconnectReason.DeviceRemoved);
                 }
@@ -438,6 +439,11 @@ namespace DeviceManagers.Kanab
                 if (_CancelSetSystemFile == true)
                 {
                     break;
+                }
+                // What 006 marks read-only (the device's serial number and version) is not sent.
+                if (CommandMap.ReadOnlyProps.Contains(item))
+                {
+                    continue;
                 }
                 object val = kernel.GetValue(item.Item1, item.Item2);
                 if (val != null)
@@ -634,6 +640,11 @@ namespace DeviceManagers.Kanab
 
         private void HandleFirmwareUpdate(object command)
         {
+            // Updates run one after another on the one stream: this one starts when the last has
+            // ended.
+            _FirmwareUpdateTurn.WaitOne();
+            _CancelFirmwareUpdate = false;
+            _InFirmwareUpdate = true;
             EErrorCode error = EErrorCode.Success;
             CFirmwareUpdateCmd cFirmwareUpdateCmd = command as CFirmwareUpdateCmd;
             switch ((EDataType)cFirmwareUpdateCmd.Type)
@@ -870,7 +881,8 @@ namespace DeviceManagers.Kanab
             {
                 // Progress from the device's own percentage is mapped onto the second half of the
                 // step range. For example, with 200 max steps the midpoint is 100; 30% gives 100 +
-                // 30 = 130, less 1, so 129 steps or 64.5%.
+                // 30 = 130, less 1, so 129 steps or 64.5%. It is reported under the transfer's
+                // reason (FirmwareUpdate), so one progress runs from the transfer to 100.
                 decimal indexPointInFirmwareUpdate = _FirmwareUpdateMaxSteps / 2;    //This is where we switched to firmware's status for progress' sake.
                 decimal extra = percentComplete / 100.0m * indexPointInFirmwareUpdate;
 
@@ -882,7 +894,7 @@ namespace DeviceManagers.Kanab
                                                                 _FirmwareUpdateStep,
                                                                 _FirmwareUpdateMaxSteps,
                                                                 _FirmwareUpdateStep / _FirmwareUpdateMaxSteps * 100,
-                                                                cmd.PayloadType, false);
+                                                                EPayloadType.FirmwareUpdate, false);
                 Progress?.Invoke(this, args);
                 _Logger.LogIt(ELogLevels.Debug, $"{string.Format("{0}", args)}");
                 // Only a 100% report ends the update and raises FirmwareFinishedUpdate; earlier
@@ -894,7 +906,7 @@ namespace DeviceManagers.Kanab
                                                 _FirmwareUpdateStep,
                                                 _FirmwareUpdateMaxSteps,
                                                 100,
-                                                cmd.PayloadType, false);
+                                                EPayloadType.FirmwareUpdate, false);
                     Progress?.Invoke(this, args);
                     _InFirmwareUpdate = false;
 
@@ -912,7 +924,7 @@ namespace DeviceManagers.Kanab
                                                             ++_FirmwareUpdateStep,
                                                             _FirmwareUpdateMaxSteps,
                                                             _FirmwareUpdateStep / _FirmwareUpdateMaxSteps * 100,
-                                                            cmd.PayloadType, false));
+                                                            EPayloadType.FirmwareUpdate, false));
                 FirmwareFinishedUpdate?.Invoke(this, new FirmwareUpdateEventArgs(error));
             }
             return error;

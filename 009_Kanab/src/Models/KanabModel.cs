@@ -29,7 +29,8 @@ namespace Kanab.Models
 
         public static void ExecuteRebootSequence()
         {
-            BusinessManager.Manager.SendCommand(new CSystemResetCmd());
+            // The USB expander's reset reboots the accessory; its answer disconnects as DeviceRebooted.
+            BusinessManager.Manager.SendCommand(new CSystemResetCmd { LocationID = new CLocationID(new CKanab().KUSBExpanderDeviceProps.LocationID) });
         }
 
         public static void ExecuteFactoryDefaultSequence()

@@ -18,23 +18,27 @@ namespace CommonUI.BussinessLogic.FlowView
         private CanvasVM CanvasVM { get { return _canvasVM; } }
 
         /// <summary>
-        /// Only sends release commands for gating groups; other items are ignored. Nothing is
-        /// removed here, since removal happens in AssetDeallocatedHandler. Returns true without
-        /// waiting for a reply.
+        /// Sends release commands for gating groups and channels and delete commands for groups.
+        /// Nothing is removed here, since removal happens in AssetDeallocatedHandler. Returns true
+        /// without waiting for a reply.
         /// </summary>
         public bool Deallocate(List<IFVLazyObject> items)
         {
             foreach (var item in items)
             {
-                if (item is FVLazyGatingGroupVM group)
+                if (item is FVLazyGatingGroupVM || item is FVLazyChannelVM)
                 {
                     var cmd = new CDeallocateAssetCmd
                     {
-                        AssetRoomLocationID = group.Model.RoomLocationID,
+                        AssetRoomLocationID = item.Model.RoomLocationID,
                         RoomLocationID = _canvasVM.ActiveConfig.RoomLocationID,
                     };
                     
                     BusinessManager.Manager.SendCommand(cmd);
+                }
+                else if (item is FVLazyGroupVM)
+                {
+                    BusinessManager.Manager.SendCommand(new CDeleteGroupCmd { GroupRoomLocationID = item.Model.RoomLocationID, RoomLocationID = _canvasVM.ActiveConfig.RoomLocationID });
                 }
             }
 
@@ -60,9 +64,10 @@ namespace CommonUI.BussinessLogic.FlowView
                     }
 
                     group.GatingGroupMemberMicChangedEvt -= _canvasVM.GatingGroupManager.GatingGroupMemberMicChangedHandler;
-
-                    _canvasVM.Model.Nodes.Remove(item);
                 }
+
+                _canvasVM.Model.Nodes.Remove(item);
+                _canvasVM.RefreshLines();
             });
 
             return true;

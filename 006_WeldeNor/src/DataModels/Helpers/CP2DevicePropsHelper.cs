@@ -8,9 +8,9 @@ namespace DataModels.Helpers
     public static class CP2DevicePropsHelper
     {
         /// <summary>
-        /// Each resource is yielded as its name paired with the data type its group maps to.
+        /// Each resource is yielded as its name, the data type its group maps to and its location.
         /// </summary>
-        public static IEnumerable<(string name, EDataType type)> GetAllocatableResources(CCP2DeviceProps deviceProps)
+        public static IEnumerable<(string name, EDataType type, CLocationID location)> GetAllocatableResources(CCP2DeviceProps deviceProps)
         {
             // A null argument gives an empty sequence, and no exception is thrown when the method
             // is called, because the body runs lazily on enumeration.
@@ -29,49 +29,49 @@ namespace DataModels.Helpers
                     {
                         // Names are passed through as stored, so null or duplicate names reach the
                         // caller unchanged.
-                        yield return (microphone.Name, EDataType.Microphone);
+                        yield return (microphone.Name, EDataType.Microphone, microphone.LocationID);
                     }
                 }
                 else if(prop.Name=="Outputs" && prop.GetValue(deviceProps) is COutput[] Outts)
                 {
                     foreach (var output in Outts)
                     {
-                        yield return (output.Name, EDataType.Output);
+                        yield return (output.Name, EDataType.Output, output.LocationID);
                     };
                 }
                 else if(prop.Name=="StandardMicrophones" && prop.GetValue(deviceProps) is CStandardMicrophone[] standardMics)
                 {
                     foreach (var standardMic in standardMics)
                     {
-                        yield return (standardMic.Name, EDataType.StandardMicrophone);
+                        yield return (standardMic.Name, EDataType.StandardMicrophone, standardMic.LocationID);
                     }
                 }
                 else if(prop.Name=="ProcBlocks" && prop.GetValue(deviceProps) is CProcBlock[] procBlocks)
                 {
                     foreach (var procBlock in procBlocks)
                     {
-                        yield return (procBlock.Name, EDataType.ProcBlock);
+                        yield return (procBlock.Name, EDataType.ProcBlock, procBlock.LocationID);
                     }
                 }
                 else if(prop.Name=="Faders" && prop.GetValue(deviceProps) is CFader[] faders)
                 {
                     foreach (var fader in faders)
                     {
-                        yield return (fader.Name, EDataType.Fader);
+                        yield return (fader.Name, EDataType.Fader, fader.LocationID);
                     }
                 }
                 else if(prop.Name=="UsbTransmits" && prop.GetValue(deviceProps) is CUsbTransmit[] usbTransmits)
                 {
                     foreach (var usbTransmit in usbTransmits)
                     {
-                        yield return (usbTransmit.Name, EDataType.UsbTransmit);
+                        yield return (usbTransmit.Name, EDataType.UsbTransmit, usbTransmit.LocationID);
                     }
                 }
                 else if(prop.Name=="UsbReceives" && prop.GetValue(deviceProps) is CUsbReceive[] usbReceives)
                 {
                     foreach (var usbReceive in usbReceives)
                     {
-                        yield return (usbReceive.Name, EDataType.UsbReceive);
+                        yield return (usbReceive.Name, EDataType.UsbReceive, usbReceive.LocationID);
                     }
                 }
                 else if(prop.Name=="VoipProps" && prop.GetValue(deviceProps) is CVoipProps voipProps)
@@ -82,7 +82,7 @@ namespace DataModels.Helpers
                     {
                         foreach (var voipTransmit in voipTransmits)
                         {
-                            yield return (voipTransmit.Name, EDataType.VoipTransmit);
+                            yield return (voipTransmit.Name, EDataType.VoipTransmit, voipTransmit.LocationID);
                         }
                     }
                     
@@ -90,7 +90,7 @@ namespace DataModels.Helpers
                     {
                         foreach (var voipReceive in voipReceives)
                         {
-                            yield return (voipReceive.Name, EDataType.VoipReceive);
+                            yield return (voipReceive.Name, EDataType.VoipReceive, voipReceive.LocationID);
                         }
                     }
                 }
@@ -100,12 +100,12 @@ namespace DataModels.Helpers
                     // each yields at most one entry.
                     if(telcoProps.TelcoTransmit is CTelcoTransmit telcoTransmit)
                     {
-                        yield return (telcoTransmit.Name, EDataType.TelcoTransmit);
+                        yield return (telcoTransmit.Name, EDataType.TelcoTransmit, telcoTransmit.LocationID);
                     }
                     
                     if(telcoProps.TelcoReceive is CTelcoReceive telcoReceive)
                     {
-                        yield return (telcoReceive.Name, EDataType.TelcoReceive);
+                        yield return (telcoReceive.Name, EDataType.TelcoReceive, telcoReceive.LocationID);
                     }
                 }
             }

@@ -1,0 +1,109 @@
+using System;
+using System.IO;
+using System.Linq;
+using BusinessModels;
+using Common.Enumerations;
+using DataModels.Interfaces;
+using WeldeNor;
+using Xunit;
+
+namespace Aurora.Tests
+{
+    /// <summary>
+    /// The flow view's jobs as its managers send them through BusinessManager.Manager, on a new
+    /// CP2 project with one device: allocation from the resource bar, a route, a move, a delete.
+    /// </summary>
+    [Collection("KanabStandIn")]
+    public class FlowViewTests : IDisposable
+    {
+        readonly string _Dir = Directory.CreateTempSubdirectory("fv-").FullName;
+        readonly BusinessManager _Manager = BusinessManager.Manager;
+        readonly CConfig _Config;
+
+        public FlowViewTests()
+        {
+            _Manager.CreateNewProject(EDeviceTypes.CP2, new CVersion { Major = 1, Minor = 2, Revision = 3, Build = 4 });
+            _Manager.SendCommand(new CAddDeviceCmd { Type = (uint)Constants.EDevice.DT_TIMP_128D, Name = "CP2" });
+            _Config = _Manager.KrnlManager.GetAllConfig().First();
+        }
+
+        public void Dispose()
+        {
+            BusinessManager.Manager.Dispose();
+            Directory.Delete(_Dir, true);
+        }
+
+        // The resource bar's first resource of the type, and what AllocationManager.Drop sends for
+        // a resource dropped at (x, y).
+        IAllocatableResource Resource(Constants.EDataType type) => _Manager.KrnlManager.GetAllocatableResourcesAvailiable().First(r => r.DataType == type);
+
+        EErrorCode Allocate(IAllocatableResource resource, decimal x, decimal y) =>
+            _Manager.SendCommand(new CAllocateAssetCmd { Name = resource.HardwareAddressString, AssetLocationID = resource.LocationID, AssetStackLocationID = resource.StackLocationID, RoomLocationID = _Config.RoomLocationID, FVDimensions = new[] { new CFVDimension { X = x, Y = y } } });
+
+        [Fact]
+        public void AChannelAndAGatingGroupDroppedFromTheResourceBarAreInTheRoomWhereTheyFell()
+        {
+            Assert.Equal(EErrorCode.Success, Allocate(Resource(Constants.EDataType.Output), 100, 200));
+            Assert.Equal(EErrorCode.Success, Allocate(Resource(Constants.EDataType.EDataTypeGatingGroup), 300, 40));
+
+            Assert.Equal(200m, Assert.Single(_Config.Outputs).FVDimensions[0].Y);
+            Assert.Equal(300m, Assert.Single(_Config.GatingGroups).FVDimensions[0].X);
+            // The bar lists each resource once by name, and "Hide allocated" leaves out these two.
+            var resources = _Manager.KrnlManager.GetAllocatableResourcesAvailiable();
+            Assert.Equal(resources.Count, resources.Select(r => r.HardwareAddressString).Distinct().Count());
+            Assert.Equal(2, resources.Count(r => r.IsAllocated));
+        }
+
+        [Fact]
+        public void AGroupDroppedFromTheResourceBarIsInTheRoom()
+        {
+            Assert.Equal(EErrorCode.Success, _Manager.SendCommand(new CAddGroupCmd { Name = "Group", RoomLocationID = _Config.RoomLocationID, Type = (uint)Constants.EDataType.DT_Asset_Group, FVDimensions = new[] { new CFVDimension { X = 5, Y = 6 } } }));
+
+            Assert.Equal(6m, Assert.Single(_Config.Groups).FVDimensions[0].Y);
+        }
+
+        [Fact]
+        public void ARouteIsStoredAsALineAndACrosspoint()
+        {
+            Allocate(Resource(Constants.EDataType.UsbReceive), 0, 0);
+            Allocate(Resource(Constants.EDataType.Output), 400, 0);
+            CLocationID from = _Config.TUsbReceives[0].RoomLocationID, to = _Config.Outputs[0].RoomLocationID;
+
+            _Manager.SendCommand(new CMatrixCmd { Crosspoint = new CCrosspoint { InputRoomLocationID = from, OutputRoomLocationID = to, CrosspointType = 1 } });
+            Assert.Equal(EErrorCode.Success, _Manager.SendCommand(new CAllocateFVLineCmd { FVLine = new CFVLine { LeftRoomLocationID = from, RightRoomLocationID = to } }));
+
+            Assert.Equal(to, Assert.Single(_Config.FVLines).RightRoomLocationID);
+            Assert.Equal(from, Assert.Single(_Config.Crosspoints).InputRoomLocationID);
+        }
+
+        [Fact]
+        public void AMovedNodeKeepsItsPlaceAfterSaveAndOpen()
+        {
+            Allocate(Resource(Constants.EDataType.Output), 100, 200);
+            Allocate(Resource(Constants.EDataType.EDataTypeGatingGroup), 300, 40);
+            string path = Path.Combine(_Dir, "moved.PCCP2X");
+
+            foreach (CLocationID node in new[] { _Config.Outputs[0].RoomLocationID, _Config.GatingGroups[0].RoomLocationID })
+            {
+                Assert.Equal(EErrorCode.Success, _Manager.SendCommand(new CMoveAssetCmd { AssetRoomLocationID = node, OldRoomLocationID = _Config.RoomLocationID, NewRoomLocationID = _Config.RoomLocationID, FVDimensions = new[] { new CFVDimension { X = 7, Y = 8 } } }));
+            }
+            _Manager.SaveProject(path, new CVersion { Major = 1, Minor = 2, Revision = 3, Build = 4 });
+            _Manager.CloseProject();
+            _Manager.OpenProject(path, EDeviceTypes.CP2);
+
+            CConfig opened = _Manager.KrnlManager.GetAllConfig().First();
+            Assert.Equal(8m, opened.Outputs[0].FVDimensions[0].Y);
+            Assert.Equal(7m, opened.GatingGroups[0].FVDimensions[0].X);
+        }
+
+        [Fact]
+        public void DeleteRemovesTheNodeFromTheRoom()
+        {
+            Allocate(Resource(Constants.EDataType.Output), 100, 200);
+
+            Assert.Equal(EErrorCode.Success, _Manager.SendCommand(new CDeallocateAssetCmd { AssetRoomLocationID = _Config.Outputs[0].RoomLocationID, RoomLocationID = _Config.RoomLocationID }));
+
+            Assert.Empty(_Config.Outputs);
+        }
+    }
+}

@@ -1,0 +1,60 @@
+using System;
+using System.IO;
+using System.Linq;
+using BusinessModels;
+using Common.Enumerations;
+using WeldeNor;
+using Xunit;
+
+namespace Aurora.Tests
+{
+    /// <summary>
+    /// The CP2 provider's jobs below the window, through BusinessManager.Manager as 005 calls it.
+    /// </summary>
+    [Collection("KanabStandIn")]
+    public class ProvidersTests : IDisposable
+    {
+        static readonly CVersion Version = new CVersion { Major = 1, Minor = 2, Revision = 3, Build = 4 };
+
+        readonly string _Dir = Directory.CreateTempSubdirectory("providers-").FullName;
+
+        public void Dispose()
+        {
+            BusinessManager.Manager.Dispose();
+            Directory.Delete(_Dir, true);
+        }
+
+        [Fact]
+        public void AMacroAddedInTheMacroListIsStoredAndDeletedAgain()
+        {
+            var manager = BusinessManager.Manager;
+            manager.CreateNewProject(EDeviceTypes.CP2, Version);
+            CSubroom subroom = manager.KrnlManager.GetFirstSubroom();
+
+            // The commands CmdEditorVM sends for Add and Delete.
+            Assert.Equal(EErrorCode.Success, manager.SendCommand(new CAddMacroCmd { Macro = new CMacro { Name = "Start" }, RoomLocationID = new CLocationID(subroom.RoomLocationID) }));
+            CMacro macro = Assert.Single(subroom.Macros);
+            Assert.Equal("Start", macro.Name);
+
+            Assert.Equal(EErrorCode.Success, manager.SendCommand(new CDeleteMacroCmd { RoomLocationID = new CLocationID(subroom.RoomLocationID), MacroRoomLocationID = new CLocationID(macro.RoomLocationID) }));
+            Assert.Empty(subroom.Macros);
+        }
+
+        [Fact]
+        public void ANewCP2ProjectHoldsNoDeviceAndASavedOneOpensWithItsDevices()
+        {
+            // CP2Provider.EnterProvider shows the creation dialog only for a project without devices.
+            var manager = BusinessManager.Manager;
+            string path = Path.Combine(_Dir, "project.PCCP2X");
+            manager.CreateNewProject(EDeviceTypes.CP2, Version);
+            Assert.Empty(manager.KrnlManager.CP2DeviceProps);
+
+            manager.SendCommandSynchronous(new CAddDeviceCmd { Type = (uint)Constants.EDevice.Timp128VTD, Name = "C128VTD_1" });
+            manager.SaveProject(path, Version);
+            manager.CloseProject();
+
+            Assert.Equal(EErrorCode.Success, manager.OpenProject(path, EDeviceTypes.CP2));
+            Assert.Equal("C128VTD_1", Assert.Single(manager.KrnlManager.CP2DeviceProps).Name);
+        }
+    }
+}
