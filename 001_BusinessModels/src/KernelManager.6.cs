@@ -74,7 +74,7 @@ namespace BusinessModels
             switch (dev)
             {
                 case EDataType.BluetoothProp:
-                    while (_CurrentProject.Kernel.DeviceProperties.BluetoothDevProps.Any(x => x.ObjectIndex == index))
+                    while (_CurrentProject.Kernel.DeviceProperties.TBluetoothDeviceProps.Any(x => x.ObjectIndex == index))
                         ++index;
                     break;
 

@@ -1004,6 +1004,7 @@ namespace Aurora
 
 			SettingsVM.GeneralSettingsVM.HistoryRecordingToggledEvent -= GeneralSettingsVM_HistoryRecordingToggledEvent;
             SettingsVM.Dispose();
+			historyManager?.Dispose();
 
 			ConnectionModel.IncomingDeviceEvent -= ConnectionModel_IncomingDeviceEvent;
 			ConnectionModel.PropertyChanged -= ConnectionModel_PropertyChanged;

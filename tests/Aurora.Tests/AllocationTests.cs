@@ -1,30 +1,105 @@
 using System;
+using System.IO;
 using System.Linq;
 using BusinessModels;
 using Common.Enumerations;
 using WeldeNor;
 using Xunit;
-using Xunit.Abstractions;
+using static WeldeNor.Constants;
 
 namespace Aurora.Tests
 {
+    /// <summary>
+    /// The CP2 project-creation dialog's jobs (add, morph and remove devices and P-links) and the
+    /// project checklist, through BusinessManager.Manager as the dialog's and checklist's models
+    /// send them, in a new CP2 project.
+    /// </summary>
     [Collection("KanabStandIn")]
     public class AllocationTests : IDisposable
     {
-        readonly ITestOutputHelper _o;
-        public AllocationTests(ITestOutputHelper o) { _o = o; }
+        readonly BusinessManager _Manager = BusinessManager.Manager;
+
+        public AllocationTests()
+        {
+            _Manager.CreateNewProject(EDeviceTypes.CP2, new CVersion { Major = 1, Minor = 2, Revision = 3, Build = 4 });
+        }
+
         public void Dispose() => BusinessManager.Manager.Dispose();
 
-        [Fact]
-        public void Explore()
+        CCP2DeviceProps[] Devices => _Manager.KrnlManager.GetAllTimpDeviceProps().ToArray();
+
+        IPlinkDeviceProps[] PLinks => _Manager.KrnlManager.GetAllPlinkDeviceProps().ToArray();
+
+        CCP2DeviceProps Add(EDevice type, string name)
         {
-            var m = BusinessManager.Manager;
-            m.CreateNewProject(EDeviceTypes.CP2, new CVersion { Major = 1, Minor = 2, Revision = 3, Build = 4 });
-            m.KrnlManager.DevicesChangedEventHandler += (s, a) => _o.WriteLine($"EV {a.ChangeType} {a.DeviceLevel} {a.DeviceLocation} p={a.ParentDeviceLocation}");
-            _o.WriteLine("add " + m.SendCommand(new CAddDeviceCmd { Type = (uint)Constants.EDevice.Timp128VTD, Name = "a" }));
-            _o.WriteLine("add " + m.SendCommand(new CAddDeviceCmd { Type = (uint)Constants.EDevice.Timp128, Name = "b" }));
-            foreach (var d in m.KrnlManager.GetAllTimpDeviceProps()) _o.WriteLine($"dev {d.GetType().Name} {d.Name} {d.ObjectID} L={d.LocationID}");
-            _o.WriteLine("types " + string.Join(",", Enum.GetValues(typeof(Constants.EDevice)).Cast<object>().Select(x => x.ToString())));
+            Assert.Equal(EErrorCode.Success, _Manager.SendCommand(new CAddDeviceCmd { Type = (uint)type, Name = name }));
+            return Devices.Single(x => x.Name == name);
+        }
+
+        void AddPLink(CCP2DeviceProps parent, EDataType type, string name) =>
+            Assert.Equal(EErrorCode.Success, _Manager.SendCommand(new CAddSubDeviceCmd { Type = (uint)type, Name = name, ParentLocationID = parent.LocationID }));
+
+        [Fact]
+        public void AddedDeviceStandsInTheModel()
+        {
+            Assert.IsType<CTimp128VTDDeviceProps>(Add(EDevice.Timp128VTD, "a"));
+        }
+
+        [Fact]
+        public void MorphedDeviceTakesTheNewTypeAndKeepsItsName()
+        {
+            CCP2DeviceProps device = Add(EDevice.Timp128, "a");
+
+            Assert.Equal(EErrorCode.Success, _Manager.SendCommand(new CMorphDeviceCmd { LocationID = device.LocationID, Type = (uint)EDevice.Timp48T }));
+
+            Assert.Equal("a", Assert.IsType<CTimp48TDeviceProps>(Assert.Single(Devices)).Name);
+        }
+
+        [Fact]
+        public void RemovedDeviceGoesWithItsPLinks()
+        {
+            CCP2DeviceProps device = Add(EDevice.Timp128, "a");
+            Add(EDevice.Timp128, "b");
+            AddPLink(device, EDataType.D20DeviceProp, "d20");
+
+            Assert.Equal(EErrorCode.Success, _Manager.SendCommand(new CRemoveDeviceCmd { LocationID = device.LocationID }));
+
+            Assert.Equal("b", Assert.Single(Devices).Name);
+            Assert.Empty(PLinks);
+        }
+
+        [Fact]
+        public void RemovingAPLinkKeepsItsParentAndTheOtherPLinks()
+        {
+            CCP2DeviceProps device = Add(EDevice.Timp128VTD, "a");
+            AddPLink(device, EDataType.D20DeviceProp, "d20");
+            AddPLink(device, EDataType.BluetoothProp, "bt");
+
+            Assert.Equal(EErrorCode.Success, _Manager.SendCommand(new CRemoveSubDeviceCmd { LocationID = PLinks.Single(x => x.Name == "d20").LocationID }));
+
+            Assert.Single(Devices);
+            Assert.Equal("bt", Assert.Single(PLinks).Name);
+        }
+
+        [Fact]
+        public void CheckListItemStateIsInTheProjectAfterSaveAndOpen()
+        {
+            string dir = Directory.CreateTempSubdirectory("h18-").FullName;
+            string path = Path.Combine(dir, "project.PCCP2X");
+            object sender = null;
+            _Manager.KrnlManager.CheckListChangedEvent += (s, e) => sender = s;
+            var item = new CCheckListItem { ItemID = "1.1", Name = "Add the devices" };
+            var root = new CCheckListItem { ItemID = "1", Name = "Devices", CheckListItem = new[] { item } };
+
+            _Manager.SendCommand(new CSetValueObjectCmd { ObjectData = new CCheckList { Version = "1.0", CheckListItem = new[] { root } } });
+            Assert.Equal(EErrorCode.Success, _Manager.SendCommand(new CSetValueObjectCmd { ObjectData = new CCheckListItem { ItemID = "1.1", ItemState = 1 } }));
+            Assert.IsType<CCheckList>(sender);
+            _Manager.SaveProject(path, new CVersion { Major = 1, Minor = 2, Revision = 3, Build = 4 });
+            _Manager.CloseProject();
+
+            Assert.Equal(EErrorCode.Success, _Manager.OpenProject(path, EDeviceTypes.CP2));
+            Assert.Equal(1, _Manager.KrnlManager.GetProjectChecklist().CheckListItem[0].CheckListItem[0].ItemState);
+            Directory.Delete(dir, true);
         }
     }
 }

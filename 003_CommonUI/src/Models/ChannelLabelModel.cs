@@ -42,7 +42,13 @@ namespace CommonUI.Models
             }
             set
             {
-                // Sent as every other edit is, so the device is told and undo records it.
+                // Sent as every other edit is, so the device is told and undo records it. A group
+                // is no object a set-value command reaches, so its name is written directly.
+                if (Channel is CGroup)
+                {
+                    Channel.Name = value;
+                    return;
+                }
                 BusinessManager.Manager.SendCommand(CommandHelpers.PropertyToSetValueCommand(string.Empty, Channel.LocationID, CChannelBase.NamePropertyID, value));
             }
         }

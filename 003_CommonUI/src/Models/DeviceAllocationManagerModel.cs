@@ -420,7 +420,8 @@ namespace CommonUI.Models
 
             // A morph rebuilds the model from the kernel's current props. The new model goes to
             // the end of the list. If no usable props are found after the delete, the device stays
-            // removed and false is returned.
+            // removed and false is returned. The kernel reports the new device (AddDevice) and the
+            // old one's removal before this event, so the list has already followed by then.
             if(DeleteDevice(deviceLocation))
             {
                 if(AppendDevice(deviceLocation))

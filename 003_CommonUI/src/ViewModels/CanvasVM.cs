@@ -556,6 +556,8 @@ namespace CommonUI.ViewModels
         /// </summary>
         internal void Route(IFVLazyObject source, IFVLazyObject destination)
         {
+            // A node that is no channel (a gating group) has no crosspoint, and its lookup would throw.
+            if (source.Model.RefNode is not IChannel || destination.Model.RefNode is not IChannel) return;
             var crosspointManager = new CrosspointManagerModel(ActiveConfig);
             var crosspoint = new CrosspointModel(crosspointManager);
             crosspoint.SetDataModelObject(new CCrosspoint { InputRoomLocationID = source.Model.RoomLocationID, OutputRoomLocationID = destination.Model.RoomLocationID, CrosspointType = (short)ECrosspointType.None },
