@@ -306,6 +306,7 @@ namespace BusinessModels
 		/// <summary>
 		/// Moves an allocated asset from the room at OldRoomLocationID to the room at
 		/// NewRoomLocationID, keeping its values; new flow view dimensions are taken over when given.
+		/// Within one room the asset stays the same object and only takes the dimensions.
 		/// </summary>
 		private EErrorCode HandleMoveAsset( ICmd cmd )
 		{
@@ -318,7 +319,7 @@ namespace BusinessModels
 
 				if ( _lAsset != null )
 				{
-					CBaseObject _lMoved = (CBaseObject)Activator.CreateInstance( _lAsset.GetType(), new object[] { _lAsset } );
+					CBaseObject _lMoved = _lCmd.OldRoomLocationID.Equals( _lCmd.NewRoomLocationID ) ? _lAsset : (CBaseObject)Activator.CreateInstance( _lAsset.GetType(), new object[] { _lAsset } );
 					if ( ( _lCmd.FVDimensions != null ) && ( _lMoved is IChannel _lChannel ) )
 					{
 						_lChannel.FVDimensions = _lCmd.FVDimensions;
@@ -330,7 +331,7 @@ namespace BusinessModels
 
 					foreach ( CPhysicalRoom _lPhysicalRoom in _CurrentProject.Kernel.PhysicalRooms )
 					{
-						if ( ( _lPhysicalRoom.GetRoomObject( _lCmd.AssetRoomLocationID ) != null ) &&
+						if ( ( _lMoved != _lAsset ) && ( _lPhysicalRoom.GetRoomObject( _lCmd.AssetRoomLocationID ) != null ) &&
 								!_lPhysicalRoom.RemoveRoomObject( _lCmd.OldRoomLocationID, _lCmd.AssetRoomLocationID ) )
 						{
 							_lRetVal = EErrorCode.EErrorCode_DeallocationFailed;
@@ -338,7 +339,7 @@ namespace BusinessModels
 						}
 					}
 
-					if ( _lRetVal == EErrorCode.EErrorCode_Ok )
+					if ( ( _lRetVal == EErrorCode.EErrorCode_Ok ) && ( _lMoved != _lAsset ) )
 					{
 						_lRetVal = EErrorCode.EErrorCode_RoomLocationIDInvalid;
 						foreach ( CPhysicalRoom _lPhysicalRoom in _CurrentProject.Kernel.PhysicalRooms )
@@ -530,7 +531,8 @@ namespace BusinessModels
 
 		/// <summary>
 		/// Gives the channels allocated from the morphed device the new device type: in each such
-		/// channel's location the device node takes the command's type.
+		/// channel's location the device node (the first, which holds the EDevice type) takes the
+		/// command's type.
 		/// </summary>
 		private EErrorCode UpdateAllocatedChannelsWithNewDeviceType( CMorphDeviceCmd cmd )
 		{
@@ -546,7 +548,7 @@ namespace BusinessModels
 					if ( ( _lNodes.Length > _lDeviceNodes.Length ) &&
 							_lDeviceNodes.Select( ( node, index ) => node.Equals( _lNodes[ index ] ) ).All( x => x ) )
 					{
-						_lNodes[ _lDeviceNodes.Length - 1 ].Type = cmd.Type;
+						_lNodes[ 0 ].Type = cmd.Type;
 					}
 				}
 			}

@@ -391,12 +391,16 @@ namespace BusinessModels
 
 		/// <summary>
 		/// Removes an asset from every room that contains it. The first removal that fails ends the
-		/// loop with DeallocationFailed.
+		/// loop with DeallocationFailed. The crosspoints, flow view lines and group memberships of
+		/// the asset's configuration that name it go with it.
 		/// </summary>
 		private EErrorCode HandleDeallocateAsset( ICmd cmd )
 		{
 			EErrorCode	_lRetVal     = EErrorCode.EErrorCode_Ok;
 			CDeallocateAssetCmd _lCmd    = (CDeallocateAssetCmd)cmd;
+
+			CLocationID _lAssetID      = _lCmd.AssetRoomLocationID;
+			CLocationID _lLocationID   = IsProjectOpen ? ( _CurrentProject.Kernel.GetRoomObject( _lAssetID ) as IChannel )?.LocationID : null;
 
 			if ( IsProjectOpen )
 			{
@@ -415,6 +419,21 @@ namespace BusinessModels
 			else
 			{
 				_lRetVal = EErrorCode.EErrorCode_NoProjectOpen;
+			}
+
+			if ( ( _lRetVal == EErrorCode.EErrorCode_Ok ) && ( _CurrentProject.Kernel.GetRoomObject( _lCmd.RoomLocationID ) is CConfig _lConfig ) )
+			{
+				_lConfig.Crosspoints = _lConfig.Crosspoints.Where( x => !x.InputRoomLocationIDEquals( _lAssetID ) && !x.OutputRoomLocationIDEquals( _lAssetID ) ).ToArray();
+				_lConfig.FVLines     = _lConfig.FVLines.Where( x => !_lAssetID.Equals( x.LeftRoomLocationID ) && !_lAssetID.Equals( x.RightRoomLocationID ) ).ToArray();
+				foreach ( CGroup _lGroup in _lConfig.Groups )
+				{
+					_lGroup.MemberRoomLocationIDs = _lGroup.MemberRoomLocationIDs.Where( x => !_lAssetID.Equals( x ) ).ToArray();
+					_lGroup.MemberLocationIDs     = _lGroup.MemberLocationIDs.Where( x => !x.Equals( _lLocationID ) ).ToArray();
+				}
+				foreach ( CGatingGroup _lGatingGroup in _lConfig.GatingGroups )
+				{
+					_lGatingGroup.MicLocationIDs = _lGatingGroup.MicLocationIDs.Where( x => !_lAssetID.Equals( x ) ).ToArray();
+				}
 			}
 
 			// AssetChangedEvent is raised only on Ok. That includes the case where no room held

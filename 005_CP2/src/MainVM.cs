@@ -67,6 +67,8 @@ namespace CP2
             var vm = new CommonUI.ViewModels.ProjectAllocationVM(new CommonUI.ViewModels.DeviceAllocationVM());
             var dlg = new CommonUI.Views.ProjectCreationDlg { DataContext = vm, Owner = Application.Current.MainWindow };
             dlg.ShowDialog();
+            // Disposed while the project is open: CloseWork below closes its kernel manager.
+            vm.Dispose();
 
             if (vm.LoadVariteyTestData)
             {

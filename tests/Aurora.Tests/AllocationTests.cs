@@ -48,11 +48,16 @@ namespace Aurora.Tests
         [Fact]
         public void MorphedDeviceTakesTheNewTypeAndKeepsItsName()
         {
-            CCP2DeviceProps device = Add(EDevice.Timp128, "a");
+            CCP2DeviceProps device = Add(EDevice.Timp128D, "a");
+            CConfig config = _Manager.KrnlManager.GetAllConfig().First();
+            var mic = _Manager.KrnlManager.GetAllocatableResourcesAvailiable().First(x => x.DataType == EDataType.Microphone);
+            _Manager.SendCommand(new CAllocateAssetCmd { AssetLocationID = mic.LocationID, AssetStackLocationID = mic.StackLocationID, RoomLocationID = config.RoomLocationID });
 
             Assert.Equal(EErrorCode.Success, _Manager.SendCommand(new CMorphDeviceCmd { LocationID = device.LocationID, Type = (uint)EDevice.Timp48T }));
 
             Assert.Equal("a", Assert.IsType<CTimp48TDeviceProps>(Assert.Single(Devices)).Name);
+            // The channel allocated from it stays, retyped to the new device.
+            Assert.Equal((uint)EDevice.Timp48T, Assert.Single(config.Microphones).LocationID.IDNode[0].Type);
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using BusinessModels;
@@ -82,11 +83,14 @@ namespace Aurora.Tests
             Allocate(Resource(Constants.EDataType.Output), 100, 200);
             Allocate(Resource(Constants.EDataType.EDataTypeGatingGroup), 300, 40);
             string path = Path.Combine(_Dir, "moved.PCCP2X");
+            var nodes = new object[] { _Config.Outputs[0], _Config.GatingGroups[0] };
 
             foreach (CLocationID node in new[] { _Config.Outputs[0].RoomLocationID, _Config.GatingGroups[0].RoomLocationID })
             {
                 Assert.Equal(EErrorCode.Success, _Manager.SendCommand(new CMoveAssetCmd { AssetRoomLocationID = node, OldRoomLocationID = _Config.RoomLocationID, NewRoomLocationID = _Config.RoomLocationID, FVDimensions = new[] { new CFVDimension { X = 7, Y = 8 } } }));
             }
+            // The flow view's nodes hold these objects, so a move within the room keeps them.
+            Assert.Equal(nodes, new object[] { _Config.Outputs[0], _Config.GatingGroups[0] }, ReferenceEqualityComparer.Instance);
             _Manager.SaveProject(path, new CVersion { Major = 1, Minor = 2, Revision = 3, Build = 4 });
             _Manager.CloseProject();
             _Manager.OpenProject(path, EDeviceTypes.CP2);
@@ -97,13 +101,27 @@ namespace Aurora.Tests
         }
 
         [Fact]
-        public void DeleteRemovesTheNodeFromTheRoom()
+        public void DeleteRemovesTheNodeAndWhatNamesItFromTheRoom()
         {
+            Allocate(Resource(Constants.EDataType.UsbReceive), 0, 0);
             Allocate(Resource(Constants.EDataType.Output), 100, 200);
+            Allocate(Resource(Constants.EDataType.EDataTypeGatingGroup), 300, 40);
+            _Manager.SendCommand(new CAddGroupCmd { Name = "Group", RoomLocationID = _Config.RoomLocationID });
+            CLocationID from = _Config.TUsbReceives[0].RoomLocationID, to = _Config.Outputs[0].RoomLocationID;
+            _Manager.SendCommand(new CMatrixCmd { Crosspoint = new CCrosspoint { InputRoomLocationID = from, OutputRoomLocationID = to, CrosspointType = 1 } });
+            _Manager.SendCommand(new CAllocateFVLineCmd { FVLine = new CFVLine { LeftRoomLocationID = from, RightRoomLocationID = to } });
+            _Manager.SendCommand(new CAddGroupMembersCmd { GroupRoomLocationID = _Config.Groups[0].RoomLocationID, MemberRoomLocationIDs = new[] { to } });
+            _Config.Groups[0].MemberLocationIDs = new[] { _Config.Outputs[0].LocationID }; // as the dialog's Variety and Kanab's groups hold them
+            _Manager.SendCommand(new CGatingGroupMembershipCmd { AddToList = true, GroupRoomLocationID = _Config.GatingGroups[0].RoomLocationID, MemberRoomLocationID = new[] { to } });
 
-            Assert.Equal(EErrorCode.Success, _Manager.SendCommand(new CDeallocateAssetCmd { AssetRoomLocationID = _Config.Outputs[0].RoomLocationID, RoomLocationID = _Config.RoomLocationID }));
+            Assert.Equal(EErrorCode.Success, _Manager.SendCommand(new CDeallocateAssetCmd { AssetRoomLocationID = to, RoomLocationID = _Config.RoomLocationID }));
 
             Assert.Empty(_Config.Outputs);
+            Assert.Empty(_Config.Crosspoints);
+            Assert.Empty(_Config.FVLines);
+            Assert.Empty(_Config.Groups[0].MemberRoomLocationIDs);
+            Assert.Empty(_Config.Groups[0].MemberLocationIDs);
+            Assert.Empty(_Config.GatingGroups[0].MicLocationIDs);
         }
     }
 }

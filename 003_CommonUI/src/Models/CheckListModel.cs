@@ -389,8 +389,11 @@ namespace CommonUI.Models
         protected override void Dispose(bool disposing)
         {
             // Unhooks before base disposal so the kernel manager no longer holds or calls this
-            // instance.
-            KernelMgr.CheckListChangedEvent -= KernelMgr_CheckListChangedEvent;           
+            // instance. CP2 exits after its project has closed, when there is no kernel manager.
+            if (KernelMgr != null)
+            {
+                KernelMgr.CheckListChangedEvent -= KernelMgr_CheckListChangedEvent;
+            }
             base.Dispose(disposing);
         }
 

@@ -170,7 +170,9 @@ namespace CommonUI.Models
         /// </summary>
         internal void InitCrosspoints()
         {          
-            // Each call appends, so a second call for the same config duplicates every entry.
+            // Each call starts over from the config, so the matrix can be built again.
+            this.CrossPoints.AsParallel().ForAll(x => x.Key.Dispose());
+            this.CrossPoints.Clear();
             foreach (var crosspoint in this.config.Crosspoints)
             {
                 CrosspointModel crosspointModel = new CrosspointModel(this);

@@ -35,10 +35,7 @@ namespace CommonUI.Models
             this.ConfigModel = new ConfigModel(cConfig);
             // Detached again in Dispose.
             this.CrosspointManagerModel.CrosspointChangedEventHandler += CrosspointManagerModel_CrosspointChangedEventHandler;
-            //Init only inputs and ouputs from the current sub-room.
-            this.ChannelsLocation = this.ConfigModel.GetAllocatedChannels()
-                                                    .Select(x => x.LocationID)
-                                                    .ToList();
+            // ChannelsLocation stays null: every channel allocated when InitCrossPoints runs is taken.
         }
 
         /// <summary>
@@ -87,7 +84,7 @@ namespace CommonUI.Models
             this.Crosspoints = new ConcurrentHybridList<CrosspointModel>();
 
             this.Channels = this.ConfigModel.GetAllocatedChannels()
-                                            .Where(x => this.ChannelsLocation.Contains(x.LocationID))
+                                            .Where(x => this.ChannelsLocation == null || this.ChannelsLocation.Contains(x.LocationID))
                                             .ToList();
 
             // Null channels are skipped. CProcBlock and CFader appear as both inputs and outputs.
@@ -103,6 +100,7 @@ namespace CommonUI.Models
 
             // Filled after CreateCrosspoints. Group members are resolved lazily, on first access,
             // so the map is complete before any lookup.
+            this.crosspointHash.Clear();
             this.Crosspoints.AsParallel().ForAll(x => this.crosspointHash.Add(
                                  new Tuple<CLocationID, CLocationID>(x.Key.InputRoomLocationID, x.Key.OutputRoomLocationID),
                                  x.Key));
@@ -287,6 +285,7 @@ namespace CommonUI.Models
         protected override void Dispose(bool disposing)
         {
             this.CrosspointManagerModel.CrosspointChangedEventHandler -= CrosspointManagerModel_CrosspointChangedEventHandler;
+            this.CrosspointManagerModel.Dispose();
 
             base.Dispose(disposing);
         }

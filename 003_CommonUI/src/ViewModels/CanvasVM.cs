@@ -64,6 +64,12 @@ namespace CommonUI.ViewModels
         {
             base.Dispose(disposing);
             UnsubscribeEvent();
+            // Each node's model follows its project object; a stale group node would still reach
+            // this canvas's managers.
+            foreach (IFVLazyObject node in Model.Nodes)
+            {
+                node.Model.Dispose();
+            }
         }
 
         #region Private Methods

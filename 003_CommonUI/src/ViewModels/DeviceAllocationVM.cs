@@ -329,6 +329,7 @@ namespace CommonUI.ViewModels
             }
 
             AllocationManagerModel.PropertyChanged -= AllocationManagerModel_PropertyChanged;
+            AllocationManagerModel.Dispose();
             base.Dispose(disposing);
         }
 

@@ -18,6 +18,7 @@ namespace CommonUI.ViewModels
         }
 
 
+        private CanvasVM _canvasVM;
         private HoverDimmingVM _hoverDimmingVM;
         public HoverDimmingVM HoverDimmingVM
         {
@@ -37,10 +38,12 @@ namespace CommonUI.ViewModels
         public void EnterView()
         {
             CanvasSection = new CanvasUC();
-            CanvasVM canvasVM = new CanvasVM() { HoverDimmingVM = HoverDimmingVM };
-            CanvasSection.DataContext = canvasVM;
+            // The canvas it replaces leaves the kernel's events.
+            _canvasVM?.Dispose();
+            _canvasVM = new CanvasVM() { HoverDimmingVM = HoverDimmingVM };
+            CanvasSection.DataContext = _canvasVM;
             // Start-up loading runs after the canvas view model is set as the canvas DataContext.
-            canvasVM.StartUpManager.Load();
+            _canvasVM.StartUpManager.Load();
 
             ResourcesSection = new ResourceBarUC() { DataContext = new ResourceBarVM() };
             // The meters control gets a plain object as its DataContext.
@@ -57,6 +60,7 @@ namespace CommonUI.ViewModels
 
         protected override void Dispose(bool disposing)
         {
+            _canvasVM?.Dispose();
             base.Dispose(disposing);
         }
     }

@@ -38,6 +38,7 @@ namespace CommonUI.ViewModels
         private System.Windows.Input.ICommand labelSingleClickSelectCommand;
         private System.Windows.Input.ICommand clearAllCrosspointsCommand;
         private System.Windows.Input.ICommand launchMiniMatrixCommand;
+        private bool channelsChanged;
 
         public MatrixVM(CConfig activeConfig = null, IList<CLocationID> channelsLocation = null)
         {
@@ -54,6 +55,10 @@ namespace CommonUI.ViewModels
             }
 
             ViewPortVM = new ViewPortVM(this);
+
+            // Channels and groups allocated or removed later are taken in on the next EnterView.
+            KernelMgr.AssetChangedEvent += KernelMgr_ChannelsChanged;
+            KernelMgr.GroupChangedEvent += KernelMgr_ChannelsChanged;
         }
 
         private BusinessModels.BusinessManager BusinessMgr => BusinessModels.BusinessManager.Manager;
@@ -534,9 +539,11 @@ namespace CommonUI.ViewModels
             var mini = new MiniMatrixDlg();
             // The mini matrix gets the same config and the locations of the channels currently
             // listed, so it shows the filtered set.
-            mini.DataContext = new MiniMatrixVM(MatrixModel.ConfigModel.Config, (this.InputLabels.Concat(this.OutputLabels).Select(x => x.ChannelLabelModel.Channel.LocationID)).ToList());
+            var miniMatrixVM = new MiniMatrixVM(MatrixModel.ConfigModel.Config, (this.InputLabels.Concat(this.OutputLabels).Select(x => x.ChannelLabelModel.Channel.LocationID)).ToList());
+            mini.DataContext = miniMatrixVM;
             mini.Owner = Application.Current.MainWindow;
             mini.ShowDialog();
+            miniMatrixVM.MatrixVM.Dispose();
         }
 
         #region IViewProvider Members
@@ -546,11 +553,18 @@ namespace CommonUI.ViewModels
         /// </summary>
         public void EnterView()
         {
-            // Call this method while entering MatrixDlg to fill the crosspoints.
-            if (this.MatrixEntries == null)
+            // Call this method while entering MatrixDlg to fill the crosspoints, and again after
+            // channels or groups were allocated or removed.
+            if (this.MatrixEntries == null || this.channelsChanged)
             {
+                this.channelsChanged = false;
                 this.InitCrosspoints();
             }
+        }
+
+        private void KernelMgr_ChannelsChanged(object sender, EventArgs e)
+        {
+            this.channelsChanged = true;
         }
 
         public void ExitView()
@@ -838,9 +852,12 @@ namespace CommonUI.ViewModels
         /// <param name="disposing">Called from Dispose method.</param>
         protected override void Dispose(bool disposing)
         {
-            // The selected channel view model is owned here, so it is disposed before the base
-            // cleanup.
+            // The selected channel view model and the matrix model are owned here, so they are
+            // disposed before the base cleanup.
             this.SelectedChannelVM?.Dispose();
+            this.MatrixModel.Dispose();
+            KernelMgr.AssetChangedEvent -= KernelMgr_ChannelsChanged;
+            KernelMgr.GroupChangedEvent -= KernelMgr_ChannelsChanged;
             base.Dispose(disposing);
         }
     }

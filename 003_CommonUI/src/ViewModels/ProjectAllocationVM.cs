@@ -28,7 +28,7 @@ namespace CommonUI.ViewModels
         {
             this.DeviceAllocationVM = deviceAllocationVM;
             // The change subscription is made only for a non-null DeviceAllocationVM, and Dispose
-            // removes it under the same check.
+            // removes it and disposes the DeviceAllocationVM under the same check.
             if(this.DeviceAllocationVM != null)
             {
                 this.DeviceAllocationVM.PropertyChanged += DeviceAllocationVM_PropertyChanged;
@@ -264,6 +264,7 @@ namespace CommonUI.ViewModels
             if (this.DeviceAllocationVM != null)
             {
                 this.DeviceAllocationVM.PropertyChanged -= DeviceAllocationVM_PropertyChanged;
+                this.DeviceAllocationVM.Dispose();
             }
             base.Dispose(disposing);
         }
