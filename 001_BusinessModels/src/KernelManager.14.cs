@@ -532,9 +532,9 @@ namespace BusinessModels
 		/// <summary>
 		/// Gives the channels allocated from the morphed device the new device type: in each such
 		/// channel's location the device node (the first, which holds the EDevice type) takes the
-		/// command's type.
+		/// command's type and the new device's index.
 		/// </summary>
-		private EErrorCode UpdateAllocatedChannelsWithNewDeviceType( CMorphDeviceCmd cmd )
+		private EErrorCode UpdateAllocatedChannelsWithNewDeviceType( CMorphDeviceCmd cmd, uint newIndex )
 		{
 			CIDNode[] _lDeviceNodes = cmd.LocationID.IDNode;
 
@@ -549,6 +549,7 @@ namespace BusinessModels
 							_lDeviceNodes.Select( ( node, index ) => node.Equals( _lNodes[ index ] ) ).All( x => x ) )
 					{
 						_lNodes[ 0 ].Type = cmd.Type;
+						_lNodes[ 0 ].ObjectID = newIndex;
 					}
 				}
 			}

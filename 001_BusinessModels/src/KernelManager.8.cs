@@ -101,6 +101,7 @@ namespace BusinessModels
                 {
                     group.MemberRoomLocationIDs = memberList.ToArray();
                 }
+                group.MemberLocationIDs = group.MemberRoomLocationIDs.Select(x => (this._CurrentProject.Kernel.GetRoomObject(x) as IChannel)?.LocationID).ToArray();
 
                 
             }

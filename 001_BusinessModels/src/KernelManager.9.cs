@@ -587,6 +587,7 @@ namespace BusinessModels
 				}
 
 				_lGroup.MemberRoomLocationIDs = _lUpdatedList.ToArray();
+				_lGroup.MemberLocationIDs     = _lGroup.MemberRoomLocationIDs.Select( x => ( _CurrentProject.Kernel.GetRoomObject( x ) as IChannel )?.LocationID ).ToArray();
 			}
 			else
 			{
@@ -932,11 +933,12 @@ namespace BusinessModels
 
 			if ( _lDevice != null )
 			{
+				uint _lNewIndex     = GetNextIndexForDevice( (WeldeNor.Constants.EDevice)_lCmd.Type );
 				_lRetVal            = HandleAddDeviceCmd( new CAddDeviceCmd { Type = _lCmd.Type, Name = ( (CBaseDeviceProps)_lDevice ).Name } );
 
 				if ( _lRetVal == EErrorCode.EErrorCode_Ok )
 				{
-					_lRetVal        = UpdateAllocatedChannelsWithNewDeviceType( _lCmd );
+					_lRetVal        = UpdateAllocatedChannelsWithNewDeviceType( _lCmd, _lNewIndex );
 				}
 
 				if ( _lRetVal == EErrorCode.EErrorCode_Ok )

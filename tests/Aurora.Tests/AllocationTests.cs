@@ -48,16 +48,18 @@ namespace Aurora.Tests
         [Fact]
         public void MorphedDeviceTakesTheNewTypeAndKeepsItsName()
         {
+            Add(EDevice.Timp48T, "x");
             CCP2DeviceProps device = Add(EDevice.Timp128D, "a");
             CConfig config = _Manager.KrnlManager.GetAllConfig().First();
-            var mic = _Manager.KrnlManager.GetAllocatableResourcesAvailiable().First(x => x.DataType == EDataType.Microphone);
+            var mic = _Manager.KrnlManager.GetAllocatableResourcesAvailiable().First(x => x.DataType == EDataType.Microphone && x.LocationID.IDNode[0].Type == (uint)EDevice.Timp128D);
             _Manager.SendCommand(new CAllocateAssetCmd { AssetLocationID = mic.LocationID, AssetStackLocationID = mic.StackLocationID, RoomLocationID = config.RoomLocationID });
 
             Assert.Equal(EErrorCode.Success, _Manager.SendCommand(new CMorphDeviceCmd { LocationID = device.LocationID, Type = (uint)EDevice.Timp48T }));
 
-            Assert.Equal("a", Assert.IsType<CTimp48TDeviceProps>(Assert.Single(Devices)).Name);
-            // The channel allocated from it stays, retyped to the new device.
-            Assert.Equal((uint)EDevice.Timp48T, Assert.Single(config.Microphones).LocationID.IDNode[0].Type);
+            CCP2DeviceProps morphed = Assert.IsType<CTimp48TDeviceProps>(Devices.Single(x => x.Name == "a"));
+            // The channel allocated from it stays, moved to the new device (not to "x", the other Timp48T).
+            CIDNode node = Assert.Single(config.Microphones).LocationID.IDNode[0];
+            Assert.Equal((morphed.LocationID.IDNode[0].Type, morphed.LocationID.IDNode[0].ObjectID), (node.Type, node.ObjectID));
         }
 
         [Fact]

@@ -64,6 +64,21 @@ namespace Aurora.Tests
         }
 
         [Fact]
+        public void ChannelsDraggedOntoAGroupAreItsMembersByLocation()
+        {
+            Allocate(Resource(Constants.EDataType.UsbReceive), 0, 0);
+            Allocate(Resource(Constants.EDataType.Output), 100, 200);
+            _Manager.SendCommand(new CAddGroupCmd { Name = "Group", RoomLocationID = _Config.RoomLocationID, Type = (uint)Constants.EDataType.DT_Asset_Group });
+            CGroup group = _Config.Groups[0];
+            CLocationID[] members = { _Config.TUsbReceives[0].RoomLocationID, _Config.Outputs[0].RoomLocationID };
+
+            Assert.Equal(EErrorCode.Success, _Manager.SendCommand(new CAddGroupMembersCmd { GroupRoomLocationID = group.RoomLocationID, MemberRoomLocationIDs = members }));
+            Assert.Equal(new[] { _Config.TUsbReceives[0].LocationID, _Config.Outputs[0].LocationID }, group.MemberLocationIDs);
+            Assert.Equal(EErrorCode.Success, _Manager.SendCommand(new CDeleteGroupMembersCmd { GroupRoomLocationID = group.RoomLocationID, MemberRoomLocationIDs = new[] { members[0] } }));
+            Assert.Equal(_Config.Outputs[0].LocationID, Assert.Single(group.MemberLocationIDs));
+        }
+
+        [Fact]
         public void ARouteIsStoredAsALineAndACrosspoint()
         {
             Allocate(Resource(Constants.EDataType.UsbReceive), 0, 0);
@@ -111,7 +126,6 @@ namespace Aurora.Tests
             _Manager.SendCommand(new CMatrixCmd { Crosspoint = new CCrosspoint { InputRoomLocationID = from, OutputRoomLocationID = to, CrosspointType = 1 } });
             _Manager.SendCommand(new CAllocateFVLineCmd { FVLine = new CFVLine { LeftRoomLocationID = from, RightRoomLocationID = to } });
             _Manager.SendCommand(new CAddGroupMembersCmd { GroupRoomLocationID = _Config.Groups[0].RoomLocationID, MemberRoomLocationIDs = new[] { to } });
-            _Config.Groups[0].MemberLocationIDs = new[] { _Config.Outputs[0].LocationID }; // as the dialog's Variety and Kanab's groups hold them
             _Manager.SendCommand(new CGatingGroupMembershipCmd { AddToList = true, GroupRoomLocationID = _Config.GatingGroups[0].RoomLocationID, MemberRoomLocationID = new[] { to } });
 
             Assert.Equal(EErrorCode.Success, _Manager.SendCommand(new CDeallocateAssetCmd { AssetRoomLocationID = to, RoomLocationID = _Config.RoomLocationID }));
