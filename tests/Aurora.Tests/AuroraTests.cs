@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using BusinessModels;
 using Common.Enumerations;
 using WeldeNor;
@@ -8,7 +9,7 @@ using Xunit;
 namespace Aurora.Tests
 {
     /// <summary>
-    /// What 004's and 009's own (WPF, untestable here) code rests on, through the net10.0 parts
+    /// What 004's, 005's and 009's own (WPF, untestable here) code rests on, through the net10.0 parts
     /// the way that code calls them. Shares BusinessManager.Manager with the other business tests.
     /// </summary>
     [Collection("KanabStandIn")]
@@ -42,6 +43,39 @@ namespace Aurora.Tests
 
             Assert.Equal(EErrorCode.Success, manager.OpenProject(path, EDeviceTypes.Timp));
             Assert.Equal(EDeviceTypes.Timp, manager.KrnlManager.CurrentDeviceType);
+        }
+
+        [Fact]
+        public void AMacroAddedInTheMacroListIsStoredAndDeletedAgain()
+        {
+            var manager = BusinessManager.Manager;
+            manager.CreateNewProject(EDeviceTypes.CP2, Version);
+            CSubroom subroom = manager.KrnlManager.GetFirstSubroom();
+
+            // The commands CmdEditorVM sends for Add and Delete.
+            Assert.Equal(EErrorCode.Success, manager.SendCommand(new CAddMacroCmd { Macro = new CMacro { Name = "Start" }, RoomLocationID = new CLocationID(subroom.RoomLocationID) }));
+            CMacro macro = Assert.Single(subroom.Macros);
+            Assert.Equal("Start", macro.Name);
+
+            Assert.Equal(EErrorCode.Success, manager.SendCommand(new CDeleteMacroCmd { RoomLocationID = new CLocationID(subroom.RoomLocationID), MacroRoomLocationID = new CLocationID(macro.RoomLocationID) }));
+            Assert.Empty(subroom.Macros);
+        }
+
+        [Fact]
+        public void ANewCP2ProjectHoldsNoDeviceAndASavedOneOpensWithItsDevices()
+        {
+            // CP2Provider.EnterProvider shows the creation dialog only for a project without devices.
+            var manager = BusinessManager.Manager;
+            string path = Path.Combine(_Dir, "project.PCCP2X");
+            manager.CreateNewProject(EDeviceTypes.CP2, Version);
+            Assert.Empty(manager.KrnlManager.CP2DeviceProps);
+
+            manager.SendCommandSynchronous(new CAddDeviceCmd { Type = (uint)Constants.EDevice.Timp128VTD, Name = "C128VTD_1" });
+            manager.SaveProject(path, Version);
+            manager.CloseProject();
+
+            Assert.Equal(EErrorCode.Success, manager.OpenProject(path, EDeviceTypes.CP2));
+            Assert.Equal("C128VTD_1", Assert.Single(manager.KrnlManager.CP2DeviceProps).Name);
         }
     }
 }

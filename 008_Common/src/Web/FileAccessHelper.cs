@@ -116,7 +116,9 @@ namespace Common.Web
             Logger logger = Logger.Log;
 
             double tickCount = Math.Floor((DateTime.Now - DateTime.MinValue).TotalMilliseconds);
-            string tempFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), tickCount.ToString() + ".c1temp");
+            // Files are copied in parallel, so the name also holds the file's own name: two copies started
+            // in the same millisecond would otherwise share one temporary file and one would fail.
+            string tempFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), tickCount.ToString() + "_" + fileInformation.FileName + ".c1temp");
 
             string localFile = System.IO.Path.Combine(localDirectoryName, fileInformation.FileName);
             logger.LogIt(ELogLevels.Debug, string.Format("[FTPTransfer] Received GET request for {0} ", realWebAddress.ToString()));
