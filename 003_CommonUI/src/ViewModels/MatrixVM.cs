@@ -622,16 +622,9 @@ namespace CommonUI.ViewModels
 
         private void GenerateMatrixEntries()
         {
-            // With no crosspoints MatrixEntries is left as it was; before the first build it stays
-            // null, so the next EnterView builds again.
-            if (!this.MatrixModel.Crosspoints.Any())
-            {
-                return;
-            }
-            else
-            {
-                MatrixEntries = new List<MatrixEntryVM>();
-            }
+            // Rebuilt from scratch; with no crosspoints (no input or no output left) it stays
+            // empty, so no cell of a removed channel remains on screen.
+            MatrixEntries = new List<MatrixEntryVM>();
 
             // One label per unique input name, paired with a crosspoint that carries that input's
             // channel and room location for the filters below; every later filter narrows this
@@ -661,10 +654,10 @@ namespace CommonUI.ViewModels
             }
             else if (ChannelTypesFilter.ShowGroups && !ChannelTypesFilter.ShowGroupMembers)
             {
-                // With groups shown but members hidden, every label whose room location equals one
-                // taken from a group entry is dropped.
-                var inputGroupMembersLocation = inputGroups.Select(x => x.Key.InputRoomLocationID).ToArray();
-                var outputGroupMembersLocation = outputGroups.Select(x => x.Key.OutputRoomLocationID).ToArray();
+                // With groups shown but members hidden, every label whose room location is a
+                // member room location of a group is dropped.
+                var inputGroupMembersLocation = inputGroups.SelectMany(x => ((CGroup)x.Key.InputChannel).MemberRoomLocationIDs).ToArray();
+                var outputGroupMembersLocation = outputGroups.SelectMany(x => ((CGroup)x.Key.OutputChannel).MemberRoomLocationIDs).ToArray();
 
                 inputsCount = inputsCount.Where(x => !inputGroupMembersLocation.Contains(x.Key.InputRoomLocationID)).ToArray();
                 outputsCount = outputsCount.Where(x => !outputGroupMembersLocation.Contains(x.Key.OutputRoomLocationID)).ToArray();
@@ -681,14 +674,14 @@ namespace CommonUI.ViewModels
             {
                 if (ChannelTypesFilter.ShowGroupMembers)
                 {
-                    var inputGroupMembersLocation = inputGroups.Select(x => x.Key.InputRoomLocationID).ToArray();
-                    var outputGroupMembersLocation = outputGroups.Select(x => x.Key.OutputRoomLocationID).ToArray();
+                    var inputGroupMembersLocation = inputGroups.SelectMany(x => ((CGroup)x.Key.InputChannel).MemberRoomLocationIDs).ToArray();
+                    var outputGroupMembersLocation = outputGroups.SelectMany(x => ((CGroup)x.Key.OutputChannel).MemberRoomLocationIDs).ToArray();
 
-                    var newInputItems = inputsCount.Where(x => !inputGroupMembersLocation.Contains(x.Key.InputRoomLocationID)).ToArray();
-                    var newOutputItems = outputsCount.Where(x => !outputGroupMembersLocation.Contains(x.Key.OutputRoomLocationID)).ToArray();
+                    var newInputItems = inputsCount.Where(x => inputGroupMembersLocation.Contains(x.Key.InputRoomLocationID)).ToArray();
+                    var newOutputItems = outputsCount.Where(x => outputGroupMembersLocation.Contains(x.Key.OutputRoomLocationID)).ToArray();
 
-                    // Groups plus every label outside the groups' room locations; without
-                    // individual channels the earlier filtering is replaced rather than narrowed.
+                    // Groups plus their members only; without individual channels the earlier
+                    // filtering is replaced rather than narrowed.
                     inputsCount = inputGroups.Concat(newInputItems).ToArray();
                     outputsCount = outputGroups.Concat(newOutputItems).ToArray();
                 }
@@ -856,8 +849,13 @@ namespace CommonUI.ViewModels
             // disposed before the base cleanup.
             this.SelectedChannelVM?.Dispose();
             this.MatrixModel.Dispose();
-            KernelMgr.AssetChangedEvent -= KernelMgr_ChannelsChanged;
-            KernelMgr.GroupChangedEvent -= KernelMgr_ChannelsChanged;
+
+            // CP2 is disposed after its project has closed, when there is no kernel manager.
+            if (KernelMgr != null)
+            {
+                KernelMgr.AssetChangedEvent -= KernelMgr_ChannelsChanged;
+                KernelMgr.GroupChangedEvent -= KernelMgr_ChannelsChanged;
+            }
             base.Dispose(disposing);
         }
     }
