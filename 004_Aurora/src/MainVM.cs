@@ -722,7 +722,7 @@ namespace Aurora
         /// </summary>
         private void ExecuteOpenLogViewerCommand()
         {
-            CommonUI.Views.LogViewerWindow logViewerWindow = new CommonUI.Views.LogViewerWindow();
+            CommonUI.Views.LogViewerWindow logViewerWindow = new CommonUI.Views.LogViewerWindow { Owner = Application.Current.MainWindow };
             logViewerWindow.Closed += LogViewerWindow_Closed;
             logViewerWindowIsNotOpened = false;
             RaisePropertyChanged(nameof(LogViewerWindowIsNotOpened));

@@ -48,6 +48,22 @@ namespace CommonUI.Models
         }
 
         /// <summary>
+        /// The filter types the selected channel takes, by the names GetAvailableFilterTypes gives,
+        /// each with its FilterType number (the filter-type enums share their numbers).
+        /// </summary>
+        public List<KeyValuePair<string, byte>> AvailableFilterTypes
+        {
+            get
+            {
+                return FilterModelHelper.GetAvailableFilterTypes((IHaveFilters)SelectedChannel)
+                    .Select(name => new KeyValuePair<string, byte>(name, Convert.ToByte(new[] { typeof(EMicFilterType), typeof(EBeamformerFilterType), typeof(EFilterType), typeof(ECTSpeakerFilterType) }
+                        .SelectMany(type => Enum.GetValues(type).Cast<Enum>())
+                        .First(value => value.GetEnumResDescription() == name))))
+                    .ToList();
+            }
+        }
+
+        /// <summary>
         /// Slope and high/low options are available exactly when a crossover is.
         /// </summary>
         public bool IsSlopeAvailable

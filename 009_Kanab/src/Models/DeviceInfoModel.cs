@@ -38,7 +38,7 @@ namespace Kanab.Models
         {
             HardwareInfo.Clear();
             CDeviceProperties properties = BusinessManager.Manager.KrnlManager?.GetKernel()?.DeviceProperties;
-            if (properties != null)
+            if (properties != null && MainModel.IsDeviceConnected)
             {
                 foreach (CKUSBExpanderDeviceProps props in properties.USBExpanderDevProps)
                 {
