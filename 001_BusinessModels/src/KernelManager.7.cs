@@ -96,6 +96,13 @@ namespace BusinessModels
 					obj = value.Timp128SRDeviceProps;
 					value.SetLocationID(ref obj);
 					break;
+				case Constants.EDevice.Timp128SRD:
+					value = new CTimp128SRD();
+					value.Timp128SRDDeviceProps.ObjectID = value.Timp128SRDDeviceProps.ObjectIndex = nextIndexForDevice;
+					value.Timp128SRDDeviceProps.Name = cAddDeviceCmd.Name;
+					obj = value.Timp128SRDDeviceProps;
+					value.SetLocationID(ref obj);
+					break;
 				case Constants.EDevice.DT_TIMP_128T:
 					value = new CTimp128T();
 					value.Timp128TDeviceProps.ObjectID = value.Timp128TDeviceProps.ObjectIndex = nextIndexForDevice;
@@ -158,6 +165,13 @@ namespace BusinessModels
 					value.Timp48VDeviceProps.ObjectID = value.Timp48VDeviceProps.ObjectIndex = nextIndexForDevice;
 					value.Timp48VDeviceProps.Name = cAddDeviceCmd.Name;
 					obj = value.Timp48VDeviceProps;
+					value.SetLocationID(ref obj);
+					break;
+				case Constants.EDevice.Timp48VT:
+					value = new CTimp48VT();
+					value.Timp48VTDeviceProps.ObjectID = value.Timp48VTDeviceProps.ObjectIndex = nextIndexForDevice;
+					value.Timp48VTDeviceProps.Name = cAddDeviceCmd.Name;
+					obj = value.Timp48VTDeviceProps;
 					value.SetLocationID(ref obj);
 					break;
 				case Constants.EDevice.DT_TIMP_48VTD:

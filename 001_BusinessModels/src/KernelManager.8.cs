@@ -102,6 +102,8 @@ namespace BusinessModels
                     group.MemberRoomLocationIDs = memberList.ToArray();
                 }
                 group.MemberLocationIDs = group.MemberRoomLocationIDs.Select(x => (this._CurrentProject.Kernel.GetRoomObject(x) as IChannel)?.LocationID).ToArray();
+                // The group takes its members' data type; the flow view groups channels of one type only.
+                group.Type = (uint)this._CurrentProject.Kernel.GetRoomObject(group.MemberRoomLocationIDs.Last()).DataType;
 
                 
             }

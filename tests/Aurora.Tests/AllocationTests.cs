@@ -39,25 +39,32 @@ namespace Aurora.Tests
         void AddPLink(CCP2DeviceProps parent, EDataType type, string name) =>
             Assert.Equal(EErrorCode.Success, _Manager.SendCommand(new CAddSubDeviceCmd { Type = (uint)type, Name = name, ParentLocationID = parent.LocationID }));
 
-        [Fact]
-        public void AddedDeviceStandsInTheModel()
+        [Theory]
+        [InlineData(EDevice.Timp128VTD, typeof(CTimp128VTDDeviceProps))]
+        [InlineData(EDevice.Timp128SRD, typeof(CTimp128SRDDeviceProps))]
+        [InlineData(EDevice.Timp48VT, typeof(CTimp48VTDeviceProps))]
+        public void AddedDeviceStandsInTheModel(EDevice type, Type props)
         {
-            Assert.IsType<CTimp128VTDDeviceProps>(Add(EDevice.Timp128VTD, "a"));
+            Assert.IsType(props, Add(type, "a"));
         }
 
-        [Fact]
-        public void MorphedDeviceTakesTheNewTypeAndKeepsItsName()
+        [Theory]
+        [InlineData(EDevice.Timp48T, typeof(CTimp48TDeviceProps))]
+        [InlineData(EDevice.Timp128SRD, typeof(CTimp128SRDDeviceProps))]
+        [InlineData(EDevice.Timp48VT, typeof(CTimp48VTDeviceProps))]
+        public void MorphedDeviceTakesTheNewTypeAndKeepsItsName(EDevice type, Type props)
         {
-            Add(EDevice.Timp48T, "x");
+            Add(type, "x");
             CCP2DeviceProps device = Add(EDevice.Timp128D, "a");
             CConfig config = _Manager.KrnlManager.GetAllConfig().First();
             var mic = _Manager.KrnlManager.GetAllocatableResourcesAvailiable().First(x => x.DataType == EDataType.Microphone && x.LocationID.IDNode[0].Type == (uint)EDevice.Timp128D);
             _Manager.SendCommand(new CAllocateAssetCmd { AssetLocationID = mic.LocationID, AssetStackLocationID = mic.StackLocationID, RoomLocationID = config.RoomLocationID });
 
-            Assert.Equal(EErrorCode.Success, _Manager.SendCommand(new CMorphDeviceCmd { LocationID = device.LocationID, Type = (uint)EDevice.Timp48T }));
+            Assert.Equal(EErrorCode.Success, _Manager.SendCommand(new CMorphDeviceCmd { LocationID = device.LocationID, Type = (uint)type }));
 
-            CCP2DeviceProps morphed = Assert.IsType<CTimp48TDeviceProps>(Devices.Single(x => x.Name == "a"));
-            // The channel allocated from it stays, moved to the new device (not to "x", the other Timp48T).
+            CCP2DeviceProps morphed = Devices.Single(x => x.Name == "a");
+            Assert.IsType(props, morphed);
+            // The channel allocated from it stays, moved to the new device (not to "x", the other one of its type).
             CIDNode node = Assert.Single(config.Microphones).LocationID.IDNode[0];
             Assert.Equal((morphed.LocationID.IDNode[0].Type, morphed.LocationID.IDNode[0].ObjectID), (node.Type, node.ObjectID));
         }

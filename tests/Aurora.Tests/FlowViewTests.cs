@@ -74,6 +74,8 @@ namespace Aurora.Tests
 
             Assert.Equal(EErrorCode.Success, _Manager.SendCommand(new CAddGroupMembersCmd { GroupRoomLocationID = group.RoomLocationID, MemberRoomLocationIDs = members }));
             Assert.Equal(new[] { _Config.TUsbReceives[0].LocationID, _Config.Outputs[0].LocationID }, group.MemberLocationIDs);
+            // The group takes its (last) member's data type, as the matrix and the channel view read it.
+            Assert.Equal((uint)Constants.EDataType.Output, group.Type);
             Assert.Equal(EErrorCode.Success, _Manager.SendCommand(new CDeleteGroupMembersCmd { GroupRoomLocationID = group.RoomLocationID, MemberRoomLocationIDs = new[] { members[0] } }));
             Assert.Equal(_Config.Outputs[0].LocationID, Assert.Single(group.MemberLocationIDs));
         }
