@@ -93,6 +93,16 @@ namespace Aurora.Tests
         }
 
         [Fact]
+        public void ARouteFromAnOutputIsRefused()
+        {
+            Allocate(Resource(Constants.EDataType.Output), 0, 0);
+            Allocate(Resource(Constants.EDataType.UsbTransmit), 400, 0);
+
+            // The flow view routes any pair released on; an output is no source.
+            Assert.False(BusinessModels.Helpers.CrosspointExtensions.CanRouteTo(_Config.Outputs[0], _Config.TUsbTransmits[0]));
+        }
+
+        [Fact]
         public void AMovedNodeKeepsItsPlaceAfterSaveAndOpen()
         {
             Allocate(Resource(Constants.EDataType.Output), 100, 200);

@@ -14,9 +14,8 @@ namespace BusinessModels.Helpers
     {
 		/// <summary>
 		/// Entry point for an untyped source. A null source or destination returns false before any
-		/// type lookup. Otherwise the source's routable type picks the typed overload below. An
-		/// unrecognised source type throws rather than returning false, so callers can tell an
-		/// unmapped type apart from a refused route.
+		/// type lookup. Otherwise the source's routable type picks the typed overload below. A
+		/// source type with no overload routes nowhere and returns false.
 		/// </summary>
 		public static bool CanRouteTo(this WeldeNor.IChannel sourceChannel, WeldeNor.IChannel destinationChannel)
         {
@@ -90,9 +89,9 @@ namespace BusinessModels.Helpers
 					canRoute = (sourceChannel as WeldeNor.CBMA360Microphone).CanRouteTo(destinationChannel);
 					break;
                 // Only source types listed above are routable sources. Destination-only types such
-                // as transmitters and outputs land here and throw.
+                // as transmitters and outputs land here and are refused.
                 default:
-                    throw new InvalidOperationException("Routable type not found");
+                    break;
             }
 			return canRoute;
         }

@@ -87,6 +87,13 @@ namespace CommonUI.BussinessLogic
 
             _canvasVM.Model.Nodes = new System.Collections.ObjectModel.ObservableCollection<IFVLazyObject>(lazyNodes);
 
+            // The project's gating-group members are fed as a change in the session is, once the
+            // nodes are on the canvas, so the groups and their microphones know each other.
+            foreach (var gatingGroupVM in lazyNodes.OfType<FVLazyGatingGroupVM>())
+            {
+                _canvasVM.GatingGroupManager.GatingGroupMemberMicChangedHandler(gatingGroupVM.Model.RoomLocationID, ((CGatingGroup)gatingGroupVM.Model.RefNode).MicLocationIDs.ToList());
+            }
+
             _canvasVM.RefreshLines();
 
             _canvasVM.FirstLoad();

@@ -557,17 +557,24 @@ namespace CommonUI.ViewModels
         }
 
         /// <summary>
-        /// Routes source to destination: the crosspoint through the matrix's own path, the line
-        /// through CAllocateFVLineCmd. Nothing is sent for a pair the matrix cannot route.
+        /// Routes source to destination: the crosspoint through the matrix's own path (a group, as
+        /// the matrix's group cells, through the crosspoints of its members), the line through
+        /// CAllocateFVLineCmd. Nothing is sent for a pair the matrix cannot route.
         /// </summary>
         internal void Route(IFVLazyObject source, IFVLazyObject destination)
         {
             // A node that is no channel (a gating group) has no crosspoint, and its lookup would throw.
-            if (source.Model.RefNode is not IChannel || destination.Model.RefNode is not IChannel) return;
+            if (source.Model.RefNode is not IChannel input || destination.Model.RefNode is not IChannel output) return;
             var crosspointManager = new CrosspointManagerModel(ActiveConfig);
-            var crosspoint = new CrosspointModel(crosspointManager);
-            crosspoint.SetDataModelObject(new CCrosspoint { InputRoomLocationID = source.Model.RoomLocationID, OutputRoomLocationID = destination.Model.RoomLocationID, CrosspointType = (short)ECrosspointType.None },
-                source.Model.RefNode as IChannel, destination.Model.RefNode as IChannel);
+            var group = input is CGroup || output is CGroup ? new GroupCrosspointModel(crosspointManager) : null;
+            var crosspoint = group ?? new CrosspointModel(crosspointManager);
+            if (group != null) group.MemberCrosspointsInvoker = () => group.InputMembersRoomLocationID.SelectMany(i => group.OutputMembersRoomLocationID.Select(o =>
+            {
+                var member = new CrosspointModel(crosspointManager);
+                member.SetDataModelObject(new CCrosspoint { InputRoomLocationID = i, OutputRoomLocationID = o, CrosspointType = (short)ECrosspointType.None });
+                return member;
+            }));
+            crosspoint.SetDataModelObject(new CCrosspoint { InputRoomLocationID = source.Model.RoomLocationID, OutputRoomLocationID = destination.Model.RoomLocationID, CrosspointType = (short)ECrosspointType.None }, input, output);
             if (crosspoint.IsRoutingAllowed)
             {
                 crosspoint.ToggleCrosspointType();
