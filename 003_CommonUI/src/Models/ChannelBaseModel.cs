@@ -405,7 +405,7 @@ namespace CommonUI.Models
                 {
                     if(!channel.LocationID.Equals(SelectedChannel.LocationID))
                     {
-                        CChannelBase newChannel = (CChannelBase)Activator.CreateInstance(channel.GetType(), channel);
+                        CChannelBase newChannel = (CChannelBase)Activator.CreateInstance(channel.GetType(), new object[] { channel });
                         newChannel.FromXml(o, "", true, true);
                         CSetValueObjectCmd command = new CSetValueObjectCmd
                         {
@@ -484,7 +484,7 @@ namespace CommonUI.Models
             // Unlike SyncAll, pasting also overwrites the selected channel.
             foreach (CChannelBase channel in Channels)
             {
-                CChannelBase newChannel = (CChannelBase)Activator.CreateInstance(channel.GetType(), channel);
+                CChannelBase newChannel = (CChannelBase)Activator.CreateInstance(channel.GetType(), new object[] { channel });
                 newChannel.FromXml(o, "", true, true);
                 CSetValueObjectCmd command = new CSetValueObjectCmd
                 {

@@ -337,7 +337,7 @@ namespace CommonUI.ViewModels
                 }
 
                 //  Remove non-existing items
-                IEnumerable<AvailableChannelVM> toRemove = AvailableChannels.Where(c => tempChannelVMs.All(c2=> !c2.Equals(c)));
+                IEnumerable<AvailableChannelVM> toRemove = AvailableChannels.Where(c => tempChannelVMs.All(c2=> !c2.Equals(c))).ToList();
                 //  Add new items
                 IEnumerable<AvailableChannelVM> toAdd = tempChannelVMs.Where(c => AvailableChannels.All(c2 => !c2.Equals(c)));
 
