@@ -3,6 +3,7 @@ using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Xml.Linq;
 using BusinessModels;
 using Common;
 using Common.Enumerations;
@@ -113,6 +114,27 @@ namespace Aurora.Tests
 
             Assert.True(Eventually(() => _Received.OfType<CSetValueCmd>().Any(c =>
                 c.LocationID.Equals(_UsbRx.LocationID) && c.PropertyID == CKUsbReceive.GainPropertyID && (-6.5m).Equals(c.ObjectData))));
+        }
+
+        [Fact]
+        public void SetObject_SendsTheChannelsNestedObjects()
+        {
+            var source = new CKanab().CTKBeamForm2DeviceProps.CTKBeamFormingMicrophone;
+            source.NoiseCancellation.NoiseCancellationLevel = 7;
+            source.Filter[0].FilterType = (byte)EFilterType.PEQ;
+            source.Filter[0].Frequency = 2000m;
+            Connect();
+
+            // As ChannelBaseModel.Paste and SyncAll copy a channel and send it.
+            XElement o = new XElement("Channel");
+            source.ToXml(ref o, "");
+            var channel = new CKanab().CTKBeamForm2DeviceProps.CTKBeamFormingMicrophone;
+            var copy = (CCTKBeamFormingMicrophone)Activator.CreateInstance(channel.GetType(), new object[] { channel });
+            copy.FromXml(o.Elements().First(), "", true, true);
+            _Manager.SendCommand(new CSetValueObjectCmd { ObjectData = copy, LocationID = new CLocationID(copy.LocationID) });
+
+            Assert.True(Eventually(() => _Device.ValueOf("CTK MIC NC NOISECANCELLATIONLEVEL") == "7"));
+            Assert.StartsWith("2000 ", _Device.ValueOf("CTK MIC FLT1 PEQ"));
         }
 
         [Fact]

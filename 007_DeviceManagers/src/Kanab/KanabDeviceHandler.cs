@@ -1132,7 +1132,7 @@ namespace DeviceManagers.Kanab
                             CBaseObject arrVal = (CBaseObject)arr.GetValue(i);
                             if (arrVal != null)
                             {
-                                CBaseObject newVal = (CBaseObject)Activator.CreateInstance(arrVal.GetType(), arrVal);
+                                CBaseObject newVal = (CBaseObject)Activator.CreateInstance(arrVal.GetType(), new object[] { arrVal });
                                 PropertyInfo loc = newVal.GetType().GetProperties().Where(p => p.PropertyType.Name.Equals("CLocationID", StringComparison.InvariantCulture)).FirstOrDefault();
                                 if (loc != null)
                                 {
@@ -1150,7 +1150,7 @@ namespace DeviceManagers.Kanab
                         CBaseObject val = (CBaseObject)prop.GetValue(cmd.ObjectData);
                         if (val != null)
                         {
-                            CBaseObject newVal = (CBaseObject)Activator.CreateInstance(val.GetType(), val);
+                            CBaseObject newVal = (CBaseObject)Activator.CreateInstance(val.GetType(), new object[] { val });
                             PropertyInfo loc = newVal.GetType().GetProperties().Where(p => p.PropertyType.Name.Equals("CLocationID", StringComparison.InvariantCulture)).FirstOrDefault();
                             if (loc != null)
                             {
