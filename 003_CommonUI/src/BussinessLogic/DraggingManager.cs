@@ -132,7 +132,7 @@ namespace CommonUI.BussinessLogic
 
         /// <summary>
         /// True only when the non-tag items are all channels sharing one routable type, the target
-        /// is a channel, and the mouse is over a group of that type or a gating group. Stores that
+        /// is a channel, and the mouse is over a group of that type, an empty group or a gating group. Stores that
         /// group in GroupingBaseItem as a side effect.
         /// </summary>
         private bool IsAddingMemberToGroup(IFVLazyObject targetItem, IEnumerable<IFVLazyObject> selectedCollection)
@@ -154,7 +154,8 @@ namespace CommonUI.BussinessLogic
             if (channelModelExcludedTag.TrueForAll(node => node.Model.IsChannel()) && targetItem is FVLazyChannelVM && IsDraggingOnGroup(_resource.OriginalMouseLeftButtonDown,
                 _resource.CollisionQuadTree, out groupItem))
             {
-                if (groupItem.GroupDataType == inOutFlowType ||
+                // A group with no members yet (DT_Asset_Group when new, Unknown once emptied) takes any type.
+                if (groupItem.GroupDataType == inOutFlowType || !groupItem.CanExpand ||
                     groupItem.GroupDataType == EDataType.T_CHANNEL_GATING_GROUP)
                 {
                     _resource.GroupingBaseItem = groupItem;

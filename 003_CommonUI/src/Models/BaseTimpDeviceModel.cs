@@ -30,6 +30,7 @@ namespace CommonUI.Models
             set
             {
                 DeviceProps.Name = value;
+                RaisePropertyChanged(nameof(Name));
             }
         }
 

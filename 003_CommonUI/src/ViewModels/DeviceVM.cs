@@ -159,6 +159,12 @@ namespace CommonUI.ViewModels
 
         private void DeviceVM_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
+            // A rename in the device's properties dialog reaches the device list's row.
+            if (e.PropertyName == nameof(Name))
+            {
+                RaisePropertyChanged(nameof(Name));
+            }
+
             // Same reference diff as the device list: stale PLinkVMs are removed, and new sub-link
             // models get a PLinkVM. The changes are handed to the dispatcher.
             if (e.PropertyName == nameof(DeviceModel.PlinkModels))
