@@ -56,9 +56,11 @@ namespace CommonUI.ViewModels
 
             ViewPortVM = new ViewPortVM(this);
 
-            // Channels and groups allocated or removed later are taken in on the next EnterView.
+            // Channels and groups allocated or removed later, and members added to or removed
+            // from a group, are taken in on the next EnterView.
             KernelMgr.AssetChangedEvent += KernelMgr_ChannelsChanged;
             KernelMgr.GroupChangedEvent += KernelMgr_ChannelsChanged;
+            BusinessMgr.CommandReceived += BusinessMgr_CommandReceived;
         }
 
         private BusinessModels.BusinessManager BusinessMgr => BusinessModels.BusinessManager.Manager;
@@ -538,8 +540,9 @@ namespace CommonUI.ViewModels
         {
             var mini = new MiniMatrixDlg();
             // The mini matrix gets the same config and the locations of the channels currently
-            // listed, so it shows the filtered set.
-            var miniMatrixVM = new MiniMatrixVM(MatrixModel.ConfigModel.Config, (this.InputLabels.Concat(this.OutputLabels).Select(x => x.ChannelLabelModel.Channel.LocationID)).ToList());
+            // listed, so it shows the filtered set, and those of the listed groups' members, so
+            // that its group cells find their member crosspoints.
+            var miniMatrixVM = new MiniMatrixVM(MatrixModel.ConfigModel.Config, (this.InputLabels.Concat(this.OutputLabels).Select(x => x.ChannelLabelModel.Channel.LocationID)).Concat(this.InputGroups.Concat(this.OutputGroups).SelectMany(x => ((CGroup)x.ChannelLabelModel.Channel).MemberLocationIDs)).ToList());
             mini.DataContext = miniMatrixVM;
             mini.Owner = Application.Current.MainWindow;
             mini.ShowDialog();
@@ -554,10 +557,14 @@ namespace CommonUI.ViewModels
         public void EnterView()
         {
             // Call this method while entering MatrixDlg to fill the crosspoints, and again after
-            // channels or groups were allocated or removed.
+            // channels, groups or group members were allocated or removed.
             if (this.MatrixEntries == null || this.channelsChanged)
             {
                 this.channelsChanged = false;
+                // The labels are built anew and the selected channel may be gone, so the selection
+                // and its properties panel are cleared as Escape does.
+                this.SelectedMatrixLabel = null;
+                this.ShowChannelProperties = false;
                 this.InitCrosspoints();
             }
         }
@@ -565,6 +572,16 @@ namespace CommonUI.ViewModels
         private void KernelMgr_ChannelsChanged(object sender, EventArgs e)
         {
             this.channelsChanged = true;
+        }
+
+        private void BusinessMgr_CommandReceived(object sender, CommandReceivedEventArgs e)
+        {
+            // A group takes its members, and with them its type, from these commands, which raise
+            // no group change event.
+            if (e.Cmd is CAddGroupMembersCmd || e.Cmd is CDeleteGroupMembersCmd)
+            {
+                this.channelsChanged = true;
+            }
         }
 
         public void ExitView()
@@ -856,6 +873,7 @@ namespace CommonUI.ViewModels
                 KernelMgr.AssetChangedEvent -= KernelMgr_ChannelsChanged;
                 KernelMgr.GroupChangedEvent -= KernelMgr_ChannelsChanged;
             }
+            BusinessMgr.CommandReceived -= BusinessMgr_CommandReceived;
             base.Dispose(disposing);
         }
     }
