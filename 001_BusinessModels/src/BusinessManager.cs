@@ -338,8 +338,8 @@ namespace BusinessModels
                         foreach (CLocationID memberLocationId in group.MemberLocationIDs)
                         {
                             // Each member gets its own copy built through the command type's
-                            // constructor that takes an IGroupCmd, so that constructor must exist
-                            // on every group command type.
+                            // copy constructor, so that constructor must exist on every group
+                            // command type.
                             var cmd = (IGroupCmd)Activator.CreateInstance(command.GetType(), groupCommand);
                             if (cmd != null)
                             {

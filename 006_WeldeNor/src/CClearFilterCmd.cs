@@ -6,7 +6,7 @@ namespace WeldeNor
 /// <summary>
 /// ClearFilterCmd
 /// </summary>
-public partial class CClearFilterCmd : CBaseObject, ICmd, INotifyPropertyChanged
+public partial class CClearFilterCmd : CBaseObject, ICmd, IGroupCmd, INotifyPropertyChanged
 {
     private bool _SuccessStatus;
     private string _Message;

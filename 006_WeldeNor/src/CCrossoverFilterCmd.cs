@@ -6,7 +6,7 @@ using static WeldeNor.Constants;
 
 namespace WeldeNor
 {
-	public class CCrossoverFilterCmd : CBaseObject, ICmd
+	public class CCrossoverFilterCmd : CBaseObject, ICmd, IGroupCmd
 	{
 		public CCrossoverFilterCmd()
 			: base()

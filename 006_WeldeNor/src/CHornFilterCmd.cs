@@ -13,7 +13,7 @@ namespace WeldeNor
 	/// the old value when the check fails, and still raises PropertyChanged.
 	/// </summary>
 	[Serializable]
-	public class CHornFilterCmd : CBaseObject, ICmd, INotifyPropertyChanged
+	public class CHornFilterCmd : CBaseObject, ICmd, IGroupCmd, INotifyPropertyChanged
 	{
 		private decimal _Frequency;
 

@@ -5,7 +5,7 @@ using System.Xml.Linq;
 
 namespace WeldeNor
 {
-	public class CNotchFilterCmd : CBaseObject, ICmd
+	public class CNotchFilterCmd : CBaseObject, ICmd, IGroupCmd
 	{
 		public CNotchFilterCmd()
 		: base()

@@ -10,7 +10,7 @@ namespace WeldeNor
 	/// Command that sets a pass filter's frequency, type, enable state and group, together with two
 	/// location identifiers.
 	/// </summary>
-	public class CPassFilterCmd : CBaseObject, ICmd, INotifyPropertyChanged
+	public class CPassFilterCmd : CBaseObject, ICmd, IGroupCmd, INotifyPropertyChanged
 	{
 		#region Variables
 

@@ -13,7 +13,7 @@ namespace WeldeNor
     /// and then validates before storing. The XML round trip keeps attributes and child nodes it
     /// does not recognise.
     /// </summary>
-    public class CPeqFilterCmd : CBaseObject, ICmd, INotifyPropertyChanged
+    public class CPeqFilterCmd : CBaseObject, ICmd, IGroupCmd, INotifyPropertyChanged
     {
         #region Class_Data_Members
 

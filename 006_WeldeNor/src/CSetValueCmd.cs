@@ -19,7 +19,7 @@ namespace WeldeNor
     /// <summary>
     /// Represents a Set Value command
     /// </summary>
-    public class CSetValueCmd : CBaseObject, ICmd, INotifyPropertyChanged
+    public class CSetValueCmd : CBaseObject, ICmd, IGroupCmd, INotifyPropertyChanged
     {
         #region Fields
         private string _SerialNumber;

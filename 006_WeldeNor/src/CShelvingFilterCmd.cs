@@ -10,7 +10,7 @@ namespace WeldeNor
     /// then checks it. A value that fails the check is dropped, so the old value stays.
     /// PropertyChanged is still raised in that case.
     /// </summary>
-    public class CShelvingFilterCmd : CBaseObject, ICmd, INotifyPropertyChanged
+    public class CShelvingFilterCmd : CBaseObject, ICmd, IGroupCmd, INotifyPropertyChanged
     {
         #region initializer
         public CShelvingFilterCmd()

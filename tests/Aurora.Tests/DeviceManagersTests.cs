@@ -46,6 +46,7 @@ namespace Aurora.Tests
         public void Dispose()
         {
             _Manager.Dispose();
+            BusinessManager.Manager.Dispose();
             Devices.Unplug(_Device);
         }
 
@@ -73,6 +74,21 @@ namespace Aurora.Tests
         private void Connect()
         {
             Assert.Equal(EErrorCode.NONE, _Manager.ConnectToDevice(Discover()));
+        }
+
+        /// <summary>
+        /// Connects BusinessManager to the device as the window does; returns the live project's
+        /// configuration.
+        /// </summary>
+        private CConfig ConnectBusinessManager()
+        {
+            BusinessManager manager = BusinessManager.Manager;
+            manager.StartDiscoveringDevices(EDeviceTypes.Versa);
+            CVTableDevice found = null;
+            Assert.True(Eventually(() => (found = manager.GetFoundDevices(EDeviceTypes.Versa).FirstOrDefault(d => d.DevicePath == _Device.DevicePath)) != null));
+            Assert.Equal(EErrorCode.Success, manager.ConnectToDevice(found));
+            Assert.True(Eventually(() => manager.LiveValuesReceived));
+            return manager.KrnlManager.GetFirstSubroom().Configurations[0];
         }
 
         private ICmd SetUsbRxGain(decimal gain)
@@ -135,6 +151,35 @@ namespace Aurora.Tests
 
             Assert.True(Eventually(() => _Device.ValueOf("CTK MIC NC NOISECANCELLATIONLEVEL") == "7"));
             Assert.StartsWith("2000 ", _Device.ValueOf("CTK MIC FLT1 PEQ"));
+        }
+
+        [Fact]
+        public void SpeakerGain_FromItsStrip_ReachesTheDevice()
+        {
+            CCTKSpeakerOutput speaker = ConnectBusinessManager().CTKSpeakerOutput[0];
+
+            // As the strip's gain and Sync Gain send it (ChannelBaseModel.SetValue).
+            BusinessManager.Manager.SendCommand(CommandHelpers.PropertyToSetValueCommand(string.Empty, speaker.LocationID, CChannelBase.GainPropertyID, -6.5m));
+
+            Assert.True(Eventually(() => _Device.ValueOf("CTK SPK1 GAIN") == "-6.5"));
+            Assert.True(Eventually(() => speaker.Gain == -6.5m));
+        }
+
+        [Fact]
+        public void GroupStrip_ReachesEveryMember()
+        {
+            CConfig config = ConnectBusinessManager();
+            CGroup speakers = config.Groups.Single();
+            CCTKSpeakerOutput first = config.CTKSpeakerOutput[0];
+
+            // As the "BMA CTH Speakers" strip sends its mute and filters: at its first member,
+            // under the group's name (ChannelBaseModel.SetValue, FilterModel.SendFilterCommand).
+            BusinessManager.Manager.SendCommand(CommandHelpers.PropertyToSetValueCommand(speakers.Name, first.LocationID, CChannelBase.MutePropertyID, (byte)1));
+            BusinessManager.Manager.SendCommand(new CPeqFilterCmd { GroupName = speakers.Name, LocationID = new CLocationID(first.Filter[0].LocationID), Frequency = 2000m, FilterGain = -3m, Bandwidth = 1m, Enable = 1 });
+
+            Assert.True(Eventually(() => _Device.ValueOf("CTK SPK2 MUTE") == "1" && _Device.ValueOf("CTK SPK2 FLT1 PEQ") == "2000 -3 1 1"));
+            Assert.Equal("1", _Device.ValueOf("CTK SPK1 MUTE"));
+            Assert.Equal("2000 -3 1 1", _Device.ValueOf("CTK SPK1 FLT1 PEQ"));
         }
 
         [Fact]

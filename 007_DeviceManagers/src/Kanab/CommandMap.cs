@@ -30,7 +30,7 @@ namespace DeviceManagers.Kanab
     /// the live-values response (EPayloadType.GetLiveValuesResponse) that ends the live file.</item>
     /// </list>
     /// The words are built from 006's property metadata: each object of CKanab with a LocationID
-    /// and each static "XPropertyID" of its class.
+    /// and each static "XPropertyID" of its class (of its base class, for an inherited property).
     /// </summary>
     internal class CommandMap
     {
@@ -321,7 +321,9 @@ namespace DeviceManagers.Kanab
             {
                 string name = id.Name.Substring(0, id.Name.Length - "PropertyID".Length);
                 PropertyInfo prop = type.GetProperty(name, BindingFlags.Public | BindingFlags.Instance);
-                uint propertyID = (uint)id.GetValue(null);
+                // An inherited property goes by its base class's ID, the one the program sends (the
+                // strips' CChannelBase.GainPropertyID), not by the class's own (CCTKSpeakerOutput's).
+                uint propertyID = (uint)(type.BaseType.GetProperty(id.Name, BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy) ?? id).GetValue(null);
                 if (prop != null && prop.CanWrite && IsSimple(prop.PropertyType) && name != "ObjectIndex" && name != "PresenceValue"
                     && PropertyTypeMapping.ContainsKey(propertyID))
                 {
