@@ -254,6 +254,7 @@ namespace BusinessModels
 					}
 					else if ( _lNewObject is CGatingGroup _lGatingGroup )
 					{
+						_lGatingGroup.Name = _lCmd.Name;
 						_lGatingGroup.FVDimensions = _lCmd.FVDimensions;
 					}
 

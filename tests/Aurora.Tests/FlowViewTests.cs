@@ -56,6 +56,17 @@ namespace Aurora.Tests
         }
 
         [Fact]
+        public void AGatingGroupDroppedFromTheResourceBarKeepsItsName()
+        {
+            IAllocatableResource resource = Resource(Constants.EDataType.EDataTypeGatingGroup);
+
+            Assert.Equal(EErrorCode.Success, Allocate(resource, 300, 40));
+
+            // The node's title and each member microphone's mark show this name.
+            Assert.Equal(resource.HardwareAddressString, Assert.Single(_Config.GatingGroups).Name);
+        }
+
+        [Fact]
         public void AGroupDroppedFromTheResourceBarIsInTheRoom()
         {
             Assert.Equal(EErrorCode.Success, _Manager.SendCommand(new CAddGroupCmd { Name = "Group", RoomLocationID = _Config.RoomLocationID, Type = (uint)Constants.EDataType.DT_Asset_Group, FVDimensions = new[] { new CFVDimension { X = 5, Y = 6 } } }));

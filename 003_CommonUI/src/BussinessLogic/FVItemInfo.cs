@@ -11,97 +11,90 @@ namespace CommonUI.BussinessLogic
     /// </summary>
     public static class FVItemInfo
     {
+        /// <summary>
+        /// Sorted by 001 CrosspointExtensions.CanRouteTo: here its sources (a beamforming microphone,
+        /// which it also routes to, takes that route at its reference tag), in the output list its
+        /// destinations that route nowhere, in the in/out list those that do both. A type it routes
+        /// neither from nor to (a speaker output, an aux channel) is in none.
+        /// </summary>
         public static readonly List<EDataType> INPUT_CHANNEL_ROUTABLETYPES = new List<EDataType>() 
         {
-            WeldeNor.Constants.EDataType.T_INPUT_FROM_TIMELINE,
-            WeldeNor.Constants.EDataType.T_INPUT_FROM_PLAYOUT,
-            WeldeNor.Constants.EDataType.T_INPUT_FROM_PIP,
-            WeldeNor.Constants.EDataType.T_INPUT_FROM_REDIOSTORE,
-            WeldeNor.Constants.EDataType.T_INPUT_FROM_RECEIVE,
-            WeldeNor.Constants.EDataType.T_INPUT_FROM_APP_CFG, 
-            WeldeNor.Constants.EDataType.T_INPUT_FROM_P2P_CLIP, 
-            WeldeNor.Constants.EDataType.T_INPUT_FROM_SDITUNER,
-            WeldeNor.Constants.EDataType.T_INPUT_FOR_CTI_CONTROL,
-            WeldeNor.Constants.EDataType.T_INPUT_FOR_CTI_CONTROL_EX,
-            WeldeNor.Constants.EDataType.T_INPUT_FROM_OMNIIPDEVICE,
-            WeldeNor.Constants.EDataType.T_INPUT_FROM_DECODER,
-            WeldeNor.Constants.EDataType.T_INPUT_FROM_RCS,
-            WeldeNor.Constants.EDataType.T_INPUT_FROM_ONAIR,
-            WeldeNor.Constants.EDataType.T_INPUT_FROM_UNIVERSALDEVICE437,
-            WeldeNor.Constants.EDataType.T_INPUT_FROM_NDI
+            WeldeNor.Constants.EDataType.Microphone,
+            WeldeNor.Constants.EDataType.BMA2Microphone,
+            WeldeNor.Constants.EDataType.TelcoReceive,
+            WeldeNor.Constants.EDataType.DanteInput,
+            WeldeNor.Constants.EDataType.VoipReceive,
+            WeldeNor.Constants.EDataType.UsbReceive,
+            WeldeNor.Constants.EDataType.D20Microphone,
+            WeldeNor.Constants.EDataType.UsbReceiveExp,
+            WeldeNor.Constants.EDataType.HuddleMicrophone,
+            WeldeNor.Constants.EDataType.StandardMicrophone,
+            WeldeNor.Constants.EDataType.HuddleLineInput,
+            WeldeNor.Constants.EDataType.BluetoothReceive,
+            WeldeNor.Constants.EDataType.BMACTMicrophone,
+            WeldeNor.Constants.EDataType.BMACTHMicrophone,
+            WeldeNor.Constants.EDataType.BMA360Microphone
         };
 
         public static readonly List<EDataType> OUTPUT_CHANNEL_ROUTABLETYPES = new List<EDataType>() 
         {
-            WeldeNor.Constants.EDataType.T_OUTPUT_TO_WORKBENCH,
-            WeldeNor.Constants.EDataType.T_OUTPUT_TO_REDIO,
-            WeldeNor.Constants.EDataType.T_OUTPUT_TO_ONAIR,
-            WeldeNor.Constants.EDataType.T_OUTPUT_TO_PLAYOUT,
-            WeldeNor.Constants.EDataType.T_OUTPUT_TO_EVERTZ_KEYER,
-            WeldeNor.Constants.EDataType.T_OUTPUT_TO_CG,
-            WeldeNor.Constants.EDataType.T_OUTPUT_TO_LIVEWALL,
-            WeldeNor.Constants.EDataType.T_OUTPUT_TO_PREVIEW_CH1,
-            WeldeNor.Constants.EDataType.T_OUTPUT_TO_PREVIEW,
-            WeldeNor.Constants.EDataType.T_OUTPUT_TO_P2P_CLIP,
-            WeldeNor.Constants.EDataType.T_OUTPUT_TO_APP_CFG,
-            WeldeNor.Constants.EDataType.T_OUTPUT_TO_RCS,
-            WeldeNor.Constants.EDataType.T_OUTPUT_TO_FORMAT_CONVERT,
-            WeldeNor.Constants.EDataType.T_OUTPUT_TO_ENCODER
+            WeldeNor.Constants.EDataType.TelcoTransmit,
+            WeldeNor.Constants.EDataType.DanteOutput,
+            WeldeNor.Constants.EDataType.VoipTransmit,
+            WeldeNor.Constants.EDataType.UsbTransmit,
+            WeldeNor.Constants.EDataType.UsbTransmitExp,
+            WeldeNor.Constants.EDataType.BluetoothTransmit,
+            WeldeNor.Constants.EDataType.Output
         };
 
         /// <summary>
-        /// Separate values from the plain input and output lists of the same names, e.g.
-        /// T_INOUTPUT_FROM_PIP versus T_INPUT_FROM_PIP.
+        /// Both sources and destinations of CanRouteTo.
         /// </summary>
         public static readonly List<EDataType> INOUT_CHANNEL_ROUTABLETYPES = new List<EDataType>() 
         {
-            WeldeNor.Constants.EDataType.T_INOUTPUT_FROM_PIP,
-            WeldeNor.Constants.EDataType.T_INOUTPUT_FROM_APP_CFG,
-            WeldeNor.Constants.EDataType.T_INOUTPUT_FROM_BYPASS_NDI
+            WeldeNor.Constants.EDataType.ProcBlock,
+            WeldeNor.Constants.EDataType.Fader,
+            WeldeNor.Constants.EDataType.MixerBlock
         };
 
         /// <summary>
-        /// Every entry here also appears in INPUT_CHANNEL_ROUTABLETYPES.
+        /// Every entry here also appears in INPUT_CHANNEL_ROUTABLETYPES: the microphones that hold a
+        /// reference (ReferenceLocationID), which the D20 microphone does not.
         /// </summary>
         public static readonly List<EDataType> INPUT_CHANNEL_SUPPORT_REFERENCE = new List<EDataType>
         {
-            WeldeNor.Constants.EDataType.T_INPUT_FROM_TIMELINE,
-            WeldeNor.Constants.EDataType.T_INPUT_FROM_PIP,
-            WeldeNor.Constants.EDataType.T_INPUT_FROM_REDIOSTORE,
-            WeldeNor.Constants.EDataType.T_INPUT_FROM_RECEIVE,
-            WeldeNor.Constants.EDataType.T_INPUT_FROM_APP_CFG,
-            WeldeNor.Constants.EDataType.T_INPUT_FROM_PLAYOUT,
-            WeldeNor.Constants.EDataType.T_INPUT_FROM_RCS
+            WeldeNor.Constants.EDataType.Microphone,
+            WeldeNor.Constants.EDataType.BMA2Microphone,
+            WeldeNor.Constants.EDataType.HuddleMicrophone,
+            WeldeNor.Constants.EDataType.StandardMicrophone,
+            WeldeNor.Constants.EDataType.BMACTMicrophone,
+            WeldeNor.Constants.EDataType.BMACTHMicrophone,
+            WeldeNor.Constants.EDataType.BMA360Microphone
         };
 
         /// <summary>
-        /// Every entry here also appears in INPUT_CHANNEL_ROUTABLETYPES. This list adds
-        /// T_INPUT_FROM_P2P_CLIP, which the reference list lacks.
+        /// Every entry here also appears in INPUT_CHANNEL_ROUTABLETYPES: the microphones.
         /// </summary>
         public static readonly List<EDataType> INPUT_CHANNEL_SUPPORT_ASSIGNING_TO_GATING_GROUP = new List<EDataType>
         {
-            WeldeNor.Constants.EDataType.T_INPUT_FROM_TIMELINE,
-            WeldeNor.Constants.EDataType.T_INPUT_FROM_PLAYOUT,
-            WeldeNor.Constants.EDataType.T_INPUT_FROM_PIP,
-            WeldeNor.Constants.EDataType.T_INPUT_FROM_REDIOSTORE,
-            WeldeNor.Constants.EDataType.T_INPUT_FROM_RECEIVE,
-            WeldeNor.Constants.EDataType.T_INPUT_FROM_APP_CFG,
-            WeldeNor.Constants.EDataType.T_INPUT_FROM_P2P_CLIP,
-            WeldeNor.Constants.EDataType.T_INPUT_FROM_RCS
+            WeldeNor.Constants.EDataType.Microphone,
+            WeldeNor.Constants.EDataType.BMA2Microphone,
+            WeldeNor.Constants.EDataType.D20Microphone,
+            WeldeNor.Constants.EDataType.HuddleMicrophone,
+            WeldeNor.Constants.EDataType.StandardMicrophone,
+            WeldeNor.Constants.EDataType.BMACTMicrophone,
+            WeldeNor.Constants.EDataType.BMACTHMicrophone,
+            WeldeNor.Constants.EDataType.BMA360Microphone
         };
 
         /// <summary>
-        /// Every entry here also appears in OUTPUT_CHANNEL_ROUTABLETYPES.
+        /// Every entry here also appears in OUTPUT_CHANNEL_ROUTABLETYPES: the outputs that take a
+        /// reference (ReferenceUsed).
         /// </summary>
         public static readonly List<EDataType> OUTPUT_CHANNEL_SUPPORT_REFERENCE = new List<EDataType>
         {
-            WeldeNor.Constants.EDataType.T_OUTPUT_TO_WORKBENCH,
-            WeldeNor.Constants.EDataType.T_OUTPUT_TO_REDIO,
-            WeldeNor.Constants.EDataType.T_OUTPUT_TO_ONAIR,
-            WeldeNor.Constants.EDataType.T_OUTPUT_TO_PLAYOUT,
-            WeldeNor.Constants.EDataType.T_OUTPUT_TO_EVERTZ_KEYER,
-            WeldeNor.Constants.EDataType.T_OUTPUT_TO_APP_CFG,
-            WeldeNor.Constants.EDataType.T_OUTPUT_TO_RCS
+            WeldeNor.Constants.EDataType.DanteOutput,
+            WeldeNor.Constants.EDataType.Output
         };
     }
 

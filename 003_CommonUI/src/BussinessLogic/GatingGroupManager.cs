@@ -324,8 +324,9 @@ namespace CommonUI.BussinessLogic
                 {
                     // remove from gating group member
                     gatingGroupVM.RemoveMember(memberId);
-                    // reset gating group instance to gating group member
-                    var channel = _canvasVM.Model.Nodes.GetChannel(memberId).Model as FVChannelModel;
+                    // reset gating group instance to gating group member (a microphone inside a
+                    // DSP group's node has no node of its own)
+                    var channel = _canvasVM.Model.Nodes.GetChannel(memberId)?.Model as FVChannelModel;
                     if (channel != null)
                         channel.GatingGroup = null;
                 }

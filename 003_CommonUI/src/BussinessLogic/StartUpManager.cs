@@ -51,6 +51,7 @@ namespace CommonUI.BussinessLogic
             foreach (var cGroup in groups)
             {
                 var newGroup = FVResourceInitializer.CreateGroup(cGroup, EDataType.Unknown);
+                newGroup.GroupMemberMicChangedEvt += _canvasVM.GroupManager.GroupMemberMicChangedHandler;
 
                 foreach (var member in cGroup.MemberLocationIDs)
                 {
@@ -61,7 +62,7 @@ namespace CommonUI.BussinessLogic
 
                     if (channelObj != null)
                     {
-                        newGroup.Model.Members.Add(new FVLazyMemberChannelVM(new FVMemberChannelModel((CChannel)channelObj)));
+                        newGroup.AddMember(new FVLazyMemberChannelVM(new FVMemberChannelModel((CChannel)channelObj)));
                         ((FVGroupModel)newGroup.Model).GroupDataType = channelObj.DataType;
                     }
                 }

@@ -8,7 +8,7 @@ namespace CommonUI.Helpers
 {
 	/// <summary>
 	/// Process-wide singleton that picks a bound builder by the first argument given to Build. Keys
-	/// other than GatingGroup and RoutingGroup fall back to the default builder.
+	/// other than GatingGroup and Group fall back to the default builder.
 	/// </summary>
 	public class BoundFactory
     {
@@ -41,7 +41,7 @@ namespace CommonUI.Helpers
 
 			_Builder = new Dictionary<object, IBoundBuilder>();
 			_Builder.Add(Constants.EDataType.GatingGroup, new GatingGroupBoundBuilder());
-			_Builder.Add(Constants.EDataType.RoutingGroup, new GroupBoundBuilder());
+			_Builder.Add(Constants.EDataType.Group, new GroupBoundBuilder());
 		}
 
 		public IBoundBuilder Builder(object param)

@@ -294,7 +294,7 @@ namespace CommonUI.Helpers
             {
                 return Enumerations.FlowTypes.InOut;
             }
-            else if (dataType == Constants.EDataType.RoutingGroup)
+            else if (dataType == Constants.EDataType.Group)
             {
                 return Enumerations.FlowTypes.RoutingGroup;
             }

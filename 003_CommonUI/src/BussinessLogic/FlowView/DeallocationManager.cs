@@ -1,8 +1,10 @@
 using BusinessModels;
+using CommonUI.Helpers;
 using CommonUI.Interfaces;
 using CommonUI.ViewModels;
 using WeldeNor;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows;
 
 namespace CommonUI.BussinessLogic.FlowView
@@ -64,6 +66,15 @@ namespace CommonUI.BussinessLogic.FlowView
                     }
 
                     group.GatingGroupMemberMicChangedEvt -= _canvasVM.GatingGroupManager.GatingGroupMemberMicChangedHandler;
+                }
+                else if (item is FVLazyGroupVM routingGroup)
+                {
+                    // Members that joined in this session left the canvas then (GroupManager); they
+                    // stay allocated, so each gets its own node back.
+                    foreach (CLocationID id in ((CGroup)routingGroup.Model.RefNode).MemberRoomLocationIDs.Where(id => _canvasVM.Model.Nodes.GetObjectByRoomLocationID(id) == null))
+                    {
+                        _canvasVM.Model.Nodes.Add(FVResourceInitializer.CreateChannel((CChannel)_canvasVM.ActiveConfig.GetRoomObject(id), 0, 0));
+                    }
                 }
 
                 _canvasVM.Model.Nodes.Remove(item);
