@@ -345,7 +345,21 @@ namespace CommonUI.ViewModels
                 {
                     AvailableChannelVM channelVM = AvailableChannels.Where(c => c.Equals(item)).First();
                     if(channelVM != null)
+                    {
+                        // Unticked first, so HandleSelectionChange drops its strip or takes the
+                        // channel out of it.
+                        if (channelVM.IsSelected)
+                            channelVM.IsSelected = false;
                         AvailableChannels.Remove(channelVM);
+                    }
+                }
+
+                // A ticked group whose strip holds a channel that is no longer a member is ticked
+                // anew, so its strip is built from the members left.
+                foreach (AvailableChannelVM item in AvailableChannels.Where(c => c.IsSelected && c.IsGroup && SelectedChannels.Any(s => s.IsGroupMatch(c.Group) && s.VM.Channels.Any(ch => !c.Group.MemberLocationIDs.Contains(ch.LocationID)))).ToList())
+                {
+                    item.IsSelected = false;
+                    item.IsSelected = true;
                 }
 
                 // Temp VMs never enter the collection: new items are added as copies, and every
@@ -547,7 +561,7 @@ namespace CommonUI.ViewModels
                     {
                         if (SelectionType == ESelectionType.Collapse)
                         {
-                            SelectedChannelVM SelectedVM = SelectedChannels.Where(c => c.DataType == item.DataType).FirstOrDefault();     
+                            SelectedChannelVM SelectedVM = SelectedChannels.Where(c => c.DataType == item.DataType && !c.IsGroup).FirstOrDefault();
                             //  Remove channel from list
                             if (SelectedVM != null)
                             {
