@@ -70,6 +70,14 @@ namespace Common
                     return Enumerations.ERoutableType.CTBeamFormingMicrophone;
                 case WeldeNor.Constants.EDataType.DataECTSpeakerOutput:
                     return Enumerations.ERoutableType.CTSpeaker;
+                case WeldeNor.Constants.EDataType.BMA2Microphone:
+                    return Enumerations.ERoutableType.BMA2Microphone;
+                case WeldeNor.Constants.EDataType.D20Microphone:
+                    return Enumerations.ERoutableType.D20Microphone;
+                case WeldeNor.Constants.EDataType.BMACTHMicrophone:
+                    return Enumerations.ERoutableType.BMACTHMicrophone;
+                case WeldeNor.Constants.EDataType.BMA360Microphone:
+                    return Enumerations.ERoutableType.BMA360Microphone;
                 default:
                     return Enumerations.ERoutableType.None;
             }

@@ -116,6 +116,24 @@ namespace Aurora.Tests
         }
 
         [Fact]
+        public void ARouteFromABeamformingMicrophoneAndToItsReferenceIsAllowed()
+        {
+            CCP2DeviceProps device = _Manager.KrnlManager.GetAllTimpDeviceProps().First();
+            _Manager.SendCommand(new CAddSubDeviceCmd { Type = (uint)Constants.EDataType.BMA2Props, Name = "bma2", ParentLocationID = device.LocationID });
+            var bma2 = (CBMA2DeviceProps)_Manager.KrnlManager.GetAllPlinkDeviceProps().Single();
+            // As the project-creation dialog's Variety data allocates a P-link's microphone.
+            _Manager.SendCommand(new CAllocateAssetCmd { Name = "bma2_Mic", AssetLocationID = bma2.BMA2Microphone.LocationID, RoomLocationID = _Config.RoomLocationID });
+            Allocate(Resource(Constants.EDataType.Output), 400, 0);
+            Allocate(Resource(Constants.EDataType.UsbReceive), 0, 0);
+            IChannel mic = Assert.Single(_Config.BMA2Microphones);
+
+            // The flow view's route asks so (through CrosspointModel, as a matrix cell); a route
+            // ended on the microphone's reference tag has it as destination.
+            Assert.True(BusinessModels.Helpers.CrosspointExtensions.CanRouteTo(mic, _Config.Outputs[0]));
+            Assert.True(BusinessModels.Helpers.CrosspointExtensions.CanRouteTo(_Config.TUsbReceives[0], mic));
+        }
+
+        [Fact]
         public void AMovedNodeKeepsItsPlaceAfterSaveAndOpen()
         {
             Allocate(Resource(Constants.EDataType.Output), 100, 200);
