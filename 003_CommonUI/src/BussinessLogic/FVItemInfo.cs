@@ -58,15 +58,12 @@ namespace CommonUI.BussinessLogic
         };
 
         /// <summary>
-        /// Every entry here also appears in INPUT_CHANNEL_ROUTABLETYPES: the microphones that hold a
-        /// reference (ReferenceLocationID), which the D20 microphone does not.
+        /// Every entry here also appears in INPUT_CHANNEL_ROUTABLETYPES: the microphones that
+        /// CanRouteTo also takes as destinations, the route that a reference tag starts.
         /// </summary>
         public static readonly List<EDataType> INPUT_CHANNEL_SUPPORT_REFERENCE = new List<EDataType>
         {
-            WeldeNor.Constants.EDataType.Microphone,
             WeldeNor.Constants.EDataType.BMA2Microphone,
-            WeldeNor.Constants.EDataType.HuddleMicrophone,
-            WeldeNor.Constants.EDataType.StandardMicrophone,
             WeldeNor.Constants.EDataType.BMACTMicrophone,
             WeldeNor.Constants.EDataType.BMACTHMicrophone,
             WeldeNor.Constants.EDataType.BMA360Microphone
