@@ -201,7 +201,7 @@ namespace BusinessModels
 		{
 			var channels = new List<IAllocatableResource>();
 
-			foreach (var channel in GetCP2DeviceProps(EDataType.EDataTypeDante))
+			foreach (var channel in GetCP2DeviceProps(EDataType.Timp128D))
 			{
 				foreach (var resource in GetAvailableNames(channel))
 				{

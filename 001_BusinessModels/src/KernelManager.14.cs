@@ -390,19 +390,19 @@ namespace BusinessModels
 			dynamic _lNewDevice;
 			switch ( _lType )
 			{
-			case EDataType.BluetoothProp:
+			case EDataType.BluetoothDeviceProps:
 				_lNewDevice = new CBluetoothDeviceProps();
 				break;
 			case EDataType.KBluetoothProp:
 				_lNewDevice = new CKBluetoothDeviceProps();
 				break;
-			case EDataType.BMA2Props:
+			case EDataType.BMA2DeviceProps:
 				_lNewDevice = new CBMA2DeviceProps();
 				break;
-			case EDataType.BMA360Props:
+			case EDataType.BMA360DeviceProps:
 				_lNewDevice = new CBMA360DeviceProps();
 				break;
-			case EDataType.BMACTProp:
+			case EDataType.BMACTDeviceProps:
 				_lNewDevice = new CBMACTDeviceProps();
 				break;
 			case EDataType.BMACTHProp:
@@ -411,7 +411,7 @@ namespace BusinessModels
 			case EDataType.CTKBeamForm2Props:
 				_lNewDevice = new CCTKBeamForm2DeviceProps();
 				break;
-			case EDataType.D20DeviceProp:
+			case EDataType.D20DeviceProps:
 				_lNewDevice = new CD20DeviceProps();
 				break;
 			case EDataType.GPIOExpanderDeviceProp:
@@ -423,7 +423,7 @@ namespace BusinessModels
 			case EDataType.KUSBExpanderDeviceProp:
 				_lNewDevice = new CKUSBExpanderDeviceProps();
 				break;
-			case EDataType.USBExpanderDeviceProp:
+			case EDataType.USBExpanderDeviceProps:
 				_lNewDevice = new CUSBExpanderDeviceProps();
 				break;
 			default:
@@ -437,19 +437,19 @@ namespace BusinessModels
 
 			switch ( _lType )
 			{
-			case EDataType.BluetoothProp:
+			case EDataType.BluetoothDeviceProps:
 				_lProps.TBluetoothDeviceProps = _lProps.TBluetoothDeviceProps.Append( (CBluetoothDeviceProps)_lNewDevice ).ToArray();
 				break;
 			case EDataType.KBluetoothProp:
 				_lProps.BluetoothDevProps = _lProps.BluetoothDevProps.Append( (CKBluetoothDeviceProps)_lNewDevice ).ToArray();
 				break;
-			case EDataType.BMA2Props:
+			case EDataType.BMA2DeviceProps:
 				_lProps.BMA2DeviceProps = _lProps.BMA2DeviceProps.Append( (CBMA2DeviceProps)_lNewDevice ).ToArray();
 				break;
-			case EDataType.BMA360Props:
+			case EDataType.BMA360DeviceProps:
 				_lProps.BMA360DeviceProps = _lProps.BMA360DeviceProps.Append( (CBMA360DeviceProps)_lNewDevice ).ToArray();
 				break;
-			case EDataType.BMACTProp:
+			case EDataType.BMACTDeviceProps:
 				_lProps.BMACTDeviceProps = _lProps.BMACTDeviceProps.Append( (CBMACTDeviceProps)_lNewDevice ).ToArray();
 				break;
 			case EDataType.BMACTHProp:
@@ -458,7 +458,7 @@ namespace BusinessModels
 			case EDataType.CTKBeamForm2Props:
 				_lProps.CTKBeamForm2DevProps = _lProps.CTKBeamForm2DevProps.Append( (CCTKBeamForm2DeviceProps)_lNewDevice ).ToArray();
 				break;
-			case EDataType.D20DeviceProp:
+			case EDataType.D20DeviceProps:
 				_lProps.D20DeviceProps = _lProps.D20DeviceProps.Append( (CD20DeviceProps)_lNewDevice ).ToArray();
 				break;
 			case EDataType.GPIOExpanderDeviceProp:
@@ -470,7 +470,7 @@ namespace BusinessModels
 			case EDataType.KUSBExpanderDeviceProp:
 				_lProps.USBExpanderDevProps = _lProps.USBExpanderDevProps.Append( (CKUSBExpanderDeviceProps)_lNewDevice ).ToArray();
 				break;
-			case EDataType.USBExpanderDeviceProp:
+			case EDataType.USBExpanderDeviceProps:
 				_lProps.USBExpanderDeviceProps = _lProps.USBExpanderDeviceProps.Append( (CUSBExpanderDeviceProps)_lNewDevice ).ToArray();
 				break;
 			}

@@ -254,52 +254,52 @@ namespace BusinessModels
             {
                 switch (devicePropsType)
                 {
-                    case EDataType.DEVICE_PROPERTIES_TIMP12:
+                    case EDataType.Timp012:
                         ret = _CurrentProject.Kernel.DeviceProperties.Timp012DeviceProps;
                         break;
-                    case EDataType.DEVICE_PROPERTIES_TIMP120:
+                    case EDataType.Timp120:
                         ret = _CurrentProject.Kernel.DeviceProperties.Timp120DeviceProps;
                         break;
-                    case EDataType.DEVICE_PROPERTIES_TIMP128D:
+                    case EDataType.Timp128D:
                         ret = _CurrentProject.Kernel.DeviceProperties.Timp128DDeviceProps;
                         break;
-                    case EDataType.DEVICE_PROPERTIES_TIMP128:
+                    case EDataType.Timp128:
                         ret = _CurrentProject.Kernel.DeviceProperties.Timp128DeviceProps;
                         break;
-                    case EDataType.DEVICE_PROPERTIES_TIMP128SRD:
+                    case EDataType.Timp128SRD:
                         ret = _CurrentProject.Kernel.DeviceProperties.Timp128SRDDeviceProps;
                         break;
-                    case EDataType.DEVICE_PROPERTIES_TIMP128SR:
+                    case EDataType.Timp128SR:
                         ret = _CurrentProject.Kernel.DeviceProperties.Timp128SRDeviceProps;
                         break;
-                    case EDataType.DEVICE_PROPERTIES_TIMP128TD:
+                    case EDataType.Timp128TD:
                         ret = _CurrentProject.Kernel.DeviceProperties.Timp128TDDeviceProps;
                         break;
-                    case EDataType.DEVICE_PROPERTIES_TIMP128T:
+                    case EDataType.Timp128T:
                         ret = _CurrentProject.Kernel.DeviceProperties.Timp128TDeviceProps;
                         break;
-                    case EDataType.DEVICE_PROPERTIES_TIMP128VD:
+                    case EDataType.Timp128VD:
                         ret = _CurrentProject.Kernel.DeviceProperties.Timp128VDDeviceProps;
                         break;
-                    case EDataType.DEVICE_PROPERTIES_TIMP128V:
+                    case EDataType.Timp128V:
                         ret = _CurrentProject.Kernel.DeviceProperties.Timp128VDeviceProps;
                         break;
-                    case EDataType.DEVICE_PROPERTIES_TIMP128VTD:
+                    case EDataType.Timp128VTD:
                         ret = _CurrentProject.Kernel.DeviceProperties.Timp128VTDDeviceProps;
                         break;
-                    case EDataType.DEVICE_PROPERTIES_TIMP128VT:
+                    case EDataType.Timp128VT:
                         ret = _CurrentProject.Kernel.DeviceProperties.Timp128VTDeviceProps;
                         break;
-                    case EDataType.DEVICE_PROPERTIES_TIMP48T:
+                    case EDataType.Timp48T:
                         ret = _CurrentProject.Kernel.DeviceProperties.Timp48TDeviceProps;
                         break;
-                    case EDataType.DEVICE_PROPERTIES_TIMP48V:
+                    case EDataType.Timp48V:
                         ret = _CurrentProject.Kernel.DeviceProperties.Timp48VDeviceProps;
                         break;
-                    case EDataType.DEVICE_PROPERTIES_TIMP48VTD:
+                    case EDataType.Timp48VTD:
                         ret = _CurrentProject.Kernel.DeviceProperties.Timp48VTDDeviceProps;
                         break;
-                    case EDataType.DEVICE_PROPERTIES_TIMP48VT:
+                    case EDataType.Timp48VT:
                         ret = _CurrentProject.Kernel.DeviceProperties.Timp48VTDeviceProps;
                         break;
                     default:

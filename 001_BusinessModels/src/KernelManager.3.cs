@@ -43,28 +43,28 @@ namespace BusinessModels
             {
                 switch (plinkDevicePropsType)
                 {
-                    case Constants.EDataType.PlinkBMA2:
+                    case Constants.EDataType.BMA2DeviceProps:
                         devicesPropsArray = _CurrentProject.Kernel.DeviceProperties.BMA2DeviceProps;
                         break;
                     case Constants.EDataType.PlinkBMACTH:
                         devicesPropsArray = _CurrentProject.Kernel.DeviceProperties.BMACTHDeviceProps;
                         break;
-                    case Constants.EDataType.PlinkD20:
+                    case Constants.EDataType.D20DeviceProps:
                         devicesPropsArray = _CurrentProject.Kernel.DeviceProperties.D20DeviceProps;
                         break;
                     case Constants.EDataType.PlinkGPIOExpander:
                         devicesPropsArray = _CurrentProject.Kernel.DeviceProperties.GPIOExpanderDeviceProps;
                         break;
-                    case Constants.EDataType.PlinkUSBExpander:
+                    case Constants.EDataType.USBExpanderDeviceProps:
                         devicesPropsArray = _CurrentProject.Kernel.DeviceProperties.USBExpanderDeviceProps;
                         break;
-                    case Constants.EDataType.PlinkBluetooth:
+                    case Constants.EDataType.BluetoothDeviceProps:
                         devicesPropsArray = _CurrentProject.Kernel.DeviceProperties.TBluetoothDeviceProps;
                         break;
-                    case Constants.EDataType.PlinkBMACT:
+                    case Constants.EDataType.BMACTDeviceProps:
                         devicesPropsArray = _CurrentProject.Kernel.DeviceProperties.BMACTDeviceProps;
                         break;
-                    case Constants.EDataType.PlinkBMA360:
+                    case Constants.EDataType.BMA360DeviceProps:
                         devicesPropsArray = _CurrentProject.Kernel.DeviceProperties.BMA360DeviceProps;
                         break;
                     default:
@@ -242,7 +242,7 @@ namespace BusinessModels
             {
                 switch (pLinkType)
                 {
-                    case Constants.EDataType.PlinkBluetooth:
+                    case Constants.EDataType.BluetoothDeviceProps:
                         {
                             // A Bluetooth p-link may go on any host except a Bluetooth container,
                             // and only one per host: any existing one whose first location node
@@ -254,7 +254,7 @@ namespace BusinessModels
                             }
                             break;
                         }
-                    case Constants.EDataType.PlinkBMA2:
+                    case Constants.EDataType.BMA2DeviceProps:
                         {
                             // BMA2 is refused on the three p-link container types and on the
                             // Bluetooth container; BMA360 and BMACT below use their own exclusion
@@ -292,7 +292,7 @@ namespace BusinessModels
                             }
                             break;
                         }
-                    case Constants.EDataType.PlinkBMA360:
+                    case Constants.EDataType.BMA360DeviceProps:
                         {
                             // Same two limits as BMA2, but the Booster container replaces the
                             // Bluetooth container in the exclusion list.
@@ -321,7 +321,7 @@ namespace BusinessModels
                             }
                             break;
                         }
-                    case Constants.EDataType.PlinkBMACT:
+                    case Constants.EDataType.BMACTDeviceProps:
                         {
                             // BMACT is the most restricted BMA kind: refused on all three p-link
                             // containers and on both the Booster and Bluetooth containers.
@@ -362,7 +362,7 @@ namespace BusinessModels
                             }
                             break;
                         }
-                    case Constants.EDataType.PlinkD20:
+                    case Constants.EDataType.D20DeviceProps:
                         {
                             if (parentDeviceLocation.IDNode[0].Type != Constants.EDeviceType.BoosterContainer &&
                                 parentDeviceLocation.IDNode[0].Type != Constants.EDeviceType.BluetoothContainer)
@@ -393,7 +393,7 @@ namespace BusinessModels
                             }
                             break;
                         }
-                    case Constants.EDataType.PlinkUSBExpander:
+                    case Constants.EDataType.USBExpanderDeviceProps:
                         {
                             if (parentDeviceLocation.IDNode[0].Type != Constants.EDeviceType.BoosterContainer &&
                                 parentDeviceLocation.IDNode[0].Type != Constants.EDeviceType.BluetoothContainer)

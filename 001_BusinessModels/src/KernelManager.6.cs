@@ -73,22 +73,22 @@ namespace BusinessModels
             uint index = 0;
             switch (dev)
             {
-                case EDataType.BluetoothProp:
+                case EDataType.BluetoothDeviceProps:
                     while (_CurrentProject.Kernel.DeviceProperties.TBluetoothDeviceProps.Any(x => x.ObjectIndex == index))
                         ++index;
                     break;
 
-                case EDataType.BMA2Props:
+                case EDataType.BMA2DeviceProps:
                     while (_CurrentProject.Kernel.DeviceProperties.BMA2DeviceProps.Any(x => x.ObjectIndex == index))
                         ++index;
                     break;
 
-                case EDataType.BMA360Props:
+                case EDataType.BMA360DeviceProps:
                     while (_CurrentProject.Kernel.DeviceProperties.BMA360DeviceProps.Any(x => x.ObjectIndex == index))
                         ++index;
                     break;
 
-                case EDataType.BMACTProp:
+                case EDataType.BMACTDeviceProps:
                     while (_CurrentProject.Kernel.DeviceProperties.BMACTDeviceProps.Any(x => x.ObjectIndex == index))
                         ++index;
                     break;
@@ -103,7 +103,7 @@ namespace BusinessModels
                         ++index;
                     break;
 
-                case EDataType.D20DeviceProp:
+                case EDataType.D20DeviceProps:
                     while (_CurrentProject.Kernel.DeviceProperties.D20DeviceProps.Any(x => x.ObjectIndex == index))
                         ++index;
                     break;
@@ -127,7 +127,7 @@ namespace BusinessModels
                     while (_CurrentProject.Kernel.DeviceProperties.USBExpanderDevProps.Any(x => x.ObjectIndex == index))
                         ++index;
                     break;
-                case EDataType.USBExpanderDeviceProp:
+                case EDataType.USBExpanderDeviceProps:
                     while (_CurrentProject.Kernel.DeviceProperties.USBExpanderDeviceProps.Any(x => x.ObjectIndex == index))
                         ++index;
                     break;

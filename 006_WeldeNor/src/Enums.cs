@@ -242,34 +242,13 @@ public enum EFilterType : byte
 	LowPass = 2,
 	HighPass = 3,
 	/// <summary>
-	/// The names the other parts use for the types above, each the same type as the member it
-	/// equals, and the crossover and band-pass types, which have numbers of their own.
+	/// The crossover and band-pass types, which have numbers of their own.
 	/// </summary>
-	EFilterType_Off = None,
-	NotSet = None,
-	ClearFilter = None,
-	Lp1Pole = LowPass,
-	Hp1Pole = HighPass,
-	Ap1Pole = AllPass,
-	Low = LowShelving,
-	High = HighShelving,
-	LowShelf = LowShelving,
-	HighShelf = HighShelving,
-	Peq = PEQ,
-	Horn = CDHorn,
-	HornEq = CDHorn,
-	LowPassBessel = Bessel,
-	XoverBessel = Bessel,
-	XoverButterworth = Butterworth,
-	XoverLR = LinkwitzRiley,
 	Crossover = 12,
 	CrossoverLow = 13,
 	CrossoverHigh = 14,
 	CrossoverHighLow = 15,
 	BandPass = 16,
-	FirLp = Bessel,
-	FirHp = Butterworth,
-	FirBp = LinkwitzRiley
 }
 
 /// <summary>

@@ -119,41 +119,41 @@ namespace Common
         {
             switch (dataType)
             {
-                case WeldeNor.Constants.EDataType.DataEModel128T:
+                case WeldeNor.Constants.EDataType.Timp128T:
                     return WeldeNor.Constants.EDevice.Device128T;
                 case WeldeNor.Constants.EDataType.DataEModelCT:
                     return WeldeNor.Constants.EDevice.DeviceCT;
-                case WeldeNor.Constants.EDataType.DataEModel128:
+                case WeldeNor.Constants.EDataType.Timp128:
                     return WeldeNor.Constants.EDevice.Device128;
-                case WeldeNor.Constants.EDataType.DataEModel128D:
+                case WeldeNor.Constants.EDataType.Timp128D:
                     return WeldeNor.Constants.EDevice.Device128D;
-                case WeldeNor.Constants.EDataType.DataEModel128TD:
+                case WeldeNor.Constants.EDataType.Timp128TD:
                     return WeldeNor.Constants.EDevice.Device128TD;
-                case WeldeNor.Constants.EDataType.DataEModel128V:
+                case WeldeNor.Constants.EDataType.Timp128V:
                     return WeldeNor.Constants.EDevice.Device128V;
-                case WeldeNor.Constants.EDataType.DataEModel128VD:
+                case WeldeNor.Constants.EDataType.Timp128VD:
                     return WeldeNor.Constants.EDevice.Device128VD;
-                case WeldeNor.Constants.EDataType.DataEModel120:
+                case WeldeNor.Constants.EDataType.Timp120:
                     return WeldeNor.Constants.EDevice.Device120;
-                case WeldeNor.Constants.EDataType.DataEModel48T:
+                case WeldeNor.Constants.EDataType.Timp48T:
                     return WeldeNor.Constants.EDevice.Device48T;
-                case WeldeNor.Constants.EDataType.DataEModel128SR:
+                case WeldeNor.Constants.EDataType.Timp128SR:
                     return WeldeNor.Constants.EDevice.Device128SR;
-                case WeldeNor.Constants.EDataType.DataEModel128SRD:
+                case WeldeNor.Constants.EDataType.Timp128SRD:
                     return WeldeNor.Constants.EDevice.Device128SRD;
-                case WeldeNor.Constants.EDataType.DataEModel48V:
+                case WeldeNor.Constants.EDataType.Timp48V:
                     return WeldeNor.Constants.EDevice.Device48V;
-                case WeldeNor.Constants.EDataType.DataEModel12:
+                case WeldeNor.Constants.EDataType.Timp012:
                     // The model data type is Model12 while the device member is Device012; the
                     // names differ but the pairing is deliberate here.
                     return WeldeNor.Constants.EDevice.Device012;
-                case WeldeNor.Constants.EDataType.DataEModel128VT:
+                case WeldeNor.Constants.EDataType.Timp128VT:
                     return WeldeNor.Constants.EDevice.Device128VT;
-                case WeldeNor.Constants.EDataType.DataEModel128VTD:
+                case WeldeNor.Constants.EDataType.Timp128VTD:
                     return WeldeNor.Constants.EDevice.Device128VTD;
-                case WeldeNor.Constants.EDataType.DataEModel48VT:
+                case WeldeNor.Constants.EDataType.Timp48VT:
                     return WeldeNor.Constants.EDevice.Device48VT;
-                case WeldeNor.Constants.EDataType.DataEModel48VTD:
+                case WeldeNor.Constants.EDataType.Timp48VTD:
                     return WeldeNor.Constants.EDevice.Device48VTD;
                 case WeldeNor.Constants.EDataType.DataEModelHuddle:
                     return WeldeNor.Constants.EDevice.DeviceHuddle;
@@ -295,19 +295,19 @@ namespace Common
         {
             switch (dataType)
             {
-                case WeldeNor.Constants.EDataType.DataEBFModel2:
+                case WeldeNor.Constants.EDataType.BMA2DeviceProps:
                     return "BFMic2";
-                case WeldeNor.Constants.EDataType.DataEDialog20Model:
+                case WeldeNor.Constants.EDataType.D20DeviceProps:
                     return "DIALOG20";
-                case WeldeNor.Constants.EDataType.DataEUsbExpanderModel:
+                case WeldeNor.Constants.EDataType.USBExpanderDeviceProps:
                     return "USB_Exp";
                 case WeldeNor.Constants.EDataType.DataEGPIOExpModel:
                     return "GPIO_Exp";
-                case WeldeNor.Constants.EDataType.DataEBMA_CT:
+                case WeldeNor.Constants.EDataType.BMACTDeviceProps:
                     return "BMA_CT";
-                case WeldeNor.Constants.EDataType.DataEBT:
+                case WeldeNor.Constants.EDataType.BluetoothDeviceProps:
                     return "BT";
-                case WeldeNor.Constants.EDataType.DataEBMA360:
+                case WeldeNor.Constants.EDataType.BMA360DeviceProps:
                     return "BMA_360";
                 default:
                     throw new NotSupportedException("PLink data type name matching failed");
@@ -322,19 +322,19 @@ namespace Common
         {
             switch (dataType)
             {
-                case WeldeNor.Constants.EDataType.DataEBFModel2:
+                case WeldeNor.Constants.EDataType.BMA2DeviceProps:
                     return "Beamforming Mic Array 2";
-                case WeldeNor.Constants.EDataType.DataEDialog20Model:
+                case WeldeNor.Constants.EDataType.D20DeviceProps:
                     return "DIALOG 20";
-                case WeldeNor.Constants.EDataType.DataEUsbExpanderModel:
+                case WeldeNor.Constants.EDataType.USBExpanderDeviceProps:
                     return "CONVERGE Pro 2 USB Expander";
                 case WeldeNor.Constants.EDataType.DataEGPIOExpModel:
                     return "CONVERGE Pro 2 GPIO Expander";
-                case WeldeNor.Constants.EDataType.DataEBMA_CT:
+                case WeldeNor.Constants.EDataType.BMACTDeviceProps:
                     return "BMA CT";
-                case WeldeNor.Constants.EDataType.DataEBT:
+                case WeldeNor.Constants.EDataType.BluetoothDeviceProps:
                     return "Bluetooth Expander";
-                case WeldeNor.Constants.EDataType.DataEBMA360:
+                case WeldeNor.Constants.EDataType.BMA360DeviceProps:
                     return "BMA 360";
                 default:
                     throw new NotSupportedException("PLink data type model matching failed");

@@ -70,11 +70,30 @@ namespace Aurora.Tests
         }
 
         [Fact]
+        public void DevicesAndPLinksAddedAsTheDialogAddsThemAreNamedAfterTheirModels()
+        {
+            // The creation dialog (003 DeviceAllocationManagerModel.AddDevice, AddSubDevice) names each
+            // with its EDataType's ToString(): Timp128D, not an alias of the same value.
+            foreach (EDataType type in new[] { EDataType.Timp128T, EDataType.Timp128, EDataType.Timp128D, EDataType.Timp128TD, EDataType.Timp128V, EDataType.Timp128VD, EDataType.Timp120, EDataType.Timp48T,
+                EDataType.Timp128SR, EDataType.Timp128SRD, EDataType.Timp48V, EDataType.Timp012, EDataType.Timp128VT, EDataType.Timp128VTD, EDataType.Timp48VT, EDataType.Timp48VTD })
+            {
+                CCP2DeviceProps device = Add((EDevice)type, type.ToString());
+                Assert.Equal($"C{device.Name}DeviceProps", device.GetType().Name);
+            }
+            foreach (EDataType type in new[] { EDataType.BMA2DeviceProps, EDataType.D20DeviceProps, EDataType.USBExpanderDeviceProps, EDataType.BMACTDeviceProps, EDataType.BluetoothDeviceProps, EDataType.BMA360DeviceProps })
+            {
+                AddPLink(Devices[0], type, type.ToString());
+            }
+
+            Assert.All(PLinks, x => Assert.Equal($"C{x.Name}", x.GetType().Name));
+        }
+
+        [Fact]
         public void RemovedDeviceGoesWithItsPLinks()
         {
             CCP2DeviceProps device = Add(EDevice.Timp128, "a");
             Add(EDevice.Timp128, "b");
-            AddPLink(device, EDataType.D20DeviceProp, "d20");
+            AddPLink(device, EDataType.D20DeviceProps, "d20");
 
             Assert.Equal(EErrorCode.Success, _Manager.SendCommand(new CRemoveDeviceCmd { LocationID = device.LocationID }));
 
@@ -86,8 +105,8 @@ namespace Aurora.Tests
         public void RemovingAPLinkKeepsItsParentAndTheOtherPLinks()
         {
             CCP2DeviceProps device = Add(EDevice.Timp128VTD, "a");
-            AddPLink(device, EDataType.D20DeviceProp, "d20");
-            AddPLink(device, EDataType.BluetoothProp, "bt");
+            AddPLink(device, EDataType.D20DeviceProps, "d20");
+            AddPLink(device, EDataType.BluetoothDeviceProps, "bt");
 
             Assert.Equal(EErrorCode.Success, _Manager.SendCommand(new CRemoveSubDeviceCmd { LocationID = PLinks.Single(x => x.Name == "d20").LocationID }));
 

@@ -29,7 +29,7 @@ namespace Aurora.Tests
             var manager = BusinessManager.Manager;
             manager.CreateNewProject(EDeviceTypes.CP2, Version);
             manager.SendCommand(new CAddDeviceCmd { Type = (uint)Constants.EDevice.DT_TIMP_128D, Name = "CP2" });
-            var device = (CTimp128DDeviceProps)manager.KrnlManager.GetCP2DeviceProps(Constants.EDataType.EDataTypeDante)[0];
+            var device = (CTimp128DDeviceProps)manager.KrnlManager.GetCP2DeviceProps(Constants.EDataType.Timp128D)[0];
             CConfig config = manager.KrnlManager.GetAllConfig().First();
             manager.SendCommand(new CAllocateAssetCmd { Name = "Out", AssetLocationID = device.Outputs[0].LocationID, RoomLocationID = config.RoomLocationID, FVDimensions = new[] { new CFVDimension() } });
             CDelay delay = Assert.Single(config.Outputs).Delay;

@@ -100,9 +100,9 @@ namespace BusinessModels.History
             // uses. Peq, Notch and HornEq commands are built without a Type field.
             switch (filter.FilterType)
             {
-                case (Byte)EFilterType.Lp1Pole:
-                case (Byte)EFilterType.Hp1Pole:
-                case (Byte)EFilterType.Ap1Pole:
+                case (Byte)EFilterType.LowPass:
+                case (Byte)EFilterType.HighPass:
+                case (Byte)EFilterType.AllPass:
                     this.OldCommand = new CPassFilterCmd()
                     {
                         LocationID = new CLocationID(filter.LocationID),
@@ -113,8 +113,8 @@ namespace BusinessModels.History
                     };
                     break;
 
-                case (Byte)EFilterType.Low:
-                case (Byte)EFilterType.High:
+                case (Byte)EFilterType.LowShelving:
+                case (Byte)EFilterType.HighShelving:
                     this.OldCommand = new CShelvingFilterCmd()
                     {
                         LocationID = new CLocationID(filter.LocationID),
@@ -125,7 +125,7 @@ namespace BusinessModels.History
                     };
                     break;
 
-                case (Byte)EFilterType.Peq:
+                case (Byte)EFilterType.PEQ:
                     this.OldCommand = new CPeqFilterCmd()
                     {
                         LocationID = new CLocationID(filter.LocationID),
@@ -145,7 +145,7 @@ namespace BusinessModels.History
                         Enable = filter.Enable,
                     };
                     break;
-                case (Byte)EFilterType.HornEq:
+                case (Byte)EFilterType.CDHorn:
                     this.OldCommand = new CHornFilterCmd()
                     {
                         LocationID = new CLocationID(filter.LocationID),
@@ -154,9 +154,9 @@ namespace BusinessModels.History
                     };
                     break;
 
-                case (Byte)EFilterType.FirLp:
-                case (Byte)EFilterType.FirHp:
-                case (Byte)EFilterType.FirBp:
+                case (Byte)EFilterType.Bessel:
+                case (Byte)EFilterType.Butterworth:
+                case (Byte)EFilterType.LinkwitzRiley:
                     this.OldCommand = new CCrossoverFilterCmd()
                     {
                         LocationID = new CLocationID(filter.LocationID),
@@ -170,7 +170,7 @@ namespace BusinessModels.History
 
                 // A filter that is not set is restored by clearing the slot rather than by writing
                 // values.
-                case (Byte)EFilterType.NotSet:
+                case (Byte)EFilterType.None:
                     this.OldCommand = new WeldeNor.CClearFilterCmd()
                     {
                         LocationID = new CLocationID(filter.LocationID),

@@ -248,19 +248,19 @@ namespace CommonUI.Models
             return GetAllPlinkDataTypes()
                 .Select(x => x switch
                 {
-                    Constants.EDataType.DCT_BMA2 =>
+                    Constants.EDataType.BMA2DeviceProps =>
                         new BasePlinkDeviceModel(new CBMA2DeviceProps()),
-                    Constants.EDataType.DCT_D20 =>
+                    Constants.EDataType.D20DeviceProps =>
                         new BasePlinkDeviceModel(new CD20DeviceProps()),
-                    Constants.EDataType.DCT_USBEXP2D2 =>
+                    Constants.EDataType.USBExpanderDeviceProps =>
                         new BasePlinkDeviceModel(new CUSBExpanderDeviceProps()),
                     Constants.EDataType.DCT_USBEXP1D1 =>
                         new BasePlinkDeviceModel(new CUSBExpanderDeviceProps()),
-                    Constants.EDataType.DCT_BMA_CT =>
+                    Constants.EDataType.BMACTDeviceProps =>
                         new BasePlinkDeviceModel(new CBMACTDeviceProps()),
-                    Constants.EDataType.DCT_BLUETOOTH =>
+                    Constants.EDataType.BluetoothDeviceProps =>
                         new BasePlinkDeviceModel(new CBluetoothDeviceProps()),
-                    Constants.EDataType.DCT_BMA_OMNIMIC =>
+                    Constants.EDataType.BMA360DeviceProps =>
                         new BasePlinkDeviceModel(new CBMA360DeviceProps()),
                     _ => throw new NotSupportedException("PLink data type model matching failed"),
                 });
@@ -268,13 +268,13 @@ namespace CommonUI.Models
 
         public static IEnumerable<Constants.EDataType> GetAllPlinkDataTypes()
         {
-            yield return Constants.EDataType.DCT_BMA2;
-            yield return Constants.EDataType.DCT_D20;
-            yield return Constants.EDataType.DCT_USBEXP2D2;
+            yield return Constants.EDataType.BMA2DeviceProps;
+            yield return Constants.EDataType.D20DeviceProps;
+            yield return Constants.EDataType.USBExpanderDeviceProps;
             yield return Constants.EDataType.DCT_USBEXP1D1;
-            yield return Constants.EDataType.DCT_BMA_CT;
-            yield return Constants.EDataType.DCT_BLUETOOTH;
-            yield return Constants.EDataType.DCT_BMA_OMNIMIC;
+            yield return Constants.EDataType.BMACTDeviceProps;
+            yield return Constants.EDataType.BluetoothDeviceProps;
+            yield return Constants.EDataType.BMA360DeviceProps;
         }
 
         private void KernelMgr_DevicesChangedEventHandler(object sender, DevicesChangedEventArgs args)

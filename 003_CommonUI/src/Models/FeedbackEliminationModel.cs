@@ -255,11 +255,11 @@ namespace CommonUI.Models
                     {
                         if (IsConnected)
                         {
-                            if ((EFilterType)fbn.Filter.FilterType != EFilterType.EFilterType_Off)
+                            if ((EFilterType)fbn.Filter.FilterType != EFilterType.None)
                             {
                                 _FeedbackNotchFilters.Add(new FeedbackNotchFilterModel(fbn));
                             }
-                        }else if(fbn.FixedNode && (EFilterType)fbn.Filter.FilterType != EFilterType.EFilterType_Off)
+                        }else if(fbn.FixedNode && (EFilterType)fbn.Filter.FilterType != EFilterType.None)
                         {
                             _FeedbackNotchFilters.Add(new FeedbackNotchFilterModel(fbn));
                         }

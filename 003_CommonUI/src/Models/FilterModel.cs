@@ -313,7 +313,7 @@ namespace CommonUI.Models
         {
             // Slope, sub type, gain and bandwidth stay in the cache unchanged; the horn command
             // does not send them.
-            this._FilterCache.FilterType = (byte)EFilterType.Horn;
+            this._FilterCache.FilterType = (byte)EFilterType.CDHorn;
             this._FilterCache.Frequency = frequency;
             this._FilterCache.Enable = enable == true ? (byte)1 : (byte)0;
             this.SendFilterCommand();
@@ -411,7 +411,7 @@ namespace CommonUI.Models
             {
                 case EFilterType.LowPass:   // Passfilter
                 case EFilterType.HighPass:
-                case EFilterType.LowPassBessel:
+                case EFilterType.Bessel:
                     // Only an Adhoc channel with IsAutoSync sends one command per channel. Group
                     // and physical channels send a single command at the cached location with the
                     // group name.
@@ -451,8 +451,8 @@ namespace CommonUI.Models
                     }
 
                     break;
-                case EFilterType.LowShelf:   // Shelving filter
-                case EFilterType.HighShelf:
+                case EFilterType.LowShelving:   // Shelving filter
+                case EFilterType.HighShelving:
                     if (this.ChannelType == ChannelBaseModel.EChannelType.Adhoc && this.IsAutoSync == true)
                     {
                         foreach (IHaveFilters channel in this.Channels)
@@ -551,7 +551,7 @@ namespace CommonUI.Models
                     }
 
                     break;
-                case EFilterType.Horn:
+                case EFilterType.CDHorn:
                     if (this.ChannelType == ChannelBaseModel.EChannelType.Adhoc && this.IsAutoSync == true)
                     {
                         foreach (IHaveFilters channel in this.Channels)
@@ -662,14 +662,14 @@ namespace CommonUI.Models
             {
                 case EFilterType.LowPass:
                 case EFilterType.HighPass:
-                case EFilterType.LowPassBessel:
+                case EFilterType.Bessel:
                     // All parameters go to their defaults, e.g. a LowPass becomes 1000 Hz and
                     // enabled. Every branch sends exactly one command, or one per channel under
                     // Adhoc auto-sync.
                     this.SetPassFilter(filterType, FrequencyDefault, true);
                     break;
-                case EFilterType.LowShelf:
-                case EFilterType.HighShelf:
+                case EFilterType.LowShelving:
+                case EFilterType.HighShelving:
                     this.SetShelvingFilter(filterType, FrequencyDefault, FilterGainDefault, true);
                     break;
                 case EFilterType.PEQ:
@@ -678,7 +678,7 @@ namespace CommonUI.Models
                 case EFilterType.Notch:
                     this.SetNotchFilter(FrequencyDefault, BandwidthDefault, true);
                     break;
-                case EFilterType.Horn:
+                case EFilterType.CDHorn:
                     this.SetHornFilter(FrequencyDefault, true);
                     break;
                 case EFilterType.Crossover:
@@ -719,8 +719,8 @@ namespace CommonUI.Models
                 {
                     case EFilterType.LowPass:
                     case EFilterType.HighPass:
-                    case EFilterType.LowPassBessel:
-                    case EFilterType.Horn:
+                    case EFilterType.Bessel:
+                    case EFilterType.CDHorn:
                         // Pass and horn filters match on frequency and enable only; gain,
                         // bandwidth and slope are ignored.
                         if (this.Filter.Frequency == filter.Frequency && this.Filter.Enable == filter.Enable)
@@ -738,8 +738,8 @@ namespace CommonUI.Models
                         }
 
                         break;
-                    case EFilterType.LowShelf:   // Shelving filter
-                    case EFilterType.HighShelf:
+                    case EFilterType.LowShelving:   // Shelving filter
+                    case EFilterType.HighShelving:
                         if (this.Filter.Frequency == filter.Frequency && this.Filter.FilterGain == filter.FilterGain && this.Filter.Enable == filter.Enable)
                         {
                             return true;

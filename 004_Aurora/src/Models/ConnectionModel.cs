@@ -97,6 +97,11 @@ namespace Aurora.Models
             BusinessManager.Manager.LiveFileReady -= BusinessManager_LiveFileReady;
             BusinessManager.Manager.DeviceDisconnected -= BusinessManager_DeviceDisconnected;
             BusinessManager.Manager.LiveValuesReceivedChanged -= BusinessManager_LiveValuesReceivedChanged;
+            // On exit while connected: 007's foreground threads run until the device is disconnected.
+            if (BusinessManager.Manager.IsConnected())
+            {
+                DisconnectFromActiveDevice();
+            }
             base.Dispose(disposing);
         }
     }

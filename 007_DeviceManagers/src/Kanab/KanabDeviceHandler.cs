@@ -409,21 +409,21 @@ namespace DeviceManagers.Kanab
                 case EFilterType.HighPass:
                 case EFilterType.BandPass:
                     return EPayloadType.PassFilter;
-                case EFilterType.XoverLR:
-                case EFilterType.XoverButterworth:
-                case EFilterType.XoverBessel:
+                case EFilterType.LinkwitzRiley:
+                case EFilterType.Butterworth:
+                case EFilterType.Bessel:
                     return EPayloadType.CrossoverFilter;
-                case EFilterType.Horn:
+                case EFilterType.CDHorn:
                     return EPayloadType.HornFilter;
-                case EFilterType.HighShelf:
-                case EFilterType.LowShelf:
+                case EFilterType.HighShelving:
+                case EFilterType.LowShelving:
                     return EPayloadType.ShelvingFilter;
                 case EFilterType.Notch:
                     return EPayloadType.NotchFilter;
                 case EFilterType.PEQ:
                     return EPayloadType.PeqFilter;
                 // ClearFilter and any unknown filter type both map to a clear command.
-                case EFilterType.ClearFilter:
+                case EFilterType.None:
                 default:
                     return EPayloadType.ClearFilter;
             }
@@ -1189,8 +1189,8 @@ namespace DeviceManagers.Kanab
                                 Enable = filter.Enable,
                             };
                             break;
-                        case EFilterType.LowShelf:
-                        case EFilterType.HighShelf:
+                        case EFilterType.LowShelving:
+                        case EFilterType.HighShelving:
                             newCommand = new CShelvingFilterCmd
                             {
                                 LocationID = new CLocationID(filter.LocationID),
@@ -1222,7 +1222,7 @@ namespace DeviceManagers.Kanab
                                 Enable = filter.Enable,
                             };
                             break;
-                        case EFilterType.Horn:
+                        case EFilterType.CDHorn:
                             newCommand = new CHornFilterCmd
                             {
                                 LocationID = new CLocationID(filter.LocationID),
@@ -1231,9 +1231,9 @@ namespace DeviceManagers.Kanab
                                 Enable = filter.Enable,
                             };
                             break;
-                        case EFilterType.XoverLR:
-                        case EFilterType.XoverButterworth:
-                        case EFilterType.XoverBessel:
+                        case EFilterType.LinkwitzRiley:
+                        case EFilterType.Butterworth:
+                        case EFilterType.Bessel:
                             newCommand = new CCrossoverFilterCmd
                             {
                                 LocationID = new CLocationID(filter.LocationID),
@@ -1245,7 +1245,7 @@ namespace DeviceManagers.Kanab
                                 Enable = filter.Enable,
                             };
                             break;
-                        case EFilterType.ClearFilter:
+                        case EFilterType.None:
                             newCommand = new CClearFilterCmd
                             {
                                 LocationID = new CLocationID(filter.LocationID),
