@@ -119,7 +119,7 @@ namespace Aurora.Tests
         public void ARouteFromABeamformingMicrophoneAndToItsReferenceIsAllowed()
         {
             CCP2DeviceProps device = _Manager.KrnlManager.GetAllTimpDeviceProps().First();
-            _Manager.SendCommand(new CAddSubDeviceCmd { Type = (uint)Constants.EDataType.BMA2Props, Name = "bma2", ParentLocationID = device.LocationID });
+            _Manager.SendCommand(new CAddSubDeviceCmd { Type = (uint)Constants.EDataType.BMA2DeviceProps, Name = "bma2", ParentLocationID = device.LocationID });
             var bma2 = (CBMA2DeviceProps)_Manager.KrnlManager.GetAllPlinkDeviceProps().Single();
             // As the project-creation dialog's Variety data allocates a P-link's microphone.
             _Manager.SendCommand(new CAllocateAssetCmd { Name = "bma2_Mic", AssetLocationID = bma2.BMA2Microphone.LocationID, RoomLocationID = _Config.RoomLocationID });

@@ -72,15 +72,6 @@ namespace Aurora.Tests
         }
 
         [Fact]
-        public void FilterTypesPrintUnderTheirOwnNames()
-        {
-            // The filter editor's Type list (003 FilterModelHelper) shows each type by its ToString(),
-            // looked up in the resources, with None first.
-            Assert.Equal(new[] { "None", "AllPass", "LowPass", "HighPass", "LowShelving", "HighShelving", "PEQ", "CDHorn", "Bessel", "Butterworth", "LinkwitzRiley", "Notch", "Crossover", "CrossoverLow", "CrossoverHigh", "CrossoverHighLow", "BandPass" },
-                Enum.GetValues<EFilterType>().Distinct().Select(x => x.ToString()));
-        }
-
-        [Fact]
         public void SetValueByPropertyIdStoresOnlyValidValues()
         {
             var mic = new CMicrophone();

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using CommonUI.Helpers;
 using CommonUI.ViewModels;
 using WeldeNor;
@@ -31,7 +32,8 @@ namespace CommonUI.Models
             }
             else if (channel is CProcBlock || channel is CHuddleProcBlock || channel is COutput || channel is CSpeakerOutput)
             {
-                list.AddRange(PropertyHelpers.EnumToResourceStringList(typeof(EFilterType)));
+                // In value order; only the types CFilter holds (0 to FilterTypeMax).
+                list.AddRange(PropertyHelpers.EnumToResourceStringList(typeof(EFilterType)).Take(CFilter.FilterTypeMax + 1));
             }
             else if (channel is CBMACTSpeakerOutput || channel is CBMA360SpeakerOutput || channel is CCTKSpeakerOutput)
             {
