@@ -540,9 +540,9 @@ namespace CommonUI.ViewModels
         {
             var mini = new MiniMatrixDlg();
             // The mini matrix gets the same config and the locations of the channels currently
-            // listed, so it shows the filtered set, and those of the listed groups' members, so
-            // that its group cells find their member crosspoints.
-            var miniMatrixVM = new MiniMatrixVM(MatrixModel.ConfigModel.Config, (this.InputLabels.Concat(this.OutputLabels).Select(x => x.ChannelLabelModel.Channel.LocationID)).Concat(this.InputGroups.Concat(this.OutputGroups).SelectMany(x => ((CGroup)x.ChannelLabelModel.Channel).MemberLocationIDs)).ToList());
+            // listed, so it shows the filtered set, and those of the groups' members, so that its
+            // group cells (every group of the config) find their member crosspoints.
+            var miniMatrixVM = new MiniMatrixVM(MatrixModel.ConfigModel.Config, (this.InputLabels.Concat(this.OutputLabels).Select(x => x.ChannelLabelModel.Channel.LocationID)).Concat(MatrixModel.ConfigModel.Config.Groups.SelectMany(x => x.MemberLocationIDs)).ToList());
             mini.DataContext = miniMatrixVM;
             mini.Owner = Application.Current.MainWindow;
             mini.ShowDialog();
