@@ -152,7 +152,7 @@ namespace Common
                 case WeldeNor.Constants.EDataType.Timp48V:
                     return WeldeNor.Constants.EDevice.Device48V;
                 case WeldeNor.Constants.EDataType.Timp012:
-                    // The model data type is Model12 while the device member is Device012; the
+                    // The model data type is Timp012 while the device member is Device012; the
                     // names differ but the pairing is deliberate here.
                     return WeldeNor.Constants.EDevice.Device012;
                 case WeldeNor.Constants.EDataType.Timp128VT:

@@ -422,7 +422,7 @@ namespace DeviceManagers.Kanab
                     return EPayloadType.NotchFilter;
                 case EFilterType.PEQ:
                     return EPayloadType.PeqFilter;
-                // ClearFilter and any unknown filter type both map to a clear command.
+                // None (no filter) and any unknown filter type both map to a clear command.
                 case EFilterType.None:
                 default:
                     return EPayloadType.ClearFilter;
