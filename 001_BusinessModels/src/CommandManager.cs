@@ -17,6 +17,7 @@ namespace BusinessModels
         #region Reasource declarations
 
         readonly DeviceManager _CommunicationManager = new DeviceManager();
+        readonly object _EchoLock = new object();
 
         #endregion
         private readonly Logger _Logger = Logger.Log;
@@ -111,11 +112,13 @@ namespace BusinessModels
                 _Logger.LogIt(ELogLevels.Debug, $"Sending Command {cmd.PayloadType}");
 
             // With no device connected nothing answers, so the command comes back at once as
-            // received, marked Boomeranged; the open project then takes it as it takes a reply.
+            // received, marked Boomeranged; the open project then takes it as it takes a reply,
+            // one command at a time, as from the device manager's queue, whatever thread sent it.
             if (cmd != null && !_CommunicationManager.IsConnected)
             {
                 cmd.Boomeranged = true;
-                CommandReceived?.Invoke(this, new CommandReceivedEventArgs(cmd));
+                lock (_EchoLock)
+                    CommandReceived?.Invoke(this, new CommandReceivedEventArgs(cmd));
                 return EErrorCode.Success;
             }
 

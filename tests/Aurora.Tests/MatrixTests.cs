@@ -38,6 +38,22 @@ namespace Aurora.Tests
         }
 
         [Fact]
+        public void ClearAllsCommandsSentFromSeveralThreadsAtOnceAreAllApplied()
+        {
+            var manager = BusinessManager.Manager;
+            manager.CreateNewProject(EDeviceTypes.CP2, new CVersion { Major = 1, Minor = 2, Revision = 3, Build = 4 });
+            CConfig config = manager.KrnlManager.GetAllConfig().First();
+            var cells = Enumerable.Range(1, 1000).Select(i => (Location(0, (uint)i), Location(1, (uint)i))).ToList();
+            cells.ForEach(c => manager.SendCommand(Cell(c.Item1, c.Item2, ECrosspointType.Crosspoint)));
+
+            // As MatrixVM's Clear all, with no device connected.
+            cells.AsParallel().ForAll(c => manager.SendCommand(Cell(c.Item1, c.Item2, ECrosspointType.None)));
+
+            Assert.Equal(1000, config.Crosspoints.Length);
+            Assert.All(config.Crosspoints, x => Assert.Equal((short)ECrosspointType.None, x.CrosspointType));
+        }
+
+        [Fact]
         public void AGroupCellFindsItsMembersByEqualLocations()
         {
             // MatrixMainModel keys its crosspoints by (input, output) location, as here.
