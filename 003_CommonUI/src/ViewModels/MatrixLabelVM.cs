@@ -24,6 +24,8 @@ namespace CommonUI.ViewModels
         {
             ChannelLabelModel = channelLabelModel;
             IsInputChannel = isInput;
+            // A rename made through any label or view reaches every label of the channel.
+            channelLabelModel.PropertyChanged += (s, e) => { if (e.PropertyName == nameof(Name)) RaisePropertyChanged(nameof(Name)); };
 
             // For the sort by location: the position of the channel's device among the project's
             // devices (-1 for a group or a channel of no device) and the channel's own number on it.
