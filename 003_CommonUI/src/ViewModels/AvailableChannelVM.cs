@@ -106,7 +106,7 @@ namespace CommonUI.ViewModels
         }
 
         /// <summary>
-        /// Two entries are equal when they stand for the same channel or the same group.
+        /// Two entries are equal when they stand for the same channel or group object.
         /// </summary>
         public override bool Equals(object obj)
         {
@@ -115,7 +115,7 @@ namespace CommonUI.ViewModels
                 return false;
             }
 
-            return IsGroup ? Group.LocationID.Equals(other.Group.LocationID) : Channel.LocationID.Equals(other.Channel.LocationID);
+            return IsGroup ? ReferenceEquals(Group, other.Group) : ReferenceEquals(Channel, other.Channel);
         }
 
         public override int GetHashCode()
