@@ -266,7 +266,7 @@ namespace CommonUI.ViewModels
                 return this.channelTypesFilter;
             }
 
-            private set
+            internal set
             {
                 this.channelTypesFilter = value;
             }
@@ -542,7 +542,7 @@ namespace CommonUI.ViewModels
             // The mini matrix gets the same config and the locations of the channels currently
             // listed, so it shows the filtered set, and those of the groups' members, so that its
             // group cells (every group of the config) find their member crosspoints.
-            var miniMatrixVM = new MiniMatrixVM(MatrixModel.ConfigModel.Config, (this.InputLabels.Concat(this.OutputLabels).Select(x => x.ChannelLabelModel.Channel.LocationID)).Concat(MatrixModel.ConfigModel.Config.Groups.SelectMany(x => x.MemberLocationIDs)).ToList());
+            var miniMatrixVM = new MiniMatrixVM(MatrixModel.ConfigModel.Config, (this.InputLabels.Concat(this.OutputLabels).Select(x => x.ChannelLabelModel.Channel.LocationID)).Concat(MatrixModel.ConfigModel.Config.Groups.SelectMany(x => x.MemberLocationIDs)).ToList(), this.ChannelTypesFilter);
             mini.DataContext = miniMatrixVM;
             mini.Owner = Application.Current.MainWindow;
             mini.ShowDialog();

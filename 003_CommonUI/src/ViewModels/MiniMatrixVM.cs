@@ -14,9 +14,9 @@ namespace CommonUI.ViewModels
     /// </summary>
     public class MiniMatrixVM : ViewModelBase
     {
-        public MiniMatrixVM(CConfig activeConfig, IList<CLocationID> channelsLocation)
+        public MiniMatrixVM(CConfig activeConfig, IList<CLocationID> channelsLocation, RoutablesViewFilterVM channelTypesFilter)
         {
-            MatrixVM = new MatrixVM(activeConfig, channelsLocation);
+            MatrixVM = new MatrixVM(activeConfig, channelsLocation) { ChannelTypesFilter = channelTypesFilter };
 
             // EnterView runs in the constructor, so the matrix is already entered before any view
             // binds to it.
