@@ -525,7 +525,7 @@ namespace WeldeNor
                         }
                         break;
                     case "TBluetoothDeviceProps":
-                    case "TBluetoothDeviceProps_TBluetoothDeviceProps":
+                    case "TBluetoothDeviceProps_BluetoothDeviceProps":
                         if (TBluetoothDeviceProps.Length != _TBluetoothDevicePropsCount)
                         {
                             TBluetoothDeviceProps = new CBluetoothDeviceProps[_TBluetoothDevicePropsCount];
@@ -536,7 +536,7 @@ namespace WeldeNor
                             switch (childNode.Name.LocalName)
                             {
                                 case "TBluetoothDeviceProps":
-                                case "TBluetoothDeviceProps_TBluetoothDeviceProps":
+                                case "TBluetoothDeviceProps_BluetoothDeviceProps":
                                     index_ = System.Convert.ToUInt32(childNode.Attributes().FirstOrDefault(a => a.Name == "XmlArrayIndex").Value, new CultureInfo("en-US"));
                                     if (TBluetoothDeviceProps[index_] == null)
                                     {

@@ -77,5 +77,22 @@ namespace Aurora.Tests
             Assert.Equal(EErrorCode.Success, manager.OpenProject(path, EDeviceTypes.CP2));
             Assert.Equal("C128VTD_1", Assert.Single(manager.KrnlManager.CP2DeviceProps).Name);
         }
+
+        [Fact]
+        public void ACP2ProjectsBluetoothPLinkKeepsItsNameAndPlaceAfterSaveAndOpen()
+        {
+            var manager = BusinessManager.Manager;
+            string path = Path.Combine(_Dir, "project.PCCP2X");
+            manager.CreateNewProject(EDeviceTypes.CP2, Version);
+            manager.SendCommandSynchronous(new CAddDeviceCmd { Type = (uint)Constants.EDevice.Timp128D, Name = "Stage" });
+            manager.SendCommandSynchronous(new CAddSubDeviceCmd { Type = (uint)Constants.EDataType.BluetoothDeviceProps, Name = "BT", ParentLocationID = manager.KrnlManager.CP2DeviceProps.Single().LocationID });
+            CLocationID place = new CLocationID(manager.KrnlManager.GetAllPlinkDeviceProps().Single().LocationID);
+            manager.SaveProject(path, Version);
+            manager.CloseProject();
+
+            Assert.Equal(EErrorCode.Success, manager.OpenProject(path, EDeviceTypes.CP2));
+            IPlinkDeviceProps bluetooth = Assert.Single(manager.KrnlManager.GetAllPlinkDeviceProps());
+            Assert.Equal(("BT", place), (bluetooth.Name, bluetooth.LocationID));
+        }
     }
 }
