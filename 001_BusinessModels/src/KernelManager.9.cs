@@ -916,10 +916,10 @@ namespace BusinessModels
 		}
 
 		/// <summary>
-		/// Morphs a device in three steps: it adds a device of the new type under the old one's name
+		/// Morphs a device in four steps: it adds a device of the new type under the old one's name
 		/// (as an add command does, with its own LocationID and event), retypes the channels
-		/// allocated to it, then removes the old device. Each step runs only if the previous one
-		/// returned Ok.
+		/// allocated to it, moves its P-links to the new device, then removes the old device. Each
+		/// step runs only if the previous one returned Ok.
 		/// </summary>
 		private EErrorCode HandleMorphDeviceCmd( ICmd cmd )
 		{
@@ -939,6 +939,18 @@ namespace BusinessModels
 				if ( _lRetVal == EErrorCode.EErrorCode_Ok )
 				{
 					_lRetVal        = UpdateAllocatedChannelsWithNewDeviceType( _lCmd, _lNewIndex );
+				}
+
+				if ( _lRetVal == EErrorCode.EErrorCode_Ok )
+				{
+					// The old device's P-links go to the new device, as SetValues carried them in the
+					// first commit, so the removal below does not take them.
+					CCP2DeviceProps _lNewDevice = GetAllTimpDeviceProps().First( x => x.LocationID.IDNode[ 0 ].Type == _lCmd.Type && x.LocationID.IDNode[ 0 ].ObjectID == _lNewIndex );
+					foreach ( dynamic _lPLink in GetAllPlinkDeviceProps().Where( x => x.LocationID.IDNode[ 0 ].Equals( _lCmd.LocationID.IDNode[ 0 ] ) ).ToList() )
+					{
+						_lPLink.SetLocationNodes( _lNewDevice.LocationID.IDNode, true );
+						DevicesChangedEventHandler?.Invoke( this, new DevicesChangedEventArgs( EDeviceLevel.SubDevice, (CLocationID)_lPLink.LocationID, EDevicesChangeType.AddDevice, _lNewDevice.LocationID ) );
+					}
 				}
 
 				if ( _lRetVal == EErrorCode.EErrorCode_Ok )

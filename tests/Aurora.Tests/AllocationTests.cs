@@ -70,6 +70,20 @@ namespace Aurora.Tests
         }
 
         [Fact]
+        public void ReplacedDeviceKeepsItsPLinks()
+        {
+            CCP2DeviceProps device = Add(EDevice.Timp128VTD, "Stage");
+            AddPLink(device, EDataType.BMA2DeviceProps, "bma2");
+            AddPLink(device, EDataType.D20DeviceProps, "d20");
+
+            Assert.Equal(EErrorCode.Success, _Manager.SendCommand(new CMorphDeviceCmd { LocationID = device.LocationID, Type = (uint)EDevice.Timp48VT }));
+
+            CCP2DeviceProps morphed = Assert.Single(Devices);
+            Assert.Equal(new[] { "bma2", "d20" }, PLinks.Select(x => x.Name));
+            Assert.All(PLinks, x => Assert.Equal(morphed.LocationID.IDNode, x.LocationID.IDNode.Take(2)));
+        }
+
+        [Fact]
         public void DevicesAndPLinksAddedAsTheDialogAddsThemAreNamedAfterTheirModels()
         {
             // The creation dialog (003 DeviceAllocationManagerModel.AddDevice, AddSubDevice) names each
