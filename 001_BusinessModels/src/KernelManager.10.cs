@@ -201,12 +201,12 @@ namespace BusinessModels
 		{
 			var channels = new List<IAllocatableResource>();
 
-			foreach (var channel in GetCP2DeviceProps(EDataType.Timp128D))
+			foreach (var channel in GetAllTimpDeviceProps())
 			{
 				foreach (var resource in GetAvailableNames(channel))
 				{
-					// Each Dante channel may add several resources, one for each allocatable name;
-					// a channel with none adds nothing. The device's channels are unnamed, so the
+					// Each CP2 device may add several resources, one for each allocatable name;
+					// a device with none adds nothing. The device's channels are unnamed, so the
 					// displayed name is the device name, the type's base name and the one-based
 					// index, e.g. "CP2_Output_1"; it is the name the channel takes when allocated,
 					// and a named channel in an active room counts as allocated.

@@ -56,6 +56,19 @@ namespace Aurora.Tests
         }
 
         [Fact]
+        public void TheResourceBarOffersTheChannelsOfEveryCP2Device()
+        {
+            // Models the creation dialog makes, beside the Timp128D.
+            _Manager.SendCommand(new CAddDeviceCmd { Type = (uint)Constants.EDevice.Timp48T, Name = "C48T" });
+            _Manager.SendCommand(new CAddDeviceCmd { Type = (uint)Constants.EDevice.Timp128VTD, Name = "C128VTD" });
+
+            // All 44 of the 48T's channels, with the telco channels a Timp128D lacks.
+            var resources = _Manager.KrnlManager.GetAllocatableResourcesAvailiable();
+            Assert.Equal(44, resources.Count(r => r.HardwareAddressString.StartsWith("C48T_")));
+            Assert.Contains(resources, r => r.DataType == Constants.EDataType.TelcoReceive && r.HardwareAddressString.StartsWith("C48T_"));
+        }
+
+        [Fact]
         public void AGatingGroupDroppedFromTheResourceBarKeepsItsName()
         {
             IAllocatableResource resource = Resource(Constants.EDataType.EDataTypeGatingGroup);

@@ -338,9 +338,10 @@ namespace CommonUI.BussinessLogic
                 // 新的成員
                 foreach (var memberId in newMemberIDs.Except(gatingGroupVM.Model.MemberIDs).ToList())
                 {
-                    // A channel with no FVChannelModel is skipped and gets no group set.
+                    // A channel with no node of its own (a microphone inside a DSP group's node) or
+                    // no FVChannelModel is skipped and gets no group set.
                     var channelNode = _canvasVM.Model.Nodes.GetChannel(memberId);
-                    var model = channelNode.Model as FVChannelModel;
+                    var model = channelNode?.Model as FVChannelModel;
                     if (model == null)
                         continue;
 

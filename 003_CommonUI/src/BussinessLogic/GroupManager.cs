@@ -32,13 +32,16 @@ namespace CommonUI.BussinessLogic
             // model change event notify
             if (group.Model.MemberCount > oldMemberIDs.Count)
             {
-                // add room.
+                // Each member the CGroup no longer holds leaves the node; one still allocated gets
+                // its own node back.
                 var addedRoomLocationIDs = group.Model.MemberIDs.Except(oldMemberIDs).ToList();
                 foreach (var id in addedRoomLocationIDs)
                 {
                     Application.Current.Dispatcher.Invoke(() =>
                     {
-
+                        group.RemoveMember(id);
+                        if (CanvasVM.ActiveConfig.GetRoomObject(id) is CChannel channel)
+                            CanvasVM.Model.Nodes.Add(FVResourceInitializer.CreateChannel(channel, 0, 0));
                     });
                 }
             }

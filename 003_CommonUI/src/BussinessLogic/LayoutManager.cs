@@ -18,9 +18,10 @@ namespace CommonUI.BussinessLogic
         /// <summary>
         /// Places nodes in four columns by flow type: gating groups, inputs, in/out and mixer
         /// blocks, then outputs. GroupBy keeps the DataType order, so each column is stacked in
-        /// data-type order. Flow types not listed keep their current position.
+        /// data-type order. Flow types not listed keep their current position. A node that would
+        /// lie on one of placedNodes goes further down its column.
         /// </summary>
-        public void PlaceChannels(IEnumerable<FVNodeBaseVM> objects, Point startPoint)
+        public void PlaceChannels(IEnumerable<FVNodeBaseVM> objects, Point startPoint, IEnumerable<FVNodeBaseVM> placedNodes)
         {
             var layout = new Layout(startPoint);
             var objectGroups = objects.OrderBy(o => o.Model.DataType).GroupBy(o => o.Model.FlowType);
@@ -53,7 +54,7 @@ namespace CommonUI.BussinessLogic
                 {
                     foreach (var channel in group)
                     {
-                        layout.Columns[colIndex].Put(channel);
+                        layout.Columns[colIndex].Put(channel, placedNodes);
                     }
                 }
             }
@@ -101,10 +102,11 @@ namespace CommonUI.BussinessLogic
             /// then advances by that height. For example, Y=10 with heights 60 then 40 places nodes
             /// at 10 and 70 and leaves Y at 110.
             /// </summary>
-            internal void Put(FVNodeBaseVM channel)
+            internal void Put(FVNodeBaseVM channel, IEnumerable<FVNodeBaseVM> placedNodes)
             {
                 Channel = channel;
-                channel.Model.Skeleton.MoveBodyBound(NextX(), NextY());
+                do channel.Model.Skeleton.MoveBodyBound(NextX(), NextY());
+                while (placedNodes.Any(node => Rect.Intersect(node.Bound, channel.Bound) is { Width: > 0, Height: > 0 }));
             }
 
             private double NextX()

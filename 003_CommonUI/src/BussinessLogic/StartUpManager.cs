@@ -39,7 +39,8 @@ namespace CommonUI.BussinessLogic
 
             var channels = KernelManager.GetAllAllocatedChannels();
             double x = 0, y = 0;
-            foreach (var iChannel in channels)
+            // A group's members are drawn inside its node, not as nodes of their own.
+            foreach (var iChannel in channels.Where(channel => !KernelManager.GetAllocatedGroups().Any(cGroup => cGroup.MemberLocationIDs.Contains(channel.LocationID))))
             {
                 lazyNodes.Add(FVResourceInitializer.CreateChannel((CChannel)iChannel, x, y));
                 // These positions stack 50 apart, but PlaceChannels moves every node without
@@ -83,8 +84,9 @@ namespace CommonUI.BussinessLogic
             lazyNodes.Add(tempGroup);
 
             // Cast throws if any node is not an FVNodeBaseVM. Nodes whose object holds flow-view
-            // dimensions keep the place taken from them.
-            _canvasVM.LayoutManager.PlaceChannels(lazyNodes.Cast<FVNodeBaseVM>().Where(node => ((node.Model.RefNode as IChannel)?.FVDimensions ?? ((CGatingGroup)node.Model.RefNode).FVDimensions).Length == 0), new Point(0, 0));
+            // dimensions keep the place taken from them, and the others are laid out off them.
+            var unplacedNodes = lazyNodes.Cast<FVNodeBaseVM>().Where(node => ((node.Model.RefNode as IChannel)?.FVDimensions ?? ((CGatingGroup)node.Model.RefNode).FVDimensions).Length == 0).ToList();
+            _canvasVM.LayoutManager.PlaceChannels(unplacedNodes, new Point(0, 0), lazyNodes.Cast<FVNodeBaseVM>().Except(unplacedNodes).ToList());
 
             _canvasVM.Model.Nodes = new System.Collections.ObjectModel.ObservableCollection<IFVLazyObject>(lazyNodes);
 

@@ -66,6 +66,8 @@ namespace CommonUI.ViewModels
             set
             {
                 _model.IsExpanded = value;
+                // The node's height follows the bound, which the expander changes.
+                RaisePropertyChanged(nameof(Bound));
             }
         }
 

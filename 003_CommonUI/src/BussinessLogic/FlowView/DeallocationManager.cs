@@ -38,7 +38,8 @@ namespace CommonUI.BussinessLogic.FlowView
                     
                     BusinessManager.Manager.SendCommand(cmd);
                 }
-                else if (item is FVLazyGroupVM)
+                // A group selected with its member (a click on a member row selects both) stays.
+                else if (item is FVLazyGroupVM group && !group.Members.Any(member => items.Contains(member)))
                 {
                     BusinessManager.Manager.SendCommand(new CDeleteGroupCmd { GroupRoomLocationID = item.Model.RoomLocationID, RoomLocationID = _canvasVM.ActiveConfig.RoomLocationID });
                 }
