@@ -183,6 +183,22 @@ namespace Aurora.Tests
         }
 
         [Fact]
+        public void AllPassFilter_PastedWithAStrip_ReachesTheDeviceAndIsStored()
+        {
+            CCTKSpeakerOutput speaker = ConnectBusinessManager().CTKSpeakerOutput[1];
+            var copy = new CCTKSpeakerOutput(speaker);
+            copy.Filter[1].FilterType = (byte)EFilterType.AllPass;
+            copy.Filter[1].Frequency = 700m;
+            copy.Filter[1].Enable = 1;
+
+            // As ChannelBaseModel.Paste sends the copied strip.
+            BusinessManager.Manager.SendCommand(new CSetValueObjectCmd { ObjectData = copy, LocationID = new CLocationID(copy.LocationID) });
+
+            Assert.True(Eventually(() => _Device.ValueOf("CTK SPK2 FLT2 PASS") == "1 700 1"));
+            Assert.True(Eventually(() => speaker.Filter[1].FilterType == (byte)EFilterType.AllPass && speaker.Filter[1].Frequency == 700m));
+        }
+
+        [Fact]
         public void Meters_ArriveWhileOn_AndStopWhenOff()
         {
             Connect();
@@ -268,7 +284,7 @@ namespace Aurora.Tests
         [Fact]
         public void ProjectPush_LeavesTheProjectsValuesAndFiltersOnTheDevice()
         {
-            // A Kanab project with one value and one filter changed, made and saved as the program does.
+            // A Kanab project with one value and two filters changed, made and saved as the program does.
             var version = new CVersion { Major = 1, Minor = 2, Revision = 3, Build = 4 };
             string file = Path.Combine(Path.GetTempPath(), "push-" + Guid.NewGuid().ToString("N") + ".CVUE");
             BusinessManager.Manager.CreateNewProject(EDeviceTypes.Versa, version);
@@ -276,6 +292,7 @@ namespace Aurora.Tests
             BusinessManager.Manager.SendCommand(new CSetValueCmd { LocationID = config.UsbReceives[0].LocationID, PropertyID = CKUsbReceive.GainPropertyID, ObjectData = -6.5m });
             CFilter filter = config.CTKBeamformingMicrophones[0].Filter[0];
             BusinessManager.Manager.SendCommand(new CPeqFilterCmd { LocationID = new CLocationID(filter.LocationID), Frequency = 2000m, FilterGain = -3m, Bandwidth = 1m, Enable = 1 });
+            BusinessManager.Manager.SendCommand(new CPassFilterCmd { LocationID = new CLocationID(config.CTKBeamformingMicrophones[0].Filter[1].LocationID), Type = (uint)EFilterType.AllPass, Frequency = 700m, Enable = 1 });
             Assert.Equal(EErrorCode.Success, BusinessManager.Manager.SaveProject(file, version));
             BusinessManager.Manager.Dispose();
             Connect();
@@ -287,6 +304,7 @@ namespace Aurora.Tests
             File.Delete(file);
             Assert.Equal("-6.5", _Device.ValueOf("USB RX GAIN"));
             Assert.Equal("2000 -3 1 1", _Device.ValueOf("CTK MIC FLT1 PEQ"));
+            Assert.Equal("1 700 1", _Device.ValueOf("CTK MIC FLT2 PASS"));
             // The device's own identity, read-only in 006, is not written over.
             Assert.Null(_Device.ValueOf("USB VERSION"));
             Assert.Null(_Device.ValueOf("USB SERIALNUMBER"));

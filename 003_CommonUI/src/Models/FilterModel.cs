@@ -409,6 +409,7 @@ namespace CommonUI.Models
             // and send nothing.
             switch ((EFilterType)this._FilterCache.FilterType)
             {
+                case EFilterType.AllPass:
                 case EFilterType.LowPass:   // Passfilter
                 case EFilterType.HighPass:
                 case EFilterType.Bessel:
@@ -660,6 +661,7 @@ namespace CommonUI.Models
             this._FilterCache.FilterType = (byte)filterType;
             switch (filterType)
             {
+                case EFilterType.AllPass:
                 case EFilterType.LowPass:
                 case EFilterType.HighPass:
                 case EFilterType.Bessel:
@@ -717,6 +719,7 @@ namespace CommonUI.Models
             {
                 switch ((EFilterType)this.Filter.FilterType)
                 {
+                    case EFilterType.AllPass:
                     case EFilterType.LowPass:
                     case EFilterType.HighPass:
                     case EFilterType.Bessel:

@@ -405,6 +405,7 @@ namespace DeviceManagers.Kanab
         {
             switch ((EFilterType)filterType)
             {
+                case EFilterType.AllPass:
                 case EFilterType.LowPass:
                 case EFilterType.HighPass:
                 case EFilterType.BandPass:
@@ -1177,6 +1178,7 @@ namespace DeviceManagers.Kanab
                     ICmd newCommand = null;
                     switch ((EFilterType)filter.FilterType)
                     {
+                        case EFilterType.AllPass:
                         case EFilterType.LowPass:
                         case EFilterType.HighPass:
                         case EFilterType.BandPass:
