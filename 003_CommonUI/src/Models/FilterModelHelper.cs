@@ -35,7 +35,7 @@ namespace CommonUI.Models
                 // In value order; only the types CFilter holds (0 to FilterTypeMax).
                 list.AddRange(PropertyHelpers.EnumToResourceStringList(typeof(EFilterType)).Take(CFilter.FilterTypeMax + 1));
             }
-            else if (channel is CBMACTSpeakerOutput || channel is CBMA360SpeakerOutput || channel is CCTKSpeakerOutput)
+            else if (channel is CBMACTSpeakerOutput || channel is CBMACTHSpeakerOutput || channel is CBMA360SpeakerOutput || channel is CCTKSpeakerOutput)
             {
                 list.AddRange(PropertyHelpers.EnumToResourceStringList(typeof(ECTSpeakerFilterType)));
             }
