@@ -332,6 +332,9 @@ namespace BusinessModels
                     CGroup group = KrnlManager.GetActiveGroupByName(groupCommand.GroupName);
                     if(group != null)
                     {
+                        // The project takes the group command first, as offline, so the group's
+                        // change is one undo step; the members' replies then change nothing.
+                        KrnlManager.HandleCommand(this, new CommandReceivedEventArgs(command));
                         // If the group has no members the loop never runs and this value is
                         // returned without anything being sent.
                         EErrorCode retVal = EErrorCode.DeviceCommandListTooLong;// assume the worst

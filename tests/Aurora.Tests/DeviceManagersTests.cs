@@ -183,6 +183,26 @@ namespace Aurora.Tests
         }
 
         [Fact]
+        public void GroupStripGain_OneUndo_TakesEveryMemberBack()
+        {
+            CConfig config = ConnectBusinessManager();
+            BusinessManager manager = BusinessManager.Manager;
+            CGroup speakers = config.Groups.Single();
+            CCTKSpeakerOutput first = config.CTKSpeakerOutput[0], second = config.CTKSpeakerOutput[1];
+            manager.SendCommand(CommandHelpers.PropertyToSetValueCommand(speakers.Name, first.LocationID, CChannelBase.GainPropertyID, -10m));
+            Assert.True(Eventually(() => first.Gain == -10m && second.Gain == -10m));
+            manager.HistoryManager.IsStopped = false;   // history on (GeneralSettings EnableHistory)
+
+            // The "BMA CTH Speakers" strip's gain, then Ctrl+Z once.
+            manager.SendCommand(CommandHelpers.PropertyToSetValueCommand(speakers.Name, first.LocationID, CChannelBase.GainPropertyID, -2m));
+            Assert.True(Eventually(() => first.Gain == -2m && second.Gain == -2m));
+            manager.HistoryManager.Undo();
+
+            Assert.True(Eventually(() => _Device.ValueOf("CTK SPK1 GAIN") == "-10" && _Device.ValueOf("CTK SPK2 GAIN") == "-10"));
+            Assert.True(Eventually(() => first.Gain == -10m && second.Gain == -10m));
+        }
+
+        [Fact]
         public void AllPassFilter_PastedWithAStrip_ReachesTheDeviceAndIsStored()
         {
             CCTKSpeakerOutput speaker = ConnectBusinessManager().CTKSpeakerOutput[1];

@@ -18,6 +18,13 @@ namespace BusinessModels.History
                 // The old state is captured before the group check, because SetGroupData writes
                 // into OldCommand.
                 PopulateOldCommand(cConfig, filterLocation);
+                // The restore command carries the flags of the command it is compared with (a
+                // device's reply, an echo), so a command that changes nothing is seen as such.
+                if (OldCommand != null)
+                {
+                    OldCommand.SuccessStatus = newCommand.SuccessStatus;
+                    OldCommand.Boomeranged = newCommand.Boomeranged;
+                }
 
                 // For a grouped edit, the group name replaces the channel name as the label, and
                 // the restore command is tagged with the same group so undo affects the whole
