@@ -12,6 +12,7 @@
 //                       data comes it reports "<part> FWSTATUS=25" ... "<part> FWSTATUS=100";
 //   "<part> RESET"      reports the reset back (the accessory announces its reboot);
 //   "DEFAULTS"          reports the factory defaults back, as it does a reset;
+//   "<filter> CLEAR"    drops the filter it keeps under those words and reports the clear back;
 //   "GETALL"            reports every value it keeps, then "GETALL" to say the list is complete.
 // Input reports are 65 bytes: byte 0 report ID 0, byte 2 a report counter, bytes 5... the text.
 // On open the stream first hands out the device's current report, as the host expects.
@@ -186,6 +187,16 @@ namespace KanabStandIn
                 {
                     Report(text);
                 }
+                else if (text.EndsWith(" CLEAR", StringComparison.Ordinal))
+                {
+                    // A filter clear drops the filter held under its words ("CTK MIC FLT1 PEQ") and is answered.
+                    string filter = text.Substring(0, text.Length - 5);
+                    foreach (string key in _Values.Keys.Where(k => k.StartsWith(filter, StringComparison.Ordinal) && !k.Substring(filter.Length).Contains(' ')).ToList())
+                    {
+                        _Values.Remove(key);
+                    }
+                    Report(text);
+                }
                 else if (text.EndsWith("?", StringComparison.Ordinal))
                 {
                     string key = text.Substring(0, text.Length - 1);
@@ -210,7 +221,7 @@ namespace KanabStandIn
                     _Values[text.Substring(0, sep)] = text.Substring(sep + 1);
                     Report(text);
                 }
-                // Anything else (setup words such as "BT BOOT", filter clears) is taken silently.
+                // Anything else (setup words such as "BT BOOT") is taken silently.
             }
         }
 

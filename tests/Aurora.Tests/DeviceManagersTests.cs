@@ -203,7 +203,7 @@ namespace Aurora.Tests
         }
 
         [Fact]
-        public void AllPassFilter_PastedWithAStrip_ReachesTheDeviceAndIsStored()
+        public void AllPassFilter_PastedWithAStrip_ReachesTheDeviceAndIsStored_AndNoneClearsIt()
         {
             CCTKSpeakerOutput speaker = ConnectBusinessManager().CTKSpeakerOutput[1];
             var copy = new CCTKSpeakerOutput(speaker);
@@ -216,6 +216,11 @@ namespace Aurora.Tests
 
             Assert.True(Eventually(() => _Device.ValueOf("CTK SPK2 FLT2 PASS") == "1 700 1"));
             Assert.True(Eventually(() => speaker.Filter[1].FilterType == (byte)EFilterType.AllPass && speaker.Filter[1].Frequency == 700m));
+
+            // None in the Type list, as FilterModel sends it: cleared on the device, then in the project.
+            BusinessManager.Manager.SendCommand(new CClearFilterCmd { LocationID = new CLocationID(speaker.Filter[1].LocationID) });
+
+            Assert.True(Eventually(() => _Device.ValueOf("CTK SPK2 FLT2 PASS") == null && speaker.Filter[1].FilterType == (byte)EFilterType.None));
         }
 
         [Fact]
