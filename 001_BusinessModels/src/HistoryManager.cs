@@ -216,15 +216,15 @@ namespace BusinessModels
         public void MoveBack(IAction action)
         {
             isTransacting = true;
-            // Undo runs one step at a time until the target action is the next redo, so the target
-            // itself is undone as well.
+            // Undo runs one step at a time until the target action itself is the next redo, so the
+            // target is undone as well (a later step that sets the same value is not the target).
             if (ActionManager.EnumUndoableActions().Contains(action))
             {
                 do
                 {
                     Undo();
 
-                } while (ActionManager.History.CurrentState != null && ActionManager.History.CurrentState.NextAction != null && !ActionManager.History.CurrentState.NextAction.Equals(action));
+                } while (ActionManager.History.CurrentState != null && ActionManager.History.CurrentState.NextAction != null && !ReferenceEquals(ActionManager.History.CurrentState.NextAction, action));
             }
             isTransacting = false;
         }
@@ -239,7 +239,7 @@ namespace BusinessModels
                 {
                     Redo();
 
-                } while (ActionManager.History.CurrentState != null && ActionManager.History.CurrentState.PreviousAction != null && !ActionManager.History.CurrentState.PreviousAction.Equals(action));
+                } while (ActionManager.History.CurrentState != null && ActionManager.History.CurrentState.PreviousAction != null && !ReferenceEquals(ActionManager.History.CurrentState.PreviousAction, action));
             }
             isTransacting = false;
         }

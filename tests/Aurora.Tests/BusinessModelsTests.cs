@@ -96,6 +96,29 @@ namespace Aurora.Tests
         }
 
         [Fact]
+        public void GoingBackOrForwardInTheHistoryToAStepTakesEveryStepUpToIt()
+        {
+            var manager = BusinessManager.Manager;
+            manager.HistoryManager.IsStopped = false;
+            manager.CreateNewProject(EDeviceTypes.Versa, Version);
+            CConfig config = manager.KrnlManager.GetFirstSubroom().Configurations[0];
+            CLocationID usbIn = config.UsbReceives[0].LocationID, usbOut = config.UsbTransmits[0].LocationID;
+            uint gain = CChannelBase.GainPropertyID;
+            object before = config.GetValue(usbIn, gain);
+            // The last step sets the same gain as the first, as the history panel lists them.
+            foreach (var (at, value) in new[] { (usbIn, -6.5m), (usbOut, -1m), (usbIn, -3m), (usbOut, -2m), (usbIn, -6.5m) })
+                manager.SendCommand(new CSetValueCmd { LocationID = at, PropertyID = gain, ObjectData = value });
+
+            manager.HistoryManager.MoveBack(manager.HistoryManager.ActionManager.EnumUndoableActions().First());
+            Assert.Equal(before, config.GetValue(usbIn, gain));
+            Assert.False(manager.HistoryManager.CanUndo);
+
+            manager.HistoryManager.MoveForward(manager.HistoryManager.ActionManager.EnumRedoableActions().Last());
+            Assert.Equal(-2m, config.GetValue(usbOut, gain));
+            Assert.False(manager.HistoryManager.CanRedo);
+        }
+
+        [Fact]
         public void OfflineFilterChangeIsUndoneAndRedone()
         {
             var manager = BusinessManager.Manager;
