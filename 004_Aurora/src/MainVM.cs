@@ -917,8 +917,12 @@ namespace Aurora
                     if (result == MessageBoxResult.Yes)
                     {
                         // Choosing Yes saves through the command, which may show a Save dialog;
-                        // cancelling that dialog still closes the project without saving.
+                        // cancelling that dialog, or a failed save, keeps the project open.
                         SaveProjectCommand.Execute(null);
+                        if (MainModel.IsActiveProjectDirty)
+                        {
+                            return false;
+                        }
                     }
                     else if (result == MessageBoxResult.Cancel)
                     {
