@@ -223,7 +223,7 @@ namespace Aurora
 				SaveFileDialog dlg = new SaveFileDialog
 				{
 					InitialDirectory = CommonUI.Properties.Settings.Default.LastProjectPath,
-					Filter = Constants.AuroraFileFilters,
+					Filter = BusinessLogicManager.BLManager.ActiveProduct == EProduct.CP2 ? Constants.CP2FileFilters : Constants.AuroraFileFilters,
 					FileName = MainModel.ProjectModel.FileName
 				};
 
@@ -269,7 +269,7 @@ namespace Aurora
 			SaveFileDialog dlg = new SaveFileDialog
 			{
 				InitialDirectory = CommonUI.Properties.Settings.Default.LastProjectPath,
-				Filter = Constants.AuroraFileFilters,
+				Filter = BusinessLogicManager.BLManager.ActiveProduct == EProduct.CP2 ? Constants.CP2FileFilters : Constants.AuroraFileFilters,
 				FileName = MainModel.IsActiveProjectOnDisk ? Path.GetFileNameWithoutExtension(MainModel.ProjectModel.FileName): string.Empty
 			};
 
