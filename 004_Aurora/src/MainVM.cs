@@ -223,7 +223,7 @@ namespace Aurora
 				SaveFileDialog dlg = new SaveFileDialog
 				{
 					InitialDirectory = CommonUI.Properties.Settings.Default.LastProjectPath,
-					Filter = Constants.AuroraFileFilters,
+					Filter = BusinessLogicManager.BLManager.ActiveProduct == EProduct.CP2 ? Constants.CP2FileFilters : Constants.AuroraFileFilters,
 					FileName = MainModel.ProjectModel.FileName
 				};
 
@@ -269,7 +269,7 @@ namespace Aurora
 			SaveFileDialog dlg = new SaveFileDialog
 			{
 				InitialDirectory = CommonUI.Properties.Settings.Default.LastProjectPath,
-				Filter = Constants.AuroraFileFilters,
+				Filter = BusinessLogicManager.BLManager.ActiveProduct == EProduct.CP2 ? Constants.CP2FileFilters : Constants.AuroraFileFilters,
 				FileName = MainModel.IsActiveProjectOnDisk ? Path.GetFileNameWithoutExtension(MainModel.ProjectModel.FileName): string.Empty
 			};
 
@@ -917,8 +917,12 @@ namespace Aurora
                     if (result == MessageBoxResult.Yes)
                     {
                         // Choosing Yes saves through the command, which may show a Save dialog;
-                        // cancelling that dialog still closes the project without saving.
+                        // cancelling that dialog, or a failed save, keeps the project open.
                         SaveProjectCommand.Execute(null);
+                        if (MainModel.IsActiveProjectDirty)
+                        {
+                            return false;
+                        }
                     }
                     else if (result == MessageBoxResult.Cancel)
                     {
