@@ -357,13 +357,13 @@ namespace CommonUI.ViewModels
         /// <param name="dropInfo">IDropInfo.</param>
         public void Drop(IDropInfo dropInfo)
         {
-            // A device can be dropped anywhere. A sub-link is added only when dropped onto a
-            // DeviceVM; otherwise the drop does nothing.
-            if (dropInfo?.Data is DeviceVM dropData)
+            // A device can be dropped anywhere, a sub-link only onto a DeviceVM; each is added only
+            // where the dialog's buttons would add it (device limit, the device's P-link limits).
+            if (dropInfo?.Data is DeviceVM dropData && !MaxDeviceCountReached)
             {
                 AddDevice(dropData);
             }
-            else if (dropInfo?.Data is PLinkVM dropPLinkData && dropInfo.TargetItem is DeviceVM targetDevice)
+            else if (dropInfo?.Data is PLinkVM dropPLinkData && dropInfo.TargetItem is DeviceVM targetDevice && CanAllocatePLink(targetDevice, dropPLinkData))
             {
                 AddPLink(targetDevice, dropPLinkData);
             }
