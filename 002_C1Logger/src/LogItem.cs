@@ -47,7 +47,7 @@ namespace C1Logger {
         public override string ToString() {
             // The timestamp must come first and contain no comma, since archiving parses the text
             // before the first comma.
-            return string.Format("{0},{1},{2},{3}", TimeStamp, Level, Sender, Message);
+            return string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0},{1},{2},{3}", TimeStamp, Level, Sender, Message);
         }
     }
 }

@@ -91,7 +91,7 @@ namespace C1Logger {
                     // The file's age comes from the timestamp before the first comma in its first
                     // 50 bytes, which is the first entry's TimeStamp as written by
                     // LogItem.ToString.
-                    if (commaIndex >= 0 && DateTime.TryParse(fileContents.Substring(0, commaIndex), out logFileWriteTime)) {
+                    if (commaIndex >= 0 && DateTime.TryParse(fileContents.Substring(0, commaIndex), System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out logFileWriteTime)) {
                         if ((DateTime.Now - logFileWriteTime).Days >= 1) {
                             int index = 1;
                             // Picks the first free numbered name, so with ApplicationLog_1.txt and

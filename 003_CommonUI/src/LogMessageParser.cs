@@ -9,7 +9,7 @@ namespace CommonUI
 
     /// <summary>
     /// Reads the log files the program writes (C1Logger): one entry per line as
-    /// "time stamp,level,sender,message", the time stamp in the current culture. A line that does
+    /// "time stamp,level,sender,message", the time stamp in the invariant culture. A line that does
     /// not start with a time stamp continues the message above it.
     /// </summary>
     public class LogMessageParser
@@ -49,7 +49,7 @@ namespace CommonUI
         {
             string[] parts = line.Split(new[] { ',' }, 4);
             if (parts.Length < 4 ||
-                !DateTime.TryParse(parts[0], CultureInfo.CurrentCulture, DateTimeStyles.None, out DateTime timeStamp) ||
+                !DateTime.TryParse(parts[0], CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime timeStamp) ||
                 !Enum.TryParse(parts[1], out ELogLevels level))
             {
                 return null;
