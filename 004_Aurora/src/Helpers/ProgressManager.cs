@@ -79,7 +79,18 @@ namespace Aurora.Helpers
             // until the last one, or until the user cancels.
             vm.Execute(new Action(() =>
             {
-                vm.Current.CancelEvent += (s, a) => CancelEvent?.Invoke(this, a);
+                vm.Current.CancelEvent += (s, a) =>
+                {
+                    bool open = !reports.IsAddingCompleted;
+                    CancelEvent?.Invoke(this, a);
+                    // A successful cancel ends the record at once (MainVM sends a finished report),
+                    // while the operation still reports until it stops: those reports go to a
+                    // record no dialog shows, so they open no new dialog.
+                    if (open && reports.IsAddingCompleted)
+                    {
+                        running[first.ProgressReason] = new BlockingCollection<ProgressEventArgs>();
+                    }
+                };
                 while (!reports.IsCompleted && !vm.Current.CheckCancellationPending())
                 {
                     if (reports.TryTake(out ProgressEventArgs report, 100))
