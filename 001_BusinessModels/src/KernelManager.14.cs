@@ -22,9 +22,10 @@ namespace BusinessModels
 	public partial class KernelManager : IDisposable
 	{
 		/// <summary>
-		/// Writes one property, on every member of a named group or on the single LocationID, in
-		/// every active configuration. A value no configuration holds (a device setting) is written
-		/// to the kernel. One undo step is recorded before the value changes.
+		/// Writes one property, on every member of a named group or on the single LocationID (an
+		/// object's location or its room location), in every active configuration. A value no
+		/// configuration holds (a device setting) is written to the kernel. One undo step is
+		/// recorded before the value changes.
 		/// </summary>
 		private EErrorCode HandleSetValueCmd( ICmd cmd )
 		{
@@ -70,6 +71,12 @@ namespace BusinessModels
 					{
 						RecordSetValueAction( config, _lCmd, _lCmd.LocationID );
 						_lFound = config.SetValue( _lCmd.LocationID, _lCmd.PropertyID, _lCmd.ObjectData );
+					}
+					else if ( config.GetRoomObject( _lCmd.LocationID ) != null )
+					{
+						// A gate, gating group or group addressed by its room location.
+						RecordAction( new ActionBundle( typeof( SetValueAction ), CommandConsumer, _lCmd, config.GetRoomValue( _lCmd.LocationID, _lCmd.PropertyID ), _lCmd.ObjectData, config.GetRoomObject( _lCmd.LocationID ) ) );
+						_lFound = config.SetRoomValue( _lCmd.LocationID, _lCmd.PropertyID, _lCmd.ObjectData );
 					}
 				}
 

@@ -96,6 +96,29 @@ namespace Aurora.Tests
         }
 
         [Fact]
+        public void ValuesSetByRoomLocationLandInTheProject()
+        {
+            // What the feedback eliminator's setup sends for a gating group and a microphone's gate.
+            var manager = BusinessManager.Manager;
+            manager.CreateNewProject(EDeviceTypes.CP2, Version);
+            manager.SendCommand(new CAddDeviceCmd { Type = (uint)Constants.EDevice.DT_TIMP_128D, Name = "CP2" });
+            CConfig config = manager.KrnlManager.GetAllConfig().First();
+            foreach (var type in new[] { Constants.EDataType.EDataTypeGatingGroup, Constants.EDataType.Microphone })
+            {
+                var resource = manager.KrnlManager.GetAllocatableResourcesAvailiable().First(r => r.DataType == type);
+                manager.SendCommand(new CAllocateAssetCmd { Name = resource.HardwareAddressString, AssetLocationID = resource.LocationID, AssetStackLocationID = resource.StackLocationID, RoomLocationID = config.RoomLocationID, FVDimensions = new[] { new CFVDimension() } });
+            }
+            CGatingGroup group = Assert.Single(config.GatingGroups);
+            CGate gate = Assert.Single(config.Microphones).Gate;
+
+            manager.SendCommand(CommandHelpers.PropertyToSetValueCommand(string.Empty, group.RoomLocationID, CGatingGroup.MaxMicsPropertyID, (byte)255));
+            manager.SendCommand(CommandHelpers.PropertyToSetValueCommand(string.Empty, gate.RoomLocationID, CGate.GateModePropertyID, (byte)EGateMode.EGateMode_Open));
+
+            Assert.Equal((byte)255, group.MaxMics);
+            Assert.Equal((byte)EGateMode.EGateMode_Open, gate.GateMode);
+        }
+
+        [Fact]
         public void GoingBackOrForwardInTheHistoryToAStepTakesEveryStepUpToIt()
         {
             var manager = BusinessManager.Manager;
