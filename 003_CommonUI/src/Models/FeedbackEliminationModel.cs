@@ -535,7 +535,7 @@ namespace CommonUI.Models
             {
                 if(micChannel.Included==true)
                 {
-                    cmd = CommandHelpers.PropertyToSetValueCommand(GroupName, micChannel.GateRoomLocationID, CGate.GateModePropertyID, (byte)EGateMode.EGateMode_Open);
+                    cmd = CommandHelpers.PropertyToSetValueCommand(string.Empty, micChannel.GateRoomLocationID, CGate.GateModePropertyID, (byte)EGateMode.EGateMode_Open);
                     CommandConsumer.SendCommand(cmd);
 
 
