@@ -270,6 +270,61 @@ namespace Aurora.Tests
         }
 
         [Fact]
+        public void FirmwareTransfer_FailsWithoutEndingTheProgram_WhenTheDeviceIsUnplugged()
+        {
+            ConnectBusinessManager();
+            var finished = new ConcurrentQueue<FirmwareUpdateEventArgs>();
+            BusinessManager.Manager.FirmwareFinishedUpdate += (s, e) => finished.Enqueue(e);
+            // The cable is pulled while the progress dialog takes a report of the transfer.
+            BusinessManager.Manager.Progress += (s, e) =>
+            {
+                if (e.ProgressReason == WeldeNor.Constants.EPayloadType.FirmwareUpdate && e.Step == 50)
+                {
+                    Devices.Unplug(_Device);
+                    Thread.Sleep(500);
+                }
+            };
+            string file = Path.GetTempFileName();
+            File.WriteAllBytes(file, new byte[64 * 100]);
+
+            // As the Send of the firmware view starts it.
+            BusinessManager.Manager.SendCommand(new CFirmwareUpdateCmd { Type = (uint)WeldeNor.Constants.EDataType.KUSBExpander, BinaryFilename = file });
+
+            Assert.True(Eventually(() => finished.Any()));
+            File.Delete(file);
+            Assert.Equal(EErrorCode.SendPacketFailed, finished.Single().EErrorCode);
+        }
+
+        [Fact]
+        public void FirmwareTransfer_EndsAndTheDeviceStaysConnected_WhenAnotherKanabIsPluggedInAndOut()
+        {
+            CConfig config = ConnectBusinessManager();
+            var finished = new ConcurrentQueue<FirmwareUpdateEventArgs>();
+            BusinessManager.Manager.FirmwareFinishedUpdate += (s, e) => finished.Enqueue(e);
+            var other = new KanabDevice(_Device.DevicePath + "-other");
+            BusinessManager.Manager.Progress += (s, e) =>
+            {
+                if (e.ProgressReason == WeldeNor.Constants.EPayloadType.FirmwareUpdate && e.Step == 50)
+                {
+                    Devices.Plug(other);
+                    Thread.Sleep(100);
+                    Devices.Unplug(other);
+                    Thread.Sleep(100);
+                }
+            };
+            string file = Path.GetTempFileName();
+            File.WriteAllBytes(file, new byte[64 * 100]);
+
+            BusinessManager.Manager.SendCommand(new CFirmwareUpdateCmd { Type = (uint)WeldeNor.Constants.EDataType.KUSBExpander, BinaryFilename = file });
+
+            Assert.True(Eventually(() => finished.Any(), 10000));
+            File.Delete(file);
+            Assert.Equal(EErrorCode.Success, finished.Single().EErrorCode);
+            BusinessManager.Manager.SendCommand(SetUsbRxGain(-4.5m));
+            Assert.True(Eventually(() => config.UsbReceives[0].Gain == -4.5m));
+        }
+
+        [Fact]
         public void FactoryDefaults_AreAnsweredByTheDevice()
         {
             Connect();

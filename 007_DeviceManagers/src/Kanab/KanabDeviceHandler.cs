@@ -176,7 +176,7 @@ namespace DeviceManagers.Kanab
                     ret = EErrorCode.UnableToConnectToDevice;
                 }
             }
-            else if (_ConnectedDev != null && dev == null)    //This is to account for firmware update
+            else if (_ConnectedDev != null && dev == null && _ConnectedDevice == null)    //This is to account for firmware update
             {
                 _Logger.LogIt(ELogLevels.Debug, $"Connecting during firmware update");
                 _ConnectedDevice = DeviceList.Local.GetHidDevices().Where(x => x.DevicePath == _ConnectedDev.DevicePath).FirstOrDefault();
@@ -344,8 +344,8 @@ namespace DeviceManagers.Kanab
 
         private void DiscoveryAgent_DeviceChanged(object sender, DeviceArrivalEventArgs e)
         {
-            //We only care about this if we are not in firmware update
-            if (_InFirmwareUpdate)
+            //During a firmware update only the connected device's own removal and return count
+            if (_InFirmwareUpdate && e.Device.DevicePath == _ConnectedDev?.DevicePath)
             {
                 if (e.Arrival == true)
                 {
@@ -1040,6 +1040,11 @@ namespace DeviceManagers.Kanab
                     DeviceChanged?.Invoke(this, new DeviceArrivalEventArgs(EDeviceTypes.SpeakerAware, GetFoundDevices().FirstOrDefault(),
                                                                             DateTime.Now.ToString(new CultureInfo("en-US")), false));
                 }
+            }
+            catch (Exception e) when (e is NullReferenceException || e is ObjectDisposedException)
+            {
+                //Device removed: its stream was closed while sending
+                ret = EErrorCode.SendPacketFailed;
             }
             return ret;
         }
