@@ -5,7 +5,8 @@
 // happen before discovery starts), KanabDevice is a HidDevice with the Kanab USB ids and 64-byte
 // vendor input and output reports, and its stream is a HidStream. The device answers the text
 // commands as 007's CommandMap writes them:
-//   "<words>=<value>"   keeps the value and reports it back ("<words>=<value>");
+//   "<words>=<value>"   keeps the value and reports it back ("<words>=<value>"); a filter command
+//                       ("CTK MIC FLT1 PEQ=...") replaces the filter, so it drops the filter's other kind;
 //   "<words>?"          reports the value it keeps;
 //   "<part> METER=1|0"  starts or stops meter reports "<part> METER=<level> <level> ..." every 100 ms;
 //   "HIDLOAD <part>"    takes the following output reports as a raw firmware image; once no more
@@ -97,6 +98,9 @@ namespace KanabStandIn
         {
             { "USB METER", 3 }, { "BT METER", 5 }, { "CTK MIC METER", 5 }, { "CTK SPK1 METER", 1 },
         };
+
+        // The words of the filter kinds (007's CommandMap).
+        private static readonly string[] _FilterWords = { "PASS", "SHELF", "PEQ", "NOTCH", "HORN", "XOVER" };
 
         private readonly string _Path;
         private readonly object _Lock = new object();
@@ -218,6 +222,11 @@ namespace KanabStandIn
                 }
                 else if (sep > 0)
                 {
+                    string filter = text.Substring(0, text.LastIndexOf(' ', sep) + 1);
+                    if (_FilterWords.Contains(text.Substring(filter.Length, sep - filter.Length)))
+                    {
+                        _Values.Keys.Where(k => k.StartsWith(filter, StringComparison.Ordinal) && _FilterWords.Contains(k.Substring(filter.Length))).ToList().ForEach(k => _Values.Remove(k));
+                    }
                     _Values[text.Substring(0, sep)] = text.Substring(sep + 1);
                     Report(text);
                 }
