@@ -270,11 +270,13 @@ namespace Aurora.Tests
         }
 
         [Fact]
-        public void FirmwareTransfer_FailsWithoutEndingTheProgram_WhenTheDeviceIsUnplugged()
+        public void FirmwareTransfer_FailsWithoutEndingTheProgram_AndTheDeviceIsLost_WhenItIsUnplugged()
         {
             ConnectBusinessManager();
             var finished = new ConcurrentQueue<FirmwareUpdateEventArgs>();
+            var lost = new ConcurrentQueue<DisconnectedEventArgs>();
             BusinessManager.Manager.FirmwareFinishedUpdate += (s, e) => finished.Enqueue(e);
+            BusinessManager.Manager.DeviceDisconnected += (s, e) => lost.Enqueue(e);
             // The cable is pulled while the progress dialog takes a report of the transfer.
             BusinessManager.Manager.Progress += (s, e) =>
             {
@@ -293,6 +295,8 @@ namespace Aurora.Tests
             Assert.True(Eventually(() => finished.Any()));
             File.Delete(file);
             Assert.Equal(EErrorCode.SendPacketFailed, finished.Single().EErrorCode);
+            // As the window closes the device's project and connects the device again when it returns.
+            Assert.True(Eventually(() => lost.Any(e => e.Reason == EDisconnectReason.DeviceRemoved)));
         }
 
         [Fact]

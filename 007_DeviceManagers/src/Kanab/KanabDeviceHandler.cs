@@ -60,7 +60,16 @@ namespace DeviceManagers.Kanab
         {
             _DiscoveryAgent.DeviceChanged += DiscoveryAgent_DeviceChanged;
             _MeterManager.SendMeter += MeterManager_SendMeter;
-            FirmwareFinishedUpdate += (s, e) => _FirmwareUpdateTurn.Set();
+            FirmwareFinishedUpdate += (s, e) =>
+            {
+                _FirmwareUpdateTurn.Set();
+                // An update that ended while the device was away (its stream closed for the
+                // update) ends as its removal.
+                if (_ConnectedDevice == null && _ConnectedDev != null)
+                {
+                    DisconnectFromDevice(EDisconnectReason.DeviceRemoved);
+                }
+            };
         }
         #endregion
         #region Disposal
