@@ -60,7 +60,16 @@ namespace DeviceManagers.Kanab
         {
             _DiscoveryAgent.DeviceChanged += DiscoveryAgent_DeviceChanged;
             _MeterManager.SendMeter += MeterManager_SendMeter;
-            FirmwareFinishedUpdate += (s, e) => _FirmwareUpdateTurn.Set();
+            FirmwareFinishedUpdate += (s, e) =>
+            {
+                _FirmwareUpdateTurn.Set();
+                // An update that ended while the device was away (its stream closed for the
+                // update) ends as its removal.
+                if (_ConnectedDevice == null && _ConnectedDev != null)
+                {
+                    DisconnectFromDevice(EDisconnectReason.DeviceRemoved);
+                }
+            };
         }
         #endregion
         #region Disposal
@@ -176,7 +185,7 @@ namespace DeviceManagers.Kanab
                     ret = EErrorCode.UnableToConnectToDevice;
                 }
             }
-            else if (_ConnectedDev != null && dev == null)    //This is to account for firmware update
+            else if (_ConnectedDev != null && dev == null && _ConnectedDevice == null)    //This is to account for firmware update
             {
                 _Logger.LogIt(ELogLevels.Debug, $"Connecting during firmware update");
                 _ConnectedDevice = DeviceList.Local.GetHidDevices().Where(x => x.DevicePath == _ConnectedDev.DevicePath).FirstOrDefault();
@@ -344,8 +353,8 @@ namespace DeviceManagers.Kanab
 
         private void DiscoveryAgent_DeviceChanged(object sender, DeviceArrivalEventArgs e)
         {
-            //We only care about this if we are not in firmware update
-            if (_InFirmwareUpdate)
+            //During a firmware update only the connected device's own removal and return count
+            if (_InFirmwareUpdate && e.Device.DevicePath == _ConnectedDev?.DevicePath)
             {
                 if (e.Arrival == true)
                 {
@@ -1040,6 +1049,11 @@ namespace DeviceManagers.Kanab
                     DeviceChanged?.Invoke(this, new DeviceArrivalEventArgs(EDeviceTypes.SpeakerAware, GetFoundDevices().FirstOrDefault(),
                                                                             DateTime.Now.ToString(new CultureInfo("en-US")), false));
                 }
+            }
+            catch (Exception e) when (e is NullReferenceException || e is ObjectDisposedException)
+            {
+                //Device removed: its stream was closed while sending
+                ret = EErrorCode.SendPacketFailed;
             }
             return ret;
         }
