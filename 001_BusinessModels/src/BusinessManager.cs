@@ -546,9 +546,12 @@ namespace BusinessModels
 								break;
 							case EPayloadType.SetSystemFile:
 								// Stopping and then restarting recreates the ActionManager,
-								// discarding all undo and redo history.
-								HistoryManager.IsStopped = true;
-								HistoryManager.IsStopped = false;
+								// discarding all undo and redo history; history that is off stays off.
+								if (!HistoryManager.IsStopped)
+								{
+									HistoryManager.IsStopped = true;
+									HistoryManager.IsStopped = false;
+								}
 								break;
 							default:
 								_Logger.LogIt(ELogLevels.Warning,

@@ -96,6 +96,19 @@ namespace Aurora.Tests
         }
 
         [Fact]
+        public void AProjectPushedToTheDeviceLeavesHistoryOffWhenItWasOff()
+        {
+            var manager = BusinessManager.Manager;
+            manager.HistoryManager.IsStopped = true;
+            manager.CreateNewProject(EDeviceTypes.Versa, Version);
+
+            // The push's answer, as the device handler echoes it when the file is sent.
+            manager.SendCommand(new CSetSystemFileCmd { BinaryFilename = "pushed.CVUE" });
+
+            Assert.True(manager.HistoryManager.IsStopped);
+        }
+
+        [Fact]
         public void ValuesSetByRoomLocationLandInTheProject()
         {
             // What the feedback eliminator's setup sends for a gating group and a microphone's gate.
