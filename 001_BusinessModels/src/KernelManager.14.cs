@@ -499,7 +499,7 @@ namespace BusinessModels
 		}
 
 		/// <summary>
-		/// Removes the sub-device at LocationID (by exact match, so channels allocated from it stay).
+		/// Removes the sub-device at LocationID with the channels allocated from it.
 		/// </summary>
 		private EErrorCode HandleRemoveSubDeviceCmd( ICmd cmd )
 		{
@@ -693,7 +693,14 @@ namespace BusinessModels
 			}
 
 			// A sub-device is matched exactly: the prefix match would also take its parent device.
+			// The channels allocated from it (its nodes at the front of theirs) then go one by one,
+			// each matched exactly too; a device's are gone already.
 			_CurrentProject.Kernel.RemoveObjectAndChildren( locationID, level == EDeviceLevel.SubDevice );
+			foreach ( CLocationID _lChannelID in AllConfigurations.SelectMany( x => GetAllChannelsFromConfig( x ).Concat( x.D20Microphones ) ).Select( x => x.LocationID )
+				.Where( x => x.IDNode.Take( locationID.IDNode.Length ).SequenceEqual( locationID.IDNode ) ).ToList() )
+			{
+				_CurrentProject.Kernel.RemoveObjectAndChildren( _lChannelID, true );
+			}
 
 			DevicesChangedEventHandler?.Invoke( this, new DevicesChangedEventArgs( level, locationID, EDevicesChangeType.RemoveDevice ) );
 

@@ -129,6 +129,26 @@ namespace Aurora.Tests
         }
 
         [Fact]
+        public void RemovingAPLinkTakesTheChannelsAllocatedFromIt()
+        {
+            CCP2DeviceProps device = Add(EDevice.Timp128D, "a");
+            AddPLink(device, EDataType.BMA2DeviceProps, "bma2");
+            AddPLink(device, EDataType.D20DeviceProps, "d20");
+            CConfig config = _Manager.KrnlManager.GetAllConfig().First();
+            var d20 = (CD20DeviceProps)PLinks.Single(x => x.Name == "d20");
+            foreach (CLocationID channel in new[] { device.ProcBlocks[0].LocationID, ((CBMA2DeviceProps)PLinks[0]).BMA2Microphone.LocationID, d20.D20Microphone[0].LocationID })
+            {
+                _Manager.SendCommand(new CAllocateAssetCmd { AssetLocationID = channel, RoomLocationID = config.RoomLocationID });
+            }
+
+            Assert.Equal(EErrorCode.Success, _Manager.SendCommand(new CRemoveSubDeviceCmd { LocationID = d20.LocationID }));
+
+            Assert.Empty(config.D20Microphones);
+            Assert.Single(config.ProcBlocks);
+            Assert.Single(config.BMA2Microphones);
+        }
+
+        [Fact]
         public void CheckListItemStateIsInTheProjectAfterSaveAndOpen()
         {
             string dir = Directory.CreateTempSubdirectory("h18-").FullName;
