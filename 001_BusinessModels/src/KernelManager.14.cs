@@ -548,7 +548,8 @@ namespace BusinessModels
 
 			foreach ( CConfig config in AllConfigurations )
 			{
-				foreach ( IChannel channel in GetAllChannelsFromConfig( config ) )
+				// The walk of all channels holds no DIALOG 20 microphones, so they are added.
+				foreach ( IChannel channel in GetAllChannelsFromConfig( config ).Concat( config.D20Microphones ) )
 				{
 					CIDNode[] _lNodes = channel.LocationID.IDNode;
 

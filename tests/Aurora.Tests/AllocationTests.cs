@@ -75,12 +75,16 @@ namespace Aurora.Tests
             CCP2DeviceProps device = Add(EDevice.Timp128VTD, "Stage");
             AddPLink(device, EDataType.BMA2DeviceProps, "bma2");
             AddPLink(device, EDataType.D20DeviceProps, "d20");
+            CConfig config = _Manager.KrnlManager.GetAllConfig().First();
+            _Manager.SendCommand(new CAllocateAssetCmd { AssetLocationID = ((CD20DeviceProps)PLinks[1]).D20Microphone[0].LocationID, RoomLocationID = config.RoomLocationID });
 
             Assert.Equal(EErrorCode.Success, _Manager.SendCommand(new CMorphDeviceCmd { LocationID = device.LocationID, Type = (uint)EDevice.Timp48VT }));
 
             CCP2DeviceProps morphed = Assert.Single(Devices);
             Assert.Equal(new[] { "bma2", "d20" }, PLinks.Select(x => x.Name));
             Assert.All(PLinks, x => Assert.Equal(morphed.LocationID.IDNode, x.LocationID.IDNode.Take(2)));
+            // An allocated DIALOG 20 microphone stays, as the device's other channels do.
+            Assert.Single(config.D20Microphones);
         }
 
         [Fact]
