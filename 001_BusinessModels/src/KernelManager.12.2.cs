@@ -13,7 +13,7 @@ namespace BusinessModels
         /// </summary>
         private sealed partial class ChannelConfigIterator
         {
-            // -2: a fresh enumerable, 0: enumerator handed out, 1 to 29: the current group,
+            // -2: a fresh enumerable, 0: enumerator handed out, 1 to 30: the current group,
             // -1: running or finished (see MoveNext).
             private int state;
             private int index;
@@ -55,6 +55,7 @@ namespace BusinessModels
             private IChannel[] voipTransmits;
             private IChannel[] bluetoothReceives2;
             private IChannel[] bluetoothTransmits2;
+            private IChannel[] d20Microphones;
 
             /// <summary>
             /// -2 makes a new enumerable; 0 a separate enumerator ready for its first MoveNext.

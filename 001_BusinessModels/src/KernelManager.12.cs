@@ -15,12 +15,12 @@ namespace BusinessModels
         /// </summary>
         private sealed partial class ChannelConfigIterator : IEnumerable<IChannel>, IEnumerable, IEnumerator<IChannel>, IEnumerator, IDisposable
         {
-            private const int LastStage = 29;
+            private const int LastStage = 30;
 
             bool IEnumerator.MoveNext()
             {
                 // The state field encodes progress: -2 means a fresh enumerable not yet handed
-                // out, 0 means enumerator issued but not started, 1 to 29 is the group whose
+                // out, 0 means enumerator issued but not started, 1 to 30 is the group whose
                 // element is current, and -1 marks a call in progress or a finished run.
                 int stage = state;
                 if (stage == 0)
@@ -63,11 +63,11 @@ namespace BusinessModels
                     }
 
                     stage++;
-                    // LoadStage is called before the bound check on purpose: for stage 30 it hits
+                    // LoadStage is called before the bound check on purpose: for stage 31 it hits
                     // the default case, which drops the last group's reference once enumeration
                     // ends.
                     LoadStage(stage);
-                    // Example: after the last item of group 29, stage becomes 30, group 29 is
+                    // Example: after the last item of group 30, stage becomes 31, group 30 is
                     // released and the run ends with state left at -1.
                     if (stage > LastStage)
                     {
@@ -202,8 +202,12 @@ namespace BusinessModels
                         bluetoothReceives2 = null;
                         bluetoothTransmits2 = config.TBluetoothTransmits;
                         break;
-                    default:
+                    case 30:
                         bluetoothTransmits2 = null;
+                        d20Microphones = config.D20Microphones;
+                        break;
+                    default:
+                        d20Microphones = null;
                         break;
                 }
             }
@@ -273,10 +277,12 @@ namespace BusinessModels
                         return voipTransmits;
                     case 28:
                         return bluetoothReceives2;
-                    // Only 29 reaches here during enumeration, since MoveNext checks the bound
+                    case 29:
+                        return bluetoothTransmits2;
+                    // Only 30 reaches here during enumeration, since MoveNext checks the bound
                     // before reading a group.
                     default:
-                        return bluetoothTransmits2;
+                        return d20Microphones;
                 }
             }
 

@@ -548,8 +548,7 @@ namespace BusinessModels
 
 			foreach ( CConfig config in AllConfigurations )
 			{
-				// The walk of all channels holds no DIALOG 20 microphones, so they are added.
-				foreach ( IChannel channel in GetAllChannelsFromConfig( config ).Concat( config.D20Microphones ) )
+				foreach ( IChannel channel in GetAllChannelsFromConfig( config ) )
 				{
 					CIDNode[] _lNodes = channel.LocationID.IDNode;
 
@@ -697,7 +696,7 @@ namespace BusinessModels
 			// The channels allocated from it (its nodes at the front of theirs) then go one by one,
 			// each matched exactly too; a device's are gone already.
 			_CurrentProject.Kernel.RemoveObjectAndChildren( locationID, level == EDeviceLevel.SubDevice );
-			foreach ( CLocationID _lChannelID in AllConfigurations.SelectMany( x => GetAllChannelsFromConfig( x ).Concat( x.D20Microphones ) ).Select( x => x.LocationID )
+			foreach ( CLocationID _lChannelID in AllConfigurations.SelectMany( x => GetAllChannelsFromConfig( x ) ).Select( x => x.LocationID )
 				.Where( x => x.IDNode.Take( locationID.IDNode.Length ).SequenceEqual( locationID.IDNode ) ).ToList() )
 			{
 				_CurrentProject.Kernel.RemoveObjectAndChildren( _lChannelID, true );

@@ -147,6 +147,22 @@ namespace Aurora.Tests
         }
 
         [Fact]
+        public void ADialog20MicrophoneIsAmongTheChannelsTheFlowViewDrawsAndRoutes()
+        {
+            CCP2DeviceProps device = _Manager.KrnlManager.GetAllTimpDeviceProps().First();
+            _Manager.SendCommand(new CAddSubDeviceCmd { Type = (uint)Constants.EDataType.D20DeviceProps, Name = "d20", ParentLocationID = device.LocationID });
+            var d20 = (CD20DeviceProps)_Manager.KrnlManager.GetAllPlinkDeviceProps().Single();
+            // As the project-creation dialog's Variety data allocates it.
+            _Manager.SendCommand(new CAllocateAssetCmd { Name = "d20_Mic_1", AssetLocationID = d20.D20Microphone[0].LocationID, RoomLocationID = _Config.RoomLocationID });
+            IChannel mic = Assert.Single(_Config.D20Microphones);
+
+            // StartUpManager.Load draws a node or a group's member row for each allocated channel,
+            // and a route's crosspoint (CrosspointModel) looks its channels up by room location.
+            Assert.Contains(mic, _Manager.KrnlManager.GetAllAllocatedChannels());
+            Assert.Same(mic, _Manager.KrnlManager.GetAllocatedChannelByRoomLocationID(mic.RoomLocationID));
+        }
+
+        [Fact]
         public void AMovedNodeKeepsItsPlaceAfterSaveAndOpen()
         {
             Allocate(Resource(Constants.EDataType.Output), 100, 200);
