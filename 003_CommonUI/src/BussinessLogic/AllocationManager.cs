@@ -185,7 +185,7 @@ namespace CommonUI.BussinessLogic
         /// </summary>
         public void AssetAllocatedHandler(object obj)
         {
-            if (obj is CChannel channel)
+            if (obj is CChannelBase channel)
             {
                 Application.Current.Dispatcher.Invoke(new System.Action(() =>
                 {

@@ -40,7 +40,7 @@ namespace CommonUI.BussinessLogic
                     Application.Current.Dispatcher.Invoke(() =>
                     {
                         group.RemoveMember(id);
-                        if (CanvasVM.ActiveConfig.GetRoomObject(id) is CChannel channel)
+                        if (CanvasVM.ActiveConfig.GetRoomObject(id) is CChannelBase channel)
                             CanvasVM.Model.Nodes.Add(FVResourceInitializer.CreateChannel(channel, 0, 0));
                     });
                 }

@@ -42,7 +42,7 @@ namespace CommonUI.BussinessLogic
             // A group's members are drawn inside its node, not as nodes of their own.
             foreach (var iChannel in channels.Where(channel => !KernelManager.GetAllocatedGroups().Any(cGroup => cGroup.MemberLocationIDs.Contains(channel.LocationID))))
             {
-                lazyNodes.Add(FVResourceInitializer.CreateChannel((CChannel)iChannel, x, y));
+                lazyNodes.Add(FVResourceInitializer.CreateChannel((CChannelBase)iChannel, x, y));
                 // These positions stack 50 apart, but PlaceChannels moves every node without
                 // dimensions whose flow type has a column. They remain only for the other flow types.
                 y = y + 50;
@@ -63,7 +63,7 @@ namespace CommonUI.BussinessLogic
 
                     if (channelObj != null)
                     {
-                        newGroup.AddMember(new FVLazyMemberChannelVM(new FVMemberChannelModel((CChannel)channelObj)));
+                        newGroup.AddMember(new FVLazyMemberChannelVM(new FVMemberChannelModel((CChannelBase)channelObj)));
                         ((FVGroupModel)newGroup.Model).GroupDataType = channelObj.DataType;
                     }
                 }

@@ -13,7 +13,7 @@ namespace CommonUI.Helpers
         /// Wraps the protocol channel in a model and a lazy view model, its body placed at the
         /// channel's first flow-view dimension, or at (x, y) when it has none.
         /// </summary>
-        public static FVLazyChannelVM CreateChannel(CChannel cChannel, double x, double y)
+        public static FVLazyChannelVM CreateChannel(CChannelBase cChannel, double x, double y)
         {
             var channelVM = new FVLazyChannelVM(new FVChannelModel(cChannel));
             channelVM.Move(cChannel.FVDimensions.Length != 0 ? new Point((double)cChannel.FVDimensions[0].X, (double)cChannel.FVDimensions[0].Y) : new Point(x, y));

@@ -22,7 +22,7 @@ namespace CommonUI.Models
         //Map
         public FVTagModel MicRef { get; set; } = new FVTagModel();
 
-        public FVChannelModel(CChannel refChannel) : base(refChannel)
+        public FVChannelModel(CChannelBase refChannel) : base(refChannel)
         {
             // Both steps read DataType from the base node, so the base constructor must have run
             // first.
@@ -74,7 +74,7 @@ namespace CommonUI.Models
         /// <summary>
         /// Channel name
         /// </summary>
-        public string Name => ((CChannel)RefNode).Name;
+        public string Name => ((CChannelBase)RefNode).Name;
 
         /// <summary>
         /// Number of standard refs instances
@@ -103,9 +103,9 @@ namespace CommonUI.Models
             }
         }
 
-        public override CLocationID RoomLocationID => ((CChannel)RefNode).RoomLocationID;
+        public override CLocationID RoomLocationID => ((CChannelBase)RefNode).RoomLocationID;
 
-        public CLocationID LocationID => ((CChannel)RefNode).LocationID;
+        public CLocationID LocationID => ((CChannelBase)RefNode).LocationID;
 
         public FVGatingGroupModel GatingGroup
         {

@@ -7,13 +7,13 @@ using ViewModels;
 internal class FVMemberChannelModel : FVChannelModel
 {
     /// <summary>
-    /// Only copy.RefNode is used. The cast throws InvalidCastException if it is not a CChannel.
+    /// Only copy.RefNode is used. The cast throws InvalidCastException if it is not a CChannelBase.
     /// </summary>
-    public FVMemberChannelModel(FVChannelModel copy) : this((WeldeNor.CChannel)copy.RefNode)
+    public FVMemberChannelModel(FVChannelModel copy) : this((WeldeNor.CChannelBase)copy.RefNode)
     {
     }
 
-    public FVMemberChannelModel(WeldeNor.CChannel refChannel) : base(refChannel)
+    public FVMemberChannelModel(WeldeNor.CChannelBase refChannel) : base(refChannel)
     {
     }
 

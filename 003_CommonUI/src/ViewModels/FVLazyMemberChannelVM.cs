@@ -27,9 +27,9 @@ namespace CommonUI.ViewModels
         public FVLazyMemberChannelVM(FVChannelModel model) : base(model)
         {
             // A separate FVMemberChannelModel is built from the same RefNode, which must be a
-            // CChannel. Base members such as Bound, IsSelected and the event subscriptions still
+            // CChannelBase. Base members such as Bound, IsSelected and the event subscriptions still
             // use the model passed in, while Model here returns the new one.
-            Model = new FVMemberChannelModel(model.RefNode as WeldeNor.CChannel);
+            Model = new FVMemberChannelModel(model.RefNode as WeldeNor.CChannelBase);
         }
 
         public new FVMemberChannelModel Model { get; }

@@ -74,7 +74,7 @@ namespace CommonUI.BussinessLogic.FlowView
                     // stay allocated, so each gets its own node back.
                     foreach (CLocationID id in ((CGroup)routingGroup.Model.RefNode).MemberRoomLocationIDs.Where(id => _canvasVM.Model.Nodes.GetObjectByRoomLocationID(id) == null))
                     {
-                        _canvasVM.Model.Nodes.Add(FVResourceInitializer.CreateChannel((CChannel)_canvasVM.ActiveConfig.GetRoomObject(id), 0, 0));
+                        _canvasVM.Model.Nodes.Add(FVResourceInitializer.CreateChannel((CChannelBase)_canvasVM.ActiveConfig.GetRoomObject(id), 0, 0));
                     }
                 }
 
