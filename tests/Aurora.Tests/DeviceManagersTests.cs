@@ -203,6 +203,27 @@ namespace Aurora.Tests
         }
 
         [Fact]
+        public void GroupStripFilter_OneUndo_TakesEveryMemberBack()
+        {
+            CConfig config = ConnectBusinessManager();
+            BusinessManager manager = BusinessManager.Manager;
+            CFilter first = config.CTKSpeakerOutput[0].Filter[0], second = config.CTKSpeakerOutput[1].Filter[0];
+            // As FilterModel sends a speaker's filter 1 as a PEQ, or with a group name the group strip's.
+            CPeqFilterCmd Peq(CFilter filter, decimal hz, string group = "") => new CPeqFilterCmd { GroupName = group, LocationID = new CLocationID(filter.LocationID), Frequency = hz, FilterGain = 3m, Bandwidth = 1m, Enable = 1 };
+            manager.SendCommand(Peq(first, 800m));
+            manager.SendCommand(Peq(second, 800m));
+            Assert.True(Eventually(() => first.Frequency == 800m && second.Frequency == 800m));
+            manager.HistoryManager.IsStopped = false;   // history on (GeneralSettings EnableHistory)
+
+            // The "BMA CTH Speakers" strip's filter 1 moved to 1600 Hz, then Ctrl+Z once.
+            manager.SendCommand(Peq(first, 1600m, config.Groups.Single().Name));
+            Assert.True(Eventually(() => _Device.ValueOf("CTK SPK2 FLT1 PEQ") == "1600 3 1 1"));
+            manager.HistoryManager.Undo();
+
+            Assert.True(Eventually(() => _Device.ValueOf("CTK SPK1 FLT1 PEQ") == "800 3 1 1" && _Device.ValueOf("CTK SPK2 FLT1 PEQ") == "800 3 1 1"));
+        }
+
+        [Fact]
         public void AllPassFilter_PastedWithAStrip_ReachesTheDeviceAndIsStored_AndNoneClearsIt()
         {
             CCTKSpeakerOutput speaker = ConnectBusinessManager().CTKSpeakerOutput[1];
