@@ -195,10 +195,7 @@ namespace KanabStandIn
                 {
                     // A filter clear drops the filter held under its words ("CTK MIC FLT1 PEQ") and is answered.
                     string filter = text.Substring(0, text.Length - 5);
-                    foreach (string key in _Values.Keys.Where(k => k.StartsWith(filter, StringComparison.Ordinal) && !k.Substring(filter.Length).Contains(' ')).ToList())
-                    {
-                        _Values.Remove(key);
-                    }
+                    _Values.Keys.Where(k => k.StartsWith(filter, StringComparison.Ordinal) && _FilterWords.Contains(k.Substring(filter.Length))).ToList().ForEach(k => _Values.Remove(k));
                     Report(text);
                 }
                 else if (text.EndsWith("?", StringComparison.Ordinal))
