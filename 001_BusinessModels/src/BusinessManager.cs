@@ -562,8 +562,8 @@ namespace BusinessModels
 				}
 				CommandReceived?.Invoke(sender, e);
 
-				// Unlike the check above, e.Cmd is not tested for null here.
-				if(e.Cmd.PayloadType == EPayloadType.GetLiveValuesResponse)
+				// As in the check above, e.Cmd is tested for null here.
+				if(e.Cmd != null && e.Cmd.PayloadType == EPayloadType.GetLiveValuesResponse)
 				{
 				    LiveValuesReceived = true;
 					LiveValuesReceivedChanged?.Invoke(this, null);
