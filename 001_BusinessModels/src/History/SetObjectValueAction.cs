@@ -83,7 +83,7 @@ namespace BusinessModels.History
         #region IAction
         public override bool TryToMerge(IAction followingAction)
         {
-            var otherAction = followingAction as SetValueAction;
+            var otherAction = followingAction as SetObjectValueAction;
             if (otherAction != null)
             {
                 if (otherAction.ParentObject.LocationID.Equals(this.ParentObject.LocationID))
@@ -104,6 +104,7 @@ namespace BusinessModels.History
             var otherAction = followingAction as SetObjectValueAction;
             if (otherAction != null
                 && otherAction.ParentObject.LocationID.Equals(this.ParentObject.LocationID)
+                && otherAction.Value != null
                 && otherAction.Value.Equals(this.OldValue))
             {
                 return true;
