@@ -90,17 +90,8 @@ namespace BusinessModels
                     }
                 }
 
-                // If no supplied ID was new, the list length equals the command's own count only
-                // when the group started empty (or its members matched by count), so the command's
-                // array is taken as is; e.g. empty group plus 3 distinct IDs gives 3 == 3.
-                if (memberList.Count == cmdAddGroupMembers.MemberRoomLocationIDs.Length)
-                {
-                    group.MemberRoomLocationIDs = cmdAddGroupMembers.MemberRoomLocationIDs.ToArray();
-                }
-                else
-                {
-                    group.MemberRoomLocationIDs = memberList.ToArray();
-                }
+                // The merged list is stored: the existing members first, then each new ID once.
+                group.MemberRoomLocationIDs = memberList.ToArray();
                 group.MemberLocationIDs = group.MemberRoomLocationIDs.Select(x => (this._CurrentProject.Kernel.GetRoomObject(x) as IChannel)?.LocationID).ToArray();
                 // The group takes its members' data type; the flow view groups channels of one type only.
                 group.Type = (uint)this._CurrentProject.Kernel.GetRoomObject(group.MemberRoomLocationIDs.Last()).DataType;
