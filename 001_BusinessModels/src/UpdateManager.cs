@@ -88,7 +88,16 @@ namespace BusinessModels
 
             Task.Run(() =>
             {
-                StartQueryingFiles();
+                try
+                {
+                    StartQueryingFiles();
+                }
+                catch (Exception ex)
+                {
+                    Logger.Log.LogIt(ELogLevels.LERROR, "Update check failed");
+                    Logger.Log.LogIt(ELogLevels.LERROR, ex.ToString());
+                    UpdateStatus = EWebUpdateStatus.NoFilesFound;
+                }
             });
         }
         public void SuspendUpdates()
