@@ -226,6 +226,7 @@ namespace C1Logger {
                             lock (_LockObject) {
                                 Queue.Enqueue(item);
                             }
+                            Thread.Sleep(10);
                         }
 
                         WriteItemToFile(item, fs);
@@ -242,9 +243,13 @@ namespace C1Logger {
             }
 
             // Clearing _Worker under the same lock as LogIt lets a caller that enqueues after this
-            // point start a fresh worker.
+            // point start a fresh worker; an item queued after the loop ended but before this
+            // point (when LogIt still saw this worker) starts one here.
             lock (_LockObject) {
                 _Worker = null;
+                if (Queue.Count > 0) {
+                    StartWorker();
+                }
             }
         }
 
