@@ -77,6 +77,7 @@ namespace CommonUI.BussinessLogic
             // the diagonals. If the selection is already valid, every TotalSteps is 0 and Top wins
             // with a zero offset.
             var minNodeGeolocationAI = _nodeGeolocationAIs.Where(n => n.IsValid).ToList().OrderBy(n => n.TotalSteps).FirstOrDefault();
+            if (minNodeGeolocationAI == null) return;
 
             Vector vector = new Vector();
             var originalBoundaryOfNodes = BoundaryOfSelectedNode(0, 0, EDirection.None);
