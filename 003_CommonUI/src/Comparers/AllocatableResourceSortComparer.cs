@@ -33,8 +33,9 @@ namespace CommonUI.Comparers
 
         public int Compare(IAllocatableResource x, IAllocatableResource y)
         {
-            // The type check needs both items; the sort mode below is reached when either is null
-            // or both share a group.
+            // Null items sort first; the sort mode below is reached when both items share a group.
+            if (x == null || y == null) return x == null ? (y == null ? 0 : -1) : 1;
+
             if (x != null && y != null)
             {
                 int dataTypeComparison = CompareResourceType(x.DataType, y.DataType);
