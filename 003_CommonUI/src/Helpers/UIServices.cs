@@ -179,6 +179,13 @@ namespace CommonUI.Helpers
                     if (item is Window)
                     {
                         yield return item as Window;
+                        if (recursive)
+                        {
+                            foreach (var grandChild in ((Window)item).GetAllChildDialogs(true))
+                            {
+                                yield return grandChild;
+                            }
+                        }
                     }
                 }
             }
