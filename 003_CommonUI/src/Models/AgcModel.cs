@@ -47,6 +47,10 @@ namespace CommonUI.Models
         /// </summary>
         protected override void DataModelObjectsChanged(IChannel selectedChannel)
         {
+            foreach (CAGC agc in AGCs)
+            {
+                agc.PropertyChanged -= AGC_PropertyChanged;
+            }
             AGCs.Clear();
             foreach (IChannel channel in Channels)
             {
