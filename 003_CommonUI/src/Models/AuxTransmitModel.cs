@@ -22,8 +22,9 @@ namespace CommonUI.Models
         /// <param name="disposing">True if called by Dispose()</param>
         protected override void Dispose(bool disposing)
         {
-            ((CAuxTransmit)SelectedChannel).LevelOutMeter.PropertyChanged -= LevelOutMeter_PropertyChanged;
-            // Runs after the meter handler is detached. SelectedChannel must be a non-null
+            if (SelectedChannel != null)
+                ((CAuxTransmit)SelectedChannel).LevelOutMeter.PropertyChanged -= LevelOutMeter_PropertyChanged;
+            // Runs after the meter handler is detached. SelectedChannel, if set, is a
             // CAuxTransmit here.
             Deactivate();
             base.Dispose(disposing);
