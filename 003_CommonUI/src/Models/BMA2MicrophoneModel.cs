@@ -32,6 +32,10 @@ namespace CommonUI.Models
 				{
 					filter.PropertyChanged += new PropertyChangedEventHandler(Filter_PropertyChanged);
 				}
+				foreach (CBFZone bfZone in currentChannel.BFZones)
+				{
+					bfZone.PropertyChanged += new PropertyChangedEventHandler(BfZone_PropertyChanged);
+				}
 			}
 		}
 
@@ -540,7 +544,7 @@ namespace CommonUI.Models
         {
             for (int zoneIndex = 0; zoneIndex < ((CBMA2Microphone)SelectedChannel).BFZone.Length; zoneIndex++)
             {
-                for (int channelIndex = 1; channelIndex < Channels.Count; channelIndex++)
+                for (int channelIndex = 0; channelIndex < Channels.Count; channelIndex++)
                 {
                     if (((CBMA2Microphone)Channels[channelIndex]).BFZone[zoneIndex].Enable != ((CBMA2Microphone)SelectedChannel).BFZone[zoneIndex].Enable)
                     {
@@ -733,13 +737,16 @@ namespace CommonUI.Models
 		}
 
         /// <summary>
-        /// BFMode and LedBlinkMode go through SetValue. Zones are then sent one command per zone
+        /// The compared settings go through SetValue. Zones are then sent one command per zone
         /// index to every channel other than the selected one.
         /// </summary>
         public void SyncBMAConfig()
         {
             SetValue(CBMA2Microphone.BFModePropertyID, ((CBMA2Microphone)SelectedChannel).BFMode, true);
             SetValue(CBMA2Microphone.LedBlinkModePropertyID, ((CBMA2Microphone)SelectedChannel).LedBlinkMode, true);
+            SetValue(CBMA2Microphone.MuteOffCommandPropertyID, ((CBMA2Microphone)SelectedChannel).MuteOffCommand, true);
+            SetValue(CBMA2Microphone.MuteOnCommandPropertyID, ((CBMA2Microphone)SelectedChannel).MuteOnCommand, true);
+            SetValue(CBMA2Microphone.LocateTimeoutPropertyID, ((CBMA2Microphone)SelectedChannel).LocateTimeout, true);
 
             for (int zoneIndex = 0; zoneIndex < ((CBMA2Microphone)SelectedChannel).BFZone.Length; zoneIndex++)
             {
@@ -754,10 +761,11 @@ namespace CommonUI.Models
                     // The selected channel is matched by LocationID and skipped.
                     if (!currentChannel.LocationID.Equals(SelectedChannel.LocationID))
                     {
-                        CFilter newFilter = (CFilter)System.Activator.CreateInstance((currentChannel as IBMAZones).BFZone[zoneIndex].GetType(),
+                        CBFZone newFilter = (CBFZone)System.Activator.CreateInstance((currentChannel as IBMAZones).BFZone[zoneIndex].GetType(),
                             (currentChannel as IBMAZones).BFZone[zoneIndex]);
 
-                        newFilter.FromXml(serializedZone);
+                        // As a copy, so the zone keeps its own channel's location.
+                        newFilter.FromXml(serializedZone, "", true, true);
                         CSetValueObjectCmd cmd = new CSetValueObjectCmd();
                         cmd.ObjectData = newFilter;
                         cmd.LocationID = new CLocationID(newFilter.LocationID);
