@@ -256,11 +256,16 @@ namespace CommonUI.Models
             foreach (var microphone in ConfigChannels)
             {
                 ((INotifyPropertyChanged)microphone).PropertyChanged -= Channel_PropertyChanged;
+
+                foreach (var zone in ((IBMAZones)microphone).BFZones)
+                {
+                    zone.PropertyChanged -= Zone_PropertyChanged;
+                }
             }
 
             // Clear raises Reset with no OldItems, so the collection handler cannot detach
-            // anything. Channel handlers are therefore detached above, and adding the new channels
-            // re-subscribes through CollectionChanged.
+            // anything. Channel and zone handlers are therefore detached above, and adding the new
+            // channels re-subscribes through CollectionChanged.
             ConfigChannels.Clear();
 
             foreach (var channel in Channels)
@@ -273,7 +278,12 @@ namespace CommonUI.Models
             }
 
             // Templates are not looked up for device props. If GetParent fails or returns another
-            // type, DevProps keeps whatever it held before.
+            // type, DevProps stays null.
+            if (DevProps != null)
+            {
+                DevProps.PropertyChanged -= DevProps_PropertyChanged;
+                DevProps = null;
+            }
             if (ChannelType != EChannelType.Template)
             {
                 object devObject;
@@ -533,7 +543,7 @@ namespace CommonUI.Models
 
         public bool HoldTimeIndeterminate => ConfigChannels.GroupBy(r => r.HoldTime).Count() > 1;
 
-        public bool PoeSwitchError => ((IBMA360Config)SelectedChannel).PoeInjectorError;
+        public bool PoeSwitchError => ((IBMA360Config)SelectedChannel).PoeSwitchError;
         public bool PoeInjectorError => ((IBMA360Config)SelectedChannel).PoeInjectorError;
         public byte PoeInjectorPower => ((IBMA360Config)SelectedChannel).PoeInjectorPower;
 
@@ -830,6 +840,7 @@ namespace CommonUI.Models
             // the file name is fixed.
             var currentPath = Environment.CurrentDirectory + "\\" + "BMA360BeamDefinition.txt";
             int beamVersionTableLineNumber = 0, beamConfigLineCount = 0;
+            SizePatternDictionary.Clear();
             if (File.Exists(currentPath))
             {
                 var path = currentPath;
