@@ -182,6 +182,7 @@ namespace CommonUI.Models
                 case nameof(CBMA360Microphone.AgcAlcMode):
                     RaisePropertyChanged(nameof(AgcAlcMode));
                     RaisePropertyChanged(nameof(AgcAlcModeIndeterminate));
+                    RaisePropertyChanged(nameof(AgcIndeterminate));
                     return;
             }
         }
@@ -509,7 +510,7 @@ namespace CommonUI.Models
         private bool AreBFZonesIndeterminate()
         {
             for (int i = 0; i < (SelectedChannel as CBMA360Microphone).BFZone.Length; i++)
-                for (int j = 1; j < Channels.Count; j++)
+                for (int j = 0; j < Channels.Count; j++)
                     if(!ReferenceEquals((Channels[j] as CBMA360Microphone).BFZone[i], (SelectedChannel as CBMA360Microphone).BFZone[i]))
                         return true;
             return false;
@@ -739,7 +740,7 @@ namespace CommonUI.Models
                     if (!thisChannel.LocationID.Equals(SelectedChannel.LocationID))
                     {
                         var channel = (IBMAZones)thisChannel;
-                        var filter = (CFilter)Activator.CreateInstance(channel.BFZone[i].GetType(), channel.BFZone[i]);
+                        var filter = (CBFZone)Activator.CreateInstance(channel.BFZone[i].GetType(), channel.BFZone[i]);
                         ((CBaseObject)filter).FromXml(node, "", true, true);
                         var cmd = new CSetValueObjectCmd
                         {
