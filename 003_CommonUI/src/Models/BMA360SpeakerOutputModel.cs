@@ -36,8 +36,11 @@ namespace CommonUI.Models
         /// </summary>
         protected override void Dispose(bool disposing)
         {
-            ((CBMA360SpeakerOutput) this.SelectedChannel).PreGainMeter.PropertyChanged -= PreGainMeter_PropertyChanged;
-            ((CBMA360SpeakerOutput) this.SelectedChannel).LevelOutMeter.PropertyChanged -= LevelOutMeter_PropertyChanged;
+            if (this.SelectedChannel != null)
+            {
+                ((CBMA360SpeakerOutput) this.SelectedChannel).PreGainMeter.PropertyChanged -= PreGainMeter_PropertyChanged;
+                ((CBMA360SpeakerOutput) this.SelectedChannel).LevelOutMeter.PropertyChanged -= LevelOutMeter_PropertyChanged;
+            }
             this.Deactivate();
 
             this.Channels.CollectionChanged -= Channels_CollectionChanged;
