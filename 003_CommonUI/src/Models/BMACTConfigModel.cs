@@ -168,11 +168,15 @@ namespace CommonUI.Models
 
         protected override void DataModelObjectsChanged(IChannel selectedChannel)
         {
-            // Clear below raises Reset with no OldItems, so the channel handler is unhooked here
+            // Clear below raises Reset with no OldItems, so the channel and zone handlers are unhooked here
             // by hand. Add then re-subscribes each channel through the collection handler.
             foreach (var config in configChannels)
             {
                 config.PropertyChanged -= Channel_PropertyChanged;
+                foreach (CBFZone zone in ((IBMAZones)config).BFZones)
+                {
+                    zone.PropertyChanged -= Zone_PropertyChanged;
+                }
             }
             configChannels.Clear();
             foreach (var channel in Channels)
@@ -186,7 +190,12 @@ namespace CommonUI.Models
             Common.Enumerations.EErrorCode err;
 
             // Templates skip the parent lookup. If GetParent fails or the parent is not a
-            // CBMACTDeviceProps, DevProps is left as it was.
+            // CBMACTDeviceProps, DevProps stays null.
+            if (DevProps != null)
+            {
+                DevProps.PropertyChanged -= DevProps_PropertyChanged;
+                DevProps = null;
+            }
             if (ChannelType != ChannelBaseModel.EChannelType.Template)
             {
                 object Parent;
