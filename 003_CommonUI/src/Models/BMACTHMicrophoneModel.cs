@@ -630,11 +630,11 @@ namespace CommonUI.Models
         /// </summary>
         private bool AreBFZonesIndeterminate()
         {
-            // Zone slot i of every channel after the first is compared with the same slot on the
+            // Zone slot i of every channel is compared with the same slot on the
             // selected channel. A single selected channel gives false.
             for (int i = 0; i < (SelectedChannel as CBMACTHMicrophone).BFZone.Length; i++)
             {
-                for (int j = 1; j < Channels.Count; j++)
+                for (int j = 0; j < Channels.Count; j++)
                 {
                     if ((Channels[j] as CBMACTHMicrophone).BFZone[i] != (SelectedChannel as CBMACTHMicrophone).BFZone[i])
                     {
@@ -866,7 +866,7 @@ namespace CommonUI.Models
                         continue;
                     }
 
-                    CFilter tmp = (CFilter)Activator.CreateInstance((iterator as IBMAZones).BFZone[i].GetType(), new object[] { (iterator as IBMAZones).BFZone[i] });
+                    CBFZone tmp = (CBFZone)Activator.CreateInstance((iterator as IBMAZones).BFZone[i].GetType(), new object[] { (iterator as IBMAZones).BFZone[i] });
                     tmp.FromXml(outParent, "", true, true);
 
                     CSetValueObjectCmd cmd = new CSetValueObjectCmd
