@@ -579,7 +579,7 @@ namespace CommonUI.Models
             // that many zones.
             for (int x = 0; x < (SelectedChannel as CBMACTMicrophone).BFZone.Length; x++)
             {
-                for (int y = 1; y < Channels.Count; y++)
+                for (int y = 0; y < Channels.Count; y++)
                 {
                     if ((Channels[y] as CBMACTMicrophone).BFZone[x].Enable != (SelectedChannel as CBMACTMicrophone).BFZone[x].Enable)
                     {
@@ -757,6 +757,7 @@ namespace CommonUI.Models
             SetValue(CBMACTMicrophone.UnMuteBrightnessPropertyID, (SelectedChannel as CBMACTMicrophone).UnMuteBrightness, true);
             SetValue(CBMACTMicrophone.UnMuteLedBlinkModePropertyID, (SelectedChannel as CBMACTMicrophone).UnMuteLedBlinkMode, true);
             SetValue(CBMACTMicrophone.UnmuteColorPropertyID, (SelectedChannel as CBMACTMicrophone).UnmuteColor, true);
+            SetValue(CBMACTMicrophone.LocateTimeoutPropertyID, (SelectedChannel as CBMACTMicrophone).LocateTimeout, true);
 
             for (int x = 0; x < (SelectedChannel as CBMACTMicrophone).BFZone.Length; x++)
             {
@@ -770,7 +771,7 @@ namespace CommonUI.Models
                 {
                     if (!channel.LocationID.Equals(SelectedChannel.LocationID))
                     {
-                        var item = (CFilter)Activator.CreateInstance((channel as IBMAZones).BFZone[x].GetType(), (channel as IBMAZones).BFZone[x]);
+                        var item = (CBFZone)Activator.CreateInstance((channel as IBMAZones).BFZone[x].GetType(), (channel as IBMAZones).BFZone[x]);
                         item.FromXml(xeBFZone, "", true, true);
                         CSetValueObjectCmd setValueObjectCmd = new CSetValueObjectCmd() { ObjectData = item, LocationID = new CLocationID(item.LocationID) };
                         CommandConsumer.SendCommand(setValueObjectCmd);
