@@ -36,8 +36,11 @@ namespace CommonUI.Models
         /// </summary>
         protected override void Dispose(bool disposing)
         {
-            (((WeldeNor.CBMACTSpeakerOutput)SelectedChannel).PreGainMeter as CMeter).PropertyChanged -= PreGainMeter_PropertyChanged;
-            (((WeldeNor.CBMACTSpeakerOutput)SelectedChannel).LevelOutMeter as CMeter).PropertyChanged -= LevelOutMeter_PropertyChanged;
+            if (SelectedChannel != null)
+            {
+                (((WeldeNor.CBMACTSpeakerOutput)SelectedChannel).PreGainMeter as CMeter).PropertyChanged -= PreGainMeter_PropertyChanged;
+                (((WeldeNor.CBMACTSpeakerOutput)SelectedChannel).LevelOutMeter as CMeter).PropertyChanged -= LevelOutMeter_PropertyChanged;
+            }
             Deactivate();
             Channels.CollectionChanged -= Channels_CollectionChanged;
             foreach (CBMACTSpeakerOutput output in Channels)
