@@ -46,11 +46,14 @@ namespace CommonUI.Models
         protected override void Dispose(bool disposing)
         {
             // Remove CCTKBeamFormingMicrophone Selected Channel event handlers for meters.
-            ((CCTKBeamFormingMicrophone)SelectedChannel).PreGainMeter.PropertyChanged -= new PropertyChangedEventHandler(PreGainMeter_PropertyChanged);
-            ((CCTKBeamFormingMicrophone)SelectedChannel).PostGainMeter.PropertyChanged -= new PropertyChangedEventHandler(PostGainMeter_PropertyChanged);
-            ((CCTKBeamFormingMicrophone)SelectedChannel).PostProcessMeter.PropertyChanged -= new PropertyChangedEventHandler(PostProcessMeter_PropertyChanged);
-            ((CCTKBeamFormingMicrophone)SelectedChannel).ERLMeter.PropertyChanged -= new PropertyChangedEventHandler(ERLMeter_PropertyChanged);
-            ((CCTKBeamFormingMicrophone)SelectedChannel).ERLEMeter.PropertyChanged -= new PropertyChangedEventHandler(ERLEMeter_PropertyChanged);
+            if (SelectedChannel != null)
+            {
+                ((CCTKBeamFormingMicrophone)SelectedChannel).PreGainMeter.PropertyChanged -= new PropertyChangedEventHandler(PreGainMeter_PropertyChanged);
+                ((CCTKBeamFormingMicrophone)SelectedChannel).PostGainMeter.PropertyChanged -= new PropertyChangedEventHandler(PostGainMeter_PropertyChanged);
+                ((CCTKBeamFormingMicrophone)SelectedChannel).PostProcessMeter.PropertyChanged -= new PropertyChangedEventHandler(PostProcessMeter_PropertyChanged);
+                ((CCTKBeamFormingMicrophone)SelectedChannel).ERLMeter.PropertyChanged -= new PropertyChangedEventHandler(ERLMeter_PropertyChanged);
+                ((CCTKBeamFormingMicrophone)SelectedChannel).ERLEMeter.PropertyChanged -= new PropertyChangedEventHandler(ERLEMeter_PropertyChanged);
+            }
 
             // Make sure to turn off the meters before exiting.
             Deactivate();
