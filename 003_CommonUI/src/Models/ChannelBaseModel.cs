@@ -598,9 +598,11 @@ namespace CommonUI.Models
             }
             else if (ChannelType == EChannelType.Adhoc)
             {
+                // The object's location is merged with each channel's, so the object picked from
+                // the selected channel is set on the matching object of every channel.
                 foreach (CChannelBase channel in Channels)
                 {
-                    ICmd command = CommandHelpers.PropertyToSetValueCommand(GroupName, locationID, propertyID, value);
+                    ICmd command = CommandHelpers.PropertyToSetValueCommand(GroupName, LocationIDHelpers.MergeLocationIDs(channel.LocationID, locationID), propertyID, value);
                     this.CommandConsumer.SendCommand(command);
                 }
             }
