@@ -111,7 +111,8 @@ namespace CommonUI.Models
             {
                 // Shows only the selected channel's limit. Whether all selected channels agree is
                 // reported separately by GainMinMaxIndeterminate.
-                return (SelectedChannel as CChannel).MinGain;
+                var channel = SelectedChannel as CChannel;
+                return channel != null ? channel.MinGain : default(decimal);
             }
             set
             {
@@ -129,7 +130,8 @@ namespace CommonUI.Models
         {
             get
             {
-                return (SelectedChannel as CChannel).MaxGain;
+                var channel = SelectedChannel as CChannel;
+                return channel != null ? channel.MaxGain : default(decimal);
             }
             set
             {
