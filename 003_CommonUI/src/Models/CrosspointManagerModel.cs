@@ -97,7 +97,7 @@ namespace CommonUI.Models
                     if (removed != null)
                     {
                         this.CrossPoints.Remove(removed);
-                        this.CrosspointChangedEventHandler?.Invoke(this, new CrosspointChangedEventArgs(e.Crosspoint, ECrosspointChangeType.Add));
+                        this.CrosspointChangedEventHandler?.Invoke(this, new CrosspointChangedEventArgs(e.Crosspoint, ECrosspointChangeType.Remove));
                     }
                     break;
                 case ECrosspointChangeType.Update:
@@ -133,7 +133,7 @@ namespace CommonUI.Models
         /// <param name="e"></param>
         private void Config_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            this.RaisePropertyChanged("PropertyName");
+            this.RaisePropertyChanged(e.PropertyName);
         }
 
         /// <summary>
