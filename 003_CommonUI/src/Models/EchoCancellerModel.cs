@@ -203,9 +203,12 @@ namespace CommonUI.Models
 
             base.SelectedChannelChanged(oldChannel, newChannel);
 
-            // The pre-gain range follows the selection, so it is recomputed on every selection
-            // change.
-            this.SetPreGainMeterRange();
+            // The pre-gain range follows the selection, so it is recomputed whenever a channel
+            // is selected.
+            if (newChannel != null)
+            {
+                this.SetPreGainMeterRange();
+            }
         }
 
         /// <summary>
