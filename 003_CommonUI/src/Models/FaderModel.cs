@@ -23,8 +23,11 @@ namespace CommonUI.Models
 
         protected override void Dispose(bool disposing)
         {
-            // The selected channel must be a CFader and must not be null here.
-            SelectedChannelAsFader.FaderLevelMeter.PropertyChanged -= FaderLevelMeter_PropertyChanged;
+            // The selected channel, when set, must be a CFader.
+            if (SelectedChannel != null)
+            {
+                SelectedChannelAsFader.FaderLevelMeter.PropertyChanged -= FaderLevelMeter_PropertyChanged;
+            }
             
             Deactivate();
             
@@ -54,8 +57,9 @@ namespace CommonUI.Models
 
         protected override void SelectedChannelChanged(IChannel oldChannel, IChannel newChannel)
         {
-            // The meter handler is moved only when the channel really changes.
-            if (oldChannel != null && !oldChannel.Equals(newChannel))
+            // The meter handler is moved only when the channel really changes; the same channel
+            // selected again keeps its one subscription.
+            if (oldChannel != null && !ReferenceEquals(oldChannel, newChannel))
             {
                 (oldChannel as CFader).FaderLevelMeter.PropertyChanged -= FaderLevelMeter_PropertyChanged;
 
@@ -67,7 +71,7 @@ namespace CommonUI.Models
                 }
             }
 
-            if (newChannel != null)
+            if (newChannel != null && !ReferenceEquals(newChannel, oldChannel))
             {
                 (newChannel as CFader).FaderLevelMeter.PropertyChanged += FaderLevelMeter_PropertyChanged;
 
