@@ -202,6 +202,7 @@ namespace CommonUI.Models
         case "AgcAlcMode":
           RaisePropertyChanged("AgcAlcMode");
           RaisePropertyChanged("AgcAlcModeIndeterminate");
+          RaisePropertyChanged("AgcIndeterminate");
           break;
         case "PhantomPowerEnable":
           RaisePropertyChanged("PhantomPowerEnable");
