@@ -36,15 +36,18 @@ namespace CommonUI.Models
         }
 
         /// <summary>
-        /// SelectedChannel must be set when this runs, because its meters are unhooked through a
-        /// cast with no null check. Only the selected channel's meters were ever hooked.
+        /// The selected channel's meters are unhooked only when SelectedChannel is set. Only the
+        /// selected channel's meters were ever hooked.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
             // Deregister as a listener for events on the meters
-            ((CHuddleOutput)this.SelectedChannel).PreGainMeter.PropertyChanged -= this.PreGainMeter_PropertyChanged;
-            ((CHuddleOutput)this.SelectedChannel).PostGainMeter.PropertyChanged -= this.PostGainMeter_PropertyChanged;
-            ((CHuddleOutput)this.SelectedChannel).PostProcessMeter.PropertyChanged -= this.PostProcessMeter_PropertyChanged;
+            if (this.SelectedChannel != null)
+            {
+                ((CHuddleOutput)this.SelectedChannel).PreGainMeter.PropertyChanged -= this.PreGainMeter_PropertyChanged;
+                ((CHuddleOutput)this.SelectedChannel).PostGainMeter.PropertyChanged -= this.PostGainMeter_PropertyChanged;
+                ((CHuddleOutput)this.SelectedChannel).PostProcessMeter.PropertyChanged -= this.PostProcessMeter_PropertyChanged;
+            }
 
             this.Deactivate();
 
