@@ -30,14 +30,17 @@ namespace CommonUI.Models
         }
 
         /// <summary>
-        /// A selected channel must exist here, because its meters are unhooked through casts with
-        /// no null check. This mirrors the meter subscriptions made in SelectedChannelChanged.
+        /// The selected channel's meters are unhooked only when a channel is selected. This
+        /// mirrors the meter subscriptions made in SelectedChannelChanged.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
-            ((COutput)this.SelectedChannel).PreGainMeter.PropertyChanged -= this.PreGainMeter_PropertyChanged;
-            ((COutput)this.SelectedChannel).PostGainMeter.PropertyChanged -= this.PostGainMeter_PropertyChanged;
-            ((COutput)this.SelectedChannel).PostProcessMeter.PropertyChanged -= this.PostProcessMeter_PropertyChanged;
+            if (this.SelectedChannel != null)
+            {
+                ((COutput)this.SelectedChannel).PreGainMeter.PropertyChanged -= this.PreGainMeter_PropertyChanged;
+                ((COutput)this.SelectedChannel).PostGainMeter.PropertyChanged -= this.PostGainMeter_PropertyChanged;
+                ((COutput)this.SelectedChannel).PostProcessMeter.PropertyChanged -= this.PostProcessMeter_PropertyChanged;
+            }
 
             this.Deactivate();
 
