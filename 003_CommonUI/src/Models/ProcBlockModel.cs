@@ -38,7 +38,8 @@ namespace CommonUI.Models
 		/// </summary>
 		protected override void Dispose(bool disposing)
 		{
-			((CProcBlock)SelectedChannel).ProcLevelMeter.PropertyChanged -= ProcLevelMeter_PropertyChanged;
+			if (SelectedChannel != null)
+				((CProcBlock)SelectedChannel).ProcLevelMeter.PropertyChanged -= ProcLevelMeter_PropertyChanged;
 
 			Deactivate();
 
