@@ -226,11 +226,7 @@ public class ResourceBarModel : ViewModelBase
         foreach (AllocatableResource masterItem in _masterListViewList)
         {
             // First match on all four fields. Master items with no match keep their old values.
-            AllocatableResource newResourceItem = newResources.Where(x =>
-                                                                         x.IDofDevice == masterItem.IDofDevice &&
-                                                                         x.DataType == masterItem.DataType &&
-                                                                         x.IndexInDevice == masterItem.IndexInDevice &&
-                                                                         x.HardwareAddressString == masterItem.HardwareAddressString).FirstOrDefault();
+            AllocatableResource newResourceItem = newResources.Where(x => IsSameResource(x, masterItem)).FirstOrDefault();
             if (newResourceItem != null)
             {
                 masterItem.Update(newResourceItem);
@@ -243,11 +239,7 @@ public class ResourceBarModel : ViewModelBase
 
         foreach (AllocatableResource item in ListResources)
         {
-            AllocatableResource foundItem = _masterListViewList.Where(x =>
-                                                                          x.IDofDevice == item.IDofDevice &&
-                                                                          x.DataType == item.DataType &&
-                                                                          x.IndexInDevice == item.IndexInDevice &&
-                                                                          x.HardwareAddressString == item.HardwareAddressString).FirstOrDefault();
+            AllocatableResource foundItem = _masterListViewList.Where(x => IsSameResource(x, item)).FirstOrDefault();
             if (foundItem != null)
             {
                 item.Update(foundItem);
@@ -259,9 +251,9 @@ public class ResourceBarModel : ViewModelBase
     {
         foreach (AllocatableResource res in removeList)
         {
-            // Matches on HardwareAddressString alone, so two resources sharing an address count as
-            // one here.
-            AllocatableResource foundResource = ListResources.Where(x => x.HardwareAddressString == res.HardwareAddressString).FirstOrDefault();
+            // Matches on the same four fields as the refresh passes, so resources sharing an
+            // address are kept apart here.
+            AllocatableResource foundResource = ListResources.Where(x => IsSameResource(x, res)).FirstOrDefault();
             if (foundResource != null)
             {
                 ListResources.Remove(foundResource);
@@ -269,13 +261,17 @@ public class ResourceBarModel : ViewModelBase
         }
     }
 
+    private static bool IsSameResource(AllocatableResource x, AllocatableResource y) =>
+        x.IDofDevice == y.IDofDevice && x.DataType == y.DataType &&
+        x.IndexInDevice == y.IndexInDevice && x.HardwareAddressString == y.HardwareAddressString;
+
     private void AddItemsToChannelTypeListViewResoureces(List<AllocatableResource> addList)
     {
         NaturalComparer2 comparer = new NaturalComparer2();
         foreach (AllocatableResource res in addList)
         {
             // prevent duplication
-            AllocatableResource foundResource = ListResources.Where(x => x.HardwareAddressString == res.HardwareAddressString).FirstOrDefault();
+            AllocatableResource foundResource = ListResources.Where(x => IsSameResource(x, res)).FirstOrDefault();
             if (foundResource == null)
             {
                 // The display list holds a copy, not the master instance.
