@@ -31,9 +31,12 @@ namespace CommonUI.Models
         /// </summary>
         protected override void Dispose(bool disposing)
         {
-            ((CSpeakerOutput) SelectedChannel).PreGainMeter.PropertyChanged -= PreGainMeter_PropertyChanged;
-            ((CSpeakerOutput) SelectedChannel).PostGainMeter.PropertyChanged -= PostGainMeter_PropertyChanged;
-            ((CSpeakerOutput) SelectedChannel).PostProcessMeter.PropertyChanged -= PostProcessMeter_PropertyChanged;
+            if (SelectedChannel != null)
+            {
+                ((CSpeakerOutput) SelectedChannel).PreGainMeter.PropertyChanged -= PreGainMeter_PropertyChanged;
+                ((CSpeakerOutput) SelectedChannel).PostGainMeter.PropertyChanged -= PostGainMeter_PropertyChanged;
+                ((CSpeakerOutput) SelectedChannel).PostProcessMeter.PropertyChanged -= PostProcessMeter_PropertyChanged;
+            }
             Deactivate();
 
             Channels.CollectionChanged -= Channels_CollectionChanged;
