@@ -36,8 +36,11 @@ namespace CommonUI.Models
         receive.PropertyChanged -= Channel_PropertyChanged;
         receive.NoiseCancellation.PropertyChanged -= NoiseCancellation_PropertyChanged;
       }
-      ((CTelcoReceive)SelectedChannel).PreGainMeter.PropertyChanged -= PreGainMeter_PropertyChanged;
-      ((CTelcoReceive)SelectedChannel).PostGainMeter.PropertyChanged -= PostGainMeter_PropertyChanged;
+      if (SelectedChannel != null)
+      {
+        ((CTelcoReceive)SelectedChannel).PreGainMeter.PropertyChanged -= PreGainMeter_PropertyChanged;
+        ((CTelcoReceive)SelectedChannel).PostGainMeter.PropertyChanged -= PostGainMeter_PropertyChanged;
+      }
 
       Deactivate();
 
