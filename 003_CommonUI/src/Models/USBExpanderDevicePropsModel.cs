@@ -97,7 +97,7 @@ namespace CommonUI.Models
 
     public UInt32 NameMax
     {
-      get { return CBMA2DeviceProps.NameMax; }
+      get { return CUSBExpanderDeviceProps.NameMax; }
     }
 
     public String SerialNumber
