@@ -23,7 +23,10 @@ namespace CommonUI.Models
         {
             CVoipTransmit tx = (CVoipTransmit)this.SelectedChannel;
 
-            tx.LevelOutMeter.PropertyChanged -= this.LevelOutMeter_PropertyChanged;
+            if (tx != null)
+            {
+                tx.LevelOutMeter.PropertyChanged -= this.LevelOutMeter_PropertyChanged;
+            }
             base.Dispose(disposing);
         }
 
