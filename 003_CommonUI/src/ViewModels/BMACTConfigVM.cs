@@ -44,6 +44,7 @@ namespace CommonUI.ViewModels
 			// under it as well.
 			if (e.PropertyName == "Name")
 			{
+				_EditName = null;
 				RaisePropertyChanged("EditName");
 			}
 			// IsZone6Available depends on CTBFMode, so the view must re-read it whenever the mode
@@ -273,7 +274,7 @@ namespace CommonUI.ViewModels
 		{
 			get
 			{
-				// Until the user has typed anything, show the model's current name.
+				// While no typed text is held, show the model's current name.
 				if (_EditName == null)
 					return ((BMACTConfigModel)Model).Name;
 				return _EditName;
