@@ -20,10 +20,16 @@ namespace CommonUI.ViewModels
     public abstract class ChannelBaseVM : ViewModelSupport.ViewModelBase
     {
         /// <summary>
-        /// Only the current Model is unsubscribed and disposed here.
+        /// The current Model is unsubscribed and disposed here, along with any child strips.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            if (this.GroupChannels != null)
+            {
+                foreach (Tuple<ChannelBaseVM, UserControl> channel in this.GroupChannels)
+                    channel.Item1.Dispose();
+            }
+
             if (this.Model != null)
             {
                 this.Model.DataModelChanged -= this.Model_DataModelChanged;
