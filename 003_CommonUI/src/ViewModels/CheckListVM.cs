@@ -122,11 +122,14 @@ namespace CommonUI.ViewModels
 
         private void ExecuteCollapseAllCommand(object param)
         {
-            // Touches only the first item. If any item is expanded, the first one is collapsed;
+            // If any item is expanded, all items are collapsed;
             // otherwise the first one is expanded. First() throws on an empty list.
             if (IsCollapseAllApplicable)
             {
-                CheckListItems.First().IsExpanded = false;
+                foreach (var item in CheckListItems)
+                {
+                    item.IsExpanded = false;
+                }
             }
             else
             {
