@@ -48,8 +48,8 @@ namespace CommonUI.ViewModels
         public EDataType GroupDataType { get { return _model.GroupDataType; } }
 
         /// <summary>
-        /// The icon is hidden while the type is Unknown, which the Remove branch sets once the last
-        /// member leaves.
+        /// The icon is hidden while the type is Unknown, which the Remove and Reset branches set
+        /// once the last member leaves.
         /// </summary>
         public bool IsIconVisible { get { return GroupDataType != EDataType.Unknown; } }
 
@@ -168,6 +168,20 @@ namespace CommonUI.ViewModels
             }
         }
 
+        /// <summary>
+        /// The Reset that clearing raises names no removed items, so the members give up this
+        /// group as Owner first.
+        /// </summary>
+        public override void RemoveAllMembers()
+        {
+            foreach (var member in Members)
+            {
+                (member as FVLazyMemberChannelVM).Model.Owner = null;
+            }
+
+            base.RemoveAllMembers();
+        }
+
         private void Unregister()
         {
             Members.CollectionChanged -= Members_CollectionChanged;
@@ -208,8 +222,17 @@ namespace CommonUI.ViewModels
 
                     RaisePropertyChanged("");
                     break;
-                // Reset, Replace and Move skip the Owner and type updates. RemoveAllMembers clears
-                // Members, which raises Reset, so it lands here. Every action still rebuilds the
+                // RemoveAllMembers clears Members, which raises Reset with no removed items; it
+                // releases the members' Owner itself before clearing.
+                case System.Collections.Specialized.NotifyCollectionChangedAction.Reset:
+                    if (_model.MemberCount == 0)
+                    {
+                        _model.GroupDataType = EDataType.Unknown;
+                    }
+
+                    RaisePropertyChanged("");
+                    break;
+                // Replace and Move skip the Owner and type updates. Every action still rebuilds the
                 // skeleton below.
                 default: break;
             }
