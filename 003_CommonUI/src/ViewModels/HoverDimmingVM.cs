@@ -148,8 +148,9 @@ namespace CommonUI.ViewModels
         }
 
         /// <summary>
-        /// Null means nothing is saved. Deactivation or minimising stores the state, and the next
-        /// activation or restore consumes it once.
+        /// Null means nothing is saved. Deactivation or minimising stores the state unless one is
+        /// already saved (minimising also deactivates), and the next activation or restore
+        /// consumes it once.
         /// </summary>
         bool? _savedExpansionState = null;
 
@@ -165,7 +166,7 @@ namespace CommonUI.ViewModels
 
         private void MainWindow_Deactivated(object sender, EventArgs e)
         {
-            _savedExpansionState = IsExpanded;
+            if (_savedExpansionState == null) _savedExpansionState = IsExpanded;
             IsExpanded = false;
         }
 
@@ -175,7 +176,7 @@ namespace CommonUI.ViewModels
             switch (Application.Current.MainWindow.WindowState)
             {
                 case WindowState.Minimized:
-                    _savedExpansionState = IsExpanded;
+                    if (_savedExpansionState == null) _savedExpansionState = IsExpanded;
                     IsExpanded = false;
                     break;
 
