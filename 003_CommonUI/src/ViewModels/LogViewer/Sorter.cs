@@ -45,10 +45,9 @@ namespace CommonUI.ViewModels.LogViewer
                             TestCompare2 = Log2.MessageText;
                             break;
                         case "DateTime":
-                            // Compared as the current-culture ToString text, not as dates. Under a
-                            // month-first format, "10/1" sorts before "9/1".
-                            TestCompare1 = Log1.DateTime.ToString();
-                            TestCompare2 = Log2.DateTime.ToString();
+                            // Compared as round-trip ISO 8601 text, which sorts in chronological order.
+                            TestCompare1 = Log1.DateTime.ToString("o");
+                            TestCompare2 = Log2.DateTime.ToString("o");
                             break;
                     }
                     if (sortColumns[columnName] == SortDirection.Ascending)
