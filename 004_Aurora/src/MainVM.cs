@@ -580,10 +580,13 @@ namespace Aurora
 			{
 				// The state is checked again after the delay because another device or a project
 				// may have been taken in the meantime. This runs on a thread-pool thread and
-				// outside the lock.
-				if (!IsConnected && !IsProjectOpen && (ConnectionStatus == EConnectionStatus.Disconnected))
+				// takes the same lock as the arrival handler.
+				lock (_DevConLockObject)
 				{
-					ConnectToDevice(device);
+					if (!IsConnected && !IsProjectOpen && (ConnectionStatus == EConnectionStatus.Disconnected))
+					{
+						ConnectToDevice(device);
+					}
 				}
 			});
 		}
