@@ -267,7 +267,7 @@ namespace CP2.Models
 					ObjectIndex = 1,
 					Type = (UInt32)EDataType.Output,
 					MemberLocationIDs = new CLocationID[] { config.Outputs[0].LocationID, config.Outputs[1].LocationID, config.Outputs[2].LocationID },
-					MemberRoomLocationIDs = new CLocationID[] { config.Outputs[0].RoomLocationID, config.Outputs[1].RoomLocationID },
+					MemberRoomLocationIDs = new CLocationID[] { config.Outputs[0].RoomLocationID, config.Outputs[1].RoomLocationID, config.Outputs[2].RoomLocationID },
 				};
 
 				CGroup procBlkGrp = new CGroup()
@@ -277,7 +277,7 @@ namespace CP2.Models
 					ObjectIndex = 2,
 					Type = (UInt32)EDataType.ProcBlock,
 					MemberLocationIDs = new CLocationID[] { config.ProcBlocks[0].LocationID, config.ProcBlocks[1].LocationID, config.ProcBlocks[2].LocationID },
-					MemberRoomLocationIDs = new CLocationID[] { config.ProcBlocks[0].RoomLocationID,config.ProcBlocks[1].RoomLocationID },
+					MemberRoomLocationIDs = new CLocationID[] { config.ProcBlocks[0].RoomLocationID,config.ProcBlocks[1].RoomLocationID, config.ProcBlocks[2].RoomLocationID },
 				};
 
 				CGroup faderGrp = new CGroup()
@@ -287,7 +287,7 @@ namespace CP2.Models
 					ObjectIndex = 3,
 					Type = (UInt32)EDataType.Fader,
 					MemberLocationIDs = new CLocationID[] { config.Faders[0].LocationID, config.Faders[1].LocationID, config.Faders[2].LocationID },
-					MemberRoomLocationIDs = new CLocationID[] { config.Faders[0].RoomLocationID,config.Faders[1].RoomLocationID },
+					MemberRoomLocationIDs = new CLocationID[] { config.Faders[0].RoomLocationID,config.Faders[1].RoomLocationID, config.Faders[2].RoomLocationID },
 				};
 
 				CGroup plinkMicGrp = new CGroup()
@@ -297,7 +297,7 @@ namespace CP2.Models
 					ObjectIndex = 4,
 					Type = (UInt32)EDataType.BMACTMicrophone,
 					MemberLocationIDs = new CLocationID[] { config.BMACTMicrophones[0].LocationID, config.BMACTMicrophones[1].LocationID, config.BMACTMicrophones[2].LocationID },
-					MemberRoomLocationIDs = new CLocationID[] { config.BMACTMicrophones[0].RoomLocationID, config.BMACTMicrophones[1].RoomLocationID },
+					MemberRoomLocationIDs = new CLocationID[] { config.BMACTMicrophones[0].RoomLocationID, config.BMACTMicrophones[1].RoomLocationID, config.BMACTMicrophones[2].RoomLocationID },
 				};
 
 				CGroup plinkSpeakerGrp = new CGroup()
@@ -307,7 +307,7 @@ namespace CP2.Models
 					ObjectIndex = 5,
 					Type = (UInt32)EDataType.BMACTSpeakerOutput,
 					MemberLocationIDs = new CLocationID[] { config.BMACTSpeakers[0].LocationID, config.BMACTSpeakers[1].LocationID, config.BMACTSpeakers[2].LocationID },
-					MemberRoomLocationIDs = new CLocationID[] { config.BMACTSpeakers[0].RoomLocationID,config.BMACTSpeakers[1].RoomLocationID },
+					MemberRoomLocationIDs = new CLocationID[] { config.BMACTSpeakers[0].RoomLocationID,config.BMACTSpeakers[1].RoomLocationID, config.BMACTSpeakers[2].RoomLocationID },
 				};
 
 				CGroup plinkTelcoGrp = new CGroup()
@@ -317,7 +317,7 @@ namespace CP2.Models
 					ObjectIndex = 6,
 					Type = (UInt32)EDataType.D20Microphone,
 					MemberLocationIDs = new CLocationID[] { config.D20Microphones[0].LocationID, config.D20Microphones[1].LocationID, config.D20Microphones[2].LocationID },
-					MemberRoomLocationIDs = new CLocationID[] { config.D20Microphones[0].RoomLocationID,config.D20Microphones[1].RoomLocationID },
+					MemberRoomLocationIDs = new CLocationID[] { config.D20Microphones[0].RoomLocationID,config.D20Microphones[1].RoomLocationID, config.D20Microphones[2].RoomLocationID },
 				};
 
 				// Groups is assigned directly on the first configuration rather than sent as a
