@@ -3208,12 +3208,11 @@ namespace WeldeNor
                 }
                 else
                 {
-                    bool matched = true;
-                    // Compares all but the last node of the shorter path. Example: item [A,B,C]
-                    // against target [A,B,D] checks only A and B, so the item counts as matched.
-                    // When either path has a single node the count is 0 (or -1 for an empty path),
-                    // the loop never runs and the item counts as matched.
-                    int count = Math.Min(EthernetValues[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1;
+                    // The item counts as matched only when the whole target path is a prefix of the
+                    // item's path, so the item lies inside the target. Example: item [A,B,C]
+                    // against target [A,B] matches, while a sibling [A,D] does not.
+                    bool matched = EthernetValues[i].LocationID.IDNode.Length >= locationid.IDNode.Length;
+                    int count = matched ? locationid.IDNode.Length : 0;
                     for (int j = 0; j < count; j++)
                     {
                         if (!EthernetValues[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
@@ -3236,11 +3235,9 @@ namespace WeldeNor
                     }
                 }
             }
-            // The setter keeps the array at its fixed length and copies the compacted items to the
-            // front, so freed slots become trailing nulls. Example: removing slot 0 of three
-            // leaves [old 1, old 2, null]. The setter also raises a change notification for
-            // EthernetValues.
-            if (removed) EthernetValues = EthernetValues.Where(x => x != null).ToArray();
+            // A freed slot gets a fresh default object with the slot's index, so the array keeps
+            // its fixed length with no null: removing slot 0 of three leaves [new, old 1, old 2].
+            if (removed) { for (int i = 0; i < _EthernetValues.Length; i++) if (_EthernetValues[i] == null) _EthernetValues[i] = new CEthernetValues { ObjectIndex = (uint)i }; OnPropertyChanged("EthernetValues"); }
 
             // Reset so each array reports only its own removals. The UsbTransmits pass applies the
             // same exact, prefix and recursion rules as the one above.
@@ -3254,8 +3251,8 @@ namespace WeldeNor
                 }
                 else
                 {
-                    bool matched = true;
-                    int count = Math.Min(UsbTransmits[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1;
+                    bool matched = UsbTransmits[i].LocationID.IDNode.Length >= locationid.IDNode.Length;
+                    int count = matched ? locationid.IDNode.Length : 0;
                     for (int j = 0; j < count; j++)
                     {
                         if (!UsbTransmits[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
@@ -3275,9 +3272,8 @@ namespace WeldeNor
                     }
                 }
             }
-            // Survivors move to the front and the array keeps its length of two, so a freed slot
-            // becomes a trailing null.
-            if (removed) UsbTransmits = UsbTransmits.Where(x => x != null).ToArray();
+            // Refilled the same way; the array keeps its two slots.
+            if (removed) { for (int i = 0; i < _UsbTransmits.Length; i++) if (_UsbTransmits[i] == null) _UsbTransmits[i] = new CUsbTransmit { ObjectIndex = (uint)i }; OnPropertyChanged("UsbTransmits"); }
 
             removed = false;
             for (int i = 0; i < UsbReceives.Length; i++)
@@ -3289,8 +3285,8 @@ namespace WeldeNor
                 }
                 else
                 {
-                    bool matched = true;
-                    int count = Math.Min(UsbReceives[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1;
+                    bool matched = UsbReceives[i].LocationID.IDNode.Length >= locationid.IDNode.Length;
+                    int count = matched ? locationid.IDNode.Length : 0;
                     for (int j = 0; j < count; j++)
                     {
                         if (!UsbReceives[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
@@ -3310,8 +3306,8 @@ namespace WeldeNor
                     }
                 }
             }
-            // As above, the length stays two and removed slots become trailing nulls.
-            if (removed) UsbReceives = UsbReceives.Where(x => x != null).ToArray();
+            // As above, the length stays two and removed slots are refilled.
+            if (removed) { for (int i = 0; i < _UsbReceives.Length; i++) if (_UsbReceives[i] == null) _UsbReceives[i] = new CUsbReceive { ObjectIndex = (uint)i }; OnPropertyChanged("UsbReceives"); }
 
             // Only the location is reset. The object itself stays in place with its values.
             if (LocationID.Equals(locationid))
