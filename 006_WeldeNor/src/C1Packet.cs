@@ -61,7 +61,7 @@ namespace WeldeNor
             string payloadData = $"{number}";
             // Important to remove the '.' in cases of "123.456789"
             // Need to remove the other characters as well, so the full length is 16
-            payloadData = payloadData.Substring(0, (int)Math.Min(padding, numberLength));
+            payloadData = payloadData.Substring(0, (int)Math.Min(Math.Min(padding, numberLength), payloadData.Length));
             while (payloadData.Contains('.', StringComparison.OrdinalIgnoreCase) && (payloadData[payloadData.Length - 1] == '0' || payloadData[payloadData.Length - 1] == '.'))
                 payloadData = payloadData.Substring(0, payloadData.Length - 1);
             int index = (number < (decimal)0 ? 1 : 0);
@@ -128,7 +128,7 @@ namespace WeldeNor
                     if (data.Length == 1)
                         obj = (long)data[0];
                     else if (data.Length == 4)
-                        obj = (long)BitConverter.ToInt64(data, 0);
+                        obj = (long)BitConverter.ToInt32(data, 0);
                     else
                         obj = BitConverter.ToInt64(data, 0);
                     break;
@@ -152,7 +152,7 @@ namespace WeldeNor
                     if (data.Length == 1)
                         obj = (ulong)data[0];
                     else if (data.Length == 4)
-                        obj = (ulong)BitConverter.ToUInt64(data, 0);
+                        obj = (ulong)BitConverter.ToUInt32(data, 0);
                     else
                         obj = BitConverter.ToUInt64(data, 0);
                     break;
