@@ -534,10 +534,10 @@ namespace WeldeNor {
             AGC.SetValues(block.AGC);
             // Children are copied into the existing instances rather than replaced, so outside
             // references to them stay valid.
-            Filter[0].SetValues(block.Filter[0]);
-            Filter[1].SetValues(block.Filter[1]);
-            Filter[2].SetValues(block.Filter[2]);
-            Filter[3].SetValues(block.Filter[3]);
+            Filter[0]?.SetValues(block.Filter[0]);
+            Filter[1]?.SetValues(block.Filter[1]);
+            Filter[2]?.SetValues(block.Filter[2]);
+            Filter[3]?.SetValues(block.Filter[3]);
             Compressor.SetValues(block.Compressor);
             Gate.SetValues(block.Gate);
             NoiseCancellation.SetValues(block.NoiseCancellation);
@@ -566,10 +566,10 @@ namespace WeldeNor {
             && AgcAlcMode == other_obj.AgcAlcMode
             && PAAdaptiveModeEnable == other_obj.PAAdaptiveModeEnable
             && AGC.Equals(other_obj.AGC)
-            && Filter[0].Equals(other_obj.Filter[0])
-            && Filter[1].Equals(other_obj.Filter[1])
-            && Filter[2].Equals(other_obj.Filter[2])
-            && Filter[3].Equals(other_obj.Filter[3])
+            && object.Equals(Filter[0], other_obj.Filter[0])
+            && object.Equals(Filter[1], other_obj.Filter[1])
+            && object.Equals(Filter[2], other_obj.Filter[2])
+            && object.Equals(Filter[3], other_obj.Filter[3])
             && Compressor.Equals(other_obj.Compressor)
             && Gate.Equals(other_obj.Gate)
             && NoiseCancellation.Equals(other_obj.NoiseCancellation)
@@ -628,10 +628,10 @@ namespace WeldeNor {
             // receive the full path and append their own.
             base.SetLocationNodes(LocationID.IDNode, false);
             AGC.SetLocationNodes(LocationID.IDNode);
-            // The loop does not skip null slots, so it throws if a filter was removed.
+            // The loop skips null slots left by a removed filter.
             // ReferenceLocationID is not a child node and gets no path.
             foreach (var item in _Filter) {
-                item.SetLocationNodes(LocationID.IDNode); //No Macro
+                item?.SetLocationNodes(LocationID.IDNode); //No Macro
             }
             Compressor.SetLocationNodes(LocationID.IDNode);
             Gate.SetLocationNodes(LocationID.IDNode);
@@ -1022,7 +1022,7 @@ namespace WeldeNor {
                     obj = AGC.GetRoomObject(locationid);
                 if (obj == null) {
                     foreach (var filt in _Filter) {
-                        obj = filt.GetRoomObject(locationid);
+                        obj = filt?.GetRoomObject(locationid);
                         if (obj != null) { break; }
                     }
                 }
@@ -1067,7 +1067,7 @@ namespace WeldeNor {
             }
             if (!found) {
                 foreach (var filt in _Filter) {
-                    found = filt.SetRoomObjectByParent(parentlocationid, obj);
+                    found = filt?.SetRoomObjectByParent(parentlocationid, obj) ?? false;
                     if (found) {
                         break;
                     }
@@ -1116,7 +1116,7 @@ namespace WeldeNor {
             // The loop stops at the first filter that reports a removal, so later filters are not
             // visited once one returns true.
             foreach (var filter in _Filter) {
-                if (filter.RemoveRoomObject(parentlocationid, rmlocationid)) {
+                if (filter?.RemoveRoomObject(parentlocationid, rmlocationid) == true) {
                     break;
                 }
             }
@@ -1215,7 +1215,7 @@ namespace WeldeNor {
             }
             if (obj == null) {
                 foreach (var filt in _Filter) {
-                    obj = filt.GetStackObject(locationid);
+                    obj = filt?.GetStackObject(locationid);
                     if (obj != null)
                         break;
                 }
@@ -1288,15 +1288,18 @@ namespace WeldeNor {
             }
             var sendNotification = false;
             for (var i = 0; i < Filter.Length; i++) {
+                if (Filter[i] == null) {
+                    continue;
+                }
                 if (Filter[i].LocationID.Equals(locationid)) {
                     Filter[i] = null;
                     sendNotification = true;
                     continue;
                 }
                 var tempMatch = true;
-                // The prefix compare stops one node short of the shorter path. Without exactMatch,
+                // The prefix compare covers every node of the shorter path. Without exactMatch,
                 // any filter sharing that prefix is removed, not just the exact one.
-                for (int j = 0, idlength = Math.Min(Filter[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j < idlength; ++j) {
+                for (int j = 0, idlength = Math.Min(Filter[i].LocationID.IDNode.Length, locationid.IDNode.Length); j < idlength; ++j) {
                     if (!Filter[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])) {
                         tempMatch = false;
                         break;
@@ -1310,8 +1313,8 @@ namespace WeldeNor {
                 }
             }
             if (sendNotification) {
-                // Null slots are dropped, so Filter can end up shorter than four. Code that
-                // indexes 0 to 3 will then fail.
+                // The setter keeps four slots, so the removed filters become trailing nulls,
+                // which the loops over Filter skip.
                 Filter = Filter.Where(x => (x != null)).ToArray();
             }
             if (Compressor.LocationID.Equals(locationid)) {
@@ -1692,6 +1695,8 @@ namespace WeldeNor {
                     // a saved block round-trips into the same slots. The attribute must be
                     // present, and its value must be below Filter.Length.
                     index = Convert.ToUInt32(element.Attributes("XmlArrayIndex").FirstOrDefault().Value, new CultureInfo("en-US"));
+                    // A slot emptied by a removed filter gets a new filter to read into.
+                    Filter[index] ??= new CFilter();
                     retval = Filter[index].FromXml(element, "", isCopy, sendNotifications);
                     if (!retval) { return retval; }
                     break;
@@ -1769,10 +1774,10 @@ namespace WeldeNor {
             _UnknownNodes.Clear();
             _UnknownAttributes.Clear();
             AGC.ClearExtraNodes();
-            Filter[0].ClearExtraNodes();
-            Filter[1].ClearExtraNodes();
-            Filter[2].ClearExtraNodes();
-            Filter[3].ClearExtraNodes();
+            Filter[0]?.ClearExtraNodes();
+            Filter[1]?.ClearExtraNodes();
+            Filter[2]?.ClearExtraNodes();
+            Filter[3]?.ClearExtraNodes();
             Compressor.ClearExtraNodes();
             Gate.ClearExtraNodes();
             NoiseCancellation.ClearExtraNodes();
@@ -1878,7 +1883,7 @@ namespace WeldeNor {
             var tempval = true;
             if (other == null || Filter.Length != other.Length) { return false; }
             for (var i = 0; i < other.Length; i++) {
-                tempval = Filter[i].Equals(other[i]);
+                tempval = object.Equals(Filter[i], other[i]);
                 if (!tempval) {
                     break;
                 }
@@ -1934,9 +1939,9 @@ namespace WeldeNor {
                 obj = AGC.GetObject(locationid);
             }
             if (obj == null) {
-                // There is no null check, so a removed filter slot throws here.
+                // A removed filter's null slot is skipped.
                 for (var i = 0; i < _Filter.Length; i++) {
-                    obj = Filter[i].GetObject(locationid);
+                    obj = Filter[i]?.GetObject(locationid);
                     if (obj != null) {
                         break;
                     }
@@ -1992,7 +1997,7 @@ namespace WeldeNor {
             }
             if (obj == null) {
                 for (var i = 0; i < _Filter.Length; i++) {
-                    obj = Filter[i].GetRoomObject(roomlocationid);
+                    obj = Filter[i]?.GetRoomObject(roomlocationid);
                     if (obj != null) {
                         break;
                     }
