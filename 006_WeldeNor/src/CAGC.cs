@@ -846,17 +846,17 @@ namespace WeldeNor
         }
 
         /// <summary>
-        /// The checks are joined with OR, so the result is true as soon as any one part is valid.
+        /// The checks are joined with AND, so the result is true only when every part is valid.
         /// </summary>
         public override bool IsValid()
         {
             return (
                 base.IsValid()
-                || IsValidThreshold(Threshold)
-                || IsValidTarget(Target)
-                || IsValidAttack(Attack)
-                || IsValidEnable(Enable)
-                || IsValidGain(Gain)
+                && IsValidThreshold(Threshold)
+                && IsValidTarget(Target)
+                && IsValidAttack(Attack)
+                && IsValidEnable(Enable)
+                && IsValidGain(Gain)
             );
         }
 
