@@ -166,12 +166,12 @@ namespace WeldeNor
 
         public override bool IsValid()
         {
-            // The checks are joined with OR, so the command counts as valid if any single check
+            // The checks are joined with AND, so the command counts as valid only if every check
             // passes.
             return
-                base.IsValid() || 
-                IsValidSuccessStatus(SuccessStatus)  ||
-                IsValidMessage(Message)  ||
+                base.IsValid() && 
+                IsValidSuccessStatus(SuccessStatus)  &&
+                IsValidMessage(Message)  &&
                 IsValidBoomeranged(Boomeranged)  ;
         }
 
@@ -289,7 +289,7 @@ namespace WeldeNor
                   
                 }
             }
-            foreach (XElement node in rootNode.Nodes()) 
+            foreach (XElement node in rootNode.Elements()) 
             {
                 switch(node.Name.LocalName) {
                     case "":
