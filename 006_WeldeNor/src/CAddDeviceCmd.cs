@@ -180,14 +180,14 @@ namespace WeldeNor
 
         public override bool IsValid()
         {
-            // The checks are joined with OR, so the command counts as valid if any single check
+            // The checks are joined with AND, so the command counts as valid only if every check
             // passes.
             return
-                base.IsValid() || 
-                IsValidName(Name)  ||
-                IsValidType(Type)  ||
-                IsValidSuccessStatus(SuccessStatus)  ||
-                IsValidMessage(Message)  ||
+                base.IsValid() && 
+                IsValidName(Name)  &&
+                IsValidType(Type)  &&
+                IsValidSuccessStatus(SuccessStatus)  &&
+                IsValidMessage(Message)  &&
                 IsValidBoomeranged(Boomeranged)  ;
         }
 
@@ -315,7 +315,7 @@ namespace WeldeNor
                   
                 }
             }
-            foreach (XElement node in rootNode.Nodes()) 
+            foreach (XElement node in rootNode.Elements()) 
             {
                 switch(node.Name.LocalName) {
                     case "":
