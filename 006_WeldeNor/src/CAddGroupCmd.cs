@@ -358,12 +358,12 @@ namespace WeldeNor
         public override bool IsValid()
         {
             return base.IsValid()
-                || IsValidName(Name)
-                || IsValidType(Type)
-                || IsValidSuccessStatus(SuccessStatus)
-                || IsValidMessage(Message)
-                || IsValidBoomeranged(Boomeranged)
-                || IsValidAllocationId(AllocationId);
+                && IsValidName(Name)
+                && IsValidType(Type)
+                && IsValidSuccessStatus(SuccessStatus)
+                && IsValidMessage(Message)
+                && IsValidBoomeranged(Boomeranged)
+                && IsValidAllocationId(AllocationId);
         }
 
         /// <summary>
@@ -600,7 +600,7 @@ namespace WeldeNor
                         // The base object part can be stored under any of these element names, and
                         // all of them are read by the base class.
                         retVal = base.FromXml(node, "", isCopy, sendNotifications);
-                        if (!retVal) { return retVal; }
+                        if (!retVal) { return RestoreNotifications(sendNotifications); }
                         break;
                     case @"FVDimensions":
                     // Use this for Array Element
@@ -609,7 +609,7 @@ namespace WeldeNor
                         // declared count. For example, a count of 3 with 2 children returns false.
                         if (_FVDimensionsCount > node.Elements().Count())
                         {
-                            return false;
+                            return RestoreNotifications(sendNotifications);
                         }
                         // The array is replaced only when its length differs from the count.
                         // Entries that already exist keep their objects and are read into in
@@ -630,14 +630,14 @@ namespace WeldeNor
                                     tempIndex = Convert.ToUInt32(items.Attributes("XmlArrayIndex").FirstOrDefault().Value, new CultureInfo("en-US"));
                                     if (tempIndex >= FVDimensions.Length)
                                     {
-                                        return false;
+                                        return RestoreNotifications(sendNotifications);
                                     }
                                     if (FVDimensions[tempIndex] == null)
                                     {
                                         FVDimensions[tempIndex] = new CFVDimension();
                                     }
                                     retVal = FVDimensions[(int)tempIndex].FromXml(items, "", isCopy, sendNotifications);
-                                    if (!retVal) { return retVal; }
+                                    if (!retVal) { return RestoreNotifications(sendNotifications); }
                                     break;
                                 default:
                                     // An unrecognised child causes the whole containing array node
@@ -655,7 +655,7 @@ namespace WeldeNor
                         if (isCopy) { break; }
 
                         retVal = RoomLocationID.FromXml(node, "", isCopy, sendNotifications);
-                        if (!retVal) { return retVal; }
+                        if (!retVal) { return RestoreNotifications(sendNotifications); }
                         break;
                     case @"MemberRoomLocationIDs":
                     // Use this for Array Element
@@ -664,7 +664,7 @@ namespace WeldeNor
                         // exceed the number of child elements.
                         if (_MemberRoomLocationIDsCount > node.Elements().Count())
                         {
-                            return false;
+                            return RestoreNotifications(sendNotifications);
                         }
                         if (MemberRoomLocationIDs.Length != this._MemberRoomLocationIDsCount)
                         {
@@ -679,14 +679,14 @@ namespace WeldeNor
                                     tempIndex = Convert.ToUInt32(items.Attributes("XmlArrayIndex").FirstOrDefault().Value, new CultureInfo("en-US"));
                                     if (tempIndex >= MemberRoomLocationIDs.Length)
                                     {
-                                        return false;
+                                        return RestoreNotifications(sendNotifications);
                                     }
                                     if (MemberRoomLocationIDs[tempIndex] == null)
                                     {
                                         MemberRoomLocationIDs[tempIndex] = new CLocationID();
                                     }
                                     retVal = MemberRoomLocationIDs[(int)tempIndex].FromXml(items, "", isCopy, sendNotifications);
-                                    if (!retVal) { return retVal; }
+                                    if (!retVal) { return RestoreNotifications(sendNotifications); }
                                     break;
                                 default:
                                     _UnknownNodes.Add(node);
@@ -788,6 +788,15 @@ namespace WeldeNor
         #endregion
 
         #region Methods (Array Helpers)
+
+        /// <summary>
+        /// Turns notifications back on if FromXml turned them off, and returns false.
+        /// </summary>
+        private bool RestoreNotifications(bool sendNotifications)
+        {
+            if (!sendNotifications) { _SendNotification = true; }
+            return false;
+        }
 
         /// <summary>
         /// Builds an array of the current count, with every slot filled by a new default element
