@@ -201,12 +201,11 @@ namespace WeldeNor
 
         public override bool IsValid()
         {
-            // These checks are joined with OR, so the result is true if any one of them passes.
-            // The bool checks always pass, which makes this always true.
+            // These checks are joined with AND, so the result is true only if all of them pass.
             return base.IsValid()
-                || IsValidSuccessStatus(SuccessStatus)
-                || IsValidMessage(Message)
-                || IsValidBoomeranged(Boomeranged)
+                && IsValidSuccessStatus(SuccessStatus)
+                && IsValidMessage(Message)
+                && IsValidBoomeranged(Boomeranged)
 ;
         } // end of IsValid
 
@@ -355,6 +354,10 @@ namespace WeldeNor
                         }
 
                         _MemberRoomLocationIDsCount = Convert.ToUInt32(attribute.Value, new CultureInfo("en-US"));
+                        if (MemberRoomLocationIDs.Length != _MemberRoomLocationIDsCount)
+                        {
+                            MemberRoomLocationIDs = new CLocationID[_MemberRoomLocationIDsCount];
+                        }
                         break;
                     case "XmlArrayIndex":
                         if (string.IsNullOrEmpty(attribute.Value) || string.IsNullOrWhiteSpace(attribute.Value))
