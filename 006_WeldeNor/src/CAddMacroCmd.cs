@@ -164,12 +164,12 @@ namespace WeldeNor
 
         public override bool IsValid()
         {
-            // The checks are joined with OR. The bool checks always pass, so this always returns
-            // true.
+            // The checks are joined with AND. The bool checks always pass, so the result rests on
+            // the base part and the message.
             return base.IsValid()
-                || IsValidSuccessStatus(SuccessStatus)
-                || IsValidMessage(Message)
-                || IsValidBoomeranged(Boomeranged)
+                && IsValidSuccessStatus(SuccessStatus)
+                && IsValidMessage(Message)
+                && IsValidBoomeranged(Boomeranged)
 ;
         } // end of IsValid
 
