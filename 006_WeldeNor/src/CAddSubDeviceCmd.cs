@@ -308,12 +308,12 @@ namespace WeldeNor
 
         public override bool IsValid()
         {
-                return base.IsValid() ||
-                        IsValidName(Name) ||
-                        IsValidType(Type) ||
-                        IsValidSuccessStatus(SuccessStatus) ||
-                        IsValidMessage(Message) ||
-                        IsValidBoomeranged(Boomeranged) ||
+                return base.IsValid() &&
+                        IsValidName(Name) &&
+                        IsValidType(Type) &&
+                        IsValidSuccessStatus(SuccessStatus) &&
+                        IsValidMessage(Message) &&
+                        IsValidBoomeranged(Boomeranged) &&
                         IsValidAllocationId(AllocationId) ;
         }
 
@@ -412,6 +412,8 @@ namespace WeldeNor
             _UnknownNodes.Clear();
 
             if (!sendNotifications) _SendNotification = false;
+            try
+            {
 
             foreach (var attr in rootNode.Attributes())
             {
@@ -486,7 +488,7 @@ namespace WeldeNor
 
 
 			#region Object Nodes
-            foreach (XElement node in rootNode.Nodes())
+            foreach (XElement node in rootNode.Elements())
             {
                 switch (((XElement)node).Name.LocalName)
                 {
@@ -523,6 +525,11 @@ namespace WeldeNor
             }
 			#endregion
 			
+            }
+            finally
+            {
+                if (!sendNotifications) _SendNotification = true;
+            }
 			if (!sendNotifications)
 			{
 			    _SendNotification = true;
