@@ -207,9 +207,9 @@ namespace WeldeNor
 
         public override bool IsValid()
         {
-                return base.IsValid() ||
-                        IsValidSuccessStatus(SuccessStatus) ||
-                        IsValidMessage(Message) ||
+                return base.IsValid() &&
+                        IsValidSuccessStatus(SuccessStatus) &&
+                        IsValidMessage(Message) &&
                         IsValidBoomeranged(Boomeranged) ;
         }
 
@@ -309,6 +309,8 @@ namespace WeldeNor
             _UnknownNodes.Clear();
 
             if (!sendNotifications) _SendNotification = false;
+            try
+            {
 
             foreach (var attr in rootNode.Attributes())
             {
@@ -365,7 +367,7 @@ namespace WeldeNor
 
 
 			#region Object Nodes
-            foreach (XElement node in rootNode.Nodes())
+            foreach (XElement node in rootNode.Elements())
             {
                 switch (((XElement)node).Name.LocalName)
                 {
@@ -409,6 +411,12 @@ namespace WeldeNor
             }
 			#endregion
 			
+            }
+            finally
+            {
+                if (!sendNotifications) _SendNotification = true;
+            }
+
 			if (!sendNotifications)
 			{
 			    _SendNotification = true;
