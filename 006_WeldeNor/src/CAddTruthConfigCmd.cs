@@ -207,9 +207,9 @@ namespace WeldeNor
 
         public override bool IsValid()
         {
-                return base.IsValid() ||
-                        IsValidSuccessStatus(SuccessStatus) ||
-                        IsValidMessage(Message) ||
+                return base.IsValid() &&
+                        IsValidSuccessStatus(SuccessStatus) &&
+                        IsValidMessage(Message) &&
                         IsValidBoomeranged(Boomeranged) ;
         }
 
@@ -310,6 +310,9 @@ namespace WeldeNor
 
             if (!sendNotifications) _SendNotification = false;
 
+            try
+            {
+
             foreach (var attr in rootNode.Attributes())
             {
                 switch (attr.Name.LocalName)
@@ -365,7 +368,7 @@ namespace WeldeNor
 
 
 			#region Object Nodes
-            foreach (XElement node in rootNode.Nodes())
+            foreach (XElement node in rootNode.Elements())
             {
                 switch (((XElement)node).Name.LocalName)
                 {
@@ -409,11 +412,15 @@ namespace WeldeNor
             }
 			#endregion
 			
+            }
+            finally
+            {
 			if (!sendNotifications)
 			{
 			    _SendNotification = true;
                 OnPropertyChanged("CAddTruthConfigCmd"); // issue 1 notification rather than many
 			}
+            }
 
             return success;
         }
