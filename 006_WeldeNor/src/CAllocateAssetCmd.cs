@@ -47,7 +47,7 @@ namespace WeldeNor
         }
         public CAllocateAssetCmd(ref XElement rootNode, string name = "") : this()
         {
-            ToXml(ref rootNode, name, 0U);
+            FromXml(rootNode, name);
         }
         #endregion
 
@@ -275,16 +275,16 @@ namespace WeldeNor
         }
         public override bool IsValid()
         {
-            // The checks are joined with OR, so this returns true as soon as any single check
+            // The checks are joined with AND, so this returns true only when every check
             // passes.
             return base.IsValid()
-                || IsValidName(Name)
-                || IsValidSuccessStatus(SuccessStatus)
-                || IsValidMessage(Message)
-                || IsValidIsOrphan(IsOrphan)
-                || IsValidType(Type)
-                || IsValidBoomeranged(Boomeranged)
-                || IsValidIsAnalogInput(IsAnalogInput);
+                && IsValidName(Name)
+                && IsValidSuccessStatus(SuccessStatus)
+                && IsValidMessage(Message)
+                && IsValidIsOrphan(IsOrphan)
+                && IsValidType(Type)
+                && IsValidBoomeranged(Boomeranged)
+                && IsValidIsAnalogInput(IsAnalogInput);
         }
 
         public ICmd Clone()
