@@ -29,7 +29,7 @@ namespace WeldeNor
         }
         public CAllocateBoundaryBoxCmd(ref XElement rootNode, string name = "") : this()
         {
-            ToXml(ref rootNode, name, 0U);
+            FromXml(rootNode, name);
         }
         #endregion
 
@@ -130,12 +130,12 @@ namespace WeldeNor
         }
         public override bool IsValid()
         {
-            // The checks are joined with OR, so any one passing check makes the whole object count
-            // as valid.
+            // The checks are joined with AND, so every check has to pass for the whole object to
+            // count as valid.
             return base.IsValid()
-                || IsValidMessage(Message)
-                || IsValidSuccessStatus(SuccessStatus)
-                || IsValidBoomeranged(Boomeranged);
+                && IsValidMessage(Message)
+                && IsValidSuccessStatus(SuccessStatus)
+                && IsValidBoomeranged(Boomeranged);
         }
 
         public ICmd Clone()
@@ -249,18 +249,18 @@ namespace WeldeNor
                     case "":
                     case "_":
                         result = base.FromXml(element, "", isCopy, sendNotifications);
-                        if (!result) return result;
+                        if (!result) { if (!sendNotifications) _SendNotification = true; return result; }
                         continue;
 
                     case "ComponentBox":
                     case "ComponentBox_ComponentBox":
                         result = ComponentBox.FromXml(element, "", isCopy, sendNotifications);
-                        if (!result) return result;
+                        if (!result) { if (!sendNotifications) _SendNotification = true; return result; }
                         continue;
                     case "BaseObject":
                     case "BaseObject_BaseObject":
                         result = base.FromXml(element, "", isCopy, sendNotifications);
-                        if (!result) return result;
+                        if (!result) { if (!sendNotifications) _SendNotification = true; return result; }
                         continue;
                     default:
                         // Unrecognised elements are kept and written back by ToXml.
