@@ -159,7 +159,7 @@ namespace WeldeNor
     
         public override bool IsValid()
         {
-            return (((base.IsValid() || IsValidSuccessStatus(SuccessStatus)) || IsValidMessage(Message)) || IsValidBoomeranged(Boomeranged));
+            return (((base.IsValid() && IsValidSuccessStatus(SuccessStatus)) && IsValidMessage(Message)) && IsValidBoomeranged(Boomeranged));
         }
     
         public ICmd Clone()
@@ -271,7 +271,11 @@ namespace WeldeNor
                         case @"BaseObject":
                             flag = base.FromXml(xElement, "", isCopy, sendNotifications);
                             if (!flag)
+                            {
+                                if (!sendNotifications)
+                                    _SendNotification = true;
                                 return flag;
+                            }
                             break;
                         // Both the prefixed and the plain element name are read into the existing
                         // FVLine.
@@ -279,7 +283,11 @@ namespace WeldeNor
                         case @"FVLine":
                             flag = FVLine.FromXml(xElement, "", isCopy, sendNotifications);
                             if (!flag)
+                            {
+                                if (!sendNotifications)
+                                    _SendNotification = true;
                                 return flag;
+                            }
                             break;
                         default:
                             _UnknownNodes.Add(xElement);
