@@ -248,11 +248,11 @@ namespace WeldeNor
 
         public override bool IsValid()
         {
-			// Checks are joined with OR, so the result is true as soon as any one check passes;
+			// Checks are joined with AND, so the result is true only when every check passes;
 			// the boolean checks here always pass.
-			return base.IsValid() || 
-                CAllocateMixerBlockCmd.IsValidSuccessStatus(this.SuccessStatus) || 
-                CAllocateMixerBlockCmd.IsValidMessage(this.Message) || 
+			return base.IsValid() && 
+                CAllocateMixerBlockCmd.IsValidSuccessStatus(this.SuccessStatus) && 
+                CAllocateMixerBlockCmd.IsValidMessage(this.Message) && 
                 CAllocateMixerBlockCmd.IsValidBoomeranged(this.Boomeranged);
         }
 
