@@ -344,13 +344,12 @@ namespace WeldeNor
 
         public override bool IsValid()
         {
-			// Checks are joined with OR, so one passing check such as the boolean ones makes the
-			// whole object valid.
-			return base.IsValid() || 
-                CAllocateRoomAssetCmd.IsValidName(this.Name) || 
-                CAllocateRoomAssetCmd.IsValidType(this.Type) || 
-                CAllocateRoomAssetCmd.IsValidSuccessStatus(this.SuccessStatus) || 
-                CAllocateRoomAssetCmd.IsValidMessage(this.Message) || 
+			// Checks are joined with AND, so every check must pass for the object to be valid.
+			return base.IsValid() && 
+                CAllocateRoomAssetCmd.IsValidName(this.Name) && 
+                CAllocateRoomAssetCmd.IsValidType(this.Type) && 
+                CAllocateRoomAssetCmd.IsValidSuccessStatus(this.SuccessStatus) && 
+                CAllocateRoomAssetCmd.IsValidMessage(this.Message) && 
                 CAllocateRoomAssetCmd.IsValidBoomeranged(this.Boomeranged);
         }
 
@@ -487,6 +486,8 @@ namespace WeldeNor
 				this._SendNotification = false;
 			}
 
+			try
+			{
             // Read attributes.
 			foreach (XAttribute attribute in rootNode.Attributes())
 			{
@@ -591,6 +592,14 @@ namespace WeldeNor
 					default:
 						this._UnknownNodes.Add(xelm);
 						break;
+				}
+			}
+			}
+			finally
+			{
+				if(!sendNotifications)
+				{
+					this._SendNotification = true;
 				}
 			}
 
