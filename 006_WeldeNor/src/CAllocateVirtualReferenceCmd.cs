@@ -245,10 +245,10 @@ namespace WeldeNor
 
         public override bool IsValid()
         {
-			// Checks are joined with OR, so the boolean checks alone make this return true.
-			return base.IsValid() || 
-                CAllocateVirtualReferenceCmd.IsValidSuccessStatus(this.SuccessStatus) || 
-                CAllocateVirtualReferenceCmd.IsValidMessage(this.Message) || 
+			// Every check must pass for this to return true.
+			return base.IsValid() && 
+                CAllocateVirtualReferenceCmd.IsValidSuccessStatus(this.SuccessStatus) && 
+                CAllocateVirtualReferenceCmd.IsValidMessage(this.Message) && 
                 CAllocateVirtualReferenceCmd.IsValidBoomeranged(this.Boomeranged);
         }
 
