@@ -756,8 +756,8 @@ namespace WeldeNor
             LocateTimeout = 30;
             Version = "";
             LocationID.SetDefaultValues();
-            // A slot emptied by RemoveObjectAndChildren is recreated here. This works only while
-            // the array still has that index.
+            // A null slot is recreated here. This works only while the array still has that
+            // index.
             if (_AnalogIOs[0] == null)
                 _AnalogIOs[0] = new CAnalogIO();
             _AnalogIOs[0].SetDefaultValues();
@@ -838,7 +838,7 @@ namespace WeldeNor
             var analogdeviceprops = other as CAnalogDeviceProps;
 
             // The base fields, the scalar properties and every fixed slot must all match. A
-            // compacted or null slot throws here rather than returning false.
+            // null slot throws here rather than returning false.
             return analogdeviceprops != null &&
                 base.Equals(other) &&
                 Name == analogdeviceprops.Name &&
@@ -1461,26 +1461,23 @@ namespace WeldeNor
         {
             bool retval = false;
 
-            // Each loop overwrites retval, so the result reflects only the last array searched. A
-            // break leaves only the array where it happened; the next array still runs.
+            // A removal at any step keeps retval true. A break leaves only the array where it
+            // happened; the next array still runs.
             retval = LocationID.RemoveRoomObject(parentlocationid, rmlocationid);
 
             foreach (CAnalogIO analogio in _AnalogIOs)
             {
-                retval = analogio.RemoveRoomObject(parentlocationid, rmlocationid);
-                if (retval) break;
+                if (analogio.RemoveRoomObject(parentlocationid, rmlocationid)) { retval = true; break; }
             }
 
             foreach (CUsbReceiveExp usbreceiveexp in _UsbReceiveExps)
             {
-                retval = usbreceiveexp.RemoveRoomObject(parentlocationid, rmlocationid);
-                if (retval) break;
+                if (usbreceiveexp.RemoveRoomObject(parentlocationid, rmlocationid)) { retval = true; break; }
             }
 
             foreach (CUsbTransmitExp usbtransmitexp in _UsbTransmitExps)
             {
-                retval = usbtransmitexp.RemoveRoomObject(parentlocationid, rmlocationid);
-                if (retval) break;
+                if (usbtransmitexp.RemoveRoomObject(parentlocationid, rmlocationid)) { retval = true; break; }
             }
             return retval;
         }
@@ -1496,8 +1493,7 @@ namespace WeldeNor
 
             if (obj == null)
             {
-                // This loops over the backing field's length, which can be below 4 after
-                // compaction.
+                // This loops over the backing field's length.
                 for (i = 0; i < _AnalogIOs.Length; ++i)
                 {
                     obj = AnalogIOs[i].GetObject(locationid);
@@ -1587,8 +1583,8 @@ namespace WeldeNor
 
             foreach (CAnalogIO analogIO in _AnalogIOs)
             {
-                // Null slots are skipped. Slots can be null after RemoveObjectAndChildren or after
-                // an array setter copies in a shorter array.
+                // Null slots are skipped. Slots can be null after an array setter copies in a
+                // shorter array.
                 if (analogIO == null) continue;
                 // Children are always told to add their own node and their parent's node, whatever
                 // addNode was here.
@@ -1696,7 +1692,7 @@ namespace WeldeNor
 
 
             // The flag is reset for each array, so only an array that actually lost entries is
-            // rebuilt.
+            // refilled.
             removed = false;
             for (int i = 0; i < _AnalogIOs.Length; ++i)
             {                
@@ -1739,10 +1735,11 @@ namespace WeldeNor
             }
             if (removed)
             {
-                // Removed slots are compacted out. After this the array can be shorter than its
-                // fixed size of 4, and later code that indexes slots 0 to 3 directly relies on the
-                // full length.
-                AnalogIOs = AnalogIOs.Where(x => x != null).ToArray();
+                // A removed slot gets a fresh default object with the slot's index, so the array
+                // keeps its fixed size of 4 and no slot is left null for later code to dereference.
+                for (int i = 0; i < _AnalogIOs.Length; ++i)
+                    if (_AnalogIOs[i] == null) _AnalogIOs[i] = new CAnalogIO { ObjectIndex = (uint)i };
+                OnPropertyChanged("AnalogIOs");
             }
             removed = false;
             for (int i = 0; i < _UsbReceiveExps.Length; ++i)
@@ -1778,8 +1775,10 @@ namespace WeldeNor
             }
             if (removed)
             {
-                // The receive slots are compacted the same way, and can become shorter than 2.
-                UsbReceiveExps = UsbReceiveExps.Where(x => x != null).ToArray();
+                // The receive slots are refilled the same way and keep their size of 2.
+                for (int i = 0; i < _UsbReceiveExps.Length; ++i)
+                    if (_UsbReceiveExps[i] == null) _UsbReceiveExps[i] = new CUsbReceiveExp { ObjectIndex = (uint)i };
+                OnPropertyChanged("UsbReceiveExps");
             }
             removed = false;
             for (int i = 0; i < _UsbTransmitExps.Length; ++i)
@@ -1815,8 +1814,10 @@ namespace WeldeNor
             }
             if (removed)
             {
-                // The transmit slots are compacted the same way, and can become shorter than 2.
-                UsbTransmitExps = UsbTransmitExps.Where(x => x != null).ToArray();
+                // The transmit slots are refilled the same way and keep their size of 2.
+                for (int i = 0; i < _UsbTransmitExps.Length; ++i)
+                    if (_UsbTransmitExps[i] == null) _UsbTransmitExps[i] = new CUsbTransmitExp { ObjectIndex = (uint)i };
+                OnPropertyChanged("UsbTransmitExps");
             }
         }
 
@@ -2089,7 +2090,7 @@ namespace WeldeNor
                         break;
                 }
             }
-            foreach (XElement element in rootNode.Nodes())
+            foreach (XElement element in rootNode.Elements())
             {
                 switch(element.Name.LocalName)
                 {
