@@ -769,14 +769,14 @@ namespace WeldeNor
 		/// </summary>
 		public override bool IsValid()
 		{
-			// The checks are joined with OR, so the object counts as valid if the base or any
-			// single member passes.
+			// The checks are joined with AND, so the object counts as valid only if the base and
+			// every member pass.
 			return(base.IsValid()
-			 ||IsValidCoarseGain(CoarseGain)
-			 ||IsValidPhantomPowerEnable(PhantomPowerEnable)
-			 ||IsValidMicLineSwitch(MicLineSwitch)
-			 ||IsValidIsInput(IsInput)
-			 ||IsValidReferenceUsed(ReferenceUsed));
+			 &&IsValidCoarseGain(CoarseGain)
+			 &&IsValidPhantomPowerEnable(PhantomPowerEnable)
+			 &&IsValidMicLineSwitch(MicLineSwitch)
+			 &&IsValidIsInput(IsInput)
+			 &&IsValidReferenceUsed(ReferenceUsed));
 		}
 		/// <summary>
 		/// Method to set all Location information for this, LevelInMeter, LevelOutMeter.
