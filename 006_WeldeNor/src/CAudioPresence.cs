@@ -221,7 +221,7 @@ namespace WeldeNor{
 		public override bool IsValid()
 		{
 			return base.IsValid()
-			 || IsValidPresenceValue(PresenceValue)
+			 && IsValidPresenceValue(PresenceValue)
 			;
 		}
 
@@ -831,6 +831,7 @@ namespace WeldeNor{
 						result = base.FromXml(xn, "", isCopy, sendNotifications);
 						if (!result)
 						{
+							if (!sendNotifications) this._SendNotification = true;
 							 return result;
 						}
 						 break;
@@ -846,6 +847,7 @@ namespace WeldeNor{
 						result = LocationID.FromXml(xn, "", isCopy, sendNotifications);
 						if (!result)
 						{
+							if (!sendNotifications) this._SendNotification = true;
 							 return result;
 						}
 						 break;
@@ -859,6 +861,7 @@ namespace WeldeNor{
 						result = RoomLocationID.FromXml(xn, "", isCopy, sendNotifications);
 						if (!result)
 						{
+							if (!sendNotifications) this._SendNotification = true;
 							 return result;
 						}
 						 break;
