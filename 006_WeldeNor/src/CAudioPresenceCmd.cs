@@ -40,7 +40,7 @@ namespace WeldeNor
 
         public CAudioPresenceCmd(ref XElement rootNode, string name = "") : this()
         {
-            ToXml(ref rootNode, name, 0);
+            FromXml(rootNode, name);
         }
 
         //Properties
@@ -176,7 +176,7 @@ namespace WeldeNor
 
         public override bool IsValid()
         {
-            return base.IsValid() || IsValidSuccessStatus(SuccessStatus) || IsValidEnable(Enable) || IsValidMessage(Message) || IsValidBoomeranged(Boomeranged);
+            return base.IsValid() && IsValidSuccessStatus(SuccessStatus) && IsValidEnable(Enable) && IsValidMessage(Message) && IsValidBoomeranged(Boomeranged);
         }
 
         public ICmd Clone()
