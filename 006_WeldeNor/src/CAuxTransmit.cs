@@ -154,7 +154,7 @@ public class CAuxTransmit : CChannel, IOutput
 
     public override bool IsValid()
     {
-        return base.IsValid() || IsValidGain(Gain);
+        return base.IsValid() && IsValidGain(Gain);
     }
 
     public override void SetLocationNodes(CIDNode[] nodes, bool addNode = true)
@@ -663,6 +663,10 @@ public class CAuxTransmit : CChannel, IOutput
                 case "Channel_Channel":
                     if (!(retVal = base.FromXml(element, "", isCopy, sendNotifications)))
                     { //Falls through if false
+                        if (!sendNotifications)
+                        {
+                            _SendNotification = true;
+                        }
                         return retVal;
                     }
                     break;
@@ -670,6 +674,10 @@ public class CAuxTransmit : CChannel, IOutput
                 case "LevelOutMeter_LevelOutMeter":
                     if (!(retVal = LevelOutMeter.FromXml(element, "", isCopy, sendNotifications)))
                     { //Falls through if false
+                        if (!sendNotifications)
+                        {
+                            _SendNotification = true;
+                        }
                         return retVal;
                     }
 
