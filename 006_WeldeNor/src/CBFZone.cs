@@ -713,13 +713,13 @@ namespace WeldeNor
         {
             bool valid = true;
 
-            if (!base.IsValid() && !IsValidMute(Mute)
-                && !IsValidTalkerHeight(TalkerHeight)
-                && !IsValidBeamWidth(BeamWidth)
-                && !IsValidEnable(Enable)
-                && !IsValidIsActiveLive(IsActiveLive)
-                && !IsValidX(X)
-                && !IsValidY(Y))
+            if (!base.IsValid() || !IsValidMute(Mute)
+                || !IsValidTalkerHeight(TalkerHeight)
+                || !IsValidBeamWidth(BeamWidth)
+                || !IsValidEnable(Enable)
+                || !IsValidIsActiveLive(IsActiveLive)
+                || !IsValidX(X)
+                || !IsValidY(Y))
             {
                 valid = false;
             }
@@ -1615,7 +1615,7 @@ namespace WeldeNor
                     break;
                     }
             }
-            var nodes = from node in rootNode.Nodes()
+            var nodes = from node in rootNode.Elements()
                         select node;
 
             foreach (XElement node in nodes)
