@@ -64,7 +64,7 @@ namespace WeldeNor
                 
             public CBMA2DeviceProps(ref XElement rootNode, string name = "") : this()
             {
-                ToXml(ref rootNode, name);
+                FromXml(rootNode, name);
             }
         #endregion
         #endregion 
@@ -1431,6 +1431,8 @@ namespace WeldeNor
             // With notifications off, each setter below stays silent and one "CBMA2DeviceProps"
             // change is raised at the end instead.
             if (!sendNotifications) { _SendNotification = false; }
+            try
+            {
 
             foreach (XAttribute xAtt in rootNode.Attributes())
             {
@@ -1476,7 +1478,7 @@ namespace WeldeNor
                 }
             }
 
-            foreach (XElement node in rootNode.Nodes())
+            foreach (XElement node in rootNode.Elements())
             {
                 switch (node.Name.LocalName)
                 {
@@ -1516,6 +1518,11 @@ namespace WeldeNor
             if (!sendNotifications) { _SendNotification = true; OnPropertyChanged("CBMA2DeviceProps"); }
 
             return status;
+            }
+            finally
+            {
+                if (!sendNotifications) { _SendNotification = true; }
+            }
         }
         #endregion
         #region ClearExtraNodes
