@@ -1513,8 +1513,9 @@ namespace WeldeNor
                     else this.Filter[i].RemoveObjectAndChildren(locationid, exactMatch);
                 }
             }
-            // Null slots are removed, so the array can end up shorter than four.
-            if (removed) this.Filter = Filter.Where(x => x != null).ToArray();
+            // A removed slot gets a fresh default filter with the slot's index, so the array keeps
+            // its four slots and none is left null.
+            if (removed) { for (int i = 0; i < _Filter.Length; i++) if (_Filter[i] == null) _Filter[i] = new CFilter { ObjectIndex = (uint)i }; OnPropertyChanged("Filter"); }
             if (this.Gate.LocationID.Equals(locationid)) this.Gate = new CGate();
             else this.Gate.RemoveObjectAndChildren(locationid, exactMatch);
             if (this.NoiseCancellation.LocationID.Equals(locationid)) this.NoiseCancellation = new CNoiseCancellation();
@@ -1540,7 +1541,7 @@ namespace WeldeNor
                     else this.BFZone[i].RemoveObjectAndChildren(locationid, exactMatch);
                 }
             }
-            if (removed) this.BFZone = BFZone.Where(x => x != null).ToArray();
+            if (removed) { for (int i = 0; i < _BFZone.Length; i++) if (_BFZone[i] == null) _BFZone[i] = new CBFZone { ObjectIndex = (uint)i }; OnPropertyChanged("BFZone"); }
             if (this.PreGainMeter.LocationID.Equals(locationid)) this.PreGainMeter = new CPreGainMeter();
             else this.PreGainMeter.RemoveObjectAndChildren(locationid, exactMatch);
             if (this.PostGainMeter.LocationID.Equals(locationid)) this.PostGainMeter = new CPostGainMeter();
