@@ -107,6 +107,8 @@ namespace WeldeNor
                 newnodes[^1] = nd;
                 LocationID.IDNode = newnodes;
             }
+            else
+                LocationID.IDNode = nodes;
             // Pass false here because the node was already appended above. Passing true would add
             // this object's node a second time.
             base.SetLocationNodes(LocationID.IDNode,false);
