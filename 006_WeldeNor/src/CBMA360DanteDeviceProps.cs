@@ -64,7 +64,7 @@ public class CBMA360DanteDeviceProps : CBaseObject, INotifyPropertyChanged, IDev
     // Construct from XML Node
     public CBMA360DanteDeviceProps(ref XElement rootNode,  string name = "") : this()
     {
-        ToXml(ref rootNode, name, 0);
+        FromXml(rootNode, name);
     }	// CBMA360DanteDeviceProps
 
 	#endregion
@@ -1418,7 +1418,7 @@ public class CBMA360DanteDeviceProps : CBaseObject, INotifyPropertyChanged, IDev
         {
             if (BMA360DanteSpeaker[i].LocationID.Equals(locationid))
             {
-                BMA360DanteSpeaker[i] = null;
+                BMA360DanteSpeaker[i] = new CBMA360DanteSpeakerOutput { ObjectIndex = BMA360DanteSpeaker[i].ObjectIndex };
                 obsFound = true;
                 continue;
             }
@@ -1426,7 +1426,7 @@ public class CBMA360DanteDeviceProps : CBaseObject, INotifyPropertyChanged, IDev
             bool ndFound = true;
             // This compares all but the last node of the shorter path. For example, a speaker path
             // of 4 nodes checked against a 3-node locationid compares nodes 0 and 1. When those
-            // match and exactMatch is false, the whole speaker is dropped.
+            // match and exactMatch is false, the whole speaker is replaced by a default one.
             for (int j = 0; j < Math.Min(BMA360DanteSpeaker[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1;
                  j++)
             {
@@ -1439,7 +1439,7 @@ public class CBMA360DanteDeviceProps : CBaseObject, INotifyPropertyChanged, IDev
 
             if (ndFound && !exactMatch)
             {
-                BMA360DanteSpeaker[i] = null;
+                BMA360DanteSpeaker[i] = new CBMA360DanteSpeakerOutput { ObjectIndex = BMA360DanteSpeaker[i].ObjectIndex };
                 obsFound = true;
                 continue;
             }
@@ -1449,9 +1449,9 @@ public class CBMA360DanteDeviceProps : CBaseObject, INotifyPropertyChanged, IDev
 
         if (obsFound)
         {
-            // Removed slots are filtered out, so the array can end up with fewer than four
-            // entries.
-            BMA360DanteSpeaker = BMA360DanteSpeaker.Where(x => x != null).ToArray();
+            // Removed slots hold fresh default objects that keep their slot index, so the array
+            // keeps all four entries.
+            OnPropertyChanged("BMA360DanteSpeaker");
         }
 
         if (BMA360DAECReference.LocationID.Equals(locationid))
