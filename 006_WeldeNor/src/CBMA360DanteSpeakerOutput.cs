@@ -261,9 +261,9 @@ namespace WeldeNor
 
         public override bool IsValid()
         {
-            // The results are joined with OR, so the object reports valid when any one check
+            // The results are joined with AND, so the object reports valid only when every check
             // passes, and the polarity and reference checks always pass for stored values.
-            return (base.IsValid() || IsValidPolarity(Polarity) || IsValidReferenceUsed(ReferenceUsed));
+            return (base.IsValid() && IsValidPolarity(Polarity) && IsValidReferenceUsed(ReferenceUsed));
         }
 
         public override void SetLocationNodes(CIDNode[] nodes, bool addNode = true)
@@ -719,8 +719,8 @@ namespace WeldeNor
             base.RemoveObjectAndChildren(locationid, exactMatch);
 
             bool removed = false;
-            // Filters that match are set to null inside this loop and the array is compacted only
-            // afterwards, so indexes stay stable while the loop runs.
+            // Filters that match are set to null inside this loop and replaced only afterwards, so
+            // indexes stay stable while the loop runs.
             for (ushort i = 0; i < this.Filter.Length; i++)
             {
                 if (Filter[i].LocationID.Equals(locationid))
@@ -730,11 +730,10 @@ namespace WeldeNor
                 }
                 else
                 {
-                    bool result = true;
-                        // The prefix check covers one node fewer than the shorter path. With paths
-                        // of 3 and 4 nodes it compares only the first 2, so a sibling that shares
-                        // the parent also counts as a match unless exactMatch is set.
-                        for (ushort j = 0; j < Math.Min(Filter[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j++)
+                    bool result = locationid.IDNode.Length <= Filter[i].LocationID.IDNode.Length;
+                        // The prefix check covers every node of the given path, so only a filter at
+                        // or under that path counts as a match unless exactMatch is set.
+                        for (ushort j = 0; result && j < locationid.IDNode.Length; j++)
                         {
                             if (Filter[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]) == false)
                             {
@@ -755,7 +754,13 @@ namespace WeldeNor
             }
 
             if (removed)
-                Filter = Filter.Where(x => x != null).ToArray();
+            {
+                // A removed slot gets a fresh default filter with the slot's index, so the array
+                // keeps its four slots and none is left null.
+                for (int i = 0; i < _Filter.Length; i++)
+                    if (_Filter[i] == null) _Filter[i] = new CFilter { ObjectIndex = (uint)i };
+                OnPropertyChanged("Filter");
+            }
 
             if (LevelOutMeter.LocationID.Equals(locationid))
             {
