@@ -149,7 +149,7 @@ namespace WeldeNor
         public CBMA360Microphone(ref XElement rootNode, string name = "")
             : this()
         {
-            ToXml(ref rootNode, name, 0);
+            FromXml(rootNode, name);
         }
         #endregion // Constructors
 
@@ -3694,17 +3694,17 @@ namespace WeldeNor
             // Call all classes / objects to update their LocationID with the new ID chain
             AGC.SetLocationNodes(this.LocationID.IDNode, true);
             // Children are updated after this object's chain is stored, because they read
-            // LocationID.IDNode and append their own node to it. Null filter or zone slots are not
-            // skipped here.
+            // LocationID.IDNode and append their own node to it. Null filter or zone slots are
+            // skipped by the ?. operator.
             foreach (CFilter itm in Filter)
             {
-                itm.SetLocationNodes(this.LocationID.IDNode, true);
+                itm?.SetLocationNodes(this.LocationID.IDNode, true);
             }
             Gate.SetLocationNodes(this.LocationID.IDNode, true);
             NoiseCancellation.SetLocationNodes(this.LocationID.IDNode, true);
             foreach (CBFZone itm in BFZone)
             {
-                itm.SetLocationNodes(this.LocationID.IDNode, true);
+                itm?.SetLocationNodes(this.LocationID.IDNode, true);
             }
             PreGainMeter.SetLocationNodes(this.LocationID.IDNode, true);
             PostGainMeter.SetLocationNodes(this.LocationID.IDNode, true);
@@ -5135,12 +5135,11 @@ namespace WeldeNor
             // left as the same instance and raises no Filter change event.
             if (shifted)
             {
-                // Where keeps the surviving filters in their original order. The Filter setter
-                // then copies them into a new array of the old length. The survivors move to the
-                // lowest slots and the freed slots at the end hold null: removing slot 1 of four
-                // leaves [F0, F2, F3, null]. The ObjectIndex values of the moved filters are not
-                // renumbered here; SetDefaultValues renumbers them.
-                Filter = Filter.Where(x => x != null).ToArray();
+                // A cleared slot gets a fresh default filter with the slot's index, so removing
+                // slot 1 of four leaves [F0, new, F2, F3] and no slot is left null.
+                for (int i = 0; i < _Filter.Length; i++)
+                    if (_Filter[i] == null) _Filter[i] = new CFilter { ObjectIndex = (uint)i };
+                OnPropertyChanged("Filter");
             }
 
             if (Gate.LocationID.Equals(locationid)) Gate = new CGate();
@@ -5172,9 +5171,10 @@ namespace WeldeNor
             }
             if (shifted)
             {
-                // The same compaction applies to the zones. Removing zone 4 of twelve leaves zones
-                // 0 to 3, then 5 to 11 in slots 4 to 10, and null in slot 11.
-                BFZone = BFZone.Where(x => x != null).ToArray();
+                // The zones are refilled the same way, each in its own slot.
+                for (int i = 0; i < _BFZone.Length; i++)
+                    if (_BFZone[i] == null) _BFZone[i] = new CBFZone { ObjectIndex = (uint)i };
+                OnPropertyChanged("BFZone");
             }
 
             // The meters follow the single-child rule: an exact match gives a new default meter,
@@ -5740,6 +5740,8 @@ namespace WeldeNor
             // With sendNotifications false, the per-property change events are suppressed for the
             // load. A single event is raised at the end instead.
             if (!sendNotifications) _SendNotification = false;
+            try
+            {
 
             // Attributes are applied in document order through the setters, so each value is
             // clamped and step-checked like any other assignment. For example, CeilingHeight="25"
@@ -6131,8 +6133,14 @@ namespace WeldeNor
                         break;
                 }
             }
-            // Notifications are switched back on only on this path. The single event named after
-            // the class stands in for all the per-property events that were suppressed.
+            }
+            finally
+            {
+                if (!sendNotifications) _SendNotification = true;
+            }
+            // Notifications are switched back on for every exit by the finally block above. The
+            // single event named after the class, raised only on this path, stands in for all the
+            // per-property events that were suppressed.
             if (!sendNotifications)
             {
                 _SendNotification = true;
@@ -7049,7 +7057,7 @@ namespace WeldeNor
             {
                 for (int x = 0; x < _Filter.Length; x++)
                 {
-                    found = Filter[x].GetObject(locationid);
+                    found = Filter[x]?.GetObject(locationid);
                     if (found != null) break;
                 }
             }
@@ -7059,7 +7067,7 @@ namespace WeldeNor
             {
                 for (int x = 0; x < _BFZone.Length; x++)
                 {
-                    found = BFZone[x].GetObject(locationid);
+                    found = BFZone[x]?.GetObject(locationid);
                     if (found != null) break;
                 }
             }
