@@ -217,10 +217,10 @@ public
 	public override bool IsValid()
 	{
 		return
-			base.IsValid() ||
-			IsValidPolarity( Polarity) ||
-			IsValidReferenceUsed( ReferenceUsed) ||
-			false;
+			base.IsValid() &&
+			IsValidPolarity( Polarity) &&
+			IsValidReferenceUsed( ReferenceUsed) &&
+			true;
 	}
 
 	public override void SetLocationNodes( CIDNode[] nodes, bool addNode = true)
@@ -547,10 +547,9 @@ public
 			}
 			// Check if the given locationID is lower down the chain of this item
 			bool lowerInChain = true;
-			// Only the first min(length) - 1 nodes are compared, so the last node of the shorter
-			// path is ignored; a filter at [A,B,C] and a locationid [A,B,X] count as lower in the
-			// chain.
-			for (int j = 0; j < Math.Min( Filter[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j++)
+			// The first min(length) nodes are compared, so every node of the shorter path must
+			// match.
+			for (int j = 0; j < Math.Min( Filter[i].LocationID.IDNode.Length, locationid.IDNode.Length); j++)
 			{
 				if ( Filter[i].LocationID.IDNode[j].Equals( locationid.IDNode[j])) continue;
 				lowerInChain = false;
@@ -565,10 +564,13 @@ public
 			// Check if the item is contained by this child's location ID
 			Filter[i].RemoveObjectAndChildren( locationid, exactMatch);
 		}
-		// The setter copies into a fresh array of the old length, so this compacts the survivors
-		// to the front and leaves trailing nulls; removing Filter[1] gives [F0, F2, F3, null].
-		// Remaining filters keep their ObjectIndex.
-		if (filtered) Filter = Filter.Where( x => x != null).ToArray();
+		// A removed slot gets a fresh default filter with the slot's index, so removing Filter[1]
+		// gives [F0, new, F2, F3] and no slot is left null. Remaining filters keep their slot.
+		if (filtered)
+		{
+			for (int k = 0; k < _Filter.Length; k++) if (_Filter[k] == null) _Filter[k] = new CFilter { ObjectIndex = (uint)k };
+			OnPropertyChanged( "Filter");
+		}
 
 
 		// A matched meter is replaced by a new default instance rather than nulled, so later calls
@@ -629,7 +631,7 @@ public
 				thisIndexNode.SetAttributeValue(extraNode.Name, extraNode.Value);
 			}
 
-			// Null slots can appear after RemoveObjectAndChildren compacts the array, so they are
+			// Null slots can appear when the Filter setter is given a shorter array, so they are
 			// skipped instead of written.
 			if ( Filter[ 0] != null)
 			{
@@ -732,7 +734,7 @@ public
 				case "Channel":
 				case "Channel_Channel":
 					ret = base.FromXml( node, "", isCopy, sendNotifications);
-					if ( ret == false) return ret;
+					if ( ret == false) break;
 					break;
 				case "Filter":
 				case "Filter_Filter":
@@ -741,22 +743,23 @@ public
 					// array.
 					index = Convert.ToUInt32( node.Attributes( "XmlArrayIndex").FirstOrDefault()!.Value, new CultureInfo("en-US"));
 					ret = Filter[ index].FromXml( node, "", isCopy, sendNotifications);
-					if ( ret == false) return ret;
+					if ( ret == false) break;
 					break;
 				case "PreGainMeter":
 				case "PreGainMeter_PreGainMeter":
 					ret = PreGainMeter.FromXml( node, "", isCopy, sendNotifications);
-					if ( ret == false) return ret;
+					if ( ret == false) break;
 					break;
 				case "LevelOutMeter":
 				case "LevelOutMeter_LevelOutMeter":
 					ret = LevelOutMeter.FromXml( node, "", isCopy, sendNotifications);
-					if ( ret == false) return ret;
+					if ( ret == false) break;
 					break;
 				default:
 					_UnknownNodes.Add( node);
 					break;
 			}
+			if ( ret == false) break;
 		}
 		if( !sendNotifications)
 		{
