@@ -997,10 +997,11 @@ ExtInitializer();
 
             if (changed)
             {
-                // Passing the filtered array through the BMACTSpeakerOutput setter keeps the array
-                // at its current length. The remaining outputs move to the front and the tail is
-                // refilled with null, so slots [removed, S] become [S, null].
-                BMACTSpeakerOutput = BMACTSpeakerOutput.Where(x => x != null).ToArray();
+                // A removed slot gets a fresh default output with the slot's index, so slots
+                // [removed, S] become [new, S] and no slot is left null.
+                for (int y = 0; y < BMACTSpeakerOutput.Length; y++)
+                    if (BMACTSpeakerOutput[y] == null) BMACTSpeakerOutput[y] = new CBMACTSpeakerOutput { ObjectIndex = (uint)y };
+                OnPropertyChanged("BMACTSpeakerOutput");
             }
         }
         /// <summary>
@@ -1273,7 +1274,7 @@ ExtInitializer();
                         // A failing part stops the load at once and returns false. Parts read
                         // before it keep their new values.
                         ret = base.FromXml(node, "", isCopy, sendNotifications);
-                        if (!ret) return ret;
+                        if (!ret) { if (!sendNotifications) _SendNotification = true; return ret; }
                         break;
                     case "LocationID":
                     case "LocationID_LocationID":
@@ -1282,13 +1283,13 @@ ExtInitializer();
                         if (isCopy)
                             continue;
                         ret = LocationID.FromXml(node, "", isCopy, sendNotifications);
-                        if (!ret) return ret;
+                        if (!ret) { if (!sendNotifications) _SendNotification = true; return ret; }
                         break;
                     case "BMACTMicrophone":
                     case "BMACTMicrophone_BMACTMicrophone":
 
                         ret = BMACTMicrophone.FromXml(node, "", isCopy, sendNotifications);
-                        if (!ret) return ret;
+                        if (!ret) { if (!sendNotifications) _SendNotification = true; return ret; }
                         break;
                     case "BMACTSpeakerOutput":
                     case "BMACTSpeakerOutput_BMACTSpeakerOutput":
@@ -1298,7 +1299,7 @@ ExtInitializer();
                         // attributes.
                         arrayIndex = Convert.ToUInt32(node.Attributes("XmlArrayIndex").FirstOrDefault().Value, new System.Globalization.CultureInfo("en-US"));
                         ret = BMACTSpeakerOutput[arrayIndex].FromXml(node, "", isCopy, sendNotifications);
-                        if (!ret) return ret;
+                        if (!ret) { if (!sendNotifications) _SendNotification = true; return ret; }
                         break;
 
                     default:
