@@ -431,8 +431,8 @@ namespace WeldeNor
         public override bool IsValid()
         {
             bool ret = base.IsValid()
-                || IsValidPolarity(Polarity)
-                || IsValidReferenceUsed(ReferenceUsed)
+                && IsValidPolarity(Polarity)
+                && IsValidReferenceUsed(ReferenceUsed)
                 ;
             return ret;
         }
@@ -764,10 +764,13 @@ namespace WeldeNor
             foreach (CFilter filter in _Filter)
             {
                 if (filter.RemoveRoomObject(parentlocationid, rmlocationid))
+                {
+                    ret = true;
                     break;
+                }
             };
-            ret = PreGainMeter.RemoveRoomObject(parentlocationid, rmlocationid);
-            ret = LevelOutMeter.RemoveRoomObject(parentlocationid, rmlocationid);
+            ret = PreGainMeter.RemoveRoomObject(parentlocationid, rmlocationid) || ret;
+            ret = LevelOutMeter.RemoveRoomObject(parentlocationid, rmlocationid) || ret;
             return ret;
         }
 
