@@ -851,23 +851,23 @@ namespace WeldeNor
         public override bool IsValid()
         {
             return base.IsValid()
-                || IsValidMixerSelection(MixerSelection)
-                || IsValidNonLinearProcessing(NonLinearProcessing)
-                || IsValidEchoCancelMode(EchoCancelMode)
-                || IsValidMuteColor(MuteColor)
-                || IsValidUnmuteColor(UnmuteColor)
-                || IsValidPoeSwitchPosition(PoeSwitchPosition)
-                || IsValidMuteBrightness(MuteBrightness)
-                || IsValidUnMuteBrightness(UnMuteBrightness)
-                || IsValidMuteLedBlinkMode(MuteLedBlinkMode)
-                || IsValidCTBFMode(CTBFMode)
-                || IsValidPoeSwitchError(PoeSwitchError)
-                || IsValidPoeInjectorError(PoeInjectorError)
-                || IsValidPoeInjectorPower(PoeInjectorPower)
-                || IsValidRefGain(RefGain)
-                || IsValidAutomaticLevelControlEnable(AutomaticLevelControlEnable)
-                || IsValidHDEchoCancelEnable(HDEchoCancelEnable)
-                || IsValidUnMuteLedBlinkMode(UnMuteLedBlinkMode)
+                && IsValidMixerSelection(MixerSelection)
+                && IsValidNonLinearProcessing(NonLinearProcessing)
+                && IsValidEchoCancelMode(EchoCancelMode)
+                && IsValidMuteColor(MuteColor)
+                && IsValidUnmuteColor(UnmuteColor)
+                && IsValidPoeSwitchPosition(PoeSwitchPosition)
+                && IsValidMuteBrightness(MuteBrightness)
+                && IsValidUnMuteBrightness(UnMuteBrightness)
+                && IsValidMuteLedBlinkMode(MuteLedBlinkMode)
+                && IsValidCTBFMode(CTBFMode)
+                && IsValidPoeSwitchError(PoeSwitchError)
+                && IsValidPoeInjectorError(PoeInjectorError)
+                && IsValidPoeInjectorPower(PoeInjectorPower)
+                && IsValidRefGain(RefGain)
+                && IsValidAutomaticLevelControlEnable(AutomaticLevelControlEnable)
+                && IsValidHDEchoCancelEnable(HDEchoCancelEnable)
+                && IsValidUnMuteLedBlinkMode(UnMuteLedBlinkMode)
             ;
         }
         /// <summary>
@@ -1259,15 +1259,15 @@ namespace WeldeNor
         {
             bool retVal = false;
             foreach (CFilter filter in _Filter) { retVal = filter.RemoveRoomObject(parentlocationid, rmlocationid); if (retVal) { break; } }
-            retVal = Gate.RemoveRoomObject(parentlocationid, rmlocationid);
-            retVal = NoiseCancellation.RemoveRoomObject(parentlocationid, rmlocationid);
-            foreach (CBFZone bfzone in _BFZone) { retVal = bfzone.RemoveRoomObject(parentlocationid, rmlocationid); if (retVal) { break; } }
-            retVal = PreGainMeter.RemoveRoomObject(parentlocationid, rmlocationid);
-            retVal = PostGainMeter.RemoveRoomObject(parentlocationid, rmlocationid);
-            retVal = ERLMeter.RemoveRoomObject(parentlocationid, rmlocationid);
-            retVal = ERLEMeter.RemoveRoomObject(parentlocationid, rmlocationid);
-            retVal = PostGateMeter.RemoveRoomObject(parentlocationid, rmlocationid);
-            retVal = ReferenceLocationID.RemoveRoomObject(parentlocationid, rmlocationid);
+            if (!retVal) { retVal = Gate.RemoveRoomObject(parentlocationid, rmlocationid); }
+            if (!retVal) { retVal = NoiseCancellation.RemoveRoomObject(parentlocationid, rmlocationid); }
+            if (!retVal) { foreach (CBFZone bfzone in _BFZone) { retVal = bfzone.RemoveRoomObject(parentlocationid, rmlocationid); if (retVal) { break; } } }
+            if (!retVal) { retVal = PreGainMeter.RemoveRoomObject(parentlocationid, rmlocationid); }
+            if (!retVal) { retVal = PostGainMeter.RemoveRoomObject(parentlocationid, rmlocationid); }
+            if (!retVal) { retVal = ERLMeter.RemoveRoomObject(parentlocationid, rmlocationid); }
+            if (!retVal) { retVal = ERLEMeter.RemoveRoomObject(parentlocationid, rmlocationid); }
+            if (!retVal) { retVal = PostGateMeter.RemoveRoomObject(parentlocationid, rmlocationid); }
+            if (!retVal) { retVal = ReferenceLocationID.RemoveRoomObject(parentlocationid, rmlocationid); }
             return retVal;
         }
         /// <summary>
