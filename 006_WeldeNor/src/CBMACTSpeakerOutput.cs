@@ -320,10 +320,9 @@ namespace WeldeNor
 		/// <returns>True if the instance passes validation, false if the instance is invalid.</returns>
 		public override bool IsValid()
         {
-            // The checks are joined with OR, so the instance counts as valid if any one of them
-            // passes. IsValidReferenceUsed always returns true, so this method always returns
-            // true.
-            return base.IsValid() || IsValidPolarity(Polarity) || IsValidReferenceUsed(ReferenceUsed);
+            // The checks are joined with AND, so the instance counts as valid only if all of them
+            // pass.
+            return base.IsValid() && IsValidPolarity(Polarity) && IsValidReferenceUsed(ReferenceUsed);
         }
 
         /// <summary>
@@ -349,8 +348,8 @@ namespace WeldeNor
                 // LocationID already ends with this object's node, so addNode is false for the
                 // base call. Passing true would append the node a second time.
                 base.SetLocationNodes(LocationID.IDNode, false);
-				// This throws if any filter slot is null, for example after
-				// RemoveObjectAndChildren. The room and stack variants use ?. instead.
+				// This throws if any filter slot is null, for example after a shorter array is
+				// assigned to Filter. The room and stack variants use ?. instead.
 				Array.ForEach(_Filter, x => x.SetLocationNodes(LocationID.IDNode, true));
 				PreGainMeter.SetLocationNodes(LocationID.IDNode, true);
 				LevelOutMeter.SetLocationNodes(LocationID.IDNode, true);
@@ -740,11 +739,14 @@ namespace WeldeNor
 					break;
 			}
 
-			// The result from the pre-gain meter is ignored. Only the level meter's result is
-			// returned, so a filter removal reported as true is dropped.
-			PreGainMeter.RemoveRoomObject(parentlocationid, rmlocationid);
+			// The meters are tried only if no earlier child reported a removal.
+			if (!isremoved)
+				isremoved = PreGainMeter.RemoveRoomObject(parentlocationid, rmlocationid);
 
-			return LevelOutMeter.RemoveRoomObject(parentlocationid, rmlocationid);
+			if (!isremoved)
+				isremoved = LevelOutMeter.RemoveRoomObject(parentlocationid, rmlocationid);
+
+			return isremoved;
         }
 
         /// <summary>
@@ -856,19 +858,17 @@ namespace WeldeNor
 			{
 				if (Filter[i].LocationID.Equals(locationid))
 				{
-					// A removed filter is set to null in place and is not replaced with a fresh
-					// object. The meters below get new default instances instead.
-					Filter[i] = null; // remove object
+					// A removed filter is replaced in place with a fresh object, as the meters
+					// below are.
+					Filter[i] = new CFilter() { ObjectIndex = (uint)i }; // remove object
 					removed = true;
 				}
 				else
 				{
 					bool match = true;
-					// Only the first min(length) - 1 nodes are compared, so the last node of the
-					// shorter ID is ignored. With a filter ID of 3 nodes and a locationid of 5
-					// nodes, nodes 0 and 1 decide the match. With exactMatch false, that prefix
-					// match alone drops the whole filter.
-					for (int j = 0, end = Math.Min(Filter[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j < end; j++)
+					// The first min(length) nodes of both IDs are compared. With exactMatch
+					// false, a match on all of them drops the whole filter.
+					for (int j = 0, end = Math.Min(Filter[i].LocationID.IDNode.Length, locationid.IDNode.Length); j < end; j++)
 					{
 						if (!Filter[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
 						{
@@ -878,7 +878,7 @@ namespace WeldeNor
 					}
 					if (match && !exactMatch)
 					{
-						Filter[i] = null;
+						Filter[i] = new CFilter() { ObjectIndex = (uint)i };
 						removed = true;
 					}
 					else
@@ -1099,9 +1099,8 @@ namespace WeldeNor
                 }
             }
 
-            // Nodes() also yields text and comment nodes. The foreach cast to XElement throws if
-            // one is present.
-            foreach (XElement element in rootNode.Nodes())
+            // Only child elements are read. Text and comment nodes are skipped.
+            foreach (XElement element in rootNode.Elements())
             {
                 switch (element.Name.LocalName)
                 {
