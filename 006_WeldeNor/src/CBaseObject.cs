@@ -180,7 +180,7 @@ namespace WeldeNor
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return ObjectIndex.GetHashCode();
         }
 
         // Return true if this base object is valid, false otherwise.
@@ -646,7 +646,7 @@ namespace WeldeNor
             }
 
             // Get all nodes that we don't recognize
-            foreach (XElement node in rootNode.Nodes())
+            foreach (XElement node in rootNode.Elements())
             {
                 switch (node.Name.LocalName)
                 {
@@ -949,7 +949,7 @@ namespace WeldeNor
                     }
                     else
                     {
-                        value = String.Join(string.Empty, value, objectData.ToString());
+                        value = String.Join(string.Empty, value, objectData != null ? objectData.ToString() : string.Empty);
                     }
                     result = true;
                 }
