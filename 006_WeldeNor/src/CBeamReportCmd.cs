@@ -39,7 +39,7 @@ namespace WeldeNor
         public CBeamReportCmd(ref XElement rootNode, string name = "")
             : this()
         {
-            ToXml(ref rootNode, name);
+            FromXml(rootNode, name);
         }
         #region Properties
 
@@ -243,12 +243,12 @@ namespace WeldeNor
         public override bool IsValid()
         {
             return
-                base.IsValid() ||
-                IsValidSuccessStatus(SuccessStatus) ||
-                IsValidEnable(Enable) ||
-                IsValidMessage(Message) ||
-                IsValidBoomeranged(Boomeranged) ||
-                IsValidCount(Count) ||
+                base.IsValid() &&
+                IsValidSuccessStatus(SuccessStatus) &&
+                IsValidEnable(Enable) &&
+                IsValidMessage(Message) &&
+                IsValidBoomeranged(Boomeranged) &&
+                IsValidCount(Count) &&
                 IsValidReportNumber(ReportNumber);
         }
 
