@@ -29,7 +29,7 @@ public class CBluetoothTransmit : CChannel, IChannel, INotifyPropertyChanged, IO
 
 	public CBluetoothTransmit(ref XElement rootNode, string name = "") : this()
 	{
-		ToXml(ref rootNode, name);
+		FromXml(rootNode, name);
 	} // !CBluetoothTransmit()
 	#endregion // !Constructors
 
@@ -527,7 +527,7 @@ public class CBluetoothTransmit : CChannel, IChannel, INotifyPropertyChanged, IO
 			} // !switch
 		} // !foreach
 
-		foreach (XElement element in rootNode.Nodes())
+		foreach (XElement element in rootNode.Elements())
 		{
 			switch (element.Name.LocalName)
 			{
