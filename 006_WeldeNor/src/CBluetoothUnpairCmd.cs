@@ -44,7 +44,7 @@ namespace WeldeNor
 
         public CBluetoothUnpairCmd(ref XElement rootNode, string name = "") : this()
         {
-            ToXml(ref rootNode, name);
+            FromXml(rootNode, name);
         }
 
 
@@ -210,10 +210,10 @@ namespace WeldeNor
         public override bool IsValid()
         {
             return
-                base.IsValid() || 
-                IsValidName(Name) || 
-                IsValidSuccessStatus(SuccessStatus) || 
-                IsValidMessage(Message) || 
+                base.IsValid() && 
+                IsValidName(Name) && 
+                IsValidSuccessStatus(SuccessStatus) && 
+                IsValidMessage(Message) && 
                 IsValidBoomeranged(Boomeranged);
             
         }   //IsValid()
@@ -374,6 +374,8 @@ namespace WeldeNor
                     case "":
                     case "_":
                         isValid = base.FromXml(element, "", isCopy, sendNotifications);
+                        if(!isValid && !sendNotifications)
+                            _SendNotification = true;
 
                         if(!isValid)
                             return isValid;
@@ -389,6 +391,8 @@ namespace WeldeNor
                             break;
 
                         isValid = LocationID.FromXml(element, "", isCopy, sendNotifications);
+                        if(!isValid && !sendNotifications)
+                            _SendNotification = true;
 
                         if(!isValid)
                             return isValid;
@@ -398,6 +402,8 @@ namespace WeldeNor
                     case "BaseObject":
                     case "BaseObject_BaseObject":
                         isValid = base.FromXml(element, "", isCopy, sendNotifications);
+                        if(!isValid && !sendNotifications)
+                            _SendNotification = true;
 
                         if(!isValid)
                             return isValid;
