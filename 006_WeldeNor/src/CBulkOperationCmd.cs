@@ -42,7 +42,7 @@ namespace WeldeNor
 		}
 		public CBulkOperationCmd(ref XElement rootNode, string name = "") : this()
 		{
-			this.ToXml(ref rootNode, name);
+			this.FromXml(rootNode, name);
 		}
         #endregion
 
@@ -264,15 +264,15 @@ namespace WeldeNor
 		}
 		public override bool IsValid()
 		{
-			return ((base.IsValid()) ||
-				(CBulkOperationCmd.IsValidSuccessStatus(this.SuccessStatus)) ||
-				(CBulkOperationCmd.IsValidPropertyID(this.PropertyID)) ||
-				(CBulkOperationCmd.IsValidMessage(this.Message)) ||
-				(CBulkOperationCmd.IsValidObjectDataLength(this.ObjectDataLength)) ||
-				(CBulkOperationCmd.IsValidObjectData(this.ObjectData)) ||
-				(CBulkOperationCmd.IsValidBulkOpMode(this.BulkOpMode)) ||
-				(CBulkOperationCmd.IsValidBoomeranged(this.Boomeranged)) ||
-				false);
+			return ((base.IsValid()) &&
+				(CBulkOperationCmd.IsValidSuccessStatus(this.SuccessStatus)) &&
+				(CBulkOperationCmd.IsValidPropertyID(this.PropertyID)) &&
+				(CBulkOperationCmd.IsValidMessage(this.Message)) &&
+				(CBulkOperationCmd.IsValidObjectDataLength(this.ObjectDataLength)) &&
+				(CBulkOperationCmd.IsValidObjectData(this.ObjectData)) &&
+				(CBulkOperationCmd.IsValidBulkOpMode(this.BulkOpMode)) &&
+				(CBulkOperationCmd.IsValidBoomeranged(this.Boomeranged)) &&
+				true);
 		}
 
 		public ICmd Clone()
@@ -345,6 +345,8 @@ namespace WeldeNor
 
 			// Helps in achieving better performance by avoiding multiple dispatcher events
 			if (!sendNotifications) { this._SendNotification = false; }
+			try
+			{
 
 			// All attributes are read before any element, so PropertyID is already set when
 			// ObjectData is decoded at line 384.
@@ -446,6 +448,12 @@ namespace WeldeNor
 
 						break;
 				}
+			}
+
+			}
+			finally
+			{
+				if (!sendNotifications) { this._SendNotification = true; }
 			}
 
 			// Send notification back to main component as a single batch update
