@@ -1160,7 +1160,7 @@ namespace WeldeNor
 						break;
 				}
 			}
-			foreach (XElement nodes in rootNode.Nodes())
+			foreach (XElement nodes in rootNode.Elements())
 			{
 				switch (nodes.Name.LocalName)
 				{
@@ -1171,6 +1171,8 @@ namespace WeldeNor
 						retVal = base.FromXml(nodes, "", isCopy, sendNotifications);
 						if (!retVal)
 						{
+							if (!sendNotifications)
+								_SendNotification = true;
 							return retVal;
 						}
 
@@ -1193,6 +1195,8 @@ namespace WeldeNor
 							retVal = BaseObject.FromXml(nodes, "", isCopy, sendNotifications);
 							if (!retVal)
 							{
+								if (!sendNotifications)
+									_SendNotification = true;
 								return retVal;
 							}
 						}
