@@ -1773,12 +1773,11 @@ namespace WeldeNor
                     removed = true;
                     continue;
                 }
-                bool match = true;
-                // min leaves out the last node of the shorter of the two paths. With a child path
-                // of 3 nodes and a request of 2, min is 1 and only the first node is compared. A
-                // one-node request gives min 0, so no node is compared and every child counts as a
-                // match.
-                int min = Math.Min(ProcBlocks[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1;
+                // A request longer than the child's path lies below the child, so it never matches
+                // here and the child searches its own children. Otherwise every node of the request
+                // is compared, so a request for this device's own path matches every child.
+                bool match = locationid.IDNode.Length <= ProcBlocks[i].LocationID.IDNode.Length;
+                int min = Math.Min(ProcBlocks[i].LocationID.IDNode.Length, locationid.IDNode.Length);
                 for (int j = 0; j < min; j++)
                 {
                     if (!ProcBlocks[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
@@ -1802,15 +1801,24 @@ namespace WeldeNor
             }
             if (removed)
             {
-                // The setter copies the compacted array into a new array of the old length, so
-                // ProcBlocks stays 8 long and removed blocks leave null slots at the end. For
-                // example, removing block 2 puts blocks 0, 1 and 3 to 7 in slots 0 to 6, with null
-                // in slot 7.
-                ProcBlocks = ProcBlocks.Where(x => x != null).ToArray();
+                // Blocks keep their slots, so ProcBlocks stays 8 long and each block keeps its
+                // index. A removed block's slot gets a fresh default block with that slot's index
+                // and this device's path.
+                for (int i = 0; i < ProcBlocks.Length; i++)
+                {
+                    if (ProcBlocks[i] == null)
+                    {
+                        ProcBlocks[i] = new CProcBlock();
+                        ProcBlocks[i].SetDefaultValues();
+                        ProcBlocks[i].ObjectIndex = (uint)i;
+                        ProcBlocks[i].SetLocationNodes(LocationID.IDNode);
+                    }
+                }
+                OnPropertyChanged("ProcBlocks");
             }
 
             removed = false;
-            // Same match rules as for ProcBlocks; the setter keeps eight slots.
+            // Same match rules as for ProcBlocks; removed slots are refilled the same way.
             for (int i = 0; i < Faders.Length; i++)
             {
                 if (Faders[i].LocationID.Equals(locationid))
@@ -1819,8 +1827,8 @@ namespace WeldeNor
                     removed = true;
                     continue;
                 }
-                bool match = true;
-                int min = Math.Min(Faders[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1;
+                bool match = locationid.IDNode.Length <= Faders[i].LocationID.IDNode.Length;
+                int min = Math.Min(Faders[i].LocationID.IDNode.Length, locationid.IDNode.Length);
                 for (int j = 0; j < min; j++)
                 {
                     if (!Faders[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
@@ -1841,11 +1849,21 @@ namespace WeldeNor
             }
             if (removed)
             {
-                Faders = Faders.Where(x => x != null).ToArray();
+                for (int i = 0; i < Faders.Length; i++)
+                {
+                    if (Faders[i] == null)
+                    {
+                        Faders[i] = new CFader();
+                        Faders[i].SetDefaultValues();
+                        Faders[i].ObjectIndex = (uint)i;
+                        Faders[i].SetLocationNodes(LocationID.IDNode);
+                    }
+                }
+                OnPropertyChanged("Faders");
             }
 
             removed = false;
-            // Same match rules as for ProcBlocks; the setter keeps four slots.
+            // Same match rules as for ProcBlocks; removed slots are refilled the same way.
             for (int i = 0; i < GPIOPin.Length; i++)
             {
                 if (GPIOPin[i].LocationID.Equals(locationid))
@@ -1854,8 +1872,8 @@ namespace WeldeNor
                     removed = true;
                     continue;
                 }
-                bool match = true;
-                int min = Math.Min(GPIOPin[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1;
+                bool match = locationid.IDNode.Length <= GPIOPin[i].LocationID.IDNode.Length;
+                int min = Math.Min(GPIOPin[i].LocationID.IDNode.Length, locationid.IDNode.Length);
                 for (int j = 0; j < min; j++)
                 {
                     if (!GPIOPin[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
@@ -1876,11 +1894,22 @@ namespace WeldeNor
             }
             if (removed)
             {
-                GPIOPin = GPIOPin.Where(x => x != null).ToArray();
+                for (int i = 0; i < GPIOPin.Length; i++)
+                {
+                    if (GPIOPin[i] == null)
+                    {
+                        GPIOPin[i] = new CGPIOPin();
+                        GPIOPin[i].SetDefaultValues();
+                        GPIOPin[i].ObjectIndex = (uint)i;
+                        GPIOPin[i].SetLocationNodes(LocationID.IDNode);
+                    }
+                }
+                OnPropertyChanged("GPIOPin");
             }
 
             removed = false;
-            // Same match rules as for ProcBlocks.
+            // As for ProcBlocks, except the prefix test leaves out the last node of the shorter
+            // path.
             for (int i = 0; i < BMA2DeviceProps.Length; i++)
             {
                 if (BMA2DeviceProps[i].LocationID.Equals(locationid))
@@ -2682,6 +2711,12 @@ namespace WeldeNor
                             // culture. A non-number throws FormatException, and a negative or too
                             // large value throws OverflowException; neither is caught here.
                             _BMA2DevicePropsCount = Convert.ToUInt32(attribute.Value, new CultureInfo("en-US"));
+                            // The array is sized to the count here, so a group without a wrapper
+                            // element still matches its count.
+                            if (_BMA2DeviceProps.Length != _BMA2DevicePropsCount)
+                            {
+                                SetBMA2DevicePropsArray();
+                            }
                             break;
                         }
                     case ("_D20DevicePropsCount"):
@@ -2691,6 +2726,11 @@ namespace WeldeNor
                                 continue;
                             }
                             _D20DevicePropsCount = Convert.ToUInt32(attribute.Value, new CultureInfo("en-US"));
+                            // Sized here as for BMA2DeviceProps.
+                            if (_D20DeviceProps.Length != _D20DevicePropsCount)
+                            {
+                                SetD20DevicePropsArray();
+                            }
                             break;
                         }
                     case ("_GPIOExpanderDevicePropsCount"):
@@ -2700,6 +2740,11 @@ namespace WeldeNor
                                 continue;
                             }
                             _GPIOExpanderDevicePropsCount = Convert.ToUInt32(attribute.Value, new CultureInfo("en-US"));
+                            // Sized here as for BMA2DeviceProps.
+                            if (_GPIOExpanderDeviceProps.Length != _GPIOExpanderDevicePropsCount)
+                            {
+                                SetGPIOExpanderDevicePropsArray();
+                            }
                             break;
                         }
                     case ("_USBExpanderDevicePropsCount"):
@@ -2709,6 +2754,11 @@ namespace WeldeNor
                                 continue;
                             }
                             _USBExpanderDevicePropsCount = Convert.ToUInt32(attribute.Value, new CultureInfo("en-US"));
+                            // Sized here as for BMA2DeviceProps.
+                            if (_USBExpanderDeviceProps.Length != _USBExpanderDevicePropsCount)
+                            {
+                                SetUSBExpanderDevicePropsArray();
+                            }
                             break;
                         }
                     case ("_BluetoothDevicePropsCount"):
@@ -2718,6 +2768,11 @@ namespace WeldeNor
                                 continue;
                             }
                             _BluetoothDevicePropsCount = Convert.ToUInt32(attribute.Value, new CultureInfo("en-US"));
+                            // Sized here as for BMA2DeviceProps.
+                            if (_BluetoothDeviceProps.Length != _BluetoothDevicePropsCount)
+                            {
+                                SetBluetoothDevicePropsArray();
+                            }
                             break;
                         }
                     case ("_BMACTDevicePropsCount"):
@@ -2727,6 +2782,11 @@ namespace WeldeNor
                                 continue;
                             }
                             _BMACTDevicePropsCount = Convert.ToUInt32(attribute.Value, new CultureInfo("en-US"));
+                            // Sized here as for BMA2DeviceProps.
+                            if (_BMACTDeviceProps.Length != _BMACTDevicePropsCount)
+                            {
+                                SetBMACTDevicePropsArray();
+                            }
                             break;
                         }
                     case ("_BMA360DevicePropsCount"):
@@ -2736,6 +2796,11 @@ namespace WeldeNor
                                 continue;
                             }
                             _BMA360DevicePropsCount = Convert.ToUInt32(attribute.Value, new CultureInfo("en-US"));
+                            // Sized here as for BMA2DeviceProps.
+                            if (_BMA360DeviceProps.Length != _BMA360DevicePropsCount)
+                            {
+                                SetBMA360DevicePropsArray();
+                            }
                             break;
                         }
                     case ("XmlArrayIndex"):
@@ -2856,9 +2921,8 @@ namespace WeldeNor
                                             {
                                                 return false;
                                             }
-                                            // Only slots named by some XmlArrayIndex get an
-                                            // instance; an index that never appears leaves its
-                                            // slot null.
+                                            // A slot that is still null gets an instance before
+                                            // it is read.
                                             if (BMA2DeviceProps[arrayindex] == null)
                                             {
                                                 BMA2DeviceProps[arrayindex] = new CBMA2DeviceProps();
