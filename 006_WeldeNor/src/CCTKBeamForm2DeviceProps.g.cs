@@ -655,7 +655,7 @@ foreach(var obj in _CTKSpeakerOutput)
 				{
 					// first we need to determine if it even could contain the one we want to delete
 					bool found = true;
-					for(int count = Math.Min(this.CTKSpeakerOutput[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1, j=0; j < count; j++)
+					for(int count = Math.Min(this.CTKSpeakerOutput[i].LocationID.IDNode.Length, locationid.IDNode.Length), j=0; j < count; j++)
 					{
 						if(!this.CTKSpeakerOutput[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
 						{
@@ -678,7 +678,17 @@ foreach(var obj in _CTKSpeakerOutput)
 			} // end for(int i=0; i < this.CTKSpeakerOutput.Length; i++)
 			if(updated)
 			{
-				CTKSpeakerOutput = CTKSpeakerOutput.Where(x=>x != null).ToArray();
+				// The two slots are indexed directly elsewhere, so a removed output's slot gets a
+				// fresh default output with that slot's index and this device's path.
+				for(int i=0; i < this._CTKSpeakerOutput.Length; i++)
+				{
+					if(this._CTKSpeakerOutput[i] == null)
+					{
+						this._CTKSpeakerOutput[i] = new CCTKSpeakerOutput() { ObjectIndex = (uint)i };
+						this._CTKSpeakerOutput[i].SetLocationNodes(LocationID.IDNode);
+					}
+				}
+				OnPropertyChanged("CTKSpeakerOutput");
 			}
 		} // end RemoveObjectAndChildren()
 
