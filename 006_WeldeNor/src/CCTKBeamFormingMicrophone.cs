@@ -1064,8 +1064,8 @@ namespace WeldeNor
         public CCTKBeamFormingMicrophone(ref XElement rootNode, string name = "")
             :this()
         {
-            // This passes the element to ToXml with the given name.
-            ToXml(ref rootNode, name);
+            // This reads the members from the element with the given name.
+            FromXml(rootNode, name);
         }
 
         /// <summary>
@@ -2061,9 +2061,9 @@ namespace WeldeNor
                 else 
                 {
                     bool exact = true;
-                    // Compares every node except the last of the shorter path. For example, filter
-                    // path lengths 3 and 4 compare the first 2 nodes.
-                    var count = Math.Min(_Filter[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1;
+                    // Compares every node of the shorter path. For example, filter
+                    // path lengths 3 and 4 compare the first 3 nodes.
+                    var count = Math.Min(_Filter[i].LocationID.IDNode.Length, locationid.IDNode.Length);
                     for (int j = 0; j < count; j++)
                     {
                         if (!_Filter[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
