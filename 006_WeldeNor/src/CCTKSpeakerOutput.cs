@@ -230,7 +230,7 @@ namespace WeldeNor
         public override bool IsValid()
         {
             bool valid = base.IsValid();
-            return valid || IsValidPolarity(Polarity) || IsValidGain(Gain);
+            return valid && IsValidPolarity(Polarity) && IsValidGain(Gain);
         }
 
         /// <summary>
@@ -674,13 +674,13 @@ namespace WeldeNor
                     // Make sure we're on the right object
                     var indexedObj = Filter[i];
                     bool equals = true;
-                    // Every node except the last of the shorter path is compared. With exactMatch
+                    // Every node of the shorter path is compared. With exactMatch
                     // false, a shared prefix removes the whole filter, not only a descendant of
                     // it.
                     int tmpMinNodeLength = (indexedObj.LocationID.IDNode.Length > locationid.IDNode.Length
                             ? locationid.IDNode.Length
                             : indexedObj.LocationID.IDNode.Length);
-                    for (int j = 0; j < tmpMinNodeLength - 1; j++)
+                    for (int j = 0; j < tmpMinNodeLength; j++)
                     {
                         if (indexedObj.LocationID.IDNode[j].Equals(locationid.IDNode[j]))
                             continue;
