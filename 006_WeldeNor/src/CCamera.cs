@@ -825,7 +825,7 @@ namespace WeldeNor
 
             bool isArrayElementRemoved = false;
             // Presets are removed either on an exact location match or, when exactMatch is false,
-            // when they share all but the last node of the shorter path with the request.
+            // when they share every node of the shorter path with the request.
             // Otherwise the request is passed into the preset.
             for (int i = 0; i < CameraPreset.Length; i++)
             {
@@ -837,10 +837,9 @@ namespace WeldeNor
                 else
                 {
                     bool partIsTheSame = true;
-                    // The comparison stops one short of the shorter length, so with a single-node
-                    // path no node is compared and the preset counts as matching. Example: preset
-                    // [A,B,P1], request [A,B,X] compares A and B, so they match.
-                    for (int idx = 0; idx < (Math.Min(CameraPreset[i].LocationID.IDNode.Length, locationid.IDNode.Length)) - 1; idx++)
+                    // The comparison covers the whole shorter length. Example: preset [A,B,P1],
+                    // request [A,B,X] compares A, B and then P1 against X, so they do not match.
+                    for (int idx = 0; idx < (Math.Min(CameraPreset[i].LocationID.IDNode.Length, locationid.IDNode.Length)); idx++)
                     {
                         if (!CameraPreset[i].LocationID.IDNode[idx].Equals(locationid.IDNode[idx]))
                         {
