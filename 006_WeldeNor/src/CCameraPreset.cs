@@ -172,11 +172,11 @@ namespace WeldeNor
 		// End of Overridden Object Methods
 		public override bool IsValid()
 		{
-			// The checks are joined with ||, so the result is true when any one of them passes.
+			// The checks are joined with &&, so the result is true only when all of them pass.
 			return base.IsValid() 
-			    || IsValidIsEnabled(IsEnabled) 
-			    || IsValidName(Name) 
-			    || IsValidHexString(HexString);
+			    && IsValidIsEnabled(IsEnabled) 
+			    && IsValidName(Name) 
+			    && IsValidHexString(HexString);
 		}
 
 		/// <summary>
