@@ -1635,8 +1635,8 @@ namespace WeldeNor
 			this._UnknownNodes.Clear();
 
 			// With notifications off, property notices are held back until the end, and then a
-			// single "CCameraProps" notice is raised. A child failure returns early, before
-			// notifications are switched back on.
+			// single "CCameraProps" notice is raised. A child failure returns early, after
+			// notifications are switched back on but without that notice.
 			if(sendNotifications == false)
 			{
 				_SendNotification = false;
@@ -1763,6 +1763,7 @@ namespace WeldeNor
                     case "BaseObject_BaseObject":
                     {
                         isOK = base.FromXml(node, "", isCopy, sendNotifications);
+                        if (isOK == false && sendNotifications == false) { _SendNotification = true; }
                         if (isOK == false)
                         {
                             return isOK;
@@ -1775,6 +1776,7 @@ namespace WeldeNor
 					{	
 							
 							isOK = Camera.FromXml(node, "", isCopy, sendNotifications);
+							if(isOK == false && sendNotifications == false) { _SendNotification = true; }
 							
 					
 							if(isOK == false)
@@ -1788,6 +1790,7 @@ namespace WeldeNor
 					{	
 							
 							isOK = GatingGroupStackLocationID.FromXml(node, "", isCopy, sendNotifications);
+							if(isOK == false && sendNotifications == false) { _SendNotification = true; }
 							
 					
 							if(isOK == false)
@@ -1805,6 +1808,7 @@ namespace WeldeNor
 				    		    break;
 							
 							isOK = LocationID.FromXml(node, "", isCopy, sendNotifications);
+							if(isOK == false && sendNotifications == false) { _SendNotification = true; }
 							
 					
 							if(isOK == false)
