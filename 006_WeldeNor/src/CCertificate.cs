@@ -62,7 +62,7 @@ namespace WeldeNor
         /// </summary>
         public CCertificate(ref XElement rootNode, string name = "") : this()
         {
-            ToXml(ref rootNode, name, 0);
+            FromXml(rootNode, name);
         }
         #endregion Constructors and Destructors
 
@@ -588,10 +588,10 @@ namespace WeldeNor
         public override bool IsValid()
         {
             return
-                base.IsValid() ||
-                IsValidName(Name) ||
-                IsValidStatus(Status) ||
-                IsValidCertificateData(CertificateData) ||
+                base.IsValid() &&
+                IsValidName(Name) &&
+                IsValidStatus(Status) &&
+                IsValidCertificateData(CertificateData) &&
                 IsValidCertificateDataLength(CertificateDataLength) 
                 ;
         }
