@@ -29,7 +29,7 @@ namespace WeldeNor
         public CChannel(ref XElement rootNode, string name = "")
           : this()
         {
-            ToXml(ref rootNode, name, 0);
+            FromXml(rootNode, name);
         }
 
         public override Constants.EDataType DataType
@@ -201,7 +201,7 @@ namespace WeldeNor
 
         public override bool IsValid()
         {
-            return (base.IsValid() == true) || (IsValidMinGain(this.MinGain) == true) || (IsValidMaxGain(this.MaxGain) == true);
+            return (base.IsValid() == true) && (IsValidMinGain(this.MinGain) == true) && (IsValidMaxGain(this.MaxGain) == true);
         }
 
         public override void SetLocationNodes(CIDNode[] nodes, bool addNode = true)
@@ -678,7 +678,11 @@ namespace WeldeNor
                         // the prefixed name.
                         success = base.FromXml(((XElement)node), isCopy: isCopy, sendNotifications: sendNotifications);
                         if (!success)
+                        {
+                            if (!sendNotifications)
+                                this._SendNotification = true;
                             return success;
+                        }
                         break;
                     default:
                         this._UnknownNodes.Add(((XElement)node));
