@@ -467,12 +467,12 @@ namespace WeldeNor {
         }
         
         public override bool IsValid() {
-            // The checks are joined with OR, so the channel counts as valid if any single check
+            // The checks are joined with AND, so the channel counts as valid only if every check
             // passes.
-            return (((((base.IsValid() || IsValidName(this.Name)) 
-                        || IsValidGain(this.Gain)) 
-                        || IsValidPresenceValue(this.PresenceValue)) 
-                        || IsValidMute(this.Mute)));
+            return (((((base.IsValid() && IsValidName(this.Name)) 
+                        && IsValidGain(this.Gain)) 
+                        && IsValidPresenceValue(this.PresenceValue)) 
+                        && IsValidMute(this.Mute)));
         }
         
         /// <summary>
