@@ -215,7 +215,7 @@ namespace WeldeNor
 
         public override bool IsValid()
         {
-            return base.IsValid() ||
+            return base.IsValid() &&
                 IsValidVersion(Version);
         }
         public override CBaseObject GetObject(CLocationID locationid)
@@ -686,6 +686,9 @@ namespace WeldeNor
             if (!sendNotifications)
                 _SendNotification = false;
 
+            try
+            {
+
             // All attributes are read before any child node. This ensures _CheckListItemCount is
             // known before the CheckListItem container is parsed.
             foreach (XAttribute attrib in rootNode.Attributes())
@@ -720,7 +723,11 @@ namespace WeldeNor
                 }
             }
 
-            foreach (XElement node in rootNode.Nodes())
+            // With no items stored there is no container node, so the array is emptied here.
+            if (_CheckListItemCount == 0)
+                CheckListItem = new CCheckListItem[0];
+
+            foreach (XElement node in rootNode.Elements())
             {
                 switch (node.Name.LocalName)
                 {
@@ -753,7 +760,7 @@ namespace WeldeNor
                             if(CheckListItem.Length != _CheckListItemCount)
                                 CheckListItem = new CCheckListItem[_CheckListItemCount];
 
-                            foreach (XElement child in node.Nodes())
+                            foreach (XElement child in node.Elements())
                             {
                                 if (child.Name.LocalName == "CheckListItem" || child.Name.LocalName == "CheckListItem_CheckListItem")
                                 {
@@ -774,7 +781,7 @@ namespace WeldeNor
                                         continue;
                                 }
                                 else
-                                    _UnknownNodes.Add(node);
+                                    _UnknownNodes.Add(child);
                             }
                             break;
                         }
@@ -783,6 +790,12 @@ namespace WeldeNor
                         _UnknownNodes.Add(node);
                         break;
                 }
+            }
+            }
+            finally
+            {
+                if (!sendNotifications)
+                    _SendNotification = true;
             }
 
             if (!sendNotifications)
