@@ -279,17 +279,17 @@ namespace WeldeNor
                     {
  		                case 0:
                         {
-                            ret = Name;
+                            ret = cbaseobject.Name;
                             break;
                         }
  		                case 66353:
                         {
-                            ret = ItemState;
+                            ret = cbaseobject.ItemState;
                             break;
                         }
  		                case 66354:
                         {
-                            ret = ItemID;
+                            ret = cbaseobject.ItemID;
                             break;
                         }
   
@@ -320,17 +320,17 @@ namespace WeldeNor
                     {
                         case 0:
                         {
-                            ret = Name;
+                            ret = cbaseobject.Name;
                             break;
                         }
  		                case 66353:
                         {
-                            ret = ItemState;
+                            ret = cbaseobject.ItemState;
                             break;
                         }
  		                case 66354:
                         {
-                            ret = ItemID;
+                            ret = cbaseobject.ItemID;
                             break;
                         }
   
@@ -360,17 +360,17 @@ namespace WeldeNor
                     {
                         case 0:
                         {
-                            ret = Name;
+                            ret = cbaseobject.Name;
                             break;
                         }
  		                case 66353:
                         {
-                            ret = ItemState;
+                            ret = cbaseobject.ItemState;
                             break;
                         }
  		                case 66354:
                         {
-                            ret = ItemID;
+                            ret = cbaseobject.ItemID;
                             break;
                         }
   
@@ -399,25 +399,25 @@ namespace WeldeNor
             var baseobject = GetObject(locationid);
             if (baseobject != null)
             {
-                if (baseobject is CCheckListItem)
+                if (baseobject is CCheckListItem cbaseobject)
                 { 
                     switch (propertyid)
                     {
  		                case 0:
                         {
-                            Name = (Convert.ToString(value, new CultureInfo("en-US")));
+                            cbaseobject.Name = (Convert.ToString(value, new CultureInfo("en-US")));
                             ret = true;
                             break;
                         }
  		                case 66353:
                         {
-                            ItemState = (Convert.ToByte(value, new CultureInfo("en-US")));
+                            cbaseobject.ItemState = (Convert.ToByte(value, new CultureInfo("en-US")));
                             ret = true;
                             break;
                         }
  		                case 66354:
                         {
-                            ItemID = (Convert.ToString(value, new CultureInfo("en-US")));
+                            cbaseobject.ItemID = (Convert.ToString(value, new CultureInfo("en-US")));
                             ret = true;
                             break;
                         }
@@ -443,25 +443,25 @@ namespace WeldeNor
             var baseobject = GetRoomObject(roomlocationid);
             if (baseobject != null)
             {
-                if (baseobject is CCheckListItem)
+                if (baseobject is CCheckListItem cbaseobject)
                 { 
                     switch (propertyid)
                     {
  		                case 0:
                         {
-                            Name = (Convert.ToString(value, new CultureInfo("en-US")));
+                            cbaseobject.Name = (Convert.ToString(value, new CultureInfo("en-US")));
                             ret = true;
                             break;
                         }
  		                case 66353:
                         {
-                            ItemState = (Convert.ToByte(value, new CultureInfo("en-US")));
+                            cbaseobject.ItemState = (Convert.ToByte(value, new CultureInfo("en-US")));
                             ret = true;
                             break;
                         }
  		                case 66354:
                         {
-                            ItemID = (Convert.ToString(value, new CultureInfo("en-US")));
+                            cbaseobject.ItemID = (Convert.ToString(value, new CultureInfo("en-US")));
                             ret = true;
                             break;
                         }
@@ -487,25 +487,25 @@ namespace WeldeNor
             var baseobject = GetStackObject(stacklocationid);
             if (baseobject != null)
             {
-                if (baseobject is CCheckListItem)
+                if (baseobject is CCheckListItem cbaseobject)
                 { 
                     switch (propertyid)
                     {
  		                case 0:
                         {
-                            Name = (Convert.ToString(value, new CultureInfo("en-US")));
+                            cbaseobject.Name = (Convert.ToString(value, new CultureInfo("en-US")));
                             ret = true;
                             break;
                         }
  		                case 66353:
                         {
-                            ItemState = (Convert.ToByte(value, new CultureInfo("en-US")));
+                            cbaseobject.ItemState = (Convert.ToByte(value, new CultureInfo("en-US")));
                             ret = true;
                             break;
                         }
  		                case 66354:
                         {
-                            ItemID = (Convert.ToString(value, new CultureInfo("en-US")));
+                            cbaseobject.ItemID = (Convert.ToString(value, new CultureInfo("en-US")));
                             ret = true;
                             break;
                         }
@@ -798,6 +798,7 @@ namespace WeldeNor
                     {
                         if (string.IsNullOrEmpty(attribute.Value) || string.IsNullOrWhiteSpace(attribute.Value)) break;
                         _CheckListItemCount =(Convert.ToUInt32(attribute.Value, new CultureInfo("en-US")));
+                        if (_CheckListItemCount == 0) CheckListItem = new CCheckListItem[0];
                         break;
                     }
                     case "XmlArrayIndex":
@@ -811,7 +812,7 @@ namespace WeldeNor
                         break;
                 }
             }
-            foreach (XElement childnode in rootNode.Nodes())
+            foreach (XElement childnode in rootNode.Elements())
             {
                 switch (childnode.Name.LocalName)
                 {
@@ -830,7 +831,7 @@ namespace WeldeNor
                         // differs, so existing children are updated in place.
                         if (_CheckListItemCount > (uint)childnode.Elements().Count()) return false;
                         if(CheckListItem.Length != _CheckListItemCount)CheckListItem = new CCheckListItem[_CheckListItemCount];
-                        foreach (XElement grandChild in childnode.Nodes())
+                        foreach (XElement grandChild in childnode.Elements())
                         {
                             var name2 = grandChild.Name.LocalName;
                             if (name2 == "CheckListItem" || name2 == "CheckListItem_CheckListItem")
@@ -846,7 +847,7 @@ namespace WeldeNor
                             }
                             else
                             {
-                                _UnknownNodes.Add(childnode);
+                                _UnknownNodes.Add(grandChild);
                             }
                         }
                         break;
