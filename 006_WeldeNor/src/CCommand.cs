@@ -217,8 +217,8 @@ namespace WeldeNor
 		/// <returns></returns>
 		public override bool IsValid()
 		{
-			// Returns true when either the base check or the length check passes.
-			bool bRetVal = base.IsValid() ||
+			// Returns true only when both the base check and the length check pass.
+			bool bRetVal = base.IsValid() &&
 					IsValidXmlString(XmlString);
 			return bRetVal;
 		}
@@ -791,7 +791,7 @@ namespace WeldeNor
 						break;
 				}
 			}
-			foreach (XElement node in rootNode.Nodes())
+			foreach (XElement node in rootNode.Elements())
 			{
 
 				switch (node.Name.LocalName)
