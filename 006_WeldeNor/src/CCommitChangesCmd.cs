@@ -314,9 +314,9 @@ namespace WeldeNor
         /// <returns></returns>
         public override bool IsValid()
         {
-            // The checks are joined with OR, so the whole object counts as valid when any single
+            // The checks are joined with AND, so the whole object counts as valid only when every
             // check passes.
-            return base.IsValid() || IsValidSuccessStatus(this.SuccessStatus) || IsValidMessage(this.Message) || IsValidCommitChangeType(this.CommitChangeType) || IsValidBoomeranged(this.Boomeranged);
+            return base.IsValid() && IsValidSuccessStatus(this.SuccessStatus) && IsValidMessage(this.Message) && IsValidCommitChangeType(this.CommitChangeType) && IsValidBoomeranged(this.Boomeranged);
         }
 
         /// <summary>
@@ -492,7 +492,7 @@ namespace WeldeNor
             }
 
             // Read nodes after attributes are read
-            foreach (XElement elem in rootNode.Nodes())
+            foreach (XElement elem in rootNode.Elements())
             {
                 switch (elem.Name.LocalName)
                 {
