@@ -422,9 +422,9 @@ namespace WeldeNor
         /// <returns></returns>
         public override bool IsValid()
         {
-            // The checks are joined with OR, so the whole object counts as valid when any single
+            // The checks are joined with AND, so the whole object counts as valid only when every
             // check passes.
-            return base.IsValid() || IsValidName(this.Name) || IsValidBinaryBlobDataLength(this.BinaryBlobDataLength) || IsValidBinaryBlobData(this.BinaryBlobData) || IsValidSuccessStatus(this.SuccessStatus) || IsValidBinaryFilename(this.BinaryFilename) || IsValidMessage(this.Message) || IsValidBoomeranged(this.Boomeranged);
+            return base.IsValid() && IsValidName(this.Name) && IsValidBinaryBlobDataLength(this.BinaryBlobDataLength) && IsValidBinaryBlobData(this.BinaryBlobData) && IsValidSuccessStatus(this.SuccessStatus) && IsValidBinaryFilename(this.BinaryFilename) && IsValidMessage(this.Message) && IsValidBoomeranged(this.Boomeranged);
         }
 
         /// <summary>
@@ -620,7 +620,7 @@ namespace WeldeNor
             }
 
             // Read nodes after attributes are read
-            foreach (XElement elem in rootNode.Nodes())
+            foreach (XElement elem in rootNode.Elements())
             {
                 switch (elem.Name.LocalName)
                 {
