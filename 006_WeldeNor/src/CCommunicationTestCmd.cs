@@ -339,17 +339,17 @@ namespace WeldeNor
 
 		public override bool IsValid()
 		{
-			return base.IsValid() ||
-				IsValidName(Name) ||
-				IsValidPort(Port) ||
-				IsValidFQDN(FQDN) ||
-				IsValidType(Type) ||
-				IsValidSuccessStatus(SuccessStatus) ||
-				IsValidMessage(Message) ||
-				IsValidPropertyIndex(PropertyIndex) ||
-				IsValidHops(Hops) ||
-				IsValidNetworkPort(NetworkPort) ||
-				IsValidMaxSeconds(MaxSeconds) ||
+			return base.IsValid() &&
+				IsValidName(Name) &&
+				IsValidPort(Port) &&
+				IsValidFQDN(FQDN) &&
+				IsValidType(Type) &&
+				IsValidSuccessStatus(SuccessStatus) &&
+				IsValidMessage(Message) &&
+				IsValidPropertyIndex(PropertyIndex) &&
+				IsValidHops(Hops) &&
+				IsValidNetworkPort(NetworkPort) &&
+				IsValidMaxSeconds(MaxSeconds) &&
 				IsValidBoomeranged(Boomeranged);
 		}
 
@@ -534,7 +534,7 @@ namespace WeldeNor
 				}
 			}
 			
-			foreach (XElement xmlElement in rootNode.Nodes())
+			foreach (XElement xmlElement in rootNode.Elements())
 			{
 				switch (xmlElement.Name.LocalName)
 				{
