@@ -250,7 +250,7 @@ namespace WeldeNor
 		
 		public override bool IsValid()
 		{
-	        return base.IsValid() || IsValidName(this.Name) || IsValidOpacity(this.Opacity) || IsValidColor(this.Color);
+	        return base.IsValid() && IsValidName(this.Name) && IsValidOpacity(this.Opacity) && IsValidColor(this.Color);
 		}
 		
 		public override CBaseObject GetObject(CLocationID locationid)
@@ -912,10 +912,9 @@ namespace WeldeNor
 				}
 			}
 			
-			foreach(var node in rootNode.Nodes())
+			foreach(var node in rootNode.Elements())
 			{
-				// Every child node is cast to XElement, so text or comment nodes directly under
-				// the root will throw here.
+				// Elements() yields element nodes only, so text and comment nodes are skipped.
 				var element = (XElement) node;
 				switch (element.Name.LocalName)
 				{
@@ -941,7 +940,7 @@ namespace WeldeNor
 								_FVDimensionsCount = FVDimensionsElementCount;
 							if (FVDimensions.Length != _FVDimensionsCount)
 							Array.Resize(ref this._FVDimensions, (int)_FVDimensionsCount);
-							foreach(var FVDimensionsNode in element.Nodes())
+							foreach(var FVDimensionsNode in element.Elements())
 							{
 								var FVDimensionsElement = (XElement) FVDimensionsNode;
 								switch(FVDimensionsElement.Name.LocalName)
