@@ -749,16 +749,16 @@ namespace WeldeNor
         public override bool IsValid()
         {
             return (
-                         base.IsValid() ||
-                         IsValidCompressorRatio(CompressorRatio) || 
-                         IsValidRelease(Release) || 
-                         IsValidEnable(Enable) || 
-                         IsValidCompressorGroup(CompressorGroup) || 
-                         IsValidDelayEnable(DelayEnable) || 
-                         IsValidGain(Gain) || 
-                         IsValidThreshold(Threshold) || 
-                         IsValidGateRatio(GateRatio) || 
-                         IsValidAttack(Attack) || 
+                         base.IsValid() &&
+                         IsValidCompressorRatio(CompressorRatio) && 
+                         IsValidRelease(Release) && 
+                         IsValidEnable(Enable) && 
+                         IsValidCompressorGroup(CompressorGroup) && 
+                         IsValidDelayEnable(DelayEnable) && 
+                         IsValidGain(Gain) && 
+                         IsValidThreshold(Threshold) && 
+                         IsValidGateRatio(GateRatio) && 
+                         IsValidAttack(Attack) && 
                          IsValidDelayTime(DelayTime) 
                  );
 
@@ -1630,9 +1630,8 @@ namespace WeldeNor
                         break;
                 }
             }
-            // The cast in this foreach requires every child node to be an element. A text or
-            // comment node directly under rootNode throws InvalidCastException.
-            foreach (XElement node in rootNode.Nodes())
+            // Elements() yields element nodes only, so text and comment nodes are skipped here.
+            foreach (XElement node in rootNode.Elements())
             {
                 switch (node.Name.LocalName)
                 {
@@ -1642,7 +1641,11 @@ namespace WeldeNor
                             // the load at once.
                             retVal = base.FromXml(node,"", isCopy, sendNotifications);
                         if (!retVal)
+                        {
+                            if (!sendNotifications)
+                                _SendNotification = true;
                             return retVal;
+                        }
                         break;
                     case "LocationID":
                     case "LocationID_LocationID":
@@ -1652,7 +1655,11 @@ namespace WeldeNor
 								continue;
                         retVal = LocationID.FromXml(node,"", isCopy, sendNotifications);
                         if (!retVal)
+                        {
+                            if (!sendNotifications)
+                                _SendNotification = true;
                             return retVal;
+                        }
                         break;
                     case "RoomLocationID":
                     case "RoomLocationID_LocationID":
@@ -1660,7 +1667,11 @@ namespace WeldeNor
 								continue;
                         retVal = RoomLocationID.FromXml(node,"", isCopy, sendNotifications);
                         if (!retVal)
+                        {
+                            if (!sendNotifications)
+                                _SendNotification = true;
                             return retVal;
+                        }
                         break;
                     default:
                         _UnknownNodes.Add(node); // Shouldn't be any, but just in case cache it.
