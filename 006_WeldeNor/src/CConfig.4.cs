@@ -26,8 +26,7 @@ namespace WeldeNor
                 // Requests for other types are forwarded unchanged.
                 if (del is CConfig)
                 {
-                    // Unlisted property codes leave the value null, because this getter has no
-                    // base fallback, unlike the setters.
+                    // Unlisted property codes fall through to the base class, as in the setters.
                     switch (propertyid)
                     {
                         case 0x0000:
@@ -45,6 +44,12 @@ namespace WeldeNor
                         case 0x021D:
                             {
                                 value = NextOrphanID;
+                                break;
+                            }
+
+                        default:
+                            {
+                                value = base.GetStackValue(stacklocationid, propertyid);
                                 break;
                             }
                     }
