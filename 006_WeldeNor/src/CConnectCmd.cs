@@ -142,7 +142,7 @@ namespace WeldeNor
 
 		public override bool IsValid()
 		{
-			return (base.IsValid() || IsValidSuccessStatus(SuccessStatus) || IsValidMessage(Message) || IsValidBoomeranged(Boomeranged));
+			return (base.IsValid() && IsValidSuccessStatus(SuccessStatus) && IsValidMessage(Message) && IsValidBoomeranged(Boomeranged));
 		}
 		public ICmd Clone() 
 		{
@@ -227,6 +227,9 @@ namespace WeldeNor
 			if (!sendNotifications)
 				_SendNotification = false;
 
+			try
+			{
+
 
 			foreach(XAttribute attr in rootNode.Attributes())
 			{
@@ -268,7 +271,7 @@ namespace WeldeNor
 			}
 
 
-			foreach (XElement node in rootNode.Nodes())
+			foreach (XElement node in rootNode.Elements())
 			{	
 				switch(node.Name.LocalName)
 				{
@@ -296,10 +299,14 @@ namespace WeldeNor
 				}
 			}
 
+			}
+			finally
+			{
 			if (!sendNotifications)
 			{
 				_SendNotification = true;
 				OnPropertyChanged("CConnectCmd");
+			}
 			}
 
 			return result;
