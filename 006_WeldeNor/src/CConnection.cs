@@ -58,7 +58,7 @@ namespace WeldeNor
         /// <param name="name">Optional name for the XML node.</param>
         public CConnection(ref XElement rootNode, string name = "") : this()
         {
-            ToXml(ref rootNode, name, 0);
+            FromXml(rootNode, name);
         }
 
         /// <summary>
