@@ -31,7 +31,7 @@ namespace WeldeNor
 		public CCrossoverFilterCmd (ref XElement rootNode, string name = "")
 			: this()
 		{
-			this.ToXml(ref rootNode, name);
+			this.FromXml(rootNode, name);
 		}
 
 		[MacroEnabled(EMacroControlType.Spin)]
@@ -380,17 +380,17 @@ namespace WeldeNor
 		public override bool IsValid()
 		{	
 			return base.IsValid()
-			       || IsValidFrequency(Frequency)
-			       || IsValidType(Type)
-			       || IsValidSuccessStatus(SuccessStatus)
-			       || IsValidEnable(Enable)
-			       || IsValidMessage(Message)
-			       || IsValidGroupName(GroupName)
-			       || IsValidGroupID(GroupID)
-			       || IsValidGroupType(GroupType)
-			       || IsValidBoomeranged(Boomeranged)
-			       || IsValidSlope(Slope)
-			       || IsValidFilterSubType(FilterSubType)
+			       && IsValidFrequency(Frequency)
+			       && IsValidType(Type)
+			       && IsValidSuccessStatus(SuccessStatus)
+			       && IsValidEnable(Enable)
+			       && IsValidMessage(Message)
+			       && IsValidGroupName(GroupName)
+			       && IsValidGroupID(GroupID)
+			       && IsValidGroupType(GroupType)
+			       && IsValidBoomeranged(Boomeranged)
+			       && IsValidSlope(Slope)
+			       && IsValidFilterSubType(FilterSubType)
 			       ; 
 		}
 
@@ -581,7 +581,7 @@ namespace WeldeNor
 				}
 			}
 					
-			foreach (XElement node in rootNode.Nodes())
+			foreach (XElement node in rootNode.Elements())
 			{
 				switch (node.Name.LocalName)
 				{
