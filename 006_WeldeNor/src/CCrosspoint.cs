@@ -545,9 +545,9 @@ namespace WeldeNor
         /// <returns>whether the object is valid</returns>
         public override bool IsValid()
         {
-            // The parts are joined with OR, so the object counts as valid when the base check or
-            // any single property check passes, not only when all of them pass.
-            return base.IsValid() || IsValidAttenuation(Attenuation) || IsValidMute(Mute) || IsValidCrosspointType(CrosspointType);
+            // The parts are joined with AND, so the object counts as valid only when the base
+            // check and every property check pass.
+            return base.IsValid() && IsValidAttenuation(Attenuation) && IsValidMute(Mute) && IsValidCrosspointType(CrosspointType);
             
             
         }
@@ -1167,9 +1167,8 @@ namespace WeldeNor
                         break;
                 }
 
-            // The cast assumes every child node is an element. Text or comment nodes inside the
-            // crosspoint element throw InvalidCastException.
-            foreach (XElement node in rootNode.Nodes())
+            // Elements() yields element nodes only, so text and comment nodes are skipped here.
+            foreach (XElement node in rootNode.Elements())
                switch (node.Name.LocalName)
                 {
                     case "BaseObject":
