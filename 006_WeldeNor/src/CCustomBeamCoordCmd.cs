@@ -22,7 +22,7 @@ namespace WeldeNor
 
         public CCustomBeamCoordCmd(ref XElement rootNode, string name = "") : this()
         {
-            ToXml(ref rootNode, name);
+            FromXml(rootNode, name);
         }
 
 
@@ -228,11 +228,11 @@ namespace WeldeNor
         public override bool IsValid()
         {
             return base.IsValid()
-                || IsValidSuccessStatus(SuccessStatus)
-                || IsValidMessage(Message)
-                || IsValidBoomeranged(Boomeranged)
-                || IsValidX(X)
-                || IsValidY(Y)
+                && IsValidSuccessStatus(SuccessStatus)
+                && IsValidMessage(Message)
+                && IsValidBoomeranged(Boomeranged)
+                && IsValidX(X)
+                && IsValidY(Y)
             ;
         }
 
@@ -409,7 +409,7 @@ namespace WeldeNor
                         break;
                 }
             }
-            foreach (XElement node in rootNode.Nodes())
+            foreach (XElement node in rootNode.Elements())
             {
                 switch (node.Name.LocalName)
                 {
