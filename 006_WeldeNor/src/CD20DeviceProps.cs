@@ -1932,19 +1932,22 @@ namespace WeldeNor
                     break;
             }
             LocationID.RemoveRoomObject(parentlocationid, rmlocationid);
+            if (!Ret)
             foreach (CD20Microphone item in _D20Microphone)
             {
                 Ret = item.RemoveRoomObject(parentlocationid, rmlocationid);
                 if (Ret)
                     break;
             }
+            if (!Ret)
             foreach (CD20Transmitter item in _D20Transmitter)
             {
                 Ret = item.RemoveRoomObject(parentlocationid, rmlocationid);
                 if (Ret)
                     break;
             }
-            Ret = D20Receiver.RemoveRoomObject(parentlocationid, rmlocationid);
+            if (!Ret)
+                Ret = D20Receiver.RemoveRoomObject(parentlocationid, rmlocationid);
             return Ret;
         }
 
@@ -2078,10 +2081,10 @@ namespace WeldeNor
                 else
                 {
                     bool Found = true;
-                    // Only the first min(child length, query length) - 1 nodes are compared; the
-                    // last node of the shorter path is not compared. Example: a 4-node slot path
-                    // and a 3-node query compare only nodes 0 and 1.
-                    for (int j = 0; j < Math.Min(D20Slot[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j++)
+                    // The first min(child length, query length) nodes are compared, so every node
+                    // of the shorter path is compared. Example: a 4-node slot path and a 3-node
+                    // query compare nodes 0, 1 and 2.
+                    for (int j = 0; j < Math.Min(D20Slot[i].LocationID.IDNode.Length, locationid.IDNode.Length); j++)
                     {
                         if (!D20Slot[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
                         {
@@ -2128,7 +2131,7 @@ namespace WeldeNor
                 else
                 {
                     bool Found = true;
-                    for (int j = 0; j < Math.Min(D20Microphone[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j++)
+                    for (int j = 0; j < Math.Min(D20Microphone[i].LocationID.IDNode.Length, locationid.IDNode.Length); j++)
                     {
                         if (!D20Microphone[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
                         {
@@ -2164,7 +2167,7 @@ namespace WeldeNor
                 else
                 {
                     bool Found = true;
-                    for (int j = 0; j < Math.Min(D20Transmitter[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j++)
+                    for (int j = 0; j < Math.Min(D20Transmitter[i].LocationID.IDNode.Length, locationid.IDNode.Length); j++)
                     {
                         if (!D20Transmitter[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
                         {
@@ -2575,7 +2578,7 @@ namespace WeldeNor
                 }
             }
 
-            foreach (XElement Node in rootNode.Nodes())
+            foreach (XElement Node in rootNode.Elements())
             {
                 switch (Node.Name.LocalName)
                 {
