@@ -38,7 +38,7 @@ namespace WeldeNor
         public CD20Microphone(ref XElement rootNode, string name = "")
             : this()
         {
-            ToXml(ref rootNode, name);
+            FromXml(rootNode, name);
         }
 
         #endregion
@@ -728,9 +728,9 @@ namespace WeldeNor
                 }
             }
 
-            // Nodes() also yields text and comment nodes, and this cast throws
-            // InvalidCastException on them. The input must contain elements only.
-            foreach (XElement xNode in rootNode.Nodes())
+            // Elements() yields element nodes only, so text and comment nodes are
+            // skipped here.
+            foreach (XElement xNode in rootNode.Elements())
             {
                 switch (xNode.Name.LocalName)
                 {
