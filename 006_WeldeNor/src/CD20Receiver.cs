@@ -154,9 +154,7 @@ namespace WeldeNor
                 if (value == _LEDMode) return;
 
                 byte val = value;
-                // The range is 1..2. An incoming 0 is clamped up to 1, so 0 can only remain in
-                // _LEDMode through the field's initial value or the early return when the stored
-                // value is already 0.
+                // The range is 0..2. An incoming value above 2 is clamped down to 2.
                 if (val > LEDModeMax) val = LEDModeMax;
                 if (val < LEDModeMin) val = LEDModeMin;
 
@@ -562,7 +560,7 @@ namespace WeldeNor
         {
             get
             {
-                return 1;
+                return 0;
             }
         }
 
@@ -1152,7 +1150,7 @@ namespace WeldeNor
             Name = "";
             OLEDDisplayMode = 1;
             // The current value is checked first. From 0 the assignment returns early. From any
-            // other value, 0 is clamped to LEDModeMin, so after a reset the property holds 1.
+            // other value, 0 is within range, so after a reset the property holds 0.
             LEDMode = 0;
             OLEDTimeout = 10;
             MixedOutputLevel = 0;
@@ -1245,14 +1243,14 @@ namespace WeldeNor
         {
             return
                         (base.IsValid()
-                      || IsValidName(Name)
-                      || IsValidOLEDDisplayMode(OLEDDisplayMode)
-                      || IsValidLEDMode(LEDMode)
-                      || IsValidOLEDTimeout(OLEDTimeout)
-                      || IsValidMixedOutputLevel(MixedOutputLevel)
-                      || IsValidMixedOutputMute(MixedOutputMute)
-                      || IsValidRedundant(Redundant)
-                      || IsValidRFBandMode(RFBandMode)
+                      && IsValidName(Name)
+                      && IsValidOLEDDisplayMode(OLEDDisplayMode)
+                      && IsValidLEDMode(LEDMode)
+                      && IsValidOLEDTimeout(OLEDTimeout)
+                      && IsValidMixedOutputLevel(MixedOutputLevel)
+                      && IsValidMixedOutputMute(MixedOutputMute)
+                      && IsValidRedundant(Redundant)
+                      && IsValidRFBandMode(RFBandMode)
                         );
         }
 
@@ -2265,7 +2263,7 @@ namespace WeldeNor
                 }
             }
 
-            foreach (XElement node in rootNode.Nodes())
+            foreach (XElement node in rootNode.Elements())
             {
                 switch (node.Name.LocalName)
                 {
@@ -2277,7 +2275,7 @@ namespace WeldeNor
                             // matching the names the ToXml overloads can produce. A failed base
                             // load stops parsing at once and returns false.
                             success = base.FromXml(node, "", isCopy, sendNotifications);
-                            if (!success) return success;
+                            if (!success) { if (!sendNotifications) _SendNotification = true; return success; }
 
                             break;
                         }
@@ -2289,7 +2287,7 @@ namespace WeldeNor
                             if (isCopy) break;
 
                             success = LocationID.FromXml(node, "", isCopy, sendNotifications);
-                            if (!success) return success;
+                            if (!success) { if (!sendNotifications) _SendNotification = true; return success; }
 
                             break;
                         }
