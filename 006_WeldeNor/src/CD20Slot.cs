@@ -485,7 +485,7 @@ namespace WeldeNor
 
 		public override bool IsValid()
 		{
-			return base.IsValid() || IsValidName(this.Name) || IsValidTransmitterOutputLevel(this.TransmitterOutputLevel) || IsValidTransmitterOutputMute(this.TransmitterOutputMute) || IsValidTourMode(this.TourMode) || IsValidTourModeKey(this.TourModeKey) || IsValidChannelID(this.ChannelID);
+			return base.IsValid() && IsValidName(this.Name) && IsValidTransmitterOutputLevel(this.TransmitterOutputLevel) && IsValidTransmitterOutputMute(this.TransmitterOutputMute) && IsValidTourMode(this.TourMode) && IsValidTourModeKey(this.TourModeKey) && IsValidChannelID(this.ChannelID);
 		}
 
 		public virtual void SetLocationNodes(CIDNode[] nodes, bool addNode = true)
@@ -1143,7 +1143,7 @@ namespace WeldeNor
 				}
 			}
 
-			foreach (XElement node in rootNode.Nodes())
+			foreach (XElement node in rootNode.Elements())
 			{
 				switch (node.Name.LocalName)
 				{
