@@ -65,12 +65,9 @@ namespace WeldeNor {
                 // value still raises a notification.
                 if (value != this._LEDMode) {
                     byte ledmode = value;
-                    // The value is clamped to 1..2, so 0 is stored as 1 and 200 is stored as 2.
+                    // The value is clamped to 0..2, so 200 is stored as 2.
                     if (ledmode > 2) {
                         ledmode = 2;
-                    }
-                    else if (ledmode < 1) {
-                        ledmode = 1;
                     }
                     if (CD20Transmitter.IsValidLEDMode(ledmode)) {
                         this._LEDMode = ledmode;
@@ -422,7 +419,7 @@ namespace WeldeNor {
         /// </summary>
         public static byte LEDModeMin {
             get {
-                return((byte)(1));
+                return((byte)(0));
             }
         }
 
@@ -431,7 +428,6 @@ namespace WeldeNor {
         /// </summary>
         public static byte LEDModeDefault {
             get {
-                // This default of 0 is outside the 1..2 range the setter enforces.
                 return((byte)((0)));
             }
         }
@@ -1321,9 +1317,7 @@ namespace WeldeNor {
             // Base defaults are set first, then each setter clamps and notifies as it does for any
             // other assignment.
             base.SetDefaultValues();
-            // The field starts at 0, so assigning 0 matches the current value and is skipped.
-            // LEDMode therefore stays 0 after this call, even though the setter would raise any
-            // other value below 1 to 1.
+            // 0 (Normal) is within the 0..2 range, so after a reset the property holds 0.
             this.LEDMode = 0;
             this.PowerSwitchMode = 1;
             this.LowCut = 0;
@@ -1412,17 +1406,17 @@ namespace WeldeNor {
         /// </summary>
         /// <returns>true if the object is valid, false otherwise</returns>
         public override bool IsValid() {
-            return base.IsValid() || 
-                CD20Transmitter.IsValidLEDMode(this.LEDMode) ||
-                CD20Transmitter.IsValidPowerSwitchMode(this.PowerSwitchMode) ||
-                CD20Transmitter.IsValidLowCut(this.LowCut) ||
-                CD20Transmitter.IsValidRFStandbyMode(this.RFStandbyMode) ||
-                CD20Transmitter.IsValidMuteMode(this.MuteMode) ||
-                CD20Transmitter.IsValidTransmitRFPower(this.TransmitRFPower) ||
-                CD20Transmitter.IsValidTransmitterType(this.TransmitterType) ||
-                CD20Transmitter.IsValidHandheldTXControlsLock(this.HandheldTXControlsLock) ||
-                CD20Transmitter.IsValidBodyPackTXControlsLock(this.BodyPackTXControlsLock) ||
-                CD20Transmitter.IsValidPodiumButtonMode(this.PodiumButtonMode) ||
+            return base.IsValid() && 
+                CD20Transmitter.IsValidLEDMode(this.LEDMode) &&
+                CD20Transmitter.IsValidPowerSwitchMode(this.PowerSwitchMode) &&
+                CD20Transmitter.IsValidLowCut(this.LowCut) &&
+                CD20Transmitter.IsValidRFStandbyMode(this.RFStandbyMode) &&
+                CD20Transmitter.IsValidMuteMode(this.MuteMode) &&
+                CD20Transmitter.IsValidTransmitRFPower(this.TransmitRFPower) &&
+                CD20Transmitter.IsValidTransmitterType(this.TransmitterType) &&
+                CD20Transmitter.IsValidHandheldTXControlsLock(this.HandheldTXControlsLock) &&
+                CD20Transmitter.IsValidBodyPackTXControlsLock(this.BodyPackTXControlsLock) &&
+                CD20Transmitter.IsValidPodiumButtonMode(this.PodiumButtonMode) &&
                 CD20Transmitter.IsValidBoundaryButtonMode(this.BoundaryButtonMode);
         }
 
@@ -2266,7 +2260,7 @@ namespace WeldeNor {
                         break;
                 }
             }
-            foreach(XElement elem in rootNode.Nodes()) {
+            foreach(XElement elem in rootNode.Elements()) {
                 switch(elem.Name.LocalName) {
                     // Both the plain element name and the prefixed form that ToXml produces when
                     // it is given a name are accepted.
@@ -2319,8 +2313,7 @@ namespace WeldeNor {
         /// </summary>
         protected static bool IsValidLEDMode(byte ledmode) {
             bool ret = true;
-            if (ledmode < 1 || ledmode > 2) { ret = false; }
-            else if (((ledmode - 1) % 1) != 0 && ledmode != 2) { ret = false; }
+            if (ledmode > 2) { ret = false; }
 
             return ret; 
         }
