@@ -122,13 +122,13 @@ namespace WeldeNor
 		/// <summary>
 		/// Check whether the data model is valid.
 		/// </summary>
-		/// <returns>True is returned if the base data or any of the values is inside its boundaries.</returns>
+		/// <returns>True is returned if the base data and all of the values are inside their boundaries.</returns>
 		public override bool IsValid()
 		{
 			return base.IsValid()
-				   || IsValidSuccessStatus(SuccessStatus)
-				   || IsValidMessage(Message)
-				   || IsValidBoomeranged(Boomeranged);
+				   && IsValidSuccessStatus(SuccessStatus)
+				   && IsValidMessage(Message)
+				   && IsValidBoomeranged(Boomeranged);
 		}
 
 		public ICmd Clone()
@@ -243,7 +243,7 @@ namespace WeldeNor
 				}
 			}
 
-			foreach (XElement xelement in rootNode.Nodes())
+			foreach (XElement xelement in rootNode.Elements())
 			{
 				switch (xelement.Name.LocalName)
 				{
