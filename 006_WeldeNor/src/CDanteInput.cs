@@ -704,7 +704,7 @@ namespace WeldeNor
             }
 
             // loop thru the children of the element and get data
-            foreach (XElement element in rootNode.Nodes())
+            foreach (XElement element in rootNode.Elements())
             {
                 string name2;
                 switch (name2 = element.Name.LocalName)
