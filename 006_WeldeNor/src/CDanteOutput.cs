@@ -120,9 +120,9 @@ namespace WeldeNor
       // validation functions
       public override bool IsValid()
       {
-         // The object counts as valid if either the base passes or ReferenceUsed passes; since a
-         // bool always passes, this returns true.
-         return base.IsValid() || IsValidReferenceUsed(ReferenceUsed);
+         // The object counts as valid only if both the base and ReferenceUsed pass; since a
+         // bool always passes, this follows the base result.
+         return base.IsValid() && IsValidReferenceUsed(ReferenceUsed);
       }
       protected static bool IsValidReferenceUsed(bool referenceused)
       {
@@ -684,11 +684,9 @@ namespace WeldeNor
          }
 
          // Process our nodes
-         foreach (var node in rootNode.Nodes())
+         foreach (var node in rootNode.Elements())
          {
 
-            // Each child node is cast to XElement, so text or comment nodes under rootNode would
-            // throw here.
             var nodename = ((XElement)node).Name.LocalName;
 
             if (nodename == "Channel" || nodename == "Channel_Channel")
