@@ -32,8 +32,9 @@ namespace WeldeNor
         private ushort _SecondaryLinkStatus;
         private CLocationID _LocationID = new();
         /// <summary>
-        /// Fixed at sixteen slots. The DanteInputs setter and RemoveObjectAndChildren keep that
-        /// length but may leave null slots at the end, which SetDefaultValues refills.
+        /// Fixed at sixteen slots. The DanteInputs setter keeps that length but may leave null
+        /// slots at the end, which SetDefaultValues refills; RemoveObjectAndChildren puts a new
+        /// default child with the slot's index in each slot it frees.
         /// </summary>
         CDanteInput[] _DanteInputs = new CDanteInput[16];
         CDanteOutput[] _DanteOutputs = new CDanteOutput[16];
@@ -1099,18 +1100,18 @@ namespace WeldeNor
         /// <summary>
         /// This method will check the base object and the properties of this object for validity.
         /// </summary>
-        /// <returns>True if the base object or any of the properties is valid.</returns>
+        /// <returns>True if the base object and all of the properties are valid.</returns>
         public override bool IsValid()
         {
             return base.IsValid()
-             || IsValidName(Name)
-             || IsValidIPAddress(IPAddress)
-             || IsValidMacAddress(MacAddress)
-             || IsValidLinkStatus(LinkStatus)
-             || IsValidChannelCount(ChannelCount)
-             || IsValidSecondaryIPAddress(SecondaryIPAddress)
-             || IsValidSecondaryMacAddress(SecondaryMacAddress)
-             || IsValidSecondaryLinkStatus(SecondaryLinkStatus)
+             && IsValidName(Name)
+             && IsValidIPAddress(IPAddress)
+             && IsValidMacAddress(MacAddress)
+             && IsValidLinkStatus(LinkStatus)
+             && IsValidChannelCount(ChannelCount)
+             && IsValidSecondaryIPAddress(SecondaryIPAddress)
+             && IsValidSecondaryMacAddress(SecondaryMacAddress)
+             && IsValidSecondaryLinkStatus(SecondaryLinkStatus)
             ;
         }
 
@@ -1747,10 +1748,11 @@ namespace WeldeNor
             var returnValue = false;
 
             returnValue = LocationID.RemoveRoomObject(parentlocationid, rmlocationid);
-            // Each loop stops at the first child that reports a removal.
+            // The search stops at the first removal reported, by the location or a child, and a
+            // later child cannot clear it.
             foreach (CDanteInput src in _DanteInputs)
             {
-                returnValue = src.RemoveRoomObject(parentlocationid, rmlocationid);
+                returnValue = returnValue || src.RemoveRoomObject(parentlocationid, rmlocationid);
                 if (returnValue)
                 {
                     break;
@@ -1758,7 +1760,7 @@ namespace WeldeNor
             }
             foreach (CDanteOutput src in _DanteOutputs)
             {
-                returnValue = src.RemoveRoomObject(parentlocationid, rmlocationid);
+                returnValue = returnValue || src.RemoveRoomObject(parentlocationid, rmlocationid);
                 if (returnValue)
                 {
                     break;
@@ -1969,12 +1971,16 @@ namespace WeldeNor
             }
             if (updateCollection)
             {
-                // Compaction goes through the DanteInputs setter, which copies into a new array of
-                // the current length, so the array stays at sixteen slots with the gaps moved to
-                // the end. Example: removing slot 3 leaves fifteen entries, the former slots 4 to
-                // 15 land in 3 to 14, and slot 15 becomes null. The moved children keep their old
-                // ObjectIndex.
-                DanteInputs = DanteInputs.Where(x => x != null).ToArray();
+                // A removed slot gets a fresh default input with the slot's index, so the array
+                // keeps its sixteen slots, the other inputs stay where they are and none is null.
+                for (var i = 0; i < _DanteInputs.Length; i++)
+                {
+                    if (_DanteInputs[i] == null)
+                    {
+                        _DanteInputs[i] = new CDanteInput { ObjectIndex = (uint)i };
+                    }
+                }
+                OnPropertyChanged(nameof(DanteInputs));
             }
 
             updateCollection = false;
@@ -2015,9 +2021,15 @@ namespace WeldeNor
             }
             if (updateCollection)
             {
-                // Same compaction as for the inputs: the length is kept, the remaining outputs
-                // shift down, and the freed slots at the end are null.
-                DanteOutputs = DanteOutputs.Where(x => x != null).ToArray();
+                // The outputs are refilled in place the same way.
+                for (var i = 0; i < _DanteOutputs.Length; i++)
+                {
+                    if (_DanteOutputs[i] == null)
+                    {
+                        _DanteOutputs[i] = new CDanteOutput { ObjectIndex = (uint)i };
+                    }
+                }
+                OnPropertyChanged(nameof(DanteOutputs));
             }
         }
 
@@ -2580,9 +2592,7 @@ namespace WeldeNor
                         break;
                 }
             }
-            // This foreach casts each child node to XElement, so the element may hold only child
-            // elements; a comment or text node between them throws InvalidCastException.
-            foreach (XElement node in rootNode.Nodes())
+            foreach (XElement node in rootNode.Elements())
             {
                 switch (node.Name.LocalName)
                 {
