@@ -36,7 +36,7 @@ namespace WeldeNor
 
       public CDeAllocateCameraCmd(ref XElement rootNode, string name = "") : this()
       {
-         ToXml(ref rootNode, name, 0);
+         FromXml(rootNode, name);
       }
       /// <summary>
       /// Each setter raises PropertyChanged whenever the new value differs, even when the validity
@@ -117,7 +117,10 @@ namespace WeldeNor
          SuccessStatus = false;
          Message = "";
          Boomeranged = false;
-         DeviceLocationID.SetDefaultValues();
+         if (DeviceLocationID != null)
+         {
+            DeviceLocationID.SetDefaultValues();
+         }
 
       }
       /// <summary>
@@ -135,7 +138,7 @@ namespace WeldeNor
          SuccessStatus = tmp.SuccessStatus;
          Message = tmp.Message;
          Boomeranged = tmp.Boomeranged;
-         DeviceLocationID.SetValues(tmp.DeviceLocationID);
+         DeviceLocationID?.SetValues(tmp.DeviceLocationID);
 
       }
       public override bool Equals(object other)
@@ -145,7 +148,7 @@ namespace WeldeNor
             && SuccessStatus == tmp.SuccessStatus
             && Message == tmp.Message
             && Boomeranged == tmp.Boomeranged
-            && DeviceLocationID.Equals(tmp.DeviceLocationID)
+            && object.Equals(DeviceLocationID, tmp.DeviceLocationID)
             ;
       }
       /// <summary>
@@ -159,12 +162,12 @@ namespace WeldeNor
 
       public override bool IsValid()
       {
-         return (base.IsValid()) ||
-            IsValidSuccessStatus(SuccessStatus) ||
-            IsValidMessage(Message) ||
-            IsValidBoomeranged(Boomeranged) ||
+         return (base.IsValid()) &&
+            IsValidSuccessStatus(SuccessStatus) &&
+            IsValidMessage(Message) &&
+            IsValidBoomeranged(Boomeranged) &&
 
-            false;
+            true;
       }
 
       /// <summary>
@@ -299,7 +302,7 @@ namespace WeldeNor
                   break;
             }
          }
-         foreach (XElement tmpNode in rootNode.Nodes())
+         foreach (XElement tmpNode in rootNode.Elements())
          {
             switch (tmpNode.Name.LocalName)
             {
@@ -317,6 +320,10 @@ namespace WeldeNor
                // location is read whether or not isCopy is set.
                case "DeviceLocationID":
                case "DeviceLocationID_LocationID":
+                  if (DeviceLocationID == null)
+                  {
+                     DeviceLocationID = new CLocationID();
+                  }
                   bRet = DeviceLocationID.FromXml(tmpNode, "", isCopy, sendNotifications);
                   if (!bRet)
                   {
@@ -371,7 +378,7 @@ namespace WeldeNor
 
       public bool DeviceLocationIDEquals(CLocationID other)
       {
-         return DeviceLocationID.Equals(other);
+         return object.Equals(DeviceLocationID, other);
       }
    }
 }
