@@ -37,7 +37,7 @@ namespace WeldeNor
 
       public CDeallocateBoundaryBoxCmd(ref XElement rootNode, string name = "") : this()
       {
-         ToXml(ref rootNode, name, 0);
+         FromXml(rootNode, name);
       }
       /// <summary>
       /// Each setter raises PropertyChanged whenever the new value differs, even when the validity
@@ -172,12 +172,12 @@ namespace WeldeNor
 
       public override bool IsValid()
       {
-         return (base.IsValid()) ||
-            IsValidSuccessStatus(SuccessStatus) ||
-            IsValidMessage(Message) ||
-            IsValidBoomeranged(Boomeranged) ||
+         return (base.IsValid()) &&
+            IsValidSuccessStatus(SuccessStatus) &&
+            IsValidMessage(Message) &&
+            IsValidBoomeranged(Boomeranged) &&
 
-            false;
+            true;
       }
 
       /// <summary>
@@ -322,7 +322,7 @@ namespace WeldeNor
                   break;
             }
          }
-         foreach (XElement tmpNode in rootNode.Nodes())
+         foreach (XElement tmpNode in rootNode.Elements())
          {
             switch (tmpNode.Name.LocalName)
             {
