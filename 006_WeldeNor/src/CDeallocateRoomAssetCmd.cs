@@ -53,7 +53,7 @@ namespace WeldeNor
         // load from Xml node
         public CDeallocateRoomAssetCmd(ref XElement rootNode, string name = "") : this()
         {
-            ToXml(ref rootNode, name);
+            FromXml(rootNode, name);
         }
 
         #endregion
@@ -217,9 +217,9 @@ namespace WeldeNor
         {
             return 
                 base.IsValid()
-                   || IsValidSuccessStatus(this.SuccessStatus)
-                   || IsValidMessage(this.Message)
-                   || IsValidBoomeranged(this.Boomeranged)
+                   && IsValidSuccessStatus(this.SuccessStatus)
+                   && IsValidMessage(this.Message)
+                   && IsValidBoomeranged(this.Boomeranged)
                ;
         }
 
@@ -392,7 +392,7 @@ namespace WeldeNor
             }
 
             // process the elements
-            foreach (XElement element in rootNode.Nodes())
+            foreach (XElement element in rootNode.Elements())
             {
                 switch (element.Name.LocalName)
                 {
