@@ -40,7 +40,7 @@ namespace WeldeNor
         public CDeallocateVirtualReferenceCmd(ref XElement rootNode, string name = "")
             : this()
         {
-            ToXml(ref rootNode, name);
+            FromXml(rootNode, name);
         }
 
         public virtual bool SuccessStatus
@@ -191,9 +191,9 @@ namespace WeldeNor
         public override bool IsValid()
         {
             return base.IsValid()
-                    || IsValidSuccessStatus(SuccessStatus)
-                    || IsValidMessage(Message)
-                    || IsValidBoomeranged(Boomeranged)
+                    && IsValidSuccessStatus(SuccessStatus)
+                    && IsValidMessage(Message)
+                    && IsValidBoomeranged(Boomeranged)
             ;
         }
 
@@ -342,7 +342,7 @@ namespace WeldeNor
                 }
             }
 
-            foreach (XElement node in rootNode.Nodes())
+            foreach (XElement node in rootNode.Elements())
             {
                 switch(node.Name.LocalName)
                 {
