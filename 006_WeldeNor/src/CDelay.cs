@@ -498,7 +498,7 @@ namespace WeldeNor
         /// <summary>
         /// IsValid Method
         /// </summary>
-        /// <returns>bool - True if the base object or either property value is valid. False otherwise.</returns>
+        /// <returns>bool - True if the base object and both property values are valid. False otherwise.</returns>
         /// <remarks>
         /// This method checks the base object and the value of each property within this class
         /// against the range for the value in this particular instance of the class.
@@ -507,8 +507,8 @@ namespace WeldeNor
         /// </remarks>
         public override bool IsValid()
         {
-            // The checks are joined with ||, so one passing check makes the whole object valid.
-            return (base.IsValid() || IsValidEnable(Enable) || IsValidDelayTime(DelayTime));
+            // The checks are joined with &&, so every check must pass for the object to be valid.
+            return (base.IsValid() && IsValidEnable(Enable) && IsValidDelayTime(DelayTime));
         }
        /// <summary>
         /// SetLocationNodes Method
@@ -1203,6 +1203,8 @@ namespace WeldeNor
             // followed by a single "CDelay" notification.
             if (!sendNotifications)
                 _SendNotification = false;
+            try
+            {
             // Attributes missing from the element leave the current values in place. Nothing is
             // reset to defaults before loading.
             foreach (XAttribute child in rootNode.Attributes())
@@ -1236,7 +1238,7 @@ namespace WeldeNor
                 }
             }
             // Child elements are read after all attributes, in document order.
-            foreach (XElement child in rootNode.Nodes())
+            foreach (XElement child in rootNode.Elements())
             {
                 switch (child.Name.LocalName)
                 {
@@ -1273,10 +1275,14 @@ namespace WeldeNor
                         break;
                 }
             }
-            if (!sendNotifications)
+            }
+            finally
             {
-                _SendNotification = true;
-                OnPropertyChanged("CDelay");
+                if (!sendNotifications)
+                {
+                    _SendNotification = true;
+                    OnPropertyChanged("CDelay");
+                }
             }
             return retval;
         }
