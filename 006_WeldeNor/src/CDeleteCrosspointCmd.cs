@@ -197,7 +197,7 @@ namespace WeldeNor
             return
                 (
                     IsValidSuccessStatus(this.SuccessStatus)
-                    || IsValidMessage(this.Message)
+                    && IsValidMessage(this.Message)
                     );
         }
 
@@ -348,7 +348,7 @@ namespace WeldeNor
                         }
                 }
             }
-            foreach (XElement node in rootNode.Nodes())
+            foreach (XElement node in rootNode.Elements())
             {
                 switch (node.Name.LocalName)
                 {
@@ -358,6 +358,7 @@ namespace WeldeNor
                         success = this.RoomLocationID.FromXml(node, "", isCopy, sendNotifications);
                         if (!success)
                         {
+                            _SendNotification = true;
                             return (success);
                         }
                         break;
@@ -366,6 +367,7 @@ namespace WeldeNor
                         success = this.CrosspointRoomLocationID.FromXml(node, "", isCopy, sendNotifications);
                         if (!success)
                         {
+                            _SendNotification = true;
                             return (success);
                         }
                         break;
