@@ -32,7 +32,7 @@ namespace WeldeNor
 		public CDeleteFilesCmd(ref XElement rootNode, string name = "")
 			: this()
 		{
-			ToXml(ref rootNode, name);
+			FromXml(rootNode, name);
 		}
 
 		private string _Name;
@@ -471,9 +471,7 @@ namespace WeldeNor
 				}
 			}
 
-			// Each child node is cast to XElement, so text or comment children throw
-			// InvalidCastException.
-			foreach (XElement node in rootNode.Nodes())
+			foreach (XElement node in rootNode.Elements())
 			{
 				// Matching uses the local name only, so the element's namespace is ignored.
 				switch (node.Name.LocalName)
@@ -486,6 +484,10 @@ namespace WeldeNor
 						result = base.FromXml(node, "", isCopy, sendNotifications);
 						if (!result)
 						{
+							if (!sendNotifications)
+							{
+								this._SendNotification = true;
+							}
 							return result;
 						}
 						continue;
