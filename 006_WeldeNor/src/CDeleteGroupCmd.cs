@@ -28,7 +28,7 @@ namespace WeldeNor
 		public CDeleteGroupCmd(ref XElement rootNode, string name = "")
 			: this()
 		{
-			ToXml(ref rootNode, name);
+			FromXml(rootNode, name);
 		}
 
 		private bool _SuccessStatus;
@@ -409,8 +409,7 @@ namespace WeldeNor
 				}
 			}
 
-			// Each child is cast to XElement; text or comment children throw InvalidCastException.
-			foreach (XElement node in rootNode.Nodes())
+			foreach (XElement node in rootNode.Elements())
 			{
 				switch (node.Name.LocalName)
 				{
