@@ -283,12 +283,12 @@ namespace WeldeNor {
 		/// This method tests the data in the instance members.
 		/// </summary>
 		public override bool IsValid() {
-			// The checks are joined with ||, so the result is true as soon as any one check
-			// passes, including the bool checks that always return true.
+			// The checks are joined with &&, so the result is true only when every check
+			// passes.
 			return 
-				base.IsValid() ||
-				IsValidSuccessStatus(SuccessStatus) ||
-				IsValidMessage(Message) ||
+				base.IsValid() &&
+				IsValidSuccessStatus(SuccessStatus) &&
+				IsValidMessage(Message) &&
 				IsValidBoomeranged(Boomeranged)
 			;
 		}
@@ -476,9 +476,17 @@ namespace WeldeNor {
 				}
 			}
 
+			// A zero count carries no array element, so the array is emptied here.
+			if (_MemberRoomLocationIDsCount == 0 && MemberRoomLocationIDs.Length != 0) {
+				MemberRoomLocationIDs = new CLocationID[_MemberRoomLocationIDsCount];
+			}
+
 			foreach (XNode node in rootNode.Nodes()) {
 				// Non-element nodes such as text or comments give null here.
 				XElement childElem = node as XElement;
+				if (childElem == null) {
+					continue;
+				}
 
 				switch (childElem.Name.LocalName) {
 					case "":
@@ -511,6 +519,9 @@ namespace WeldeNor {
 
 						foreach (XNode node2 in childElem.Nodes()) {
 							XElement childElem2 = node2 as XElement;
+							if (childElem2 == null) {
+								continue;
+							}
 
 								if (childElem2.Name.LocalName == "MemberRoomLocationIDs" ||
 									childElem2.Name.LocalName == "MemberRoomLocationIDs_LocationID") { //For xsd.exe compatibility
