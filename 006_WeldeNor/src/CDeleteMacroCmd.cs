@@ -235,12 +235,12 @@ namespace WeldeNor {
 		/// This method tests the data in the instance members.
 		/// </summary>
 		public override bool IsValid() {
-			// The checks are joined with ||, so any single passing check makes the whole result
-			// true.
+			// The checks are joined with &&, so every check must pass for the whole result
+			// to be true.
 			return 
-				base.IsValid() ||
-				IsValidSuccessStatus(SuccessStatus) ||
-				IsValidMessage(Message) ||
+				base.IsValid() &&
+				IsValidSuccessStatus(SuccessStatus) &&
+				IsValidMessage(Message) &&
 				IsValidBoomeranged(Boomeranged)
 			;
 		}
@@ -396,6 +396,9 @@ namespace WeldeNor {
 			foreach (XNode node in rootNode.Nodes()) {
 				// Text or comment nodes give null here.
 				XElement childElem = node as XElement;
+				if (childElem == null) {
+					continue;
+				}
 
 				switch (childElem.Name.LocalName) {
 					case "":
