@@ -336,7 +336,7 @@ namespace CommonUI.ViewModels
                 // The typed text is kept even when invalid, so the box shows what the user
                 // entered. The model's name changes only for text that is not blank and differs
                 // from it. Once anything has been typed, the getter returns this text rather than
-                // the model's name.
+                // the model's name, until the model's name next changes.
                 _EditName = value;
                 if (IsNameValid(value))
                 {
@@ -638,6 +638,7 @@ namespace CommonUI.ViewModels
             RaisePropertyChanged(e.PropertyName);
             if (e.PropertyName == "Name")
             {
+                _EditName = null;
                 RaisePropertyChanged("EditName");
             }
             if (e.PropertyName == ("Bridge"))
