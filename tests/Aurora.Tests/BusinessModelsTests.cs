@@ -228,6 +228,27 @@ namespace Aurora.Tests
             Assert.Equal(EErrorCode.CannotConvertFromZippedXmlToObject, BusinessManager.Manager.OpenProject(zip, EDeviceTypes.Versa));
             Assert.False(BusinessManager.Manager.IsProjectOpen);
         }
+
+        [Fact]
+        public void AValueSetAfterAPasteIsItsOwnHistoryStep()
+        {
+            var manager = BusinessManager.Manager;
+            manager.HistoryManager.IsStopped = false;
+            manager.CreateNewProject(EDeviceTypes.Versa, Version);
+            CConfig config = manager.KrnlManager.GetFirstSubroom().Configurations[0];
+            CKUsbReceive usbIn = config.UsbReceives[0];
+            uint gain = CChannelBase.GainPropertyID;
+            // A channel pasted onto the USB input, then the input's gain set.
+            var pasted = new CKUsbReceive(usbIn) { Gain = -3m };
+            Assert.Equal(EErrorCode.Success, manager.SendCommand(new CSetValueObjectCmd { LocationID = new CLocationID(usbIn.LocationID), ObjectData = pasted }));
+            Assert.Equal(EErrorCode.Success, manager.SendCommand(new CSetValueCmd { LocationID = new CLocationID(usbIn.LocationID), PropertyID = gain, ObjectData = -6.5m }));
+            Assert.Equal(-6.5m, config.GetValue(usbIn.LocationID, gain));
+
+            // One undo takes back the gain only; the paste stays.
+            manager.HistoryManager.Undo();
+            Assert.Equal(-3m, config.GetValue(usbIn.LocationID, gain));
+            Assert.True(manager.HistoryManager.CanUndo);
+        }
     }
 
     /// <summary>
