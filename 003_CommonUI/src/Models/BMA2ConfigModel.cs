@@ -197,23 +197,22 @@ namespace CommonUI.Models
                 configChannels.Add(channel);
             }
 
-            // Get the properties
+            // Get the properties. The previous device is dropped first, so only one device object
+            // feeds PropertyChanged into this model.
+            if (DevProps != null)
+            {
+                DevProps.PropertyChanged -= DevProps_PropertyChanged;
+                DevProps = null;
+            }
             if (ChannelType != ChannelBaseModel.EChannelType.Template)
             {
                 object parent;
-                // If the lookup fails or the parent is another type, DevProps stays on its
-                // previous object and subscription.
+                // If the lookup fails or the parent is another type, DevProps stays null.
                 if (KernelManager.GetParent(SelectedChannel.LocationID, out parent) ==
                     Common.Enumerations.EErrorCode.NoError)
                 {
                     if (parent is CBMA2DeviceProps)
                     {
-                        // Swaps the subscription so only one device object feeds PropertyChanged
-                        // into this model.
-                        if (DevProps != null)
-                        {
-                            DevProps.PropertyChanged -= DevProps_PropertyChanged;
-                        }
                         DevProps = parent as CBMA2DeviceProps;
                         DevProps.PropertyChanged += DevProps_PropertyChanged;
                     }
