@@ -22,8 +22,9 @@ namespace CommonUI.Models
         /// <param name="disposing">True if called by Dispose()</param>
         protected override void Dispose(bool disposing)
         {
-            ((CAuxReceive)SelectedChannel).LevelInMeter.PropertyChanged -= LevelInMeter_PropertyChanged;
-            // Runs after the meter handler is detached. SelectedChannel must be a non-null
+            if (SelectedChannel != null)
+                ((CAuxReceive)SelectedChannel).LevelInMeter.PropertyChanged -= LevelInMeter_PropertyChanged;
+            // Runs after the meter handler is detached. SelectedChannel, if set, is a
             // CAuxReceive here.
             Deactivate();
             base.Dispose(disposing);
