@@ -23,8 +23,9 @@ namespace CommonUI.Models
         /// <param name="disposing">True if called by Dispose()</param>
         protected override void Dispose(bool disposing)
         {
-            ((CBluetoothReceive)SelectedChannel).PostGainMeter.PropertyChanged -= PostGainMeter_PropertyChanged;
-            // Runs after the meter handler is detached. SelectedChannel must be a non-null
+            if (SelectedChannel != null)
+                ((CBluetoothReceive)SelectedChannel).PostGainMeter.PropertyChanged -= PostGainMeter_PropertyChanged;
+            // Runs after the meter handler is detached. SelectedChannel, if set, is a
             // CBluetoothReceive here.
             Deactivate();
             base.Dispose(disposing);
