@@ -21,7 +21,8 @@ namespace CommonUI.Models
         /// </summary>
         protected override void Dispose(bool disposing)
         {
-            (SelectedChannel as CBluetoothTransmit).PostGainMeter.PropertyChanged -= PostGainMeter_PropertyChanged;
+            if (SelectedChannel != null)
+                (SelectedChannel as CBluetoothTransmit).PostGainMeter.PropertyChanged -= PostGainMeter_PropertyChanged;
             Deactivate();
 
             base.Dispose(disposing);
