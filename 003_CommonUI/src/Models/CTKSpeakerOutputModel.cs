@@ -40,7 +40,8 @@ namespace CommonUI.Models
         protected override void Dispose(bool disposing)
         {
             // Make sure to turn off the meters before exiting.
-            ((CCTKSpeakerOutput)SelectedChannel).PostGainMeter.PropertyChanged -= new PropertyChangedEventHandler(PostGainMeter_PropertyChanged);
+            if (SelectedChannel != null)
+                ((CCTKSpeakerOutput)SelectedChannel).PostGainMeter.PropertyChanged -= new PropertyChangedEventHandler(PostGainMeter_PropertyChanged);
 
             // The meter handler is removed before Deactivate turns off the meters.
             Deactivate();
