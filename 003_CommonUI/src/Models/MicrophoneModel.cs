@@ -190,6 +190,7 @@ namespace CommonUI.Models
                 case nameof(CMicrophone.AgcAlcMode):
                     RaisePropertyChanged(nameof(CMicrophone.AgcAlcMode));
                     RaisePropertyChanged(nameof(AgcAlcModeIndeterminate));
+                    RaisePropertyChanged(nameof(AgcIndeterminate));
                     break;
             }
         }
