@@ -217,6 +217,7 @@ namespace CommonUI.Models
                 case "AgcAlcMode":
                     RaisePropertyChanged("AgcAlcMode");
                     RaisePropertyChanged("AgcAlcModeIndeterminate");
+                    RaisePropertyChanged("AgcIndeterminate");
                     break;
             }
         }
