@@ -24,16 +24,19 @@ namespace CommonUI.Models
 
         /// <summary>
         /// Detaches and switches off the selected channel's meters before dropping the
-        /// per-canceller handlers. Needs SelectedChannel set to an IHaveEchoCanceller.
+        /// per-canceller handlers. With no channel selected there are no meters to release.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
-            ((IHaveEchoCanceller)this.SelectedChannel).ERLMeter.PropertyChanged -= this.ERLMeter_PropertyChanged;
-            ((IHaveEchoCanceller)this.SelectedChannel).ERLEMeter.PropertyChanged -= this.ERLEMeter_PropertyChanged;
-            ((IHaveEchoCanceller)this.SelectedChannel).PreGainMeter.PropertyChanged -= this.PreGainMeter_PropertyChanged;
-            if (this.AreMetersAvailable)
+            if (this.SelectedChannel != null)
             {
-                this.EnableMeters(false, this.SelectedChannel);
+                ((IHaveEchoCanceller)this.SelectedChannel).ERLMeter.PropertyChanged -= this.ERLMeter_PropertyChanged;
+                ((IHaveEchoCanceller)this.SelectedChannel).ERLEMeter.PropertyChanged -= this.ERLEMeter_PropertyChanged;
+                ((IHaveEchoCanceller)this.SelectedChannel).PreGainMeter.PropertyChanged -= this.PreGainMeter_PropertyChanged;
+                if (this.AreMetersAvailable)
+                {
+                    this.EnableMeters(false, this.SelectedChannel);
+                }
             }
 
             this.EchoCancellers.CollectionChanged -= new NotifyCollectionChangedEventHandler(this.EchoCancellers_CollectionChanged);
