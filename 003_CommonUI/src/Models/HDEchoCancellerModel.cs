@@ -32,18 +32,21 @@ namespace CommonUI.Models
         }
 
         /// <summary>
-        /// SelectedChannel must be set and must implement IHaveHDEchoCanceller here, or the casts
-        /// below throw.
+        /// The selected channel's meters are released only when one is selected; it must
+        /// implement IHaveHDEchoCanceller, or the casts below throw.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
-            ((IHaveHDEchoCanceller)SelectedChannel).ERLMeter.PropertyChanged -= ERLMeter_PropertyChanged;
-            ((IHaveHDEchoCanceller)SelectedChannel).ERLEMeter.PropertyChanged -= ERLEMeter_PropertyChanged;
-            // The disable command goes out only when meters were turned on by
-            // SelectedChannelChanged, which has the same guard.
-            if (AreMetersAvailable)
+            if (SelectedChannel != null)
             {
-                EnableMeters(false, SelectedChannel);
+                ((IHaveHDEchoCanceller)SelectedChannel).ERLMeter.PropertyChanged -= ERLMeter_PropertyChanged;
+                ((IHaveHDEchoCanceller)SelectedChannel).ERLEMeter.PropertyChanged -= ERLEMeter_PropertyChanged;
+                // The disable command goes out only when meters were turned on by
+                // SelectedChannelChanged, which has the same guard.
+                if (AreMetersAvailable)
+                {
+                    EnableMeters(false, SelectedChannel);
+                }
             }
             EchoCancellers.CollectionChanged -= EchoCancellers_CollectionChanged;
             foreach (var eca in EchoCancellers)
