@@ -27,11 +27,14 @@ namespace CommonUI.Models
         }
 
         /// <summary>
-        /// SelectedChannel must be set and be a CHuddleLineInput when this runs.
+        /// The meter handler is removed only when a channel, a CHuddleLineInput, is selected.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
-            ((CHuddleLineInput)SelectedChannel).PostGainMeter.PropertyChanged -= PostGainMeter_PropertyChanged;
+            if (SelectedChannel != null)
+            {
+                ((CHuddleLineInput)SelectedChannel).PostGainMeter.PropertyChanged -= PostGainMeter_PropertyChanged;
+            }
             Deactivate();
             base.Dispose(disposing);
         }
