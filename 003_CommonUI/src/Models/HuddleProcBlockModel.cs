@@ -37,7 +37,8 @@ namespace CommonUI.Models
 		protected override void Dispose(bool disposing)
 		{
 			CHuddleProcBlock hdlpb = (CHuddleProcBlock)this.SelectedChannel;
-			hdlpb.ProcLevelMeter.PropertyChanged -= new PropertyChangedEventHandler(this.ProcLevelMeter_PropertyChanged);
+			if (hdlpb != null)
+				hdlpb.ProcLevelMeter.PropertyChanged -= new PropertyChangedEventHandler(this.ProcLevelMeter_PropertyChanged);
 			this.Deactivate();
 			// Removing a newly built delegate works because delegates compare equal by target and
 			// method, so this matches the one added in the constructor.
