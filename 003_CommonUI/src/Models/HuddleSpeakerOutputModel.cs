@@ -36,13 +36,16 @@ namespace CommonUI.Models
 
 		/// <summary>
 		/// Meter handlers are removed from SelectedChannel only, since SelectedChannelChanged
-		/// attaches them to the selected channel alone. A channel must be selected when this runs.
+		/// attaches them to the selected channel alone, and only when one is selected.
 		/// </summary>
 		protected override void Dispose(bool disposing)
 		{
-			((CHuddleSpeakerOutput)SelectedChannel).PreGainMeter.PropertyChanged -= PreGainMeter_PropertyChanged;
-			((CHuddleSpeakerOutput)SelectedChannel).PostGainMeter.PropertyChanged -= PostGainMeter_PropertyChanged;
-			((CHuddleSpeakerOutput)SelectedChannel).PostProcessMeter.PropertyChanged -= PostProcessMeter_PropertyChanged;
+			if (SelectedChannel != null)
+			{
+				((CHuddleSpeakerOutput)SelectedChannel).PreGainMeter.PropertyChanged -= PreGainMeter_PropertyChanged;
+				((CHuddleSpeakerOutput)SelectedChannel).PostGainMeter.PropertyChanged -= PostGainMeter_PropertyChanged;
+				((CHuddleSpeakerOutput)SelectedChannel).PostProcessMeter.PropertyChanged -= PostProcessMeter_PropertyChanged;
+			}
 			Deactivate();
 
 			Channels.CollectionChanged -= Channels_CollectionChanged;
