@@ -21,13 +21,15 @@ namespace CommonUI.Models
 		}
 
 		/// <summary>
-		/// A channel must be selected when this runs, since the meter handlers are removed from
-		/// SelectedChannel.
+		/// The meter handlers are removed from SelectedChannel, when a channel is selected.
 		/// </summary>
 		protected override void Dispose(bool disposing)
 		{
-			PreGainMeterOf(SelectedChannel).PropertyChanged -= PreGainMeter_PropertyChanged;
-			PostGainMeterOf(SelectedChannel).PropertyChanged -= PostGainMeter_PropertyChanged;
+			if (SelectedChannel != null)
+			{
+				PreGainMeterOf(SelectedChannel).PropertyChanged -= PreGainMeter_PropertyChanged;
+				PostGainMeterOf(SelectedChannel).PropertyChanged -= PostGainMeter_PropertyChanged;
+			}
 			Deactivate();
 
 			base.Dispose(disposing);
