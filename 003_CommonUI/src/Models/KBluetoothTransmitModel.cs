@@ -20,12 +20,12 @@ namespace CommonUI.Models
 		}
 
 		/// <summary>
-		/// A channel must be selected when this runs, since the handler is removed from
-		/// SelectedChannel.
+		/// The meter handler is removed from SelectedChannel, when a channel is selected.
 		/// </summary>
 		protected override void Dispose(bool disposing)
 		{
-			PostGainMeterOf(SelectedChannel).PropertyChanged -= PostGainMeter_PropertyChanged;
+			if (SelectedChannel != null)
+				PostGainMeterOf(SelectedChannel).PropertyChanged -= PostGainMeter_PropertyChanged;
 			Deactivate();
 
 			base.Dispose(disposing);
