@@ -22,8 +22,11 @@ namespace CommonUI.Models
     protected override void Dispose(bool disposing)
     {
       // remove change notification event handler
-      ((CTelcoTransmit)SelectedChannel).PostGainMeter.PropertyChanged -= PostGainMeter_PropertyChanged;
-      ((CTelcoTransmit)SelectedChannel).PostLimiterMeter.PropertyChanged -= PostLimiterMeter_PropertyChanged;
+      if (SelectedChannel != null)
+      {
+        ((CTelcoTransmit)SelectedChannel).PostGainMeter.PropertyChanged -= PostGainMeter_PropertyChanged;
+        ((CTelcoTransmit)SelectedChannel).PostLimiterMeter.PropertyChanged -= PostLimiterMeter_PropertyChanged;
+      }
 
       Deactivate();
 
