@@ -25,7 +25,10 @@ namespace CommonUI.Models
         {
             CUsbReceiveExp rx = (CUsbReceiveExp)this.SelectedChannel;
 
-            rx.LevelInMeter.PropertyChanged -= this.LevelInMeter_PropertyChanged;
+            if (rx != null)
+            {
+                rx.LevelInMeter.PropertyChanged -= this.LevelInMeter_PropertyChanged;
+            }
             this.Deactivate();
 
             base.Dispose(disposing);
