@@ -21,7 +21,10 @@ namespace CommonUI.Models
         {
             var rx = (CUsbReceive)SelectedChannel;
 
-            rx.LevelInMeter.PropertyChanged -= this.LevelInMeter_PropertyChanged;
+            if (rx != null)
+            {
+                rx.LevelInMeter.PropertyChanged -= this.LevelInMeter_PropertyChanged;
+            }
             Deactivate();
 
             base.Dispose(disposing);
