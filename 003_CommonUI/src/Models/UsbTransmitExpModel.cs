@@ -24,7 +24,10 @@ namespace CommonUI.Models
         {
             CUsbTransmitExp tx = (CUsbTransmitExp)this.SelectedChannel;
 
-            tx.LevelOutMeter.PropertyChanged -= this.LevelOutMeter_PropertyChanged;
+            if (tx != null)
+            {
+                tx.LevelOutMeter.PropertyChanged -= this.LevelOutMeter_PropertyChanged;
+            }
             this.Deactivate();
 
             base.Dispose(disposing);
