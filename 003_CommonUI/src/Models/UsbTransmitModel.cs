@@ -23,7 +23,10 @@ namespace CommonUI.Models
         {
             CUsbTransmit tx = (CUsbTransmit)this.SelectedChannel;
 
-            tx.LevelOutMeter.PropertyChanged -= this.LevelOutMeter_PropertyChanged;
+            if (tx != null)
+            {
+                tx.LevelOutMeter.PropertyChanged -= this.LevelOutMeter_PropertyChanged;
+            }
             this.Deactivate();
 
             base.Dispose(disposing);
