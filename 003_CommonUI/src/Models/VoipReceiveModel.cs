@@ -27,7 +27,10 @@ namespace CommonUI.Models
         {
             CVoipReceive rx = (CVoipReceive)this.SelectedChannel;
 
-            rx.LevelInMeter.PropertyChanged -= this.LevelInMeter_PropertyChanged;
+            if (rx != null)
+            {
+                rx.LevelInMeter.PropertyChanged -= this.LevelInMeter_PropertyChanged;
+            }
             base.Dispose(disposing);
         }
 
