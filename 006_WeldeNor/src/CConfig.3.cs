@@ -306,7 +306,7 @@ namespace WeldeNor
         /// <summary>
         /// When the location resolves to this config itself, only three property IDs are answered
         /// here: 255 gives IsActive, 541 gives NextOrphanID and 0 gives Name. Any other ID on the
-        /// config gives null. Locations that resolve to a child are passed on to that child.
+        /// config goes to the base class. Locations that resolve to a child are passed on to that child.
         /// </summary>
         public override object GetValue(CLocationID locationid, uint propertyid)
         {
@@ -326,12 +326,13 @@ namespace WeldeNor
                         return this.NextOrphanID;
                     if (propertyid == 0)
                         return this.Name;
+                    value = base.GetValue(locationid, propertyid);
                 }
                 else
                     value = target.GetValue(locationid, propertyid);
             }
-            // The result is null when the location finds no object, or when the property ID is not
-            // one this config handles.
+            // The result is null when the location finds no object, or when neither this config
+            // nor its base class handles the property ID.
             return value;
         }
 
@@ -355,12 +356,13 @@ namespace WeldeNor
                         return this.NextOrphanID;
                     if (propertyid == 0)
                         return this.Name;
+                    value = base.GetRoomValue(roomlocationid, propertyid);
                 }
                 else
                     value = target.GetRoomValue(roomlocationid, propertyid);
             }
-            // The result is null when no room object is found or when a CConfig target is asked
-            // for an unhandled property ID.
+            // The result is null when no room object is found or when neither this config nor its
+            // base class handles the property ID.
             return value;
         }
     }
