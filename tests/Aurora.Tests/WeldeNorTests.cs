@@ -96,5 +96,31 @@ namespace Aurora.Tests
             Assert.Equal(0, Constants.PropertyTypeMapping[0u]);
             Assert.Equal(3, Constants.PropertyTypeMapping[Constants.TruthConfigTruthConfigStatePropertyID]);
         }
+
+        [Fact]
+        public void CheckListUnknownItemContentIsWrittenOnceAfterOpen()
+        {
+            var item = new CCheckListItem { ItemID = "1", Name = "Devices", CheckListItem = new[] { new CCheckListItem { ItemID = "1.1", Name = "Add the devices" } } };
+            var list = new CCheckList { Version = "1.0", CheckListItem = new[] { item } };
+            var root = new XElement("Root");
+            Assert.True(list.ToXml(ref root));
+            XElement listNode = root.Elements().Single();
+            // A newer version's extra element inside the list's item container and inside an item's own one.
+            XElement itemContainer = listNode.Element("CheckListItem");
+            itemContainer.Add(new XElement("FutureItem"));
+            itemContainer.Element("CheckListItem_CheckListItem").Element("CheckListItem").Add(new XElement("FutureSubItem"));
+
+            var read = new CCheckList();
+            Assert.True(read.FromXml(listNode));
+            var again = new XElement("Root");
+            Assert.True(read.ToXml(ref again));
+            XElement written = again.Elements().Single();
+
+            // Each item container is written once, not also kept as unknown content and written again.
+            Assert.Single(written.Elements("CheckListItem"));
+            Assert.Single(written.Element("CheckListItem").Element("CheckListItem_CheckListItem").Elements("CheckListItem"));
+            Assert.Single(written.Descendants("FutureItem"));
+            Assert.Single(written.Descendants("FutureSubItem"));
+        }
     }
 }
