@@ -122,5 +122,38 @@ namespace Aurora.Tests
             Assert.Single(written.Descendants("FutureItem"));
             Assert.Single(written.Descendants("FutureSubItem"));
         }
+
+        [Fact]
+        public void DantePropsWithCommentsInTheFileReadBack()
+        {
+            var props = new CDanteProps { Name = "Dante" };
+            props.DanteInputs[2].Name = "Lectern";
+            var root = new XElement("Root");
+            Assert.True(props.ToXml(ref root));
+            XElement node = root.Elements().Single();
+            // A comment, as a hand-edited project file may hold, beside the children and inside one.
+            node.AddFirst(new XComment("edited"));
+            node.Elements("DanteInputs_DanteInput").First(x => (string)x.Attribute("XmlArrayIndex") == "2").AddFirst(new XComment("edited"));
+
+            var read = new CDanteProps();
+            Assert.True(read.FromXml(node));
+            Assert.Equal("Dante", read.Name);
+            Assert.Equal("Lectern", read.DanteInputs[2].Name);
+        }
+
+        [Fact]
+        public void DanteInputsCanBeRemovedOneAfterAnother()
+        {
+            var props = new CDanteProps();
+            props.SetLocationNodes(new[] { new CIDNode { ObjectID = 1, Type = (uint)Constants.EDataType.Timp128D } });
+            CLocationID third = props.DanteInputs[3].LocationID, fifth = props.DanteInputs[5].LocationID;
+
+            props.RemoveObjectAndChildren(third, true);
+            // The second removal walks all sixteen slots, the one the first freed included.
+            props.RemoveObjectAndChildren(fifth, true);
+
+            Assert.DoesNotContain(props.DanteInputs, x => x.LocationID.Equals(third) || x.LocationID.Equals(fifth));
+            Assert.Equal(16, props.DanteInputs.Length);
+        }
     }
 }
