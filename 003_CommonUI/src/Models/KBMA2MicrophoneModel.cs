@@ -808,7 +808,7 @@ namespace CommonUI.Models
                 {
                     if (!bmaChannel.LocationID.Equals(SelectedChannel.LocationID))
                     {
-                        CFilter newState = (CFilter)Activator.CreateInstance((bmaChannel as IBMAZones).BFZone[i].GetType(), new object[] { (bmaChannel as IBMAZones).BFZone[i] });
+                        CBFZone newState = (CBFZone)Activator.CreateInstance((bmaChannel as IBMAZones).BFZone[i].GetType(), new object[] { (bmaChannel as IBMAZones).BFZone[i] });
                         newState.FromXml(bmaZoneElement, "", true, true);
                         CSetValueObjectCmd setValueCmd = new CSetValueObjectCmd()
                         {
