@@ -306,7 +306,7 @@ namespace CommonUI.ViewModels
             }
         }
 
-        public bool PoeSwitchError { get { return BMA360Model.PoeInjectorError; } }
+        public bool PoeSwitchError { get { return BMA360Model.PoeSwitchError; } }
 
         public bool PoeInjectorError { get { return BMA360Model.PoeInjectorError; } }
 
