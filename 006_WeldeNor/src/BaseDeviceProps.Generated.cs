@@ -3914,10 +3914,9 @@ namespace WeldeNor
                 }
             }
             // Traverse all the nodes of this node.
-            foreach (System.Xml.Linq.XElement node in rootNode.Nodes())
+            foreach (System.Xml.Linq.XElement node in rootNode.Elements())
             {
-                // Every child node must be an element. The typed foreach casts each node, so a
-                // comment or text node throws InvalidCastException.
+                // Only child elements are read; a comment or text node is passed over.
                 switch (node.Name.LocalName)
                 {
                     // The base part is stored as a child element and accepted under either name.
