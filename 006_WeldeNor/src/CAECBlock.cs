@@ -1673,7 +1673,7 @@ namespace WeldeNor {
                     break;
                 }
             }
-            foreach (XElement element in rootNode.Nodes()) {
+            foreach (XElement element in rootNode.Elements()) {
                 switch (element.Name.LocalName) {
                 // Both the bare name and the "name_Type" form are accepted because ToXml prefixes
                 // a non-empty name onto the type name. For example, ToXml with name "Filter"
