@@ -1696,7 +1696,7 @@ namespace WeldeNor
             // Only child elements with these names are parsed. Any other child is kept in
             // _UnknownNodes, and ToXml writes those nodes back out, so data this class does not
             // know about survives a load and save.
-            foreach (XElement item in rootNode.Nodes())
+            foreach (XElement item in rootNode.Elements())
             {
                 switch (item.Name.LocalName)
                 {
