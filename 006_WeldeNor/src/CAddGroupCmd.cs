@@ -560,9 +560,13 @@ namespace WeldeNor
                         {
                             continue;
                         }
-                        // Only the count is set here. The array is resized when its element node
-                        // is read.
+                        // The array takes the count's length here, so a count of 0 (no element
+                        // is written then) leaves no old entries behind.
                         _FVDimensionsCount = Convert.ToUInt32(attrib.Value, new CultureInfo("en-US"));
+                        if (FVDimensions.Length != _FVDimensionsCount)
+                        {
+                            FVDimensions = new CFVDimension[_FVDimensionsCount];
+                        }
                         break;
                     case "_MemberRoomLocationIDsCount":
                         if (string.IsNullOrEmpty(attrib.Value) || string.IsNullOrWhiteSpace(attrib.Value))
@@ -570,6 +574,10 @@ namespace WeldeNor
                             continue;
                         }
                         _MemberRoomLocationIDsCount = Convert.ToUInt32(attrib.Value, new CultureInfo("en-US"));
+                        if (MemberRoomLocationIDs.Length != _MemberRoomLocationIDsCount)
+                        {
+                            MemberRoomLocationIDs = new CLocationID[_MemberRoomLocationIDsCount];
+                        }
                         break;
                     case "XmlArrayIndex":
                         if (string.IsNullOrEmpty(attrib.Value) || string.IsNullOrWhiteSpace(attrib.Value))
@@ -589,7 +597,7 @@ namespace WeldeNor
             // *******************
             // Read the Elements
             // *******************
-            foreach (XElement node in rootNode.Nodes())
+            foreach (XElement node in rootNode.Elements())
             {
                 switch (node.Name.LocalName)
                 {
@@ -618,7 +626,7 @@ namespace WeldeNor
                         {
                             FVDimensions = new CFVDimension[_FVDimensionsCount];
                         }
-                        foreach (XElement items in node.Nodes())
+                        foreach (XElement items in node.Elements())
                         {
                             switch (items.Name.LocalName)
                             {
@@ -670,7 +678,7 @@ namespace WeldeNor
                         {
                             MemberRoomLocationIDs = new CLocationID[_MemberRoomLocationIDsCount];
                         }
-                        foreach (XElement items in node.Nodes())
+                        foreach (XElement items in node.Elements())
                         {
                             switch (items.Name.LocalName)
                             {
