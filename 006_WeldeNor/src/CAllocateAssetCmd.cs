@@ -433,10 +433,11 @@ namespace WeldeNor
 
                     case "_FVDimensionsCount":
                         if (string.IsNullOrEmpty(attribute.Value) || string.IsNullOrWhiteSpace(attribute.Value)) continue;
-                        // Only the count is set here. The array is resized when the FVDimensions
-                        // element is read, so that element's length check depends on this
-                        // attribute coming first.
+                        // The array takes the count's length here, so a count of 0 (no
+                        // FVDimensions element is written then) leaves no old entries behind. The
+                        // FVDimensions element's length check depends on this attribute.
                         _FVDimensionsCount = Convert.ToUInt32(attribute.Value, new System.Globalization.CultureInfo("en-US"));
+                        if (FVDimensions.Length != _FVDimensionsCount) FVDimensions = new CFVDimension[_FVDimensionsCount];
                         continue;
                     case "XmlArrayIndex":
                         if (string.IsNullOrEmpty(attribute.Value) || string.IsNullOrWhiteSpace(attribute.Value)) continue;
