@@ -484,11 +484,16 @@ namespace WeldeNor
                         // already known when the "FVDimensions" list is read below, whatever order
                         // the attributes appear in.
                         _FVDimensionsCount = System.Convert.ToUInt32(attribute.Value, new CultureInfo(@"en-US"));
+                        // A count of 0 writes no list, so the array is sized here to drop old entries.
+                        if (FVDimensions.Length != _FVDimensionsCount)
+                            FVDimensions = new CFVDimension[_FVDimensionsCount];
                         break;
                     case @"_CameraPresetCount":
                         if (string.IsNullOrEmpty(attribute.Value) || string.IsNullOrWhiteSpace(attribute.Value))
                             continue;
                         _CameraPresetCount = System.Convert.ToUInt32(attribute.Value, new CultureInfo(@"en-US"));
+                        if (CameraPreset.Length != _CameraPresetCount)
+                            CameraPreset = new CCameraPreset[_CameraPresetCount];
                         break;
                     case @"XmlArrayIndex":
                         if (string.IsNullOrEmpty(attribute.Value) || string.IsNullOrWhiteSpace(attribute.Value))
