@@ -155,5 +155,34 @@ namespace Aurora.Tests
             Assert.DoesNotContain(props.DanteInputs, x => x.LocationID.Equals(third) || x.LocationID.Equals(fifth));
             Assert.Equal(16, props.DanteInputs.Length);
         }
+
+        [Fact]
+        public void RemovingOneUsbTransmitKeepsTheOther()
+        {
+            var device = new CTimp128VTDDeviceProps();
+            device.SetLocationNodes(new[] { new CIDNode { ObjectID = 0, Type = (uint)Constants.EDevice.Timp128VTD } });
+            CLocationID second = device.UsbTransmits[1].LocationID;
+
+            device.RemoveObjectAndChildren(device.UsbTransmits[0].LocationID);
+
+            // Only the removed transmit goes; its sibling shares all nodes but the last.
+            Assert.Equal(second, device.UsbTransmits[0].LocationID);
+            Assert.Equal(3, device.EthernetValues.Count(x => x != null));
+        }
+
+        [Fact]
+        public void RemovingOneAecFilterKeepsTheOthersUsable()
+        {
+            var block = new CAECBlock();
+            block.SetLocationNodes(new[] { new CIDNode { ObjectID = 1, Type = (uint)Constants.EDataType.Timp128T } });
+            CLocationID first = block.Filter[0].LocationID;
+
+            block.RemoveObjectAndChildren(block.Filter[1].LocationID);
+
+            Assert.Equal(3, block.Filter.Count(x => x != null));
+            // The emptied slot is passed over when the block is placed again.
+            block.SetLocationNodes(new[] { new CIDNode { ObjectID = 1, Type = (uint)Constants.EDataType.Timp128T } });
+            Assert.Same(block.Filter[0], block.GetObject(first));
+        }
     }
 }
