@@ -145,8 +145,9 @@ namespace Aurora.Tests
         public void DanteInputsCanBeRemovedOneAfterAnother()
         {
             var props = new CDanteProps();
-            props.SetLocationNodes(new[] { new CIDNode { ObjectID = 1, Type = (uint)Constants.EDataType.Timp128D } });
-            CLocationID third = props.DanteInputs[3].LocationID, fifth = props.DanteInputs[5].LocationID;
+            var nodes = new[] { new CIDNode { ObjectID = 1, Type = (uint)Constants.EDataType.Timp128D } };
+            props.SetLocationNodes(nodes);
+            CLocationID third = props.DanteInputs[3].LocationID, fourth = props.DanteInputs[4].LocationID, fifth = props.DanteInputs[5].LocationID;
 
             props.RemoveObjectAndChildren(third, true);
             // The second removal walks all sixteen slots, the one the first freed included.
@@ -154,6 +155,10 @@ namespace Aurora.Tests
 
             Assert.DoesNotContain(props.DanteInputs, x => x.LocationID.Equals(third) || x.LocationID.Equals(fifth));
             Assert.Equal(16, props.DanteInputs.Length);
+            // The other inputs keep their slots, and placed again no two inputs share a location.
+            Assert.Equal(fourth, props.DanteInputs[4].LocationID);
+            props.SetLocationNodes(nodes);
+            Assert.Equal(16, props.DanteInputs.Select(x => x.LocationID).Distinct().Count());
         }
 
         [Fact]
@@ -165,9 +170,12 @@ namespace Aurora.Tests
 
             device.RemoveObjectAndChildren(device.UsbTransmits[0].LocationID);
 
-            // Only the removed transmit goes; its sibling shares all nodes but the last.
-            Assert.Equal(second, device.UsbTransmits[0].LocationID);
+            // Only the removed transmit goes; its sibling shares all nodes but the last and keeps its slot.
+            Assert.Equal(second, device.UsbTransmits[1].LocationID);
             Assert.Equal(3, device.EthernetValues.Count(x => x != null));
+            // The freed slot holds a transmit again, so a second removal walks both slots.
+            device.RemoveObjectAndChildren(second, true);
+            Assert.All(device.UsbTransmits, Assert.NotNull);
         }
 
         [Fact]
@@ -183,6 +191,25 @@ namespace Aurora.Tests
             // The emptied slot is passed over when the block is placed again.
             block.SetLocationNodes(new[] { new CIDNode { ObjectID = 1, Type = (uint)Constants.EDataType.Timp128T } });
             Assert.Same(block.Filter[0], block.GetObject(first));
+        }
+
+        [Fact]
+        public void DeviceKeepsItsSlotsAfterAChildIsRemoved()
+        {
+            var device = new CAnalogDeviceProps();
+            device.SetLocationNodes(new[] { new CIDNode { ObjectID = 1, Type = (uint)Constants.EDataType.Timp128T } });
+            CLocationID third = device.AnalogIOs[2].LocationID;
+
+            device.RemoveObjectAndChildren(device.AnalogIOs[1].LocationID, true);
+
+            // The removed slot is refilled and the others keep theirs: the device still saves,
+            // reads back and is searched.
+            Assert.All(device.AnalogIOs, Assert.NotNull);
+            Assert.Equal(third, device.AnalogIOs[2].LocationID);
+            var root = new XElement("Root");
+            Assert.True(device.ToXml(ref root));
+            Assert.True(new CAnalogDeviceProps().FromXml(root.Elements().Single()));
+            Assert.False(device.RemoveRoomObject(new CLocationID(), new CLocationID()));
         }
     }
 }
