@@ -407,7 +407,7 @@ namespace WeldeNor
                 }
             }
 
-            foreach (XElement element in rootNode.Nodes())
+            foreach (XElement element in rootNode.Elements())
             {
                 switch (element.Name.LocalName)
                 {
@@ -435,7 +435,7 @@ namespace WeldeNor
                                 this.BeamReport = new CBeamReport[_BeamReportCount];
                             }
 
-                            foreach (XElement child in element.Nodes())
+                            foreach (XElement child in element.Elements())
                             {
                                 switch (child.Name.LocalName)
                                 {
