@@ -3124,7 +3124,7 @@ namespace WeldeNor
             }
 			
             // Read in child object data members.
-            foreach (XElement node in rootNode.Nodes())
+            foreach (XElement node in rootNode.Elements())
             {
                 switch (node.Name.LocalName)
 				{
