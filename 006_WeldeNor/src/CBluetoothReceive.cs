@@ -703,9 +703,8 @@ namespace WeldeNor
                 }
             }
 
-            // Every child node is cast to XElement, so rootNode must hold only element children.
-            // Text or comment nodes throw InvalidCastException here.
-            foreach (XElement node in rootNode.Nodes())
+            // Only element children are read; text and comment nodes are skipped.
+            foreach (XElement node in rootNode.Elements())
             {
                 switch (node.Name.LocalName)
                 {
