@@ -367,7 +367,7 @@ namespace WeldeNor
             //--------------------------------------------------
 
             //Read the child nodes
-            foreach(XElement element in rootNode.Nodes())
+            foreach(XElement element in rootNode.Elements())
             {
                 switch(element.Name.LocalName)
                 {
