@@ -2820,9 +2820,8 @@ namespace WeldeNor
                 }
             }
 
-            // The loop variable is XElement, so every child node is cast. rootNode must hold
-            // elements only, because a text or comment node fails that cast.
-            foreach (XElement node in rootNode.Nodes())
+            // Only element children are read; text and comment nodes are skipped.
+            foreach (XElement node in rootNode.Elements())
             {
                 switch (node.Name.LocalName)
                 {
@@ -2909,7 +2908,7 @@ namespace WeldeNor
                             {
                                 BMA2DeviceProps = new CBMA2DeviceProps[_BMA2DevicePropsCount];
                             }
-                            foreach (XElement childnode in node.Nodes())
+                            foreach (XElement childnode in node.Elements())
                             {
                                 switch (childnode.Name.LocalName)
                                 {
@@ -2954,7 +2953,7 @@ namespace WeldeNor
                             {
                                 D20DeviceProps = new CD20DeviceProps[_D20DevicePropsCount];
                             }
-                            foreach (XElement childnode in node.Nodes())
+                            foreach (XElement childnode in node.Elements())
                             {
                                 switch (childnode.Name.LocalName)
                                 {
@@ -2997,7 +2996,7 @@ namespace WeldeNor
                             {
                                 GPIOExpanderDeviceProps = new CGPIOExpanderDeviceProps[_GPIOExpanderDevicePropsCount];
                             }
-                            foreach (XElement childnode in node.Nodes())
+                            foreach (XElement childnode in node.Elements())
                             {
                                 switch (childnode.Name.LocalName)
                                 {
@@ -3040,7 +3039,7 @@ namespace WeldeNor
                             {
                                 USBExpanderDeviceProps = new CUSBExpanderDeviceProps[_USBExpanderDevicePropsCount];
                             }
-                            foreach (XElement childnode in node.Nodes())
+                            foreach (XElement childnode in node.Elements())
                             {
                                 switch (childnode.Name.LocalName)
                                 {
@@ -3083,7 +3082,7 @@ namespace WeldeNor
                             {
                                 BluetoothDeviceProps = new CBluetoothDeviceProps[_BluetoothDevicePropsCount];
                             }
-                            foreach (XElement childnode in node.Nodes())
+                            foreach (XElement childnode in node.Elements())
                             {
                                 switch (childnode.Name.LocalName)
                                 {
@@ -3126,7 +3125,7 @@ namespace WeldeNor
                             {
                                 BMACTDeviceProps = new CBMACTDeviceProps[_BMACTDevicePropsCount];
                             }
-                            foreach (XElement childnode in node.Nodes())
+                            foreach (XElement childnode in node.Elements())
                             {
                                 switch (childnode.Name.LocalName)
                                 {
@@ -3169,7 +3168,7 @@ namespace WeldeNor
                             {
                                 BMA360DeviceProps = new CBMA360DeviceProps[_BMA360DevicePropsCount];
                             }
-                            foreach (XElement childnode in node.Nodes())
+                            foreach (XElement childnode in node.Elements())
                             {
                                 switch (childnode.Name.LocalName)
                                 {
