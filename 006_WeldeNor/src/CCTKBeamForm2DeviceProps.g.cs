@@ -839,7 +839,7 @@ foreach(var obj in _CTKSpeakerOutput)
 				} // end of switch statement
 			} // end of foreach loop
 
-			foreach(XElement element in rootNode.Nodes()) 
+			foreach(XElement element in rootNode.Elements()) 
 			{
 				switch(element.Name.LocalName)
 				{
