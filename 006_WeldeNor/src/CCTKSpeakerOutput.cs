@@ -865,7 +865,7 @@ namespace WeldeNor
                 }
             }
             // Loop over each child node
-            var tmpNodeEnum = rootNode.Nodes();
+            var tmpNodeEnum = rootNode.Elements();
             foreach (XNode ele in tmpNodeEnum)
             {
                 //Return on failure
