@@ -1237,7 +1237,7 @@ namespace WeldeNor
                 }
             }
 
-            foreach (XElement item in rootNode.Nodes())
+            foreach (XElement item in rootNode.Elements())
             {
                 switch (item.Name.LocalName)
                 {
@@ -1304,7 +1304,7 @@ namespace WeldeNor
                             // place.
                             if (FVDimensions.Length != _FVDimensionsCount)
                                 FVDimensions = new CFVDimension[_FVDimensionsCount];
-                            foreach (XElement obj in item.Nodes())
+                            foreach (XElement obj in item.Elements())
                             {
                                 switch (obj.Name.LocalName)
                                 {
@@ -1342,7 +1342,7 @@ namespace WeldeNor
                                 return false;
                             if (TruthConfig.Length != _TruthConfigCount)
                                 TruthConfig = new CTruthConfig[_TruthConfigCount];
-                            foreach (XElement obj in item.Nodes())
+                            foreach (XElement obj in item.Elements())
                             {
                                 switch (obj.Name.LocalName)
                                 {
