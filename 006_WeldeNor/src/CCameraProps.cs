@@ -1754,7 +1754,7 @@ namespace WeldeNor
             }
 
 			// retrieve the sub-nodes
-            foreach (XElement node in rootNode.Nodes())
+            foreach (XElement node in rootNode.Elements())
             {
                 switch (node.Name.LocalName)
                 {
