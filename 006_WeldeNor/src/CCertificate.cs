@@ -1207,7 +1207,7 @@ namespace WeldeNor
 
             // foreach casts each XNode to XElement, so the element may hold only child elements;
             // an XML comment or text node among them throws InvalidCastException.
-            foreach (XElement element in rootNode.Nodes())
+            foreach (XElement element in rootNode.Elements())
             {
                 string localName = element.Name.LocalName;
                 switch (localName)
