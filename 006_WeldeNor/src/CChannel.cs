@@ -668,7 +668,7 @@ namespace WeldeNor
             }
 
             //Nodes
-            foreach (var node in rootNode.Nodes())
+            foreach (var node in rootNode.Elements())
             {
                 switch (((XElement)node).Name.LocalName)
                 {
