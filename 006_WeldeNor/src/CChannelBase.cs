@@ -1098,7 +1098,7 @@ namespace WeldeNor {
                         break;
                 }
             }
-            foreach (XElement item in rootNode.Nodes()) {
+            foreach (XElement item in rootNode.Elements()) {
                 switch (item.Name.LocalName) {
                     case "BaseObject":
                     case "BaseObject_BaseObject":
@@ -1119,7 +1119,7 @@ namespace WeldeNor {
                         if ((this.FVDimensions.Length != fvDimensionsLength)) {
                             this.FVDimensions = new CFVDimension[fvDimensionsLength];
                         }
-                        foreach (XElement element in item.Nodes()) {
+                        foreach (XElement element in item.Elements()) {
                             if (((element.Name.LocalName == "FVDimensions") 
                                         || (element.Name.LocalName == "FVDimensions_FVDimension"))) {
                                 // Each element is placed by its own XmlArrayIndex attribute rather
