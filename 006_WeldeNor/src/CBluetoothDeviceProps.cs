@@ -2611,7 +2611,7 @@ namespace WeldeNor
 				bool objectFound = true;
 
 				// Only iterate based on how small our ID child is because an item of that size results in matches or !matches
-				int nodeLength = Math.Min(BluetoothReceive[index].LocationID.IDNode.Length, locationid.IDNode.Length) - 1;
+				int nodeLength = Math.Min(BluetoothReceive[index].LocationID.IDNode.Length, locationid.IDNode.Length);
 				for (int nodeIndex = 0; nodeIndex < nodeLength; nodeIndex++)
 				{
 					// If they are not equal, then a match isn't possible and this child was not an object to remove
