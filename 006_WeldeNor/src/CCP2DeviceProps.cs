@@ -1908,8 +1908,7 @@ namespace WeldeNor
             }
 
             removed = false;
-            // As for ProcBlocks, except the prefix test leaves out the last node of the shorter
-            // path.
+            // Same match rules as for ProcBlocks; the array then shrinks.
             for (int i = 0; i < BMA2DeviceProps.Length; i++)
             {
                 if (BMA2DeviceProps[i].LocationID.Equals(locationid))
@@ -1918,8 +1917,8 @@ namespace WeldeNor
                     removed = true;
                     continue;
                 }
-                bool match = true;
-                int min = Math.Min(BMA2DeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1;
+                bool match = locationid.IDNode.Length <= BMA2DeviceProps[i].LocationID.IDNode.Length;
+                int min = Math.Min(BMA2DeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length);
                 for (int j = 0; j < min; j++)
                 {
                     if (!BMA2DeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
@@ -1955,8 +1954,8 @@ namespace WeldeNor
                     removed = true;
                     continue;
                 }
-                bool match = true;
-                int min = Math.Min(D20DeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1;
+                bool match = locationid.IDNode.Length <= D20DeviceProps[i].LocationID.IDNode.Length;
+                int min = Math.Min(D20DeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length);
                 for (int j = 0; j < min; j++)
                 {
                     if (!D20DeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
@@ -1989,8 +1988,8 @@ namespace WeldeNor
                     removed = true;
                     continue;
                 }
-                bool match = true;
-                int min = Math.Min(GPIOExpanderDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1;
+                bool match = locationid.IDNode.Length <= GPIOExpanderDeviceProps[i].LocationID.IDNode.Length;
+                int min = Math.Min(GPIOExpanderDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length);
                 for (int j = 0; j < min; j++)
                 {
                     if (!GPIOExpanderDeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
@@ -2023,8 +2022,8 @@ namespace WeldeNor
                     removed = true;
                     continue;
                 }
-                bool match = true;
-                int min = Math.Min(USBExpanderDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1;
+                bool match = locationid.IDNode.Length <= USBExpanderDeviceProps[i].LocationID.IDNode.Length;
+                int min = Math.Min(USBExpanderDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length);
                 for (int j = 0; j < min; j++)
                 {
                     if (!USBExpanderDeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
@@ -2057,8 +2056,8 @@ namespace WeldeNor
                     removed = true;
                     continue;
                 }
-                bool match = true;
-                int min = Math.Min(BluetoothDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1;
+                bool match = locationid.IDNode.Length <= BluetoothDeviceProps[i].LocationID.IDNode.Length;
+                int min = Math.Min(BluetoothDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length);
                 for (int j = 0; j < min; j++)
                 {
                     if (!BluetoothDeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
@@ -2091,8 +2090,8 @@ namespace WeldeNor
                     removed = true;
                     continue;
                 }
-                bool match = true;
-                int min = Math.Min(BMACTDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1;
+                bool match = locationid.IDNode.Length <= BMACTDeviceProps[i].LocationID.IDNode.Length;
+                int min = Math.Min(BMACTDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length);
                 for (int j = 0; j < min; j++)
                 {
                     if (!BMACTDeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
@@ -2125,8 +2124,8 @@ namespace WeldeNor
                     removed = true;
                     continue;
                 }
-                bool match = true;
-                int min = Math.Min(BMA360DeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1;
+                bool match = locationid.IDNode.Length <= BMA360DeviceProps[i].LocationID.IDNode.Length;
+                int min = Math.Min(BMA360DeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length);
                 for (int j = 0; j < min; j++)
                 {
                     if (!BMA360DeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
