@@ -211,5 +211,24 @@ namespace Aurora.Tests
             Assert.True(new CAnalogDeviceProps().FromXml(root.Elements().Single()));
             Assert.False(device.RemoveRoomObject(new CLocationID(), new CLocationID()));
         }
+
+        [Fact]
+        public void ChannelWithACommentInItsXmlLoads()
+        {
+            var channel = new CBluetoothTransmit { Name = "Lectern", Gain = -6m };
+            var root = new XElement("Root");
+            Assert.True(channel.ToXml(ref root));
+            XElement node = root.Elements().Single();
+            // A comment, as a hand-edited project file may hold, in the channel and its base parts.
+            foreach (XElement element in node.DescendantsAndSelf().Where(x => x == node || x.Name.LocalName.Contains("Channel") || x.Name.LocalName.Contains("BaseObject")).ToList())
+            {
+                element.AddFirst(new XComment("checked on site"));
+            }
+
+            var read = new CBluetoothTransmit();
+            Assert.True(read.FromXml(node));
+            Assert.Equal("Lectern", read.Name);
+            Assert.Equal(-6m, read.Gain);
+        }
     }
 }
