@@ -777,7 +777,7 @@ namespace WeldeNor
 				}
 			}
 
-			foreach (XElement p in rootNode.Nodes())
+			foreach (XElement p in rootNode.Elements())
 			{
 				switch (p.Name.LocalName)
 				{
@@ -797,7 +797,7 @@ namespace WeldeNor
 							{
 								EthernetValues = new CEthernetValues[ethernetValuesSize];
 							}
-							foreach (XElement t in p.Nodes())
+							foreach (XElement t in p.Elements())
 							{
 								var n = t.Name.LocalName;
 								if (n == "EthernetValues" || n == "EthernetValues_EthernetValues")

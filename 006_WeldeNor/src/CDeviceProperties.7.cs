@@ -272,7 +272,7 @@ namespace WeldeNor
             /*************************************/
             /* ...then read the child elements.  */
             /*************************************/
-            foreach (XElement node in rootNode.Nodes())
+            foreach (XElement node in rootNode.Elements())
             {
                 switch (node.Name.LocalName)
                 {
@@ -291,7 +291,7 @@ namespace WeldeNor
                             KBMA2DeviceProps = new CKBMA2DeviceProps[_KBMA2DevicePropsCount];
                         }
 
-                        foreach (XElement childNode in node.Nodes())
+                        foreach (XElement childNode in node.Elements())
                         {
                             switch (childNode.Name.LocalName)
                             {
@@ -321,7 +321,7 @@ namespace WeldeNor
                             BMA2DeviceProps = new CBMA2DeviceProps[_BMA2DevicePropsCount];
                         }
 
-                        foreach (XElement childNode in node.Nodes())
+                        foreach (XElement childNode in node.Elements())
                         {
                             switch (childNode.Name.LocalName)
                             {
@@ -351,7 +351,7 @@ namespace WeldeNor
                             BMA360DeviceProps = new CBMA360DeviceProps[_BMA360DevicePropsCount];
                         }
 
-                        foreach (XElement childNode in node.Nodes())
+                        foreach (XElement childNode in node.Elements())
                         {
                             switch (childNode.Name.LocalName)
                             {
@@ -381,7 +381,7 @@ namespace WeldeNor
                             BMACTDeviceProps = new CBMACTDeviceProps[_BMACTDevicePropsCount];
                         }
 
-                        foreach (XElement childNode in node.Nodes())
+                        foreach (XElement childNode in node.Elements())
                         {
                             switch (childNode.Name.LocalName)
                             {
@@ -411,7 +411,7 @@ namespace WeldeNor
                             BMACTHDeviceProps = new CBMACTHDeviceProps[_BMACTHDevicePropsCount];
                         }
 
-                        foreach (XElement childNode in node.Nodes())
+                        foreach (XElement childNode in node.Elements())
                         {
                             switch (childNode.Name.LocalName)
                             {
@@ -441,7 +441,7 @@ namespace WeldeNor
                             D20DeviceProps = new CD20DeviceProps[_D20DevicePropsCount];
                         }
 
-                        foreach (XElement childNode in node.Nodes())
+                        foreach (XElement childNode in node.Elements())
                         {
                             switch (childNode.Name.LocalName)
                             {
@@ -471,7 +471,7 @@ namespace WeldeNor
                             GPIOExpanderDeviceProps = new CGPIOExpanderDeviceProps[_GPIOExpanderDevicePropsCount];
                         }
 
-                        foreach (XElement childNode in node.Nodes())
+                        foreach (XElement childNode in node.Elements())
                         {
                             switch (childNode.Name.LocalName)
                             {
@@ -501,7 +501,7 @@ namespace WeldeNor
                             USBExpanderDeviceProps = new CUSBExpanderDeviceProps[_USBExpanderDevicePropsCount];
                         }
 
-                        foreach (XElement childNode in node.Nodes())
+                        foreach (XElement childNode in node.Elements())
                         {
                             switch (childNode.Name.LocalName)
                             {
@@ -531,7 +531,7 @@ namespace WeldeNor
                             TBluetoothDeviceProps = new CBluetoothDeviceProps[_TBluetoothDevicePropsCount];
                         }
 
-                        foreach (XElement childNode in node.Nodes())
+                        foreach (XElement childNode in node.Elements())
                         {
                             switch (childNode.Name.LocalName)
                             {
@@ -561,7 +561,7 @@ namespace WeldeNor
                             HuddleDeviceProps = new CHuddleDeviceProps[_HuddleDevicePropsCount];
                         }
 
-                        foreach (XElement childNode in node.Nodes())
+                        foreach (XElement childNode in node.Elements())
                         {
                             switch (childNode.Name.LocalName)
                             {
@@ -599,7 +599,7 @@ namespace WeldeNor
                             ZalviroDeviceProps = new CZalviroDeviceProps[_ZalviroDevicePropsCount];
                         }
 
-                        foreach (XElement childNode in node.Nodes())
+                        foreach (XElement childNode in node.Elements())
                         {
                             switch (childNode.Name.LocalName)
                             {
@@ -629,7 +629,7 @@ namespace WeldeNor
                             Timp120DeviceProps = new CTimp120DeviceProps[_Timp120DevicePropsCount];
                         }
 
-                        foreach (XElement childNode in node.Nodes())
+                        foreach (XElement childNode in node.Elements())
                         {
                             switch (childNode.Name.LocalName)
                             {
@@ -659,7 +659,7 @@ namespace WeldeNor
                             Timp012DeviceProps = new CTimp012DeviceProps[_Timp012DevicePropsCount];
                         }
 
-                        foreach (XElement childNode in node.Nodes())
+                        foreach (XElement childNode in node.Elements())
                         {
                             switch (childNode.Name.LocalName)
                             {
@@ -689,7 +689,7 @@ namespace WeldeNor
                             Timp128DeviceProps = new CTimp128DeviceProps[_Timp128DevicePropsCount];
                         }
 
-                        foreach (XElement childNode in node.Nodes())
+                        foreach (XElement childNode in node.Elements())
                         {
                             switch (childNode.Name.LocalName)
                             {
@@ -719,7 +719,7 @@ namespace WeldeNor
                             Timp128DDeviceProps = new CTimp128DDeviceProps[_Timp128DDevicePropsCount];
                         }
 
-                        foreach (XElement childNode in node.Nodes())
+                        foreach (XElement childNode in node.Elements())
                         {
                             switch (childNode.Name.LocalName)
                             {
@@ -749,7 +749,7 @@ namespace WeldeNor
                             Timp128TDeviceProps = new CTimp128TDeviceProps[_Timp128TDevicePropsCount];
                         }
 
-                        foreach (XElement childNode in node.Nodes())
+                        foreach (XElement childNode in node.Elements())
                         {
                             switch (childNode.Name.LocalName)
                             {
@@ -779,7 +779,7 @@ namespace WeldeNor
                             Timp128VDeviceProps = new CTimp128VDeviceProps[_Timp128VDevicePropsCount];
                         }
 
-                        foreach (XElement childNode in node.Nodes())
+                        foreach (XElement childNode in node.Elements())
                         {
                             switch (childNode.Name.LocalName)
                             {
@@ -809,7 +809,7 @@ namespace WeldeNor
                             Timp128VDDeviceProps = new CTimp128VDDeviceProps[_Timp128VDDevicePropsCount];
                         }
 
-                        foreach (XElement childNode in node.Nodes())
+                        foreach (XElement childNode in node.Elements())
                         {
                             switch (childNode.Name.LocalName)
                             {
@@ -839,7 +839,7 @@ namespace WeldeNor
                             Timp128VTDeviceProps = new CTimp128VTDeviceProps[_Timp128VTDevicePropsCount];
                         }
 
-                        foreach (XElement childNode in node.Nodes())
+                        foreach (XElement childNode in node.Elements())
                         {
                             switch (childNode.Name.LocalName)
                             {
@@ -869,7 +869,7 @@ namespace WeldeNor
                             Timp128VTDDeviceProps = new CTimp128VTDDeviceProps[_Timp128VTDDevicePropsCount];
                         }
 
-                        foreach (XElement childNode in node.Nodes())
+                        foreach (XElement childNode in node.Elements())
                         {
                             switch (childNode.Name.LocalName)
                             {
@@ -899,7 +899,7 @@ namespace WeldeNor
                             Timp128SRDeviceProps = new CTimp128SRDeviceProps[_Timp128SRDevicePropsCount];
                         }
 
-                        foreach (XElement childNode in node.Nodes())
+                        foreach (XElement childNode in node.Elements())
                         {
                             switch (childNode.Name.LocalName)
                             {
@@ -929,7 +929,7 @@ namespace WeldeNor
                             Timp128SRDDeviceProps = new CTimp128SRDDeviceProps[_Timp128SRDDevicePropsCount];
                         }
 
-                        foreach (XElement childNode in node.Nodes())
+                        foreach (XElement childNode in node.Elements())
                         {
                             switch (childNode.Name.LocalName)
                             {
@@ -959,7 +959,7 @@ namespace WeldeNor
                             Timp48TDeviceProps = new CTimp48TDeviceProps[_Timp48TDevicePropsCount];
                         }
 
-                        foreach (XElement childNode in node.Nodes())
+                        foreach (XElement childNode in node.Elements())
                         {
                             switch (childNode.Name.LocalName)
                             {
@@ -989,7 +989,7 @@ namespace WeldeNor
                             Timp48VDeviceProps = new CTimp48VDeviceProps[_Timp48VDevicePropsCount];
                         }
 
-                        foreach (XElement childNode in node.Nodes())
+                        foreach (XElement childNode in node.Elements())
                         {
                             switch (childNode.Name.LocalName)
                             {
@@ -1019,7 +1019,7 @@ namespace WeldeNor
                             Timp48VTDeviceProps = new CTimp48VTDeviceProps[_Timp48VTDevicePropsCount];
                         }
 
-                        foreach (XElement childNode in node.Nodes())
+                        foreach (XElement childNode in node.Elements())
                         {
                             switch (childNode.Name.LocalName)
                             {
@@ -1049,7 +1049,7 @@ namespace WeldeNor
                             Timp48VTDDeviceProps = new CTimp48VTDDeviceProps[_Timp48VTDDevicePropsCount];
                         }
 
-                        foreach (XElement childNode in node.Nodes())
+                        foreach (XElement childNode in node.Elements())
                         {
                             switch (childNode.Name.LocalName)
                             {
@@ -1079,7 +1079,7 @@ namespace WeldeNor
                             Timp128TDDeviceProps = new CTimp128TDDeviceProps[_Timp128TDDevicePropsCount];
                         }
 
-                        foreach (XElement childNode in node.Nodes())
+                        foreach (XElement childNode in node.Elements())
                         {
                             switch (childNode.Name.LocalName)
                             {
@@ -1109,7 +1109,7 @@ namespace WeldeNor
                             USBExpanderDevProps = new CKUSBExpanderDeviceProps[_USBExpanderDevPropsCount];
                         }
 
-                        foreach (XElement childNode in node.Nodes())
+                        foreach (XElement childNode in node.Elements())
                         {
                             switch (childNode.Name.LocalName)
                             {
@@ -1139,7 +1139,7 @@ namespace WeldeNor
                             BluetoothDevProps = new CKBluetoothDeviceProps[_BluetoothDevPropsCount];
                         }
 
-                        foreach (XElement childNode in node.Nodes())
+                        foreach (XElement childNode in node.Elements())
                         {
                             switch (childNode.Name.LocalName)
                             {
@@ -1169,7 +1169,7 @@ namespace WeldeNor
                             CTKBeamForm2DevProps = new CCTKBeamForm2DeviceProps[_CTKBeamForm2DevPropsCount];
                         }
 
-                        foreach (XElement childNode in node.Nodes())
+                        foreach (XElement childNode in node.Elements())
                         {
                             switch (childNode.Name.LocalName)
                             {
@@ -1199,7 +1199,7 @@ namespace WeldeNor
                             KanabDeviceProps = new CKanabDeviceProps[_KanabDevicePropsCount];
                         }
 
-                        foreach (XElement childNode in node.Nodes())
+                        foreach (XElement childNode in node.Elements())
                         {
                             switch (childNode.Name.LocalName)
                             {
@@ -1229,7 +1229,7 @@ namespace WeldeNor
                             BMA360DanteDeviceProps = new CBMA360DanteDeviceProps[_BMA360DanteDevicePropsCount];
                         }
 
-                        foreach (XElement childNode in node.Nodes())
+                        foreach (XElement childNode in node.Elements())
                         {
                             switch (childNode.Name.LocalName)
                             {

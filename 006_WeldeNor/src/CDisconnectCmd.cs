@@ -350,7 +350,7 @@ namespace WeldeNor
             }
 
             // Read all the Nodes on this Node.
-            foreach (XElement n in rootNode.Nodes())
+            foreach (XElement n in rootNode.Elements())
             {
                 // All four base-object names are passed to base.FromXml. The first child that
                 // fails stops the read and returns false.

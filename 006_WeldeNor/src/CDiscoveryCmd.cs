@@ -633,7 +633,7 @@ namespace WeldeNor
             }
 
             // Read all the Nodes on this Node.
-            foreach (XElement n in rootNode.Nodes())
+            foreach (XElement n in rootNode.Elements())
             {
                 // Base-object names go to base.FromXml, and VTable names go to the table. The
                 // first child that fails stops the read and returns false.

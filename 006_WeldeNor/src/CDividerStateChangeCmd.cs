@@ -469,7 +469,7 @@ namespace WeldeNor
                         break; 
                 }
             }
-            foreach (XElement nodes in rootNode.Nodes())
+            foreach (XElement nodes in rootNode.Elements())
             {
                 switch(nodes.Name.LocalName)
                 {

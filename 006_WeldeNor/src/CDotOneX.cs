@@ -1693,7 +1693,7 @@ namespace WeldeNor
 				}
 			}
 
-			foreach (XElement xNode in rootNode.Nodes())
+			foreach (XElement xNode in rootNode.Elements())
 			{
 				switch (xNode.Name.LocalName)
 				{

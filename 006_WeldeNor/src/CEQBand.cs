@@ -877,9 +877,8 @@ namespace WeldeNor
                 }
             }
 
-            // Each child node is cast to XElement, so rootNode must hold only element children. A
-            // text or comment child throws InvalidCastException.
-            foreach (XElement xelem in rootNode.Nodes())
+            // Only child elements are read; text and comment nodes are skipped.
+            foreach (XElement xelem in rootNode.Elements())
             {
                 switch (xelem.Name.LocalName)
                 {

@@ -373,7 +373,7 @@ namespace WeldeNor
             } // end foreach(XAttribute attr in rootNode.Attributes())
 
             // recursively complete the copy of the object's property values from xml
-            foreach (System.Xml.Linq.XElement node in rootNode.Nodes())
+            foreach (System.Xml.Linq.XElement node in rootNode.Elements())
             {
                 String nodename = node.Name.LocalName;
                 // Both the plain and the name-prefixed base element names are accepted. The first

@@ -334,9 +334,8 @@ namespace WeldeNor
                     }
                 }
             }
-            // Each child node is cast to XElement, so text or comment content directly under the
-            // element throws InvalidCastException.
-            foreach (XElement node in rootNode.Nodes())
+            // Only child elements are read; text and comment nodes are skipped.
+            foreach (XElement node in rootNode.Elements())
             {
                 string propertyName = node.Name.LocalName;
                 switch (propertyName)

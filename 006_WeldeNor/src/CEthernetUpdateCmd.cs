@@ -327,7 +327,7 @@ namespace WeldeNor
             }
        }
        // Children nodes reading
-       foreach(XElement node in rootNode.Nodes())
+       foreach(XElement node in rootNode.Elements())
        {
             switch (node.Name.LocalName)
             {

@@ -1384,7 +1384,7 @@ namespace WeldeNor
 				}
 			}
 			
-			foreach(XElement xelem in rootNode.Nodes())
+			foreach(XElement xelem in rootNode.Elements())
 			{
 				switch(xelem.Name.LocalName)
 				{

@@ -1283,11 +1283,10 @@ namespace WeldeNor
                 }
             }
 
-            var rootElements = rootNode.Nodes();
+            var rootElements = rootNode.Elements();
             foreach (var xel in rootElements)
             {
-                // Every child node is cast to XElement. Text or comment nodes directly under the
-                // line element would throw here.
+                // Only child elements are read; text and comment nodes are skipped.
                 switch (((XElement)xel).Name.LocalName)
                 {
                     // Both the prefixed name written by ToXml and the bare name are accepted for
@@ -1299,11 +1298,11 @@ namespace WeldeNor
                         break;
                     case "FVDimensions_FVDimension":
                     case "FVDimensions":
-                        var FVDimensionsElements = ((XElement)xel).Nodes();
+                        var FVDimensionsElements = ((XElement)xel).Elements();
                         int FVDimensionsNodeCount = FVDimensionsElements.Count();
                         // The count attribute can claim more entries than the file holds, so it is
-                        // capped at the number of child nodes. For example, _FVDimensionsCount="5"
-                        // with three child nodes gives an array of three.
+                        // capped at the number of child elements. For example, _FVDimensionsCount="5"
+                        // with three child elements gives an array of three.
                         if (_FVDimensionsCount > FVDimensionsNodeCount) { _FVDimensionsCount = (uint)FVDimensionsNodeCount; }
 
                         // The array is replaced only when its length differs. Otherwise the
@@ -1373,10 +1372,10 @@ namespace WeldeNor
                         break;
                     case "FVLineElbows_FVLineElbow":
                     case "FVLineElbows":
-                        var FVLineElbowsElements = ((XElement)xel).Nodes();
+                        var FVLineElbowsElements = ((XElement)xel).Elements();
                         int FVLineElbowsNodeCount = FVLineElbowsElements.Count();
                         // Same cap as for dimensions: the declared elbow count never exceeds the
-                        // number of child nodes present.
+                        // number of child elements present.
                         if (_FVLineElbowsCount > FVLineElbowsNodeCount) { _FVLineElbowsCount = (uint)FVLineElbowsNodeCount; }
 
                         // Existing elbow objects are reused when the length already matches, so

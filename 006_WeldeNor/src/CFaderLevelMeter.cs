@@ -486,7 +486,7 @@ namespace WeldeNor
 
             }
             //node element read
-            foreach (XElement xnode in rootNode.Nodes())
+            foreach (XElement xnode in rootNode.Elements())
             {
                 switch (xnode.Name.LocalName)
                 {

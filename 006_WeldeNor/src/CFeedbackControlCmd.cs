@@ -487,7 +487,7 @@ namespace WeldeNor
             ////////////////////////////////////////////////
             // Get Children
 
-            foreach (XElement node in rootNode.Nodes())
+            foreach (XElement node in rootNode.Elements())
             {
                 string nodeName = node.Name.LocalName;
 

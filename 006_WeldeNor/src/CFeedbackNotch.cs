@@ -759,7 +759,7 @@ namespace WeldeNor {
                         break;
                 }
             }
-            foreach (System.Xml.Linq.XElement node in rootNode.Nodes()) {
+            foreach (System.Xml.Linq.XElement node in rootNode.Elements()) {
                 switch (node.Name.LocalName) {
                     case "BaseObject":
                     // Both the plain name and the "property_type" name are accepted, covering the

@@ -412,7 +412,7 @@ namespace WeldeNor
 				}
 			}
 
-			foreach (System.Xml.Linq.XElement node in rootNode.Nodes())
+			foreach (System.Xml.Linq.XElement node in rootNode.Elements())
 			{
 				switch (node.Name.LocalName)
 				{

@@ -1191,10 +1191,9 @@ namespace WeldeNor
 			}
 
 			// Parse xml nodes
-			foreach (var node in rootNode.Nodes())
+			foreach (var node in rootNode.Elements())
 			{
-				// Each child node is cast to XElement, so rootNode may hold only element children.
-				// A text or comment child would make this line throw NullReferenceException.
+				// Only child elements are read; text and comment nodes are skipped.
 				switch ((node as XElement).Name.LocalName)
 				{
 					case "BaseObject":

@@ -511,7 +511,7 @@ namespace WeldeNor
 				}
 			}
 
-			foreach (XElement child in rootNode.Nodes())
+			foreach (XElement child in rootNode.Elements())
 			{
 
 				string strType = child.Name.LocalName;

@@ -298,7 +298,7 @@ namespace WeldeNor
                         }
                 }
             }
-            foreach (XElement XElement in rootNode.Nodes())
+            foreach (XElement XElement in rootNode.Elements())
             {
                 string NodeName = XElement.Name.LocalName;
                 switch (NodeName)

@@ -245,7 +245,7 @@ namespace WeldeNor
 				}
 			}
 
-			foreach (XElement child in rootNode.Nodes())
+			foreach (XElement child in rootNode.Elements())
 			{
 
 				string strType = child.Name.LocalName;

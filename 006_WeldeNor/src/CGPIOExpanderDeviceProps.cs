@@ -1818,9 +1818,8 @@ namespace WeldeNor
 				}
 			}
 
-			// Each child node is cast to XElement, so a text or comment node directly under
-			// rootNode throws InvalidCastException.
-			foreach (XElement childNode in rootNode.Nodes())
+			// Only child elements are read; text and comment nodes are skipped.
+			foreach (XElement childNode in rootNode.Elements())
 			{
 				switch (childNode.Name.LocalName)
 				{

@@ -1406,7 +1406,7 @@ namespace WeldeNor
 
 				}
 			}
-         foreach (XElement elem in rootNode.Nodes())
+         foreach (XElement elem in rootNode.Elements())
          {
             switch (elem.Name.LocalName)
             {

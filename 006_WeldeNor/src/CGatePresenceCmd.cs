@@ -417,7 +417,7 @@ namespace WeldeNor
 				}//switch(attribute.Name.LocalName)
 
 			}//foreach(XAttribute attribute in rootNode.Attributes())
-            foreach (XElement childNode in rootNode.Nodes())
+            foreach (XElement childNode in rootNode.Elements())
             {
                 switch (childNode.Name.LocalName)
                 {
@@ -448,7 +448,7 @@ namespace WeldeNor
 							GatePresence = new CGatePresence[_GatePresenceCount];
 						}
 						
-						foreach(XElement element in childNode.Nodes())
+						foreach(XElement element in childNode.Elements())
 						{
 							switch(element.Name.LocalName)
 							{

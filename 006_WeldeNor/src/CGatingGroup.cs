@@ -1352,7 +1352,7 @@ namespace WeldeNor
                 }
             }
 
-            foreach (var element in rootNode.Nodes())
+            foreach (var element in rootNode.Elements())
             {
                 switch (((XElement)element).Name.LocalName)
                 {
@@ -1376,7 +1376,7 @@ namespace WeldeNor
                         {
                             FVDimensions = new CFVDimension[fvDimensionsCount];
                         }
-                        foreach (var item in ((XElement)element).Nodes())
+                        foreach (var item in ((XElement)element).Elements())
                         {
                             switch (((XElement)item).Name.LocalName)
                             {
@@ -1424,7 +1424,7 @@ namespace WeldeNor
                         {
                             MicLocationIDs = new CLocationID[micLocationIDsCount];
                         }
-                        foreach (var item in ((XElement)element).Nodes())
+                        foreach (var item in ((XElement)element).Elements())
                         {
                             switch (((XElement)item).Name.LocalName)
                             {

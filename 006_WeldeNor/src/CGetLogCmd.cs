@@ -479,7 +479,7 @@ namespace WeldeNor
 			break;
 		}
             }
-            foreach (XElement node in rootNode.Nodes())
+            foreach (XElement node in rootNode.Elements())
             {
                 localName = node.Name.LocalName;
                 switch (localName)

@@ -426,7 +426,7 @@ public class CGetRoomValueCmd : CBaseObject, ICmd, INotifyPropertyChanged
             }
         }
 
-        foreach (XElement xElem in rootNode.Nodes())
+        foreach (XElement xElem in rootNode.Elements())
         {
             string xElemName = xElem.Name.LocalName;
             switch (xElemName)

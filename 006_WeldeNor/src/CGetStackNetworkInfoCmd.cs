@@ -270,7 +270,7 @@ public class CGetStackNetworkInfoCmd : CBaseObject, ICmd, INotifyPropertyChanged
             }
         }
 
-        foreach (XElement xElem in rootNode.Nodes())
+        foreach (XElement xElem in rootNode.Elements())
         {
             string xElemName = xElem.Name.LocalName;
             switch (xElemName)
@@ -286,7 +286,7 @@ public class CGetStackNetworkInfoCmd : CBaseObject, ICmd, INotifyPropertyChanged
                     {
                         DeviceNetworkInfo = new CDeviceNetworkInfo[_DeviceNetworkInfoCount];
                     }
-                    foreach (XElement xNode in xElem.Nodes())
+                    foreach (XElement xNode in xElem.Elements())
                     {
                         string xNodeName = xNode.Name.LocalName;
                         if (xNodeName.Equals("DeviceNetworkInfo") || xNodeName.Equals("DeviceNetworkInfo_DeviceNetworkInfo"))

@@ -431,8 +431,8 @@ namespace WeldeNor
                         break;
                 }
             }
-            // Every child node is cast to XElement, so a text or comment child fails the cast.
-            foreach (XElement childNode in rootNode.Nodes())
+            // Only child elements are read; text and comment nodes are skipped.
+            foreach (XElement childNode in rootNode.Elements())
             {
                 switch (childNode.Name.LocalName)
                 {

@@ -604,7 +604,7 @@ namespace WeldeNor
                         break;
                 }
             }
-            foreach (XElement current2 in rootNode.Nodes())
+            foreach (XElement current2 in rootNode.Elements())
             {
                 switch (current2.Name.LocalName)
                 {

@@ -847,9 +847,8 @@ namespace WeldeNor
                 }
             }
 
-            // Every child must be an element. A text or comment node placed directly under
-            // rootNode fails the XElement cast in this loop.
-            foreach(XElement node in rootNode.Nodes())
+            // Only child elements are read; text and comment nodes are skipped.
+            foreach(XElement node in rootNode.Elements())
             {
                 switch(node.Name.LocalName)
                 {

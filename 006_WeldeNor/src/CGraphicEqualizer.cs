@@ -849,7 +849,7 @@ namespace WeldeNor
                         break;
                 }
             }
-            foreach (var node in rootNode.Nodes())
+            foreach (var node in rootNode.Elements())
             {
                 switch ((node as XElement).Name.LocalName)
                 {

@@ -2463,12 +2463,11 @@ namespace WeldeNor
 
             }
 
-            foreach (var node in rootNode.Nodes())
+            foreach (var node in rootNode.Elements())
 
             {
 
-                // Every direct child node is cast to XElement, so the element is expected to hold
-                // only elements. A text or comment node makes the cast throw InvalidCastException.
+                // Only child elements are read; text and comment nodes are skipped.
                 var element = (XElement)node;
 
                 switch (element.Name.LocalName)
@@ -2504,7 +2503,7 @@ namespace WeldeNor
 
                         }
 
-                        foreach (var elem in element.Nodes())
+                        foreach (var elem in element.Elements())
 
                         {
 
@@ -2581,7 +2580,7 @@ namespace WeldeNor
 
                         }
 
-                        foreach (var elem in element.Nodes())
+                        foreach (var elem in element.Elements())
 
                         {
 
@@ -2635,7 +2634,7 @@ namespace WeldeNor
 
                         }
 
-                        foreach (var elem in element.Nodes())
+                        foreach (var elem in element.Elements())
 
                         {
 

@@ -1693,7 +1693,7 @@ namespace WeldeNor
 					}
 				}
 			}
-			foreach(XElement Node in rootNode.Nodes())
+			foreach(XElement Node in rootNode.Elements())
 			{
 				switch(Node.Name.LocalName)
 				{

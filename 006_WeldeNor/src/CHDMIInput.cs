@@ -526,9 +526,8 @@ namespace WeldeNor
                 }
             }
 
-            // Only element nodes are expected here. Text or comment nodes among the children would
-            // fail the cast to XElement.
-            foreach (XElement node in rootNode.Nodes())
+            // Only child elements are read; text and comment nodes are skipped.
+            foreach (XElement node in rootNode.Elements())
             {
                 switch (node.Name.LocalName)
                 {

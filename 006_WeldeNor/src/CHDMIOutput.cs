@@ -654,7 +654,7 @@ namespace WeldeNor
       }
 
       //Read nodes
-      var tempenum2 = rootNode.Nodes();
+      var tempenum2 = rootNode.Elements();
       foreach (XElement node in tempenum2)
       {
         switch (node.Name.LocalName)

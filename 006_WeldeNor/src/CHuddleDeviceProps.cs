@@ -1878,9 +1878,8 @@ namespace WeldeNor
             }
             }
 
-            // foreach casts every node to XElement, so a comment or text node throws
-            // InvalidCastException.
-            foreach (XElement xelem in rootNode.Nodes())
+            // Only child elements are read; text and comment nodes are skipped.
+            foreach (XElement xelem in rootNode.Elements())
             {
             switch (xelem.Name.LocalName)
             {
@@ -1920,7 +1919,7 @@ namespace WeldeNor
                     {
                         BMACTHDeviceProps = new CBMACTHDeviceProps[_BMACTHDevicePropsCount];
                     }
-                    foreach (XElement xelem1 in xelem.Nodes())
+                    foreach (XElement xelem1 in xelem.Elements())
                     {
                         switch (xelem1.Name.LocalName)
                         {
@@ -1962,7 +1961,7 @@ namespace WeldeNor
                     {
                         BluetoothDeviceProps = new CBluetoothDeviceProps[_BluetoothDevicePropsCount];
                     }
-                    foreach (XElement xelem1 in xelem.Nodes())
+                    foreach (XElement xelem1 in xelem.Elements())
                     {
                         switch (xelem1.Name.LocalName)
                         {

@@ -3305,7 +3305,7 @@ namespace WeldeNor
                 }
             }
 
-            foreach (XElement xe in rootNode.Nodes())
+            foreach (XElement xe in rootNode.Elements())
             {
                 switch (xe.Name.LocalName)
                 {

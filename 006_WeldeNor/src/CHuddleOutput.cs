@@ -1051,7 +1051,7 @@ namespace WeldeNor
                         break;
                 }
             }
-            foreach(XElement x in rootNode.Nodes())
+            foreach(XElement x in rootNode.Elements())
             {
 				switch (x.Name.LocalName)
                 {

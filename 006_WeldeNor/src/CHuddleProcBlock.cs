@@ -1108,8 +1108,8 @@ namespace WeldeNor
                     _UnknownAttributes.Add(att);
                 }
             }
-            // Every child node is cast to XElement, so the root is expected to hold elements only.
-            foreach (XElement eltChild in rootNode.Nodes())
+            // Only child elements are read; text and comment nodes are skipped.
+            foreach (XElement eltChild in rootNode.Elements())
             {
                 switch (eltChild.Name.LocalName)
                 {

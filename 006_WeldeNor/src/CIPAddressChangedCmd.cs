@@ -408,7 +408,7 @@ namespace WeldeNor
             #endregion
 
             #region child nodes
-            foreach (XElement node in rootNode.Nodes())
+            foreach (XElement node in rootNode.Elements())
             {                
                 switch (node.Name.LocalName)
                 {
@@ -425,7 +425,7 @@ namespace WeldeNor
                         // matching child get objects.
                         if (this.NewTimpDeviceProps.Length != this._NewTimpDevicePropsCount)
                             this.NewTimpDeviceProps = new CCP2DeviceProps[this._NewTimpDevicePropsCount];
-                        foreach (XElement node1 in node.Nodes())
+                        foreach (XElement node1 in node.Elements())
                         {
                             switch (node1.Name.LocalName)
                             {
@@ -454,7 +454,7 @@ namespace WeldeNor
                             return false;
                         if (this.OldTimpDeviceProps.Length != this._OldTimpDevicePropsCount)
                             this.OldTimpDeviceProps = new CCP2DeviceProps[this._OldTimpDevicePropsCount];
-                        foreach (XElement node1 in node.Nodes())
+                        foreach (XElement node1 in node.Elements())
                         {
                             switch (node1.Name.LocalName)
                             {

@@ -425,7 +425,7 @@ namespace WeldeNor
                 }
             }
 
-            foreach (XElement element in rootNode.Nodes())
+            foreach (XElement element in rootNode.Elements())
             {
                 switch (element.Name.LocalName)
                 {

@@ -2204,7 +2204,7 @@ namespace WeldeNor
                 }
             }
 
-            foreach (XElement e in rootNode.Nodes())
+            foreach (XElement e in rootNode.Elements())
             {
                 switch (e.Name.LocalName)
                 {

@@ -522,7 +522,7 @@ namespace WeldeNor
                     _UnknownAttributes.Add(xa);
                 }
             }
-            foreach (XElement xe in rootNode.Nodes())
+            foreach (XElement xe in rootNode.Elements())
             {
                 switch (xe.Name.LocalName)
                 {

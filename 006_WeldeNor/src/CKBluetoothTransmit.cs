@@ -600,10 +600,9 @@ namespace WeldeNor
                 }
             }
 
-            foreach (var child in rootNode.Nodes())
+            foreach (var child in rootNode.Elements())
             {
-                // This cast assumes every child node is an element. A text or comment node
-                // directly under rootNode would throw InvalidCastException.
+                // Only child elements are read; text and comment nodes are skipped.
                 switch (((XElement)child).Name.LocalName)
                 {
                     case "ChannelBase":

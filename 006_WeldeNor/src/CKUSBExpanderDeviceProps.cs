@@ -1069,7 +1069,7 @@ namespace WeldeNor
       // produces when a name prefix is given, so "KUsbReceive_KUsbReceive" reaches the same branch
       // as "KUsbReceive". The first child that fails to load ends the method with false, and the
       // children after it are left unread.
-      foreach(XElement node in rootNode.Nodes())
+      foreach(XElement node in rootNode.Elements())
       {
         switch(node.Name.LocalName)
         {

@@ -580,7 +580,7 @@ namespace WeldeNor
                         break;
                 }
             }
-            foreach (var node in rootNode.Nodes())
+            foreach (var node in rootNode.Elements())
             {
                 switch (((XElement)node).Name.LocalName)
                 {

@@ -542,10 +542,9 @@ namespace WeldeNor
                 }
             }
 
-            foreach (var node in rootNode.Nodes())
+            foreach (var node in rootNode.Elements())
             {
-                // Every child node is cast to XElement. A text or comment node directly under
-                // rootNode would make this cast throw.
+                // Only child elements are read; text and comment nodes are skipped.
                 switch (((XElement)node).Name.LocalName)
                 {
                     case "ChannelBase":

@@ -1624,10 +1624,9 @@ namespace WeldeNor
                         break;
                 }
             }
-            foreach (var element in rootNode.Nodes())
+            foreach (var element in rootNode.Elements())
             {
-                // The hard cast assumes every child node is an element. A comment or text node
-                // under the root throws InvalidCastException.
+                // Only child elements are read; text and comment nodes are skipped.
                 XElement subNode = (XElement)element;
                 switch (subNode.Name.LocalName)
                 {
@@ -1674,7 +1673,7 @@ namespace WeldeNor
                         {
                             PhysicalRooms = new CPhysicalRoom[physicalRoomsLength];
                         }
-                        foreach (var subElement in subNode.Nodes())
+                        foreach (var subElement in subNode.Elements())
                         {
                             XElement subSubNode = (XElement)subElement;
                             switch (subSubNode.Name.LocalName)
@@ -1758,7 +1757,7 @@ namespace WeldeNor
                         {
                             ProjectNote = new CProjectNote[projectNoteLength];
                         }
-                        foreach (var subElement in subNode.Nodes())
+                        foreach (var subElement in subNode.Elements())
                         {
                             XElement subSubNode = (XElement)subElement;
                             switch (subSubNode.Name.LocalName)
@@ -1795,7 +1794,7 @@ namespace WeldeNor
                         {
                             UserDefinedProjectProperty = new CUserDefinedProjectProperty[userDefinedProjectPropertyLength];
                         }
-                        foreach (var subElement in subNode.Nodes())
+                        foreach (var subElement in subNode.Elements())
                         {
                             XElement subSubNode = (XElement)subElement;
                             switch (subSubNode.Name.LocalName)

@@ -456,7 +456,7 @@ namespace WeldeNor
             #endregion
 
             #region Sub-Objects
-            foreach (XElement element in rootNode.Nodes())
+            foreach (XElement element in rootNode.Elements())
             {
                 switch (element.Name.LocalName)
                 {

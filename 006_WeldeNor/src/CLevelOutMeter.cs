@@ -306,7 +306,7 @@ namespace WeldeNor
                 }
             }
             // Sub Nodes:
-            foreach (XElement xnode in rootNode.Nodes())
+            foreach (XElement xnode in rootNode.Elements())
             {
                 switch (xnode.Name.LocalName)
                 {

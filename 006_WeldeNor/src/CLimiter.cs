@@ -1062,10 +1062,9 @@ namespace WeldeNor
                         break;
                 }
             }
-            foreach (var node in rootNode.Nodes())
+            foreach (var node in rootNode.Elements())
             {
-                // Casting every child to XElement throws if the element holds text or comment
-                // nodes.
+                // Only child elements are read; text and comment nodes are skipped.
                 switch (((XElement)node).Name.LocalName)
                 {
                     case "BaseObject":

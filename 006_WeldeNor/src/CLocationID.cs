@@ -456,7 +456,7 @@ namespace WeldeNor
                 }
             }
 
-            foreach (XElement node in rootNode.Nodes())
+            foreach (XElement node in rootNode.Elements())
             {
                 switch (node.Name.LocalName)
                 {
@@ -475,7 +475,7 @@ namespace WeldeNor
                         uint idNodeCount = Math.Min(_IDNodeCount, childElementCount);
                         if (IDNode.Length != idNodeCount)
                             IDNode = new CIDNode[idNodeCount];
-                        foreach (XElement childNode in node.Nodes())
+                        foreach (XElement childNode in node.Elements())
                         {
                             var name2 = childNode.Name.LocalName;
                             if (name2 == "IDNode" || name2 == "IDNode_IDNode")

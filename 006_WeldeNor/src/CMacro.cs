@@ -701,7 +701,7 @@ namespace WeldeNor
                         break;
                 }
             }
-            foreach (XElement node in rootNode.Nodes())
+            foreach (XElement node in rootNode.Elements())
             {
                 switch (node.Name.LocalName)
                 {
@@ -728,7 +728,7 @@ namespace WeldeNor
                         {
                             Commands = new CCommand[_CommandsCount];
                         }
-                        foreach (XElement childNode in node.Nodes())
+                        foreach (XElement childNode in node.Elements())
                         {
                             switch(childNode.Name.LocalName)
                             {

@@ -784,7 +784,7 @@ namespace WeldeNor
             }
 
             // Get the nodes out of the node.
-            foreach (XElement node in rootNode.Nodes())
+            foreach (XElement node in rootNode.Elements())
             {
                 switch (node.Name.LocalName)
                 {

@@ -487,7 +487,7 @@ namespace WeldeNor
 			
 			}
             // Read nodes and call FromXml for the objects and create new objects form basic types
-			foreach (XElement node in rootNode.Nodes())
+			foreach (XElement node in rootNode.Elements())
 			{
 				//container node name
 				switch (node.Name.LocalName)
@@ -496,7 +496,7 @@ namespace WeldeNor
 					case "Meter_Meter":
 						if(Meter.Length != _MeterCount)
 					    	Meter = new CMeter[_MeterCount];	
-        				foreach (XElement arrayNode in node.Nodes())
+        				foreach (XElement arrayNode in node.Elements())
 						{
 							var nodeName = arrayNode.Name.LocalName;
 							if(nodeName == "Meter" || nodeName == "Meter_Meter")

@@ -987,7 +987,7 @@ namespace WeldeNor
                         break;
                 }
             }
-            foreach (XElement childNode in rootNode.Nodes())
+            foreach (XElement childNode in rootNode.Elements())
             {
                 switch (childNode.Name.LocalName)
                 {

@@ -1395,11 +1395,10 @@ namespace WeldeNor
             // All attributes are read before any child element, so the count fields are already
             // set when the list arrays below are sized from them. This holds whatever order the
             // attributes and elements have in the document.
-            foreach(XNode node in rootNode.Nodes())
+            foreach(XNode node in rootNode.Elements())
             {
                 XElement xnode = node as XElement;
-                // Every child node is treated as an element; text or comment nodes directly under
-                // this element are not expected here.
+                // Only child elements are read; text and comment nodes are skipped.
                 switch (xnode.Name.LocalName)
                 {
                     case "BaseObject":
@@ -1428,7 +1427,7 @@ namespace WeldeNor
                         {
                             FVDimensions = new CFVDimension[_FVDimensionsCount];
                         }
-                        foreach (XNode xn in xnode.Nodes())
+                        foreach (XNode xn in xnode.Elements())
                         {
                             XElement xsubnode = xn as XElement;
                             switch (xsubnode.Name.LocalName)
@@ -1487,7 +1486,7 @@ namespace WeldeNor
                         {
                             LeftRoomLocationIDs = new CLocationID[_LeftRoomLocationIDsCount];
                         }
-                        foreach (XNode xn in xnode.Nodes())
+                        foreach (XNode xn in xnode.Elements())
                         {
                             XElement xsubnode = xn as XElement;
                             switch (xsubnode.Name.LocalName)
@@ -1525,7 +1524,7 @@ namespace WeldeNor
                         {
                             RightRoomLocationIDs = new CLocationID[_RightRoomLocationIDsCount];
                         }
-                        foreach (XNode xn in xnode.Nodes())
+                        foreach (XNode xn in xnode.Elements())
                         {
                             XElement xsubnode = xn as XElement;
                             switch (xsubnode.Name.LocalName)
@@ -1563,7 +1562,7 @@ namespace WeldeNor
                         {
                             LeftMixerBlockConnector = new CMixerBlockConnector[_LeftMixerBlockConnectorCount];
                         }
-                        foreach (XNode xn in xnode.Nodes())
+                        foreach (XNode xn in xnode.Elements())
                         {
                             XElement xsubnode = xn as XElement;
                             switch (xsubnode.Name.LocalName)
@@ -1601,7 +1600,7 @@ namespace WeldeNor
                         {
                             RightMixerBlockConnector = new CMixerBlockConnector[_RightMixerBlockConnectorCount];
                         }
-                        foreach (XNode xn in xnode.Nodes())
+                        foreach (XNode xn in xnode.Elements())
                         {
                             XElement xsubnode = xn as XElement;
                             switch (xsubnode.Name.LocalName)

@@ -627,9 +627,8 @@ namespace WeldeNor
                 }
             }
 
-            // Nodes() also yields text and comment nodes, and the cast to XElement throws
-            // InvalidCastException on them.
-            foreach (XElement rootElement in rootNode.Nodes())
+            // Only child elements are read; text and comment nodes are skipped.
+            foreach (XElement rootElement in rootNode.Elements())
             {
                 switch (rootElement.Name.LocalName)
                 {

@@ -363,9 +363,8 @@ namespace WeldeNor
             }
 
 
-            // Every child node is cast to XElement, so rootNode must hold only elements; a text or
-            // comment child throws InvalidCastException.
-            foreach (XElement node in rootNode.Nodes())
+            // Only child elements are read; text and comment nodes are skipped.
+            foreach (XElement node in rootNode.Elements())
             {
                 switch (node.Name.LocalName)
                 {

@@ -418,9 +418,8 @@ namespace WeldeNor
             }
 
 
-            // Every child node is cast to XElement, so rootNode must hold only elements; a text or
-            // comment child throws InvalidCastException.
-            foreach (XElement node in rootNode.Nodes())
+            // Only child elements are read; text and comment nodes are skipped.
+            foreach (XElement node in rootNode.Elements())
             {
                 switch (node.Name.LocalName)
                 {
@@ -440,7 +439,7 @@ namespace WeldeNor
                         // same-sized array are updated in place.
                         if (this.FVDimensions.Length != _FVDimensionsCount)
                             FVDimensions = new CFVDimension[_FVDimensionsCount];
-                        foreach (XElement node1 in node.Nodes())
+                        foreach (XElement node1 in node.Elements())
                         {
                             switch (node1.Name.LocalName)
                             {

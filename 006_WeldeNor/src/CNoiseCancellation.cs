@@ -1173,7 +1173,7 @@ namespace WeldeNor
 			}
 			
             // Read in all of our nodes
-			foreach (XElement node in rootNode.Nodes())
+			foreach (XElement node in rootNode.Elements())
 			{
 				switch (node.Name.LocalName)
 				{

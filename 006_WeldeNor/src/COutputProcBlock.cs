@@ -997,7 +997,7 @@ namespace WeldeNor
                         break;
                 }
             }
-            foreach(XElement node in rootNode.Nodes())
+            foreach(XElement node in rootNode.Elements())
             {
                 switch(node.Name.LocalName)
                 {

@@ -1528,7 +1528,7 @@ namespace WeldeNor
                         }
                 }
             }
-            foreach (XElement node in rootNode.Nodes())
+            foreach (XElement node in rootNode.Elements())
             {
                 switch (node.Name.LocalName)
                 {
@@ -1578,7 +1578,7 @@ namespace WeldeNor
                                 }
                                 Subrooms = new CSubroom[_SubroomsCount];
                             }
-                            foreach (XElement parentNode in node.Nodes())
+                            foreach (XElement parentNode in node.Elements())
                             {
                                 if (parentNode.Name.LocalName == "Subrooms" || parentNode.Name.LocalName == "Subrooms_Subroom")
                                 {
@@ -1621,7 +1621,7 @@ namespace WeldeNor
                                 }
                                 Dividers = new CDivider[_DividersCount];
                             }
-                            foreach (XElement parentNode in node.Nodes())
+                            foreach (XElement parentNode in node.Elements())
                             {
                                 if (parentNode.Name.LocalName == "Dividers" || parentNode.Name.LocalName == "Dividers_Divider")
                                 {

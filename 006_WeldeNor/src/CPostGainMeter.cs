@@ -597,11 +597,10 @@ namespace WeldeNor
 				}
 			}
 			
-			var nodes = rootNode.Nodes();
+			var nodes = rootNode.Elements();
 			foreach(var el in nodes)
 			{
-				// Every child node is cast to XElement, so a text, comment or CDATA node directly
-				// under the root throws InvalidCastException, which is not caught here.
+				// Only child elements are read; text and comment nodes are skipped.
 				var ele = (XElement)el;
 				switch(ele.Name.LocalName)
 				{

@@ -566,9 +566,8 @@ namespace WeldeNor
                 }
             }
 
-            // Nodes() also yields text and comment nodes; only element children fit the XElement
-            // loop variable.
-            foreach (XElement childNode in rootNode.Nodes())
+            // Only child elements are read; text and comment nodes are skipped.
+            foreach (XElement childNode in rootNode.Elements())
             {
                 switch (childNode.Name.LocalName)
                 {

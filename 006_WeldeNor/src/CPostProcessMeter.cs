@@ -508,7 +508,7 @@ namespace WeldeNor
                _UnknownAttributes.Add(tempAttNode);
          }
 
-         foreach (System.Xml.Linq.XElement node in rootNode.Nodes())
+         foreach (System.Xml.Linq.XElement node in rootNode.Elements())
          {
             switch (node.Name.LocalName)
             {

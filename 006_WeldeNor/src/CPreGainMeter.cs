@@ -530,7 +530,7 @@ namespace WeldeNor
             //Iterate through all Xml
             //nodes to deserialize instance into
             //this object
-            foreach (XElement node in rootNode.Nodes())
+            foreach (XElement node in rootNode.Elements())
             {
                 //Validate which xml node is
                 switch (node.Name.LocalName)

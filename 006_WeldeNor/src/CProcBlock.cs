@@ -1014,7 +1014,7 @@ namespace WeldeNor
                 }
                 _UnknownAttributes.Add(elem);
             }
-            foreach (XElement node in rootNode.Nodes())
+            foreach (XElement node in rootNode.Elements())
             {
                 switch (node.Name.LocalName)
                 {

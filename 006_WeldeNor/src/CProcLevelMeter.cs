@@ -507,10 +507,9 @@ namespace WeldeNor
                 }
             }
 
-            foreach (var _node in rootNode.Nodes())
+            foreach (var _node in rootNode.Elements())
             {
-                // Every child node is cast to XElement, so a text or comment node directly under
-                // the root throws InvalidCastException.
+                // Only child elements are read; text and comment nodes are skipped.
                 string nodeName = ((XElement)_node).Name.LocalName;
                 // The meter base data can come under either name, because CMeter may have been
                 // written with or without a name prefix. Any other child element is kept as an

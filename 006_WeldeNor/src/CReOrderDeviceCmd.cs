@@ -264,7 +264,7 @@ namespace WeldeNor
             _UnknownAttributes.Add(attribute);
             break;
         }
-      foreach (System.Xml.Linq.XElement xlement in rootNode.Nodes())
+      foreach (System.Xml.Linq.XElement xlement in rootNode.Elements())
         switch (xlement.Name.LocalName)
         {
           // Unnamed children are handed to the base class, as BaseObject children are.

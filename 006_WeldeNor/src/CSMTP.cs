@@ -606,7 +606,7 @@ namespace WeldeNor
 				}
 			}
 
-			foreach(XElement nodeEl in rootNode.Nodes())
+			foreach(XElement nodeEl in rootNode.Elements())
 			{
 				switch(nodeEl.Name.LocalName)
 				{

@@ -1139,7 +1139,7 @@ Constants.InitPropertyTypeMapping(); // initializes and singleton based dictiona
                 break;
         }
     }
-    foreach(XElement node in rootNode.Nodes())
+    foreach(XElement node in rootNode.Elements())
     {
         switch(node.Name.LocalName)
         {

@@ -684,10 +684,9 @@ namespace WeldeNor
 				}
 			}
 
-			// Attributes are handled first, so PropertyID is already set when ObjectData is
-			// decoded below. Every child must be an element, because the cast throws on text or
-			// comment nodes.
-			foreach(XElement node in rootNode.Nodes())
+			// Attributes are handled first, so PropertyID is already set when ObjectData is decoded
+			// below. Only child elements are read; text and comment nodes are skipped.
+			foreach(XElement node in rootNode.Elements())
 			{
 				switch(node.Name.LocalName)
 				{

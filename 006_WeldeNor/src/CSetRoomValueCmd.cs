@@ -667,9 +667,9 @@ namespace WeldeNor
 				}
 			}
 
-			// Attributes are read first, so PropertyID is set before ObjectData is decoded. Each
-			// child must be an element, because the cast throws on text or comment nodes.
-			foreach(XElement node in rootNode.Nodes())
+			// Attributes are read first, so PropertyID is set before ObjectData is decoded. Only
+			// child elements are read; text and comment nodes are skipped.
+			foreach(XElement node in rootNode.Elements())
 			{
 				switch(node.Name.LocalName)
 				{

@@ -590,7 +590,7 @@ namespace WeldeNor
             } //foreach (XAttribute attr in rootNode.Attributes())
 
             // elements
-            foreach (XElement e in rootNode.Nodes())
+            foreach (XElement e in rootNode.Elements())
             {
                 switch (e.Name.LocalName)
                 {
@@ -633,7 +633,7 @@ namespace WeldeNor
                         _UnknownNodes.Add(e);
                         break;
                 } //switch (e.Name.LocalName)
-            } //foreach (XElement e in rootNode.Nodes())
+            } //foreach (XElement e in rootNode.Elements())
 
             // Turns notifications back on and raises the single class-level event. This block is
             // reached only when no element read returned false.

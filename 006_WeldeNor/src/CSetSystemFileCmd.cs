@@ -562,7 +562,7 @@ namespace WeldeNor
             } //foreach (XAttribute attr in rootNode.Attributes())
 
             // elements
-            foreach (XElement e in rootNode.Nodes())
+            foreach (XElement e in rootNode.Elements())
             {
                 switch (e.Name.LocalName)
                 {
@@ -595,7 +595,7 @@ namespace WeldeNor
                         _UnknownNodes.Add(e);
                         break;
                 } //switch (e.Name.LocalName)
-            } //foreach (XElement e in rootNode.Nodes())
+            } //foreach (XElement e in rootNode.Elements())
 
             // Re-enables notifications and raises one class-level event. An early false return
             // from a child read leaves them suppressed.

@@ -680,7 +680,7 @@ foreach (XElement unknownNode in _UnknownNodes)
 
 
             // Process the child nodes
-            foreach (XElement currNode in rootNode.Nodes())
+            foreach (XElement currNode in rootNode.Elements())
             {
                 switch(currNode.Name.LocalName)
                 {

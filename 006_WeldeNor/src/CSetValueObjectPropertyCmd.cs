@@ -426,7 +426,7 @@ namespace WeldeNor {
                         break;
                 }
             } // foreach
-            foreach (System.Xml.Linq.XElement xNode in rootNode.Nodes()) {
+            foreach (System.Xml.Linq.XElement xNode in rootNode.Elements()) {
                 switch (xNode.Name.LocalName) {
                     // A child with an empty or "_" name is treated as the base part.
                     case "_":

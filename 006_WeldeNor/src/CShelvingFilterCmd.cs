@@ -397,7 +397,7 @@ namespace WeldeNor
                 }
             }
 
-            foreach (XElement childNode in rootNode.Nodes())
+            foreach (XElement childNode in rootNode.Elements())
             {
                 switch (childNode.Name.LocalName)
                 {

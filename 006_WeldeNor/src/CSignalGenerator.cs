@@ -946,7 +946,7 @@ namespace WeldeNor
                         break;
 
                     }
-            foreach (XElement node in rootNode.Nodes())
+            foreach (XElement node in rootNode.Elements())
                 switch (node.Name.LocalName) {
                         case "BaseObject":
                         case "BaseObject_BaseObject":
@@ -981,7 +981,7 @@ namespace WeldeNor
                                 return false;
                             if (FVDimensions.Length != _FVDimensionsCount)
                                 FVDimensions = new CFVDimension[_FVDimensionsCount];
-                            foreach (XElement childNode in node.Nodes())
+                            foreach (XElement childNode in node.Elements())
                             { 
                                 switch (childNode.Name.LocalName)
                                 {

@@ -1665,10 +1665,9 @@ namespace WeldeNor
             //
             // Read in the nodes.
             //
-            foreach (var node in rootNode.Nodes())
+            foreach (var node in rootNode.Elements())
             {
-                // Every child node must be an element. A text or comment node directly under this
-                // element makes the cast throw InvalidCastException.
+                // Only child elements are read; text and comment nodes are skipped.
                 var element = (XElement)node;
                 switch (element.Name.LocalName)
                 {

@@ -317,7 +317,7 @@ namespace WeldeNor {
 						break;
 				}
 			}
-			foreach (XElement xElement in rootNode.Nodes()) {
+			foreach (XElement xElement in rootNode.Elements()) {
 				switch (xElement.Name.LocalName) {
 					case "":
 					case "_":

@@ -2349,7 +2349,7 @@ public class CStackSettings : CBaseObject, INotifyPropertyChanged, IStackSetting
             }
         }
 
-        foreach (var el in rootNode.Nodes())
+        foreach (var el in rootNode.Elements())
         {
             var node = (XElement)el;
             switch (node.Name.LocalName)
@@ -2393,7 +2393,7 @@ public class CStackSettings : CBaseObject, INotifyPropertyChanged, IStackSetting
                         TimedEvents = new CTimedEvent[_TimedEventsCount];
                     }
 
-                    foreach (var el2 in node.Nodes())
+                    foreach (var el2 in node.Elements())
                     {
                         var node2 = (XElement)el2;
                         switch (node2.Name.LocalName)

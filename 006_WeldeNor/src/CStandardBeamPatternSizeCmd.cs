@@ -255,7 +255,7 @@ namespace WeldeNor {
                         break;
                 }
             }
-            foreach (XElement node in rootNode.Nodes()) {
+            foreach (XElement node in rootNode.Elements()) {
                 switch (node.Name.LocalName) {
                     case "_":
                     case "":

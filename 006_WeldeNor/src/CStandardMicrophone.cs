@@ -1731,7 +1731,7 @@ namespace WeldeNor
             }
 
             // Read child nodes
-            foreach (XElement xEle in rootNode.Nodes())
+            foreach (XElement xEle in rootNode.Elements())
             {
                 switch (xEle.Name.LocalName)
                 {

@@ -1928,7 +1928,7 @@ namespace WeldeNor
                 }
             }
             
-            foreach (XElement elem in rootNode.Nodes())
+            foreach (XElement elem in rootNode.Elements())
             {
                 switch (elem.Name.LocalName)
                 {
@@ -1954,7 +1954,7 @@ namespace WeldeNor
                         {
                             Macros = new CMacro[macrosLength];
                         }
-                        foreach (XElement arrElem in elem.Nodes())
+                        foreach (XElement arrElem in elem.Elements())
                         {
                             switch (arrElem.Name.LocalName)
                             {
@@ -1999,7 +1999,7 @@ namespace WeldeNor
                         {
                             FVDimensions = new CFVDimension[fvDimensionsLength];
                         }
-                        foreach (XElement arrElem in elem.Nodes())
+                        foreach (XElement arrElem in elem.Elements())
                         {
                             switch (arrElem.Name.LocalName)
                             {
@@ -2048,7 +2048,7 @@ namespace WeldeNor
                         {
                             Configurations = new CConfig[configurationsLength];
                         }
-                        foreach (XElement arrElem in elem.Nodes())
+                        foreach (XElement arrElem in elem.Elements())
                         {
                             switch (arrElem.Name.LocalName)
                             {

@@ -344,9 +344,8 @@ namespace WeldeNor
 				}
 			}	
 			
-			// Nodes() includes text and comment nodes, and casting them to XElement throws
-			// InvalidCastException.
-			foreach (XElement element in rootNode.Nodes())
+			// Only child elements are read; text and comment nodes are skipped.
+			foreach (XElement element in rootNode.Elements())
 			{
 				switch(element.Name.LocalName)
 				{								

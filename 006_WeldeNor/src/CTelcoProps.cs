@@ -2694,9 +2694,9 @@ namespace WeldeNor
                 }
             }
 
-            // Each child node is treated as an element. Both plain and doubled names are accepted,
-            // matching either way of naming the element.
-            foreach (var element in rootNode.Nodes())
+            // Only child elements are read; text and comment nodes are skipped. Both plain and
+            // doubled names are accepted, matching either way of naming the element.
+            foreach (var element in rootNode.Elements())
             {
                 switch (((XElement)element).Name.LocalName)
                 {

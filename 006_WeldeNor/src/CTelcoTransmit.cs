@@ -661,7 +661,7 @@ namespace WeldeNor
             }
 
             // walk any child nodes
-            foreach (XElement entry in rootNode.Nodes())
+            foreach (XElement entry in rootNode.Elements())
             {
                 switch (entry.Name.LocalName)
                 {

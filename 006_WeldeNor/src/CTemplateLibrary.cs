@@ -944,7 +944,7 @@ namespace WeldeNor
                         break;
                 }
             }
-            foreach (XElement node in rootNode.Nodes())
+            foreach (XElement node in rootNode.Elements())
             {
                 switch (node.Name.LocalName)
                 {
@@ -969,7 +969,7 @@ namespace WeldeNor
                             C1Template = new CC1Template[_C1TemplateCount];
                         }
 
-                        foreach (XElement subNode in node.Nodes())
+                        foreach (XElement subNode in node.Elements())
                         {
                             switch (subNode.Name.LocalName)
                             {

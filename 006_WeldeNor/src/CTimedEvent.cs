@@ -1487,10 +1487,8 @@ public class CTimedEvent : CBaseObject, INotifyPropertyChanged  {
                }
          }
       }
-      // The loop variable is typed XElement, so every child node is cast. A text or comment node
-      // directly under rootNode throws InvalidCastException. Only element children may appear
-      // here.
-      foreach (XElement node in rootNode.Nodes())
+      // Only child elements are read; text and comment nodes are skipped.
+      foreach (XElement node in rootNode.Elements())
       {
          switch (node.Name.LocalName)
          {

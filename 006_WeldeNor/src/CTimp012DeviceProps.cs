@@ -1272,7 +1272,7 @@ namespace WeldeNor
 				}
 			}
 
-			foreach(XElement xElement in rootNode.Nodes())
+			foreach(XElement xElement in rootNode.Elements())
 			{
 				switch(xElement.Name.LocalName)
 				{

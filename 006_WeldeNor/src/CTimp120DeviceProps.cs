@@ -727,10 +727,9 @@ namespace WeldeNor
             }
 
             // search for child objects.
-            foreach (var node in rootNode.Nodes())
+            foreach (var node in rootNode.Elements())
             {
-                // Every child node is cast to XElement, so a text node or comment at this level
-                // throws InvalidCastException.
+                // Only child elements are read; text and comment nodes are skipped.
                 switch (((XElement)node).Name.LocalName)
                 {
                     case "CP2DeviceProps":

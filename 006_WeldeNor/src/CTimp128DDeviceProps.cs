@@ -1060,7 +1060,7 @@ if (VirtualReferences[27] != null) { if (!VirtualReferences[27].ToXml(ref timp12
                     continue;
                 }
             }
-            foreach (var node in rootNode.Nodes())
+            foreach (var node in rootNode.Elements())
             {
                 switch (((XElement)node).Name.LocalName)
                 {

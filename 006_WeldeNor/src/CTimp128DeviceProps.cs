@@ -1699,7 +1699,7 @@ public class CTimp128DeviceProps : CCP2DeviceProps, INotifyPropertyChanged
                     break;
             }
         }
-        foreach (XElement node in rootNode.Nodes())
+        foreach (XElement node in rootNode.Elements())
         {
             switch (node.Name.LocalName)
             {

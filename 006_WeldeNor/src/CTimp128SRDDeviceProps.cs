@@ -1793,10 +1793,9 @@ namespace WeldeNor
                 }
             }
 
-            foreach (var node in rootNode.Nodes())
+            foreach (var node in rootNode.Elements())
             {
-                // Every child node is cast to XElement, so a text node or comment directly under
-                // the root makes this cast throw instead of being kept as unknown.
+                // Only child elements are read; text and comment nodes are skipped.
                 XElement elem = (XElement)node;
                 // Both the bare collection name and the "collection_item" form are accepted, so
                 // files written with either naming style load into the same arrays.

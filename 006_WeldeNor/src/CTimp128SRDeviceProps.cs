@@ -1779,7 +1779,7 @@ public class CTimp128SRDeviceProps : CCP2DeviceProps, INotifyPropertyChanged
         }
 
 
-        foreach (XElement element in rootNode.Nodes())
+        foreach (XElement element in rootNode.Elements())
         {
             switch (element.Name.LocalName)
             {

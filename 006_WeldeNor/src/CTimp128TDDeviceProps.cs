@@ -1737,7 +1737,7 @@ namespace WeldeNor
                         break;
                 }
             }
-            foreach (XElement element in rootNode.Nodes())
+            foreach (XElement element in rootNode.Elements())
             {
                 switch (element.Name.LocalName)
                 {

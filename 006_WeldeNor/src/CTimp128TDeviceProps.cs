@@ -1640,7 +1640,7 @@ namespace WeldeNor
                 }
                 _UnknownAttributes.Add(attribute);
             }
-            foreach (XElement node in rootNode.Nodes())
+            foreach (XElement node in rootNode.Elements())
             {
                 switch (node.Name.LocalName)
                 {

@@ -1291,7 +1291,7 @@ namespace WeldeNor {
                 }
             }
 
-            foreach (XElement xelement in rootNode.Nodes())
+            foreach (XElement xelement in rootNode.Elements())
             {
                 switch (xelement.Name.LocalName)
                 {

@@ -1549,9 +1549,8 @@ namespace WeldeNor
                 }
                 _UnknownAttributes.Add(attr);
             }
-            // The loop casts every child node to XElement. Text or comment nodes directly under
-            // rootNode throw InvalidCastException.
-            foreach (XElement node in rootNode.Nodes())
+            // Only child elements are read; text and comment nodes are skipped.
+            foreach (XElement node in rootNode.Elements())
             {
                 switch (node.Name.LocalName)
                 {

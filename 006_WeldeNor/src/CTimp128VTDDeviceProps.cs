@@ -1266,7 +1266,7 @@ namespace WeldeNor
                     _UnknownAttributes.Add(attrib);
                 }
             }
-            foreach(XElement node in rootNode.Nodes())
+            foreach(XElement node in rootNode.Elements())
             {
                 switch (node.Name.LocalName)
                 {

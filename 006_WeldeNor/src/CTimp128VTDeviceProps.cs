@@ -1622,9 +1622,8 @@ public partial class CTimp128VTDeviceProps : CCP2DeviceProps, INotifyPropertyCha
                 _UnknownAttributes.Add(attr);
             }
         }
-        // Every child node is cast to XElement. Text or comment nodes directly under rootNode
-        // would therefore throw InvalidCastException.
-        foreach (XElement element in rootNode.Nodes())
+        // Only child elements are read; text and comment nodes are skipped.
+        foreach (XElement element in rootNode.Elements())
         {
             switch (element.Name.LocalName)
             {

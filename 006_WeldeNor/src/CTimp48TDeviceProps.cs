@@ -1535,10 +1535,9 @@ namespace WeldeNor
                 }
                 _UnknownAttributes.Add(attr);
             }
-            foreach (var node in rootNode.Nodes())
+            foreach (var node in rootNode.Elements())
             {
-                // Every node is cast to XElement, so comments or text directly under rootNode
-                // throw InvalidCastException.
+                // Only child elements are read; text and comment nodes are skipped.
                 switch (((XElement)node).Name.LocalName)
                 {
                     // Both the plain and the prefixed element names are accepted for the base

@@ -1355,7 +1355,7 @@ namespace WeldeNor
                 }
             }
 
-            foreach (XElement xe in rootNode.Nodes())
+            foreach (XElement xe in rootNode.Elements())
             {
                 switch (xe.Name.LocalName)
                 {

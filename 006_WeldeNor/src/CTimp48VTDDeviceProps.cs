@@ -1641,10 +1641,9 @@ namespace WeldeNor
                 _UnknownAttributes.Add(attribute);
             }
 
-            foreach (var node in rootNode.Nodes())
+            foreach (var node in rootNode.Elements())
             {
-                // Each child node is treated as an element. A text or comment node directly inside
-                // the element gives null here, and reading its Name throws NullReferenceException.
+                // Only child elements are read; text and comment nodes are skipped.
                 switch ((node as XElement).Name.LocalName)
                 {
                     #region fromxml

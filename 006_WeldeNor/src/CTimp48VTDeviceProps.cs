@@ -1623,9 +1623,8 @@ public class CTimp48VTDeviceProps : CCP2DeviceProps, IHaveVoipProps, IHaveTelcoP
 
         _UnknownNodes.Clear();
 
-        // Each node is cast to XElement. A text or comment node directly under rootNode fails the
-        // cast with InvalidCastException.
-        foreach (XElement node in rootNode.Nodes())
+        // Only child elements are read; text and comment nodes are skipped.
+        foreach (XElement node in rootNode.Elements())
             switch (node.Name.LocalName)
             {
                 case "CP2DeviceProps":

@@ -465,7 +465,7 @@ namespace WeldeNor
                         continue;
                 }
             }
-            foreach(XElement xe in rootNode.Nodes())
+            foreach(XElement xe in rootNode.Elements())
             {
                 string name_ = xe.Name.LocalName;
                 switch (name_)

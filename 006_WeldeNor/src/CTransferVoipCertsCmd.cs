@@ -397,7 +397,7 @@ namespace WeldeNor
                 }
             }
             // Every child element is kept as unknown content for ToXml.
-            foreach (XElement XElement in rootNode.Nodes())
+            foreach (XElement XElement in rootNode.Elements())
             {
                 string NodeName = XElement.Name.LocalName;
                 switch (NodeName)

@@ -1315,7 +1315,7 @@ public class CUSBExpanderDeviceProps : CBaseObject, INotifyPropertyChanged, IPli
                     break;
             }
         }
-        foreach (XElement element in rootNode.Nodes())
+        foreach (XElement element in rootNode.Elements())
         {
             switch (element.Name.LocalName)
             {

@@ -353,9 +353,9 @@ namespace WeldeNor
                     }
                 }
             }
-            foreach (var node in rootNode.Nodes())
+            foreach (var node in rootNode.Elements())
             {
-                // Every child node must be an element. The cast throws on text or comment nodes.
+                // Only child elements are read; text and comment nodes are skipped.
                 var subNode = (XElement)node;
                 switch (subNode.Name.LocalName)
                 {
@@ -380,7 +380,7 @@ namespace WeldeNor
                             // entries are reused and updated in place.
                             if (Commands.Length != (long)_CommandsCount)
                                 Commands = new CCommand[_CommandsCount];
-                            foreach (var element in subNode.Nodes())
+                            foreach (var element in subNode.Elements())
                             {
                                 var node1 = (XElement)element;
                                 switch (node1.Name.LocalName)

@@ -315,7 +315,7 @@ namespace WeldeNor
 				}
 			}
 			// check nodes
-			foreach (var item in rootNode.Nodes())
+			foreach (var item in rootNode.Elements())
 			{
 				string subname;
 				subname = ((XElement)item).Name.LocalName;

@@ -604,9 +604,8 @@ namespace WeldeNor
                 }
             }
             
-            // Every child node is cast to XElement, so rootNode must contain only element
-            // children; a text or comment node throws InvalidCastException.
-            foreach (XElement element in rootNode.Nodes())
+            // Only child elements are read; text and comment nodes are skipped.
+            foreach (XElement element in rootNode.Elements())
             {
                 switch (element.Name.LocalName)
                 {

@@ -511,7 +511,7 @@ namespace WeldeNor
                 }
             }
 
-            foreach (var curNode in rootNode.Nodes())
+            foreach (var curNode in rootNode.Elements())
             {
                 XElement tmpElement = curNode as XElement;
 

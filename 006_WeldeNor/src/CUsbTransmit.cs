@@ -516,7 +516,7 @@ namespace WeldeNor
 						break;
 				}
 			}
-			foreach (XElement xe in rootNode.Nodes())
+			foreach (XElement xe in rootNode.Elements())
 			{
 				switch (xe.Name.LocalName)
 				{

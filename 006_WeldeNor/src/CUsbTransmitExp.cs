@@ -527,7 +527,7 @@ return retval;
 
 
 
-			foreach (var element in rootNode.Nodes())
+			foreach (var element in rootNode.Elements())
 			{
                 XElement node = element as XElement;
 

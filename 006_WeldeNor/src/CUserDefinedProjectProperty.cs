@@ -842,7 +842,7 @@ protected static bool IsValidPropertyValue(string propertyvalue)
 			} // end of foreach
 
 			// Loop through the nodes
-			foreach (XElement xNode in rootNode.Nodes())
+			foreach (XElement xNode in rootNode.Elements())
 			{
 				switch (xNode.Name.LocalName)
 				{

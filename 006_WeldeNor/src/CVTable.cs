@@ -642,7 +642,7 @@ namespace WeldeNor
             //
             // Note: The childern of an element node will always be in the proper order
             // so the pointers can access the objects by index
-            foreach (XElement node in rootNode.Nodes())
+            foreach (XElement node in rootNode.Elements())
             {
                 var name1 = node.Name.LocalName;
 
@@ -665,7 +665,7 @@ namespace WeldeNor
                             VTableDevice = new CVTableDevice[_VTableDeviceCount];
 
                         // pull in objects
-                        foreach (XElement obj in node.Nodes())
+                        foreach (XElement obj in node.Elements())
                         {
                             switch (obj.Name.LocalName)    
                             {

@@ -257,7 +257,7 @@ namespace WeldeNor
                 }
             }
 
-            foreach (var node in rootNode.Nodes())
+            foreach (var node in rootNode.Elements())
             {
                 switch ((node as XElement).Name.LocalName)
                 {

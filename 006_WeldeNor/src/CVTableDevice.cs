@@ -3670,10 +3670,9 @@ namespace WeldeNor
 				_UnknownAttributes.Add(attribute);
 			}
 
-			foreach (var node in rootNode.Nodes())
+			foreach (var node in rootNode.Elements())
 			{
-				// Every child node must be an element. A text or comment node directly under the
-				// device element makes this cast throw InvalidCastException.
+				// Only child elements are read; text and comment nodes are skipped.
 				var element = (System.Xml.Linq.XElement) node;
 				switch (element.Name.LocalName)
 				{
@@ -3707,7 +3706,7 @@ namespace WeldeNor
 					{
 						VTablePlink = new CVTablePlink[_VTablePlinkCount];
 					}
-					foreach(var childNode in element.Nodes())
+					foreach(var childNode in element.Elements())
 					{
 						var childElement = (System.Xml.Linq.XElement) childNode;
 						if (childElement.Name.LocalName == "VTablePlink" ||

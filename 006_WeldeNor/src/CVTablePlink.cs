@@ -1796,7 +1796,7 @@ namespace WeldeNor
             }
             // Child elements are read after the attributes, so the base class's values load after
             // this class's own fields.
-            foreach (XElement xnode in rootNode.Nodes())
+            foreach (XElement xnode in rootNode.Elements())
             {
                 localname = xnode.Name.LocalName;
                 switch(localname)

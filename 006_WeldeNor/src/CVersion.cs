@@ -1197,7 +1197,7 @@ namespace WeldeNor
                 }
             }
             // Retrieve array members
-            foreach (XElement node in rootNode.Nodes())
+            foreach (XElement node in rootNode.Elements())
             {
                 actionType = node.Name.LocalName;
                 if (actionType == "BaseObject" || actionType == "BaseObject_BaseObject")

@@ -296,9 +296,8 @@ namespace WeldeNor
                 } // switch
             } // foreach Properties
 
-            foreach ( var childNode in rootNode.Nodes()) {
-                // Every child node must be an element; a text or comment node here makes the cast
-                // throw.
+            foreach ( var childNode in rootNode.Elements()) {
+                // Only child elements are read; text and comment nodes are skipped.
                 XElement element = (XElement) childNode;
                 switch (element.Name.LocalName) {
                     // An empty or "_" element name is also treated as base-object data.

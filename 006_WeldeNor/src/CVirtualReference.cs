@@ -903,7 +903,7 @@ namespace WeldeNor
                         continue;
                 }
             }
-            foreach (XElement node in rootNode.Nodes())
+            foreach (XElement node in rootNode.Elements())
             {
                 switch (node.Name.LocalName)
                 {
@@ -919,7 +919,7 @@ namespace WeldeNor
                     case "FVDimensions_FVDimension":
                         if (FVDimensions.Length != _FVDimensionsCount) FVDimensions = new CFVDimension[_FVDimensionsCount];
 
-                        foreach (XElement xvFVDimensions in node.Nodes())
+                        foreach (XElement xvFVDimensions in node.Elements())
                         {
                             if (xvFVDimensions.Name.LocalName == "FVDimensions" || xvFVDimensions.Name.LocalName == "FVDimensions_FVDimension")
                             {
@@ -953,7 +953,7 @@ namespace WeldeNor
                     case "ExclusionChannelLocationIDs_LocationID":
                         if (ExclusionChannelLocationIDs.Length != _ExclusionChannelLocationIDsCount) ExclusionChannelLocationIDs = new CLocationID[_ExclusionChannelLocationIDsCount];
 
-                        foreach (XElement xvExclusionChannelLocationIDs in node.Nodes())
+                        foreach (XElement xvExclusionChannelLocationIDs in node.Elements())
                         {
                             if (xvExclusionChannelLocationIDs.Name.LocalName == "ExclusionChannelLocationIDs" || xvExclusionChannelLocationIDs.Name.LocalName == "ExclusionChannelLocationIDs_LocationID")
                             {

@@ -1145,7 +1145,7 @@ namespace WeldeNor
             }
 
             // Iterate through child nodes
-            foreach (XElement node in rootNode.Nodes())
+            foreach (XElement node in rootNode.Elements())
             {
                 switch (node.Name.LocalName)
                 {

@@ -1425,10 +1425,9 @@ namespace WeldeNor
             }
 
             // Check elements
-            foreach (var node in rootNode.Nodes())
+            foreach (var node in rootNode.Elements())
             {
-                // rootNode must contain only element children. A text or comment node makes this
-                // cast throw InvalidCastException.
+                // Only child elements are read; text and comment nodes are skipped.
                 var element = (XElement)node;
                 switch (element.Name.LocalName)
                 {

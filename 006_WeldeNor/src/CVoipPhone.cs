@@ -1623,9 +1623,8 @@ public class CVoipPhone : CBaseObject, INotifyPropertyChanged
            }
         }
 
-        // Nodes() also yields text and comment nodes, but the foreach casts each node to XElement,
-        // which throws for any non-element node.
-        foreach (XElement node in rootNode.Nodes())
+        // Only child elements are read; text and comment nodes are skipped.
+        foreach (XElement node in rootNode.Elements())
         {
             switch (node.Name.LocalName)
             {

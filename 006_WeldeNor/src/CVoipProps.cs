@@ -1308,7 +1308,7 @@ namespace WeldeNor
 					_UnknownAttributes.Add(item);
 				}
 			}
-			foreach (XElement item2 in rootNode.Nodes())
+			foreach (XElement item2 in rootNode.Elements())
 			{
 				switch (item2.Name.LocalName)
 				{

@@ -494,9 +494,8 @@ namespace WeldeNor
                     _UnknownAttributes.Add(att);
             }
 
-            // Each child node is cast to XElement, so a text or comment node directly under
-            // rootNode throws InvalidCastException.
-            foreach (XElement node in rootNode.Nodes())
+            // Only child elements are read; text and comment nodes are skipped.
+            foreach (XElement node in rootNode.Elements())
             {
                 switch (node.Name.LocalName)
                 {

@@ -327,7 +327,7 @@ namespace WeldeNor
 			}
 			
 			// get all the elements in this Xml node
-			foreach(XElement node in rootNode.Nodes())
+			foreach(XElement node in rootNode.Elements())
 			{
 				switch (node.Name.LocalName)
 				{

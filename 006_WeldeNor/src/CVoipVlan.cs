@@ -845,7 +845,7 @@ namespace WeldeNor
                         break;
                 }
             }
-            foreach (System.Xml.Linq.XElement node in rootNode.Nodes())
+            foreach (System.Xml.Linq.XElement node in rootNode.Elements())
             {
                 switch (node.Name.LocalName)
                 {

@@ -1487,7 +1487,7 @@ _UnknownNodes.Clear();
                     break;
                 }
             }
-            foreach (XElement node in rootNode.Nodes())
+            foreach (XElement node in rootNode.Elements())
             {
                 switch (node.Name.LocalName)
                 {

@@ -772,7 +772,7 @@ namespace WeldeNor {
                     }
                 }
             }
-            foreach (XElement node in rootNode.Nodes()) {
+            foreach (XElement node in rootNode.Elements()) {
                 switch (node.Name.LocalName) {
                     case ("BaseObject"):
                     case ("BaseObject_BaseObject"): {

@@ -272,7 +272,7 @@ namespace WeldeNor
                         break;
                 }
             }
-            foreach (XNode node in rootNode.Nodes())
+            foreach (XNode node in rootNode.Elements())
             {
                 var element = node as XElement;
                 switch (element.Name.LocalName)
@@ -315,7 +315,7 @@ namespace WeldeNor
                         {
                             this.AnalogDeviceProps = new CAnalogDeviceProps[this._AnalogDevicePropsCount];
                         }
-                        foreach (XNode inode in element.Nodes())
+                        foreach (XNode inode in element.Elements())
                         {
                             var ielement = inode as XElement;
                             switch (ielement.Name.LocalName)
@@ -345,7 +345,7 @@ namespace WeldeNor
                         {
                             this.HDMIDeviceProps = new CHDMIDeviceProps[this._HDMIDevicePropsCount];
                         }
-                        foreach (XNode inode in element.Nodes())
+                        foreach (XNode inode in element.Elements())
                         {
                             var ielement = inode as XElement;
                             switch (ielement.Name.LocalName)
@@ -423,7 +423,7 @@ namespace WeldeNor
                         {
                             this.D20DeviceProps = new CD20DeviceProps[this._D20DevicePropsCount];
                         }
-                        foreach (XNode inode in element.Nodes())
+                        foreach (XNode inode in element.Elements())
                         {
                             var ielement = inode as XElement;
                             switch (ielement.Name.LocalName)
@@ -453,7 +453,7 @@ namespace WeldeNor
                         {
                             this.USBExpanderDeviceProps = new CUSBExpanderDeviceProps[this._USBExpanderDevicePropsCount];
                         }
-                        foreach (XNode inode in element.Nodes())
+                        foreach (XNode inode in element.Elements())
                         {
                             var ielement = inode as XElement;
                             switch (ielement.Name.LocalName)
@@ -483,7 +483,7 @@ namespace WeldeNor
                         {
                             this.BluetoothDeviceProps = new CBluetoothDeviceProps[this._BluetoothDevicePropsCount];
                         }
-                        foreach (XNode inode in element.Nodes())
+                        foreach (XNode inode in element.Elements())
                         {
                             var ielement = inode as XElement;
                             switch (ielement.Name.LocalName)
@@ -520,7 +520,7 @@ namespace WeldeNor
                         {
                             this.BMA360DeviceProps = new CBMA360DeviceProps[this._BMA360DevicePropsCount];
                         }
-                        foreach (XNode inode in element.Nodes())
+                        foreach (XNode inode in element.Elements())
                         {
                             var ielement = inode as XElement;
                             switch (ielement.Name.LocalName)

@@ -1043,7 +1043,7 @@ namespace WeldeNor
                 } //if (attrib.Name.LocalName == "XmlArrayIndex")
                 _UnknownAttributes.Add(attrib);
             }
-            foreach (XElement node in rootNode.Nodes())
+            foreach (XElement node in rootNode.Elements())
             {
                 switch (node.Name.LocalName)
                 {

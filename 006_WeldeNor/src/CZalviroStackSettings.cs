@@ -2373,7 +2373,7 @@ namespace WeldeNor
             }
 
             IEnumerable<XAttribute> attributes = rootNode.Attributes();
-            IEnumerable<XNode> nodes = rootNode.Nodes();
+            IEnumerable<XElement> nodes = rootNode.Elements();
             foreach (XAttribute attrib in attributes)
             {
                 switch (attrib.Name.LocalName)

@@ -965,7 +965,7 @@ namespace WeldeNor
 					_UnknownAttributes.Add(att);
 			}
 
-			foreach (XElement node in rootNode.Nodes())
+			foreach (XElement node in rootNode.Elements())
 			{
 				switch (node.Name.LocalName)
 				{

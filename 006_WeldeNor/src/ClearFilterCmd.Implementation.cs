@@ -465,7 +465,7 @@ public partial class CClearFilterCmd
             }
         }
 
-        foreach (XElement node in rootNode.Nodes())
+        foreach (XElement node in rootNode.Elements())
         {
             switch (node.Name.LocalName)
             {

@@ -325,7 +325,7 @@ public partial class CClearMatrixCmd
             }
         }
 
-        foreach (XElement node in rootNode.Nodes())
+        foreach (XElement node in rootNode.Elements())
         {
             switch (node.Name.LocalName)
             {

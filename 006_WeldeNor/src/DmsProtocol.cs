@@ -253,7 +253,7 @@ namespace WeldeNor
                 }
             }
 
-            foreach (XElement xchild in rootNode.Nodes())
+            foreach (XElement xchild in rootNode.Elements())
             {
                 switch (xchild.Name.LocalName)
                 {

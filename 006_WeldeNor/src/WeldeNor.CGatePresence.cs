@@ -629,7 +629,7 @@ namespace WeldeNor
 				}
 			}
 			//parse child nodes
-			foreach (XElement node in rootNode.Nodes())
+			foreach (XElement node in rootNode.Elements())
 			{
 				switch (node.Name.LocalName)
 				{

@@ -1757,7 +1757,7 @@ namespace WeldeNor
             } // switch
          } // foreach
 
-         foreach (System.Xml.Linq.XElement xe in rootNode.Nodes())
+         foreach (System.Xml.Linq.XElement xe in rootNode.Elements())
          {
             switch (xe.Name.LocalName)
             {
@@ -1792,7 +1792,7 @@ namespace WeldeNor
                      // names it through XmlArrayIndex, so a slot with no element stays null.
                      FVDimensions = new CFVDimension[_FVDimensionsCount];
                   }
-                  foreach (System.Xml.Linq.XElement node in xe.Nodes())
+                  foreach (System.Xml.Linq.XElement node in xe.Elements())
                   {
                      switch (node.Name.LocalName)
                      {
@@ -1866,7 +1866,7 @@ namespace WeldeNor
                      }
                      LeftSubroomLocationID = new CLocationID[_LeftSubroomLocationIDCount];
                   }
-                  foreach (System.Xml.Linq.XElement node in xe.Nodes())
+                  foreach (System.Xml.Linq.XElement node in xe.Elements())
                   {
                      switch (node.Name.LocalName)
                      {
@@ -1914,7 +1914,7 @@ namespace WeldeNor
                      }
                      RightSubroomLocationID = new CLocationID[_RightSubroomLocationIDCount];
                   }
-                  foreach (System.Xml.Linq.XElement node in xe.Nodes())
+                  foreach (System.Xml.Linq.XElement node in xe.Elements())
                   {
                      switch (node.Name.LocalName)
                      {
