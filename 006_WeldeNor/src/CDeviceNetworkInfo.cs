@@ -584,9 +584,9 @@ namespace WeldeNor
 
 		#region Remove Single Objects
 		/// <summary>
-		/// Removes the entries whose path matches locationid. It compares all but the last node of
-		/// the shorter path. Example: an entry at [A, B, C] and a request for [A, B, D] give min =
-		/// 3 - 1 = 2, so only A and B are compared. That entry is removed unless exactMatch is set.
+		/// Removes the entries whose path matches locationid. It compares every node of the shorter
+		/// path. Example: an entry at [A, B, C] and a request for [A, B, D] do not match; a request
+		/// for [A, B] does, and that entry is removed unless exactMatch is set.
 		/// </summary>
 		public override void RemoveObjectAndChildren(CLocationID locationid, bool exactMatch = false)
 		{
@@ -607,7 +607,7 @@ namespace WeldeNor
 				else
 				{
 					var isMatch = true;
-					int min = System.Math.Min(EthernetValues[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1;
+					int min = System.Math.Min(EthernetValues[i].LocationID.IDNode.Length, locationid.IDNode.Length);
 					for (ushort j = 0; j < min; j++)
 					{
 						if (!EthernetValues[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))

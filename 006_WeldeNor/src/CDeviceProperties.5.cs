@@ -37,12 +37,9 @@ namespace WeldeNor
                     // The prefix test starts as a match and is cleared only by a differing node.
                     bool match;
                     match = true;
-                    // This compares only the first min(lengthA, lengthB) - 1 nodes, so the last
-                    // node of the shorter ID is never checked. For example, an entry with 4 nodes
-                    // and a location with 3 nodes gives m = 2, so only nodes 0 and 1 are compared.
-                    // If either ID has 0 or 1 nodes, m is 0 or less, the loop does not run, and
-                    // match stays true.
-                    for (int j = 0, m = Math.Min(this.KBMA2DeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j < m; j++) if (!(this.KBMA2DeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
+                    // Every node of the shorter ID is compared. For example, an entry with 4 nodes
+                    // and a location with 3 nodes gives m = 3, so nodes 0 to 2 are compared.
+                    for (int j = 0, m = Math.Min(this.KBMA2DeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length); j < m; j++) if (!(this.KBMA2DeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
                         {
                             match = false;
                             break;
@@ -73,7 +70,7 @@ namespace WeldeNor
                 {
                     bool match;
                     match = true;
-                    for (int j = 0, m = Math.Min(this.BMA2DeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j < m; j++) if (!(this.BMA2DeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
+                    for (int j = 0, m = Math.Min(this.BMA2DeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length); j < m; j++) if (!(this.BMA2DeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
                         {
                             match = false;
                             break;
@@ -97,7 +94,7 @@ namespace WeldeNor
                 {
                     bool match;
                     match = true;
-                    for (int j = 0, m = Math.Min(this.BMA360DeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j < m; j++) if (!(this.BMA360DeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
+                    for (int j = 0, m = Math.Min(this.BMA360DeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length); j < m; j++) if (!(this.BMA360DeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
                         {
                             match = false;
                             break;
@@ -121,7 +118,7 @@ namespace WeldeNor
                 {
                     bool match;
                     match = true;
-                    for (int j = 0, m = Math.Min(this.BMACTDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j < m; j++) if (!(this.BMACTDeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
+                    for (int j = 0, m = Math.Min(this.BMACTDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length); j < m; j++) if (!(this.BMACTDeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
                         {
                             match = false;
                             break;
@@ -145,7 +142,7 @@ namespace WeldeNor
                 {
                     bool match;
                     match = true;
-                    for (int j = 0, m = Math.Min(this.BMACTHDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j < m; j++) if (!(this.BMACTHDeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
+                    for (int j = 0, m = Math.Min(this.BMACTHDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length); j < m; j++) if (!(this.BMACTHDeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
                         {
                             match = false;
                             break;
@@ -169,7 +166,7 @@ namespace WeldeNor
                 {
                     bool match;
                     match = true;
-                    for (int j = 0, m = Math.Min(this.D20DeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j < m; j++) if (!(this.D20DeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
+                    for (int j = 0, m = Math.Min(this.D20DeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length); j < m; j++) if (!(this.D20DeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
                         {
                             match = false;
                             break;
@@ -193,7 +190,7 @@ namespace WeldeNor
                 {
                     bool match;
                     match = true;
-                    for (int j = 0, m = Math.Min(this.GPIOExpanderDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j < m; j++) if (!(this.GPIOExpanderDeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
+                    for (int j = 0, m = Math.Min(this.GPIOExpanderDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length); j < m; j++) if (!(this.GPIOExpanderDeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
                         {
                             match = false;
                             break;
@@ -217,7 +214,7 @@ namespace WeldeNor
                 {
                     bool match;
                     match = true;
-                    for (int j = 0, m = Math.Min(this.USBExpanderDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j < m; j++) if (!(this.USBExpanderDeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
+                    for (int j = 0, m = Math.Min(this.USBExpanderDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length); j < m; j++) if (!(this.USBExpanderDeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
                         {
                             match = false;
                             break;
@@ -241,7 +238,7 @@ namespace WeldeNor
                 {
                     bool match;
                     match = true;
-                    for (int j = 0, m = Math.Min(this.TBluetoothDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j < m; j++) if (!(this.TBluetoothDeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
+                    for (int j = 0, m = Math.Min(this.TBluetoothDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length); j < m; j++) if (!(this.TBluetoothDeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
                         {
                             match = false;
                             break;
@@ -266,7 +263,7 @@ namespace WeldeNor
                 {
                     bool match;
                     match = true;
-                    for (int j = 0, m = Math.Min(this.HuddleDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j < m; j++) if (!(this.HuddleDeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
+                    for (int j = 0, m = Math.Min(this.HuddleDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length); j < m; j++) if (!(this.HuddleDeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
                         {
                             match = false;
                             break;
@@ -298,7 +295,7 @@ namespace WeldeNor
                 {
                     bool match;
                     match = true;
-                    for (int j = 0, m = Math.Min(this.ZalviroDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j < m; j++) if (!(this.ZalviroDeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
+                    for (int j = 0, m = Math.Min(this.ZalviroDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length); j < m; j++) if (!(this.ZalviroDeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
                         {
                             match = false;
                             break;
@@ -323,7 +320,7 @@ namespace WeldeNor
                 {
                     bool match;
                     match = true;
-                    for (int j = 0, m = Math.Min(this.Timp120DeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j < m; j++) if (!(this.Timp120DeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
+                    for (int j = 0, m = Math.Min(this.Timp120DeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length); j < m; j++) if (!(this.Timp120DeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
                         {
                             match = false;
                             break;
@@ -348,7 +345,7 @@ namespace WeldeNor
                 {
                     bool match;
                     match = true;
-                    for (int j = 0, m = Math.Min(this.Timp012DeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j < m; j++) if (!(this.Timp012DeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
+                    for (int j = 0, m = Math.Min(this.Timp012DeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length); j < m; j++) if (!(this.Timp012DeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
                         {
                             match = false;
                             break;
@@ -373,7 +370,7 @@ namespace WeldeNor
                 {
                     bool match;
                     match = true;
-                    for (int j = 0, m = Math.Min(this.Timp128DeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j < m; j++) if (!(this.Timp128DeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
+                    for (int j = 0, m = Math.Min(this.Timp128DeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length); j < m; j++) if (!(this.Timp128DeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
                         {
                             match = false;
                             break;
@@ -398,7 +395,7 @@ namespace WeldeNor
                 {
                     bool match;
                     match = true;
-                    for (int j = 0, m = Math.Min(this.Timp128DDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j < m; j++) if (!(this.Timp128DDeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
+                    for (int j = 0, m = Math.Min(this.Timp128DDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length); j < m; j++) if (!(this.Timp128DDeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
                         {
                             match = false;
                             break;
@@ -423,7 +420,7 @@ namespace WeldeNor
                 {
                     bool match;
                     match = true;
-                    for (int j = 0, m = Math.Min(this.Timp128TDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j < m; j++) if (!(this.Timp128TDeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
+                    for (int j = 0, m = Math.Min(this.Timp128TDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length); j < m; j++) if (!(this.Timp128TDeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
                         {
                             match = false;
                             break;
@@ -448,7 +445,7 @@ namespace WeldeNor
                 {
                     bool match;
                     match = true;
-                    for (int j = 0, m = Math.Min(this.Timp128VDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j < m; j++) if (!(this.Timp128VDeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
+                    for (int j = 0, m = Math.Min(this.Timp128VDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length); j < m; j++) if (!(this.Timp128VDeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
                         {
                             match = false;
                             break;
@@ -473,7 +470,7 @@ namespace WeldeNor
                 {
                     bool match;
                     match = true;
-                    for (int j = 0, m = Math.Min(this.Timp128VDDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j < m; j++) if (!(this.Timp128VDDeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
+                    for (int j = 0, m = Math.Min(this.Timp128VDDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length); j < m; j++) if (!(this.Timp128VDDeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
                         {
                             match = false;
                             break;
@@ -498,7 +495,7 @@ namespace WeldeNor
                 {
                     bool match;
                     match = true;
-                    for (int j = 0, m = Math.Min(this.Timp128VTDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j < m; j++) if (!(this.Timp128VTDeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
+                    for (int j = 0, m = Math.Min(this.Timp128VTDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length); j < m; j++) if (!(this.Timp128VTDeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
                         {
                             match = false;
                             break;
@@ -523,7 +520,7 @@ namespace WeldeNor
                 {
                     bool match;
                     match = true;
-                    for (int j = 0, m = Math.Min(this.Timp128VTDDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j < m; j++) if (!(this.Timp128VTDDeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
+                    for (int j = 0, m = Math.Min(this.Timp128VTDDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length); j < m; j++) if (!(this.Timp128VTDDeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
                         {
                             match = false;
                             break;
@@ -548,7 +545,7 @@ namespace WeldeNor
                 {
                     bool match;
                     match = true;
-                    for (int j = 0, m = Math.Min(this.Timp128SRDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j < m; j++) if (!(this.Timp128SRDeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
+                    for (int j = 0, m = Math.Min(this.Timp128SRDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length); j < m; j++) if (!(this.Timp128SRDeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
                         {
                             match = false;
                             break;
@@ -573,7 +570,7 @@ namespace WeldeNor
                 {
                     bool match;
                     match = true;
-                    for (int j = 0, m = Math.Min(this.Timp128SRDDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j < m; j++) if (!(this.Timp128SRDDeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
+                    for (int j = 0, m = Math.Min(this.Timp128SRDDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length); j < m; j++) if (!(this.Timp128SRDDeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
                         {
                             match = false;
                             break;
@@ -598,7 +595,7 @@ namespace WeldeNor
                 {
                     bool match;
                     match = true;
-                    for (int j = 0, m = Math.Min(this.Timp48TDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j < m; j++) if (!(this.Timp48TDeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
+                    for (int j = 0, m = Math.Min(this.Timp48TDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length); j < m; j++) if (!(this.Timp48TDeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
                         {
                             match = false;
                             break;
@@ -623,7 +620,7 @@ namespace WeldeNor
                 {
                     bool match;
                     match = true;
-                    for (int j = 0, m = Math.Min(this.Timp48VDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j < m; j++) if (!(this.Timp48VDeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
+                    for (int j = 0, m = Math.Min(this.Timp48VDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length); j < m; j++) if (!(this.Timp48VDeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
                         {
                             match = false;
                             break;
@@ -648,7 +645,7 @@ namespace WeldeNor
                 {
                     bool match;
                     match = true;
-                    for (int j = 0, m = Math.Min(this.Timp48VTDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j < m; j++) if (!(this.Timp48VTDeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
+                    for (int j = 0, m = Math.Min(this.Timp48VTDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length); j < m; j++) if (!(this.Timp48VTDeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
                         {
                             match = false;
                             break;
@@ -673,7 +670,7 @@ namespace WeldeNor
                 {
                     bool match;
                     match = true;
-                    for (int j = 0, m = Math.Min(this.Timp48VTDDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j < m; j++) if (!(this.Timp48VTDDeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
+                    for (int j = 0, m = Math.Min(this.Timp48VTDDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length); j < m; j++) if (!(this.Timp48VTDDeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
                         {
                             match = false;
                             break;
@@ -698,7 +695,7 @@ namespace WeldeNor
                 {
                     bool match;
                     match = true;
-                    for (int j = 0, m = Math.Min(this.Timp128TDDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j < m; j++) if (!(this.Timp128TDDeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
+                    for (int j = 0, m = Math.Min(this.Timp128TDDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length); j < m; j++) if (!(this.Timp128TDDeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
                         {
                             match = false;
                             break;
@@ -723,7 +720,7 @@ namespace WeldeNor
                 {
                     bool match;
                     match = true;
-                    for (int j = 0, m = Math.Min(this.USBExpanderDevProps[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j < m; j++) if (!(this.USBExpanderDevProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
+                    for (int j = 0, m = Math.Min(this.USBExpanderDevProps[i].LocationID.IDNode.Length, locationid.IDNode.Length); j < m; j++) if (!(this.USBExpanderDevProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
                         {
                             match = false;
                             break;
@@ -748,7 +745,7 @@ namespace WeldeNor
                 {
                     bool match;
                     match = true;
-                    for (int j = 0, m = Math.Min(this.BluetoothDevProps[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j < m; j++) if (!(this.BluetoothDevProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
+                    for (int j = 0, m = Math.Min(this.BluetoothDevProps[i].LocationID.IDNode.Length, locationid.IDNode.Length); j < m; j++) if (!(this.BluetoothDevProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
                         {
                             match = false;
                             break;
@@ -773,7 +770,7 @@ namespace WeldeNor
                 {
                     bool match;
                     match = true;
-                    for (int j = 0, m = Math.Min(this.CTKBeamForm2DevProps[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j < m; j++) if (!(this.CTKBeamForm2DevProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
+                    for (int j = 0, m = Math.Min(this.CTKBeamForm2DevProps[i].LocationID.IDNode.Length, locationid.IDNode.Length); j < m; j++) if (!(this.CTKBeamForm2DevProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
                         {
                             match = false;
                             break;
@@ -798,7 +795,7 @@ namespace WeldeNor
                 {
                     bool match;
                     match = true;
-                    for (int j = 0, m = Math.Min(this.KanabDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j < m; j++) if (!(this.KanabDeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
+                    for (int j = 0, m = Math.Min(this.KanabDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length); j < m; j++) if (!(this.KanabDeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
                         {
                             match = false;
                             break;
@@ -824,7 +821,7 @@ namespace WeldeNor
                 {
                     bool match;
                     match = true;
-                    for (int j = 0, m = Math.Min(this.BMA360DanteDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j < m; j++) if (!(this.BMA360DanteDeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
+                    for (int j = 0, m = Math.Min(this.BMA360DanteDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length); j < m; j++) if (!(this.BMA360DanteDeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])))
                         {
                             match = false;
                             break;

@@ -1271,12 +1271,10 @@ namespace WeldeNor
 				else
 				{
 					var isMatch = true;
-					// Only the leading nodes are compared: the loop stops one short of the shorter
-					// path, so the last node of each is ignored. Example: a pin at [A, B, P3] and
-					// a request for [A, B, X] match on A and B, so the pin is removed unless
-					// exactMatch is set. When either path has one node or none, the loop does not
-					// run and every pin counts as a match.
-					for (int j = 0, end = Math.Min(GPIOPin[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j < end; j++)
+					// Every node of the shorter path is compared. Example: a pin at [A, B, P3] and
+					// a request for [A, B, X] differ at the last node, so the pin is not removed; a
+					// request for [A, B] matches every pin.
+					for (int j = 0, end = Math.Min(GPIOPin[i].LocationID.IDNode.Length, locationid.IDNode.Length); j < end; j++)
 					{
 						if (GPIOPin[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
 						{

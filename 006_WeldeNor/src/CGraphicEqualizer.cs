@@ -640,10 +640,9 @@ namespace WeldeNor
                 }
                 bool match = true;
                 int minNodeLen = Math.Min(EQBand[ii].LocationID.IDNode.Length, locationid.IDNode.Length);
-                // Only the first (shorter length - 1) nodes are compared, so the last node of the
-                // shorter path is ignored. For example, band path [A,B,C] and request [A,B,X]
-                // match on A and B, and the band is dropped unless exactMatch is set.
-                for (int jj = 0; jj < minNodeLen - 1; jj++)
+                // Every node of the shorter path is compared, so the paths match only when one is a
+                // prefix of the other.
+                for (int jj = 0; jj < minNodeLen; jj++)
                 {
                     if (!EQBand[ii].LocationID.IDNode[jj].Equals(locationid.IDNode[jj]))
                     {

@@ -1309,11 +1309,9 @@ namespace WeldeNor
 				{
 					bool found = true;
 					
-					// Compares every node except the last of the shorter path. If either path has
-					// a single node, tmpCount is 0 and found stays true, so when exactMatch is
-					// false the input is removed. For example, a 3-node input path and a 4-node
-					// target compare only nodes 0 and 1.
-					var tmpCount = Math.Min(HDMIInputs[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; //Don't want to check last node.
+					// Compares every node of the shorter path. For example, a 3-node input path and
+					// a 4-node target compare nodes 0 to 2.
+					var tmpCount = Math.Min(HDMIInputs[i].LocationID.IDNode.Length, locationid.IDNode.Length);
 					for(int j = 0; j < tmpCount; ++j)
 					{
 						if(!HDMIInputs[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
@@ -1356,7 +1354,7 @@ namespace WeldeNor
 				{
 					bool found = true;
 					
-					var tmpCount = Math.Min(HDMIOutputs[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; //Don't want to check last node.
+					var tmpCount = Math.Min(HDMIOutputs[i].LocationID.IDNode.Length, locationid.IDNode.Length);
 					for(int j = 0; j < tmpCount; ++j)
 					{
 						if(!HDMIOutputs[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))

@@ -1303,10 +1303,9 @@ namespace WeldeNor
                 }
 
                 bool isMatch = true;
-                // Compares all nodes but the last of the shorter path. Child [A,B,C] against
-                // request [A,B,X] gives minLength 2, and both nodes match. A one-node request
-                // gives 0, so the loop is skipped and isMatch stays true.
-                int minLength = Math.Min(AuxReceive[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1;
+                // Compares every node of the shorter path. Child [A,B,C] against request [A,B,X]
+                // compares all three nodes and does not match.
+                int minLength = Math.Min(AuxReceive[i].LocationID.IDNode.Length, locationid.IDNode.Length);
 
                 for (UInt16 j = 0; j < minLength; j++)
                 {
@@ -1355,7 +1354,7 @@ namespace WeldeNor
                 }
 
                 bool isMatch = true;
-                int minLength = Math.Min(HuddleMicrophone[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1;
+                int minLength = Math.Min(HuddleMicrophone[i].LocationID.IDNode.Length, locationid.IDNode.Length);
 
                 for (UInt16 j = 0; j < minLength; j++)
                 {
@@ -1390,7 +1389,7 @@ namespace WeldeNor
                 }
 
                 bool isMatch = true;
-                int minLength = Math.Min(HuddleOutput[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1;
+                int minLength = Math.Min(HuddleOutput[i].LocationID.IDNode.Length, locationid.IDNode.Length);
 
                 for (UInt16 j = 0; j < minLength; j++)
                 {
@@ -1432,7 +1431,7 @@ namespace WeldeNor
                 }
 
                 bool isMatch = true;
-                int minLength = Math.Min(HuddleSpeakerOutput[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1;
+                int minLength = Math.Min(HuddleSpeakerOutput[i].LocationID.IDNode.Length, locationid.IDNode.Length);
 
                 for (UInt16 j = 0; j < minLength; j++)
                 {
@@ -1465,7 +1464,7 @@ namespace WeldeNor
                 }
 
                 bool isMatch = true;
-                int minLength = Math.Min(HuddleProcBlock[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1;
+                int minLength = Math.Min(HuddleProcBlock[i].LocationID.IDNode.Length, locationid.IDNode.Length);
 
                 for (UInt16 j = 0; j < minLength; j++)
                 {
@@ -1498,7 +1497,7 @@ namespace WeldeNor
                 }
 
                 bool isMatch = true;
-                int minLength = Math.Min(BMACTHDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1;
+                int minLength = Math.Min(BMACTHDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length);
 
                 for (UInt16 j = 0; j < minLength; j++)
                 {
@@ -1533,7 +1532,7 @@ namespace WeldeNor
                 }
 
                 bool isMatch = true;
-                int minLength = Math.Min(BluetoothDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1;
+                int minLength = Math.Min(BluetoothDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length);
 
                 for (UInt16 j = 0; j < minLength; j++)
                 {

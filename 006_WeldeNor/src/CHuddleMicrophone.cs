@@ -2797,10 +2797,9 @@ namespace WeldeNor
                 else
                 {
                     bool sameid = true;
-                    // The check covers the common prefix except its last node. For example, a
-                    // filter path of length 3 against a target of length 2 compares only index 0,
-                    // and a target of length 1 compares nothing, so sameid stays true.
-                    for (int j = 0; j < Math.Min(Filter[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j++)
+                    // The check covers every node of the common prefix. For example, a filter path
+                    // of length 3 against a target of length 2 compares indices 0 and 1.
+                    for (int j = 0; j < Math.Min(Filter[i].LocationID.IDNode.Length, locationid.IDNode.Length); j++)
                     {
                         if (!Filter[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
                         {

@@ -760,11 +760,10 @@ namespace WeldeNor
                 else
                 {
                     var equals = true;
-                    // Compares every node the two paths share except the last one. With a filter
-                    // path of 4 nodes and a target of 4 nodes, only nodes 0 to 2 are checked, so a
-                    // filter under the same parent as the target matches even when its own last
-                    // node differs.
-                    for (var j = 0; j < Math.Min(Filter[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j++)
+                    // Compares every node the two paths share. With a filter path of 4 nodes and a
+                    // target of 4 nodes, nodes 0 to 3 are checked, so a filter under the same
+                    // parent as the target does not match when its own last node differs.
+                    for (var j = 0; j < Math.Min(Filter[i].LocationID.IDNode.Length, locationid.IDNode.Length); j++)
                     {
                         if (!Filter[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
                         {

@@ -1619,9 +1619,9 @@ namespace WeldeNor
                 else
                 {
                     var exactMatch1 = true;
-                    // The prefix compare skips the last node of the shorter path. For example, a
-                    // 4-node filter path and a 3-node query compare only nodes 0 and 1.
-                    var length = System.Math.Min(this.Filter[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1;
+                    // The prefix compare covers every node of the shorter path. For example, a
+                    // 4-node filter path and a 3-node query compare nodes 0 to 2.
+                    var length = System.Math.Min(this.Filter[i].LocationID.IDNode.Length, locationid.IDNode.Length);
                     for (int j = 0; j < length; j++)
                     {
                         if (!this.Filter[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
@@ -1679,7 +1679,7 @@ namespace WeldeNor
                 else
                 {
                     var exactMatch1 = true;
-                    var length = System.Math.Min(this.BFZone[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1;
+                    var length = System.Math.Min(this.BFZone[i].LocationID.IDNode.Length, locationid.IDNode.Length);
                     for (int j = 0; j < length; j++)
                     {
                         if (!this.BFZone[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))

@@ -1098,11 +1098,10 @@ namespace WeldeNor
                     {
                         bool found = true;
                         int len = Math.Min(KBluetoothReceive[i].LocationID.IDNode.Length, locationid.IDNode.Length);
-                        // Only the first len-1 nodes are compared, so a receive channel that
-                        // shares the path prefix up to the last node counts as a match. Unless
-                        // exactMatch is set, that whole channel is dropped. With len 1 or 0 the
-                        // loop does not run, and found stays true.
-                        for (int j = 0; j < len - 1; ++j)
+                        // Every node of the shorter path is compared, so a receive channel matches
+                        // only when one path is a prefix of the other. Unless exactMatch is set,
+                        // that whole channel is dropped.
+                        for (int j = 0; j < len; ++j)
                         {
                             if (!KBluetoothReceive[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
                             {

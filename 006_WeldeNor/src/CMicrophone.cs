@@ -1806,12 +1806,11 @@ namespace WeldeNor
                     else
                     {
                         var flag = true;
-                        // This loop compares the two paths node by node, up to one less than the
-                        // shorter length, so the last node of the shorter path is never compared.
-                        // If every compared node matches and exactMatch is false, the filter slot
-                        // is set to null. Otherwise the removal request is passed down into that
+                        // This loop compares the two paths node by node over the shorter length. If
+                        // every compared node matches and exactMatch is false, the filter slot is
+                        // set to null. Otherwise the removal request is passed down into that
                         // filter.
-                        for (var removeIndex = 0; removeIndex < Math.Min(Filter[i].LocationID.IDNode.LongLength, locationid.IDNode.LongLength) - 1; removeIndex++)
+                        for (var removeIndex = 0; removeIndex < Math.Min(Filter[i].LocationID.IDNode.LongLength, locationid.IDNode.LongLength); removeIndex++)
                         {
                             if (!Filter[i].LocationID.IDNode[removeIndex].Equals(locationid.IDNode[removeIndex]))
                             {

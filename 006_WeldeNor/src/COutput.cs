@@ -1123,11 +1123,10 @@ namespace WeldeNor
 
                 bool match = true;
                 int len = Math.Min(_Filter[x].LocationID.IDNode.Length, locationid.IDNode.Length);
-                // Only the first len - 1 nodes are compared, so the last node of the shorter path
-                // is ignored. For example, a filter at [a,b,c] and a locationid of [a,b,d] count
-                // as a match because only a and b are compared. When exactMatch is false, such a
-                // match also removes the filter.
-                for (int i = 0; i < len - 1; i++)
+                // Every node of the shorter path is compared. For example, a filter at [a,b,c] and
+                // a locationid of [a,b,d] do not match, while a locationid of [a,b] does. When
+                // exactMatch is false, such a match also removes the filter.
+                for (int i = 0; i < len; i++)
                 {
                     if (!_Filter[x].LocationID.IDNode[i].Equals(locationid.IDNode[i]))
                     {

@@ -757,10 +757,10 @@ namespace WeldeNor
                     continue;
                 }
                 bool same = true;
-                // Only the first min(length) - 1 nodes are compared, so the last node is left out.
-                // Example: a filter at [a,b,c] and a target [a,b,x] match on a and b. Without
-                // exactMatch that filter is then dropped even though the targets differ.
-                for(int j = 0; j < Math.Min(Filter[i].LocationID.IDNode.Length, locationid.IDNode.Length)-1; j++)
+                // Every node of the shorter path is compared. Example: a filter at [a,b,c] and a
+                // target [a,b,x] do not match; a target [a,b] does, and without exactMatch that
+                // filter is then dropped.
+                for(int j = 0; j < Math.Min(Filter[i].LocationID.IDNode.Length, locationid.IDNode.Length); j++)
                 {
                     if (!Filter[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
                     {

@@ -703,11 +703,10 @@ namespace WeldeNor
                 else
                 {
                     bool match = true;
-                    // This compares the common prefix, minus the last node of the shorter path.
-                    // For example, a filter path [A, B, P, F2] and a request [A, B, P] compare
-                    // only the first two nodes, A and B. Without exactMatch, a filter that shares
-                    // this prefix is removed even if its own node differs.
-                    for (int i = 0; i < Math.Min(Filter[y].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; i++)
+                    // This compares every node of the shorter path. For example, a filter path [A,
+                    // B, P, F2] and a request [A, B, P] compare A, B and P. Without exactMatch, a
+                    // filter under the requested path is removed.
+                    for (int i = 0; i < Math.Min(Filter[y].LocationID.IDNode.Length, locationid.IDNode.Length); i++)
                     {
                         if (!Filter[y].LocationID.IDNode[i].Equals(locationid.IDNode[i]))
                         {

@@ -1263,11 +1263,9 @@ namespace WeldeNor
                 else // is it a child
                 {
                     var isMatch = true;
-                    // Only the first min(length) - 1 nodes are compared, so the last node is
-                    // ignored. For example, a filter path of five nodes and a target of three
-                    // compares two nodes. With zero or fewer nodes to compare, the loop is skipped
-                    // and the filter counts as a match.
-                    var matchNodeCount = Math.Min(Filter[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1;
+                    // Every node of the shorter path is compared. For example, a filter path of
+                    // five nodes and a target of three compares three nodes.
+                    var matchNodeCount = Math.Min(Filter[i].LocationID.IDNode.Length, locationid.IDNode.Length);
                     for (var j = 0; j < matchNodeCount; j++)
                         if (Filter[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]) == false)
                             isMatch = false;

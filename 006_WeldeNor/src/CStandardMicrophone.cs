@@ -1357,10 +1357,9 @@ namespace WeldeNor
                 else
                 {
                     bool matches = true;
-                    // The loop compares all but the last node of the shorter path. For example,
-                    // with a filter at [A, B, mic, f] and a request for [A, B, mic, g], only A, B
-                    // and mic are compared.
-                    for (int Filterscount = Math.Min(Filter[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1, j = 0; j < Filterscount; j++)
+                    // The loop compares every node of the shorter path. For example, a filter at
+                    // [A, B, mic, f] and a request for [A, B, mic, g] differ at the last node.
+                    for (int Filterscount = Math.Min(Filter[i].LocationID.IDNode.Length, locationid.IDNode.Length), j = 0; j < Filterscount; j++)
                     {
                         if (!Filter[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
                         {

@@ -838,12 +838,11 @@ namespace WeldeNor
 				}
 
 				bool objectincollection = true;
-				// Every node except the last is compared, so a child counts as inside the removed
-				// branch when the two paths agree on every node before the final one. Example:
-				// child [A,B,C] and request [A,B,D] give a count of 2. A and B match, so the child
-				// is removed unless exactMatch is set. A one-node request gives a count of 0 and
-				// so matches every child.
-				int loopcount = Math.Min(Outputs[index].LocationID.IDNode.Length, locationid.IDNode.Length)-1;
+				// Every node of the shorter path is compared, so a child counts as inside the
+				// removed branch when the request is a prefix of its path. Example: child [A,B,C]
+				// and request [A,B,D] differ at the last node, so the child is kept and gets the
+				// request.
+				int loopcount = Math.Min(Outputs[index].LocationID.IDNode.Length, locationid.IDNode.Length);
 				for(int j = 0; j < loopcount; ++j)
 				{
 					if(!Outputs[index].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
@@ -881,7 +880,7 @@ namespace WeldeNor
 				}
 
 				bool objectincollection = true;
-				int loopcount = Math.Min(VirtualReferences[index].LocationID.IDNode.Length, locationid.IDNode.Length)-1;
+				int loopcount = Math.Min(VirtualReferences[index].LocationID.IDNode.Length, locationid.IDNode.Length);
 				for(int j = 0; j < loopcount; ++j)
 				{
 					if(!VirtualReferences[index].LocationID.IDNode[j].Equals(locationid.IDNode[j]))

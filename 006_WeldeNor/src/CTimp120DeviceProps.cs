@@ -476,10 +476,9 @@ namespace WeldeNor
                     var match = true;
 
                     var shortestLength = Math.Min(Microphones[j].LocationID.IDNode.Length, locationid.IDNode.Length);
-                    // The final node of the shorter path is excluded, so only the parent prefix is
-                    // compared. For example, with path lengths 4 and 3, only nodes 0 and 1 are
-                    // checked.
-                    for (var i = 0; i < shortestLength - 1; i++)
+                    // Every node of the shorter path is compared. For example, with path lengths 4
+                    // and 3, nodes 0 to 2 are checked.
+                    for (var i = 0; i < shortestLength; i++)
                     {
                         if (!Microphones[j].LocationID.IDNode[i].Equals(locationid.IDNode[i]))
                         {

@@ -820,11 +820,9 @@ _VirtualReferences[27].ObjectIndex = 27;
                 else
                 {
                     bool PartialMatch = true;
-                    // Only the first Min(length)-1 nodes are compared, so the last node of the
-                    // shorter path is ignored. For example, a child path of 4 nodes against a
-                    // given path of 3 compares nodes 0 and 1. A given path of a single node
-                    // compares nothing, so every child counts as a partial match.
-                    for(int j=0, Max=Math.Min(Microphones[i].LocationID.IDNode.Length, locationid.IDNode.Length)-1; j<Max; j++)
+                    // Every node of the shorter path is compared. For example, a child path of 4
+                    // nodes against a given path of 3 compares nodes 0 to 2.
+                    for(int j=0, Max=Math.Min(Microphones[i].LocationID.IDNode.Length, locationid.IDNode.Length); j<Max; j++)
                     {
                         if (!Microphones[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
                         {
@@ -859,7 +857,7 @@ _VirtualReferences[27].ObjectIndex = 27;
                 else
                 {
                     bool PartialMatch = true;
-                    for(int j=0, Max=Math.Min(Outputs[i].LocationID.IDNode.Length, locationid.IDNode.Length)-1; j<Max; j++)
+                    for(int j=0, Max=Math.Min(Outputs[i].LocationID.IDNode.Length, locationid.IDNode.Length); j<Max; j++)
                     {
                         if (!Outputs[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
                         {
@@ -888,7 +886,7 @@ _VirtualReferences[27].ObjectIndex = 27;
                 else
                 {
                     bool PartialMatch = true;
-                    for(int j=0, Max=Math.Min(VirtualReferences[i].LocationID.IDNode.Length, locationid.IDNode.Length)-1; j<Max; j++)
+                    for(int j=0, Max=Math.Min(VirtualReferences[i].LocationID.IDNode.Length, locationid.IDNode.Length); j<Max; j++)
                     {
                         if (!VirtualReferences[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
                         {

@@ -1089,10 +1089,10 @@ public class CTimp128DeviceProps : CCP2DeviceProps, INotifyPropertyChanged
             {
                 var doEdit = true;
                 var size = Math.Min(Microphones[i].LocationID.IDNode.Length, locationid.IDNode.Length);
-                // Only the first size - 1 nodes are compared, so the last node of the shorter path
-                // is ignored. For example, with paths of length 3 and 4, only nodes 0 and 1 must
-                // match, and the child is then dropped unless exactMatch is set.
-                for (var j = 0; j < size - 1; j++)
+                // Every node of the shorter path is compared. For example, with paths of length 3
+                // and 4, nodes 0 to 2 must match, and the child is then dropped unless exactMatch
+                // is set.
+                for (var j = 0; j < size; j++)
                 {
                     if (!Microphones[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
                     {
@@ -1133,7 +1133,7 @@ public class CTimp128DeviceProps : CCP2DeviceProps, INotifyPropertyChanged
             {
                 var doEdit = true;
                 var size = Math.Min(Outputs[i].LocationID.IDNode.Length, locationid.IDNode.Length);
-                for (var j = 0; j < size - 1; j++)
+                for (var j = 0; j < size; j++)
                 {
                     if (!Outputs[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
                     {
@@ -1169,7 +1169,7 @@ public class CTimp128DeviceProps : CCP2DeviceProps, INotifyPropertyChanged
             {
                 var doEdit = true;
                 var size = Math.Min(VirtualReferences[i].LocationID.IDNode.Length, locationid.IDNode.Length);
-                for (var j = 0; j < size - 1; j++)
+                for (var j = 0; j < size; j++)
                 {
                     if (!VirtualReferences[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
                     {

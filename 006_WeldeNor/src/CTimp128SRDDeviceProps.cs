@@ -1281,9 +1281,9 @@ namespace WeldeNor
                 else
                 {
                     bool matches = true;
-                    // The last node is left out of the comparison, so siblings under the same
-                    // parent match. Example: paths [A, B, C] and [A, B, D] compare only A and B.
-                    var loopLength = Math.Min(Outputs[ii].LocationID.IDNode.Length, locationid.IDNode.Length) - 1;
+                    // Every node of the shorter path is compared, so siblings under the same parent
+                    // do not match. Example: paths [A, B, C] and [A, B, D] differ at C and D.
+                    var loopLength = Math.Min(Outputs[ii].LocationID.IDNode.Length, locationid.IDNode.Length);
                     for (ushort jj = 0; jj < loopLength; jj++)
                     {
                         if (Outputs[ii].LocationID.IDNode[jj].Equals(locationid.IDNode[jj]) == false)
@@ -1327,7 +1327,7 @@ namespace WeldeNor
                 else
                 {
                     bool matches = true;
-                    for (ushort jj = 0; jj < Math.Min(StandardMicrophones[ii].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; jj++)
+                    for (ushort jj = 0; jj < Math.Min(StandardMicrophones[ii].LocationID.IDNode.Length, locationid.IDNode.Length); jj++)
                     {
                         if (StandardMicrophones[ii].LocationID.IDNode[jj].Equals(locationid.IDNode[jj]) == false)
                         {
@@ -1364,7 +1364,7 @@ namespace WeldeNor
                 else
                 {
                     bool matches = true;
-                    for (ushort jj = 0; jj < Math.Min(VirtualReferences[ii].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; jj++)
+                    for (ushort jj = 0; jj < Math.Min(VirtualReferences[ii].LocationID.IDNode.Length, locationid.IDNode.Length); jj++)
                     {
                         if (VirtualReferences[ii].LocationID.IDNode[jj].Equals(locationid.IDNode[jj]) == false)
                         {

@@ -1130,10 +1130,10 @@ public class CTimp128SRDeviceProps : CCP2DeviceProps, INotifyPropertyChanged
             else
             {
                 var match = true;
-                // Compares every node except the last of the shorter path. For example, a child
-                // path of 3 nodes against a target of 2 nodes compares only node 0. A prefix match
-                // without exactMatch removes the whole child instead of recursing into it.
-                for (int j = 0, k = Math.Min(Outputs[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j < k; j++)
+                // Compares every node of the shorter path. For example, a child path of 3 nodes
+                // against a target of 2 nodes compares nodes 0 and 1. A prefix match without
+                // exactMatch removes the whole child instead of recursing into it.
+                for (int j = 0, k = Math.Min(Outputs[i].LocationID.IDNode.Length, locationid.IDNode.Length); j < k; j++)
                 {
                     if (!Outputs[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
                     {
@@ -1173,7 +1173,7 @@ public class CTimp128SRDeviceProps : CCP2DeviceProps, INotifyPropertyChanged
             else
             {
                 var match = true;
-                for (int j = 0, k = Math.Min(StandardMicrophones[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j < k; j++)
+                for (int j = 0, k = Math.Min(StandardMicrophones[i].LocationID.IDNode.Length, locationid.IDNode.Length); j < k; j++)
                 {
                     if (!StandardMicrophones[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
                     {
@@ -1209,7 +1209,7 @@ public class CTimp128SRDeviceProps : CCP2DeviceProps, INotifyPropertyChanged
             else
             {
                 var match = true;
-                for (int j = 0, k = Math.Min(VirtualReferences[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j < k; j++)
+                for (int j = 0, k = Math.Min(VirtualReferences[i].LocationID.IDNode.Length, locationid.IDNode.Length); j < k; j++)
                 {
                     if (!VirtualReferences[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
                     {

@@ -1102,10 +1102,9 @@ namespace WeldeNor
                 else
                 {
                     bool find = true;
-                    // The comparison stops one node short of the shorter ID, so only the parent
-                    // path is matched; for a 3-node child and a 3-node target, the first 2 nodes
-                    // decide whether it counts as a match.
-                    int loclen = Math.Min(Microphones[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1;
+                    // The comparison covers every node of the shorter ID; for a 3-node child and a
+                    // 3-node target, all 3 nodes decide whether it counts as a match.
+                    int loclen = Math.Min(Microphones[i].LocationID.IDNode.Length, locationid.IDNode.Length);
                     for (int j = 0; j < loclen; j++)
                     {
                         if (!Microphones[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
@@ -1145,7 +1144,7 @@ namespace WeldeNor
                 else
                 {
                     bool find = true;
-                    int loclen = Math.Min(Outputs[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1;
+                    int loclen = Math.Min(Outputs[i].LocationID.IDNode.Length, locationid.IDNode.Length);
                     for (int j = 0; j < loclen; j++)
                     {
                         if (!Outputs[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
@@ -1191,7 +1190,7 @@ namespace WeldeNor
                 else
                 {
                     bool find = true;
-                    int loclen = Math.Min(VirtualReferences[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1;
+                    int loclen = Math.Min(VirtualReferences[i].LocationID.IDNode.Length, locationid.IDNode.Length);
                     for (int j = 0; j < loclen; j++)
                     {
                         if (!VirtualReferences[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))

@@ -1132,8 +1132,7 @@ namespace WeldeNor
 
             var arrayChanged = false;
             // Each child whose path equals locationid is dropped. When exactMatch is false, any
-            // child whose path shares all but the last node with locationid over their common
-            // length is dropped too. Otherwise the removal is passed down to the child.
+            // child whose path agrees with locationid over their common length is dropped too. Otherwise the removal is passed down to the child.
             for (var i = 0; i < Microphones.Length; i++)
             {
                 if (Microphones[i].LocationID.Equals(locationid))
@@ -1144,12 +1143,10 @@ namespace WeldeNor
                 else
                 {
                     var couldMatch = true;
-                    // Only the first min-1 nodes are compared, so the last node of the shorter
-                    // path never takes part. For example, child path [A,B,C] and locationid
-                    // [A,B,D] compare only A and B, so they count as a possible match. With paths
-                    // of length 1 the loop compares nothing, and couldMatch stays true.
+                    // Every node of the shorter path is compared. For example, child path [A,B,C]
+                    // and locationid [A,B,D] differ at the last node, so they do not match.
                     var minIDNodeLength = Math.Min(Microphones[i].LocationID.IDNode.Length, locationid.IDNode.Length);
-                    for (var j = 0; j < minIDNodeLength-1; j++)
+                    for (var j = 0; j < minIDNodeLength; j++)
                     {
                         if (Microphones[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])) continue;
 
@@ -1192,7 +1189,7 @@ namespace WeldeNor
                 {
                     var couldMatch = true;
                     var minIDNodeLength = Math.Min(Outputs[i].LocationID.IDNode.Length, locationid.IDNode.Length);
-                    for (var j = 0; j < minIDNodeLength-1; j++)
+                    for (var j = 0; j < minIDNodeLength; j++)
                     {
                         if (Outputs[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])) continue;
 
@@ -1244,7 +1241,7 @@ namespace WeldeNor
                 {
                     var couldMatch = true;
                     var minIDNodeLength = Math.Min(VirtualReferences[i].LocationID.IDNode.Length, locationid.IDNode.Length);
-                    for (var j = 0; j < minIDNodeLength-1; j++)
+                    for (var j = 0; j < minIDNodeLength; j++)
                     {
                         if (VirtualReferences[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])) continue;
 

@@ -818,7 +818,7 @@ namespace WeldeNor {
                 else
                 {
                     bool match = true;
-                    for (int j = 0, j_count = Math.Min(Microphones[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j < j_count; ++j)
+                    for (int j = 0, j_count = Math.Min(Microphones[i].LocationID.IDNode.Length, locationid.IDNode.Length); j < j_count; ++j)
                     {
                         if (!Microphones[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
                         {
@@ -851,7 +851,7 @@ namespace WeldeNor {
                 else
                 {
                     bool match = true;
-                    for (int j = 0, j_count = Math.Min(Outputs[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j < j_count; ++j)
+                    for (int j = 0, j_count = Math.Min(Outputs[i].LocationID.IDNode.Length, locationid.IDNode.Length); j < j_count; ++j)
                     {
                         if (!Outputs[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
                         {
@@ -884,7 +884,7 @@ namespace WeldeNor {
                 else
                 {
                     bool match = true;
-                    for (int j = 0, j_count = Math.Min(VirtualReferences[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j < j_count; ++j)
+                    for (int j = 0, j_count = Math.Min(VirtualReferences[i].LocationID.IDNode.Length, locationid.IDNode.Length); j < j_count; ++j)
                     {
                         if (!VirtualReferences[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
                         {

@@ -1103,10 +1103,9 @@ namespace WeldeNor
                 }
                 
                 bool found = true;
-                // The last node of the shorter path is left out of the compare. For a member path
-                // of 4 nodes and a request of 3, only nodes 0 and 1 are compared. If either path
-                // has fewer than two nodes, nothing is compared and found stays true.
-                var minlength = Math.Min(Microphones[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1;
+                // Every node of the shorter path is compared. For a member path of 4 nodes and a
+                // request of 3, nodes 0 to 2 are compared.
+                var minlength = Math.Min(Microphones[i].LocationID.IDNode.Length, locationid.IDNode.Length);
                 for (var j = 0; j < minlength; j++)
                 {
                     if (!Microphones[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
@@ -1146,7 +1145,7 @@ namespace WeldeNor
                 }
                 
                 bool found = true;
-                var minlength = Math.Min(Outputs[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1;
+                var minlength = Math.Min(Outputs[i].LocationID.IDNode.Length, locationid.IDNode.Length);
                 for (var j = 0; j < minlength; j++)
                 {
                     if (!Outputs[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
@@ -1181,7 +1180,7 @@ namespace WeldeNor
                 }
                 
                 bool found = true;
-                var minlength = Math.Min(VirtualReferences[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1;
+                var minlength = Math.Min(VirtualReferences[i].LocationID.IDNode.Length, locationid.IDNode.Length);
                 for (var j = 0; j < minlength; j++)
                 {
                     if (!VirtualReferences[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))

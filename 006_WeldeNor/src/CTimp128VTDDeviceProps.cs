@@ -788,11 +788,11 @@ namespace WeldeNor
 					else
 					{
 						bool isequal = true;
-						// All nodes except the last one of the shorter path are compared. Child
-						// [A,B,C] and request [A,B,D] compare A and B. They match, so the child is
-						// removed unless exactMatch is set.
+						// Every node of the shorter path is compared. Child [A,B,C] and request
+						// [A,B,D] differ at the last node, so the child is kept and gets the
+						// request.
 						int length = Math.Min(Microphones[i].LocationID.IDNode.Length, locationid.IDNode.Length);
-						for(int x=0; x < (length - 1);x++)
+						for(int x=0; x < length;x++)
 						{
 							if(!Microphones[i].LocationID.IDNode[x].Equals(locationid.IDNode[x]))
 							{
@@ -830,7 +830,7 @@ namespace WeldeNor
 					{
 						bool isequal = true;
 						int length = Math.Min(Outputs[i].LocationID.IDNode.Length, locationid.IDNode.Length);
-						for(int x=0; x < (length - 1);x++)
+						for(int x=0; x < length;x++)
 						{
 							if(!Outputs[i].LocationID.IDNode[x].Equals(locationid.IDNode[x]))
 							{
@@ -875,7 +875,7 @@ namespace WeldeNor
 					{
 						bool isequal = true;
 						int length = Math.Min(VirtualReferences[i].LocationID.IDNode.Length, locationid.IDNode.Length);
-						for(int x=0; x < (length - 1);x++)
+						for(int x=0; x < length;x++)
 						{
 							if(!VirtualReferences[i].LocationID.IDNode[x].Equals(locationid.IDNode[x]))
 							{

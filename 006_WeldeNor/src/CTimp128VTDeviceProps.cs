@@ -979,9 +979,9 @@ public partial class CTimp128VTDeviceProps : CCP2DeviceProps, INotifyPropertyCha
             else
             {
                 bool match = true;
-                // The last node is left out of the comparison. Children that differ only in their
-                // own final node therefore still count as under the queried location.
-                for (int j = 0, k = (int)Math.Min(Microphones[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j < k; j++)
+                // Every node of the shorter path is compared, so children that differ in their own
+                // final node do not count as under the queried location.
+                for (int j = 0, k = (int)Math.Min(Microphones[i].LocationID.IDNode.Length, locationid.IDNode.Length); j < k; j++)
                 {
                     if (!Microphones[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
                     {
@@ -1019,7 +1019,7 @@ public partial class CTimp128VTDeviceProps : CCP2DeviceProps, INotifyPropertyCha
             else
             {
                 bool match = true;
-                for (int j = 0, k = (int)Math.Min(Outputs[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j < k; j++)
+                for (int j = 0, k = (int)Math.Min(Outputs[i].LocationID.IDNode.Length, locationid.IDNode.Length); j < k; j++)
                 {
                     if (!Outputs[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
                     {
@@ -1065,7 +1065,7 @@ public partial class CTimp128VTDeviceProps : CCP2DeviceProps, INotifyPropertyCha
             else
             {
                 bool match = true;
-                for (int j = 0, k = (int)Math.Min(VirtualReferences[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j < k; j++)
+                for (int j = 0, k = (int)Math.Min(VirtualReferences[i].LocationID.IDNode.Length, locationid.IDNode.Length); j < k; j++)
                 {
                     if (!VirtualReferences[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
                     {

@@ -999,12 +999,10 @@ namespace WeldeNor
                     continue;
                 }
                 bool addNode = true;
-                // The last node holds the node type and object index, so it is left out of the
-                // prefix test. For example, a microphone path of length 4 against a target of
-                // length 3 compares only nodes 0 and 1.
+                // Every node of the shorter path is compared. For example, a microphone path of
+                // length 4 against a target of length 3 compares nodes 0 to 2.
                 var min =
-                    Math.Min(Microphones[index].LocationID.IDNode.Length, locationid.IDNode.Length) -
-                    1; // Decrement minimum length to exclude the checking of the nodetype/ObjectIndex
+                    Math.Min(Microphones[index].LocationID.IDNode.Length, locationid.IDNode.Length);
                 for (int i = 0; i < min; ++i)
                 {
                     if (!Microphones[index].LocationID.IDNode[i].Equals(locationid.IDNode[i]))
@@ -1042,8 +1040,7 @@ namespace WeldeNor
                 }
                 bool addNode = true;
                 var min =
-                    Math.Min(Outputs[index].LocationID.IDNode.Length, locationid.IDNode.Length) -
-                    1; // Decrement minimum length to exclude the checking of the nodetype/ObjectIndex
+                    Math.Min(Outputs[index].LocationID.IDNode.Length, locationid.IDNode.Length);
                 for (int i = 0; i < min; ++i)
                 {
                     if (!Outputs[index].LocationID.IDNode[i].Equals(locationid.IDNode[i]))
@@ -1076,8 +1073,7 @@ namespace WeldeNor
                 }
                 bool addNode = true;
                 var min =
-                    Math.Min(SpeakerOutputs[index].LocationID.IDNode.Length, locationid.IDNode.Length) -
-                    1; // Decrement minimum length to exclude the checking of the nodetype/ObjectIndex
+                    Math.Min(SpeakerOutputs[index].LocationID.IDNode.Length, locationid.IDNode.Length);
                 for (int i = 0; i < min; ++i)
                 {
                     if (!SpeakerOutputs[index].LocationID.IDNode[i].Equals(locationid.IDNode[i]))
@@ -1123,8 +1119,7 @@ namespace WeldeNor
                 }
                 bool addNode = true;
                 var min =
-                    Math.Min(VirtualReferences[index].LocationID.IDNode.Length, locationid.IDNode.Length) -
-                    1; // Decrement minimum length to exclude the checking of the nodetype/ObjectIndex
+                    Math.Min(VirtualReferences[index].LocationID.IDNode.Length, locationid.IDNode.Length);
                 for (int i = 0; i < min; ++i)
                 {
                     if (!VirtualReferences[index].LocationID.IDNode[i].Equals(locationid.IDNode[i]))

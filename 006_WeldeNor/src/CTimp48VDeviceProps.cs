@@ -902,10 +902,9 @@ namespace WeldeNor
 				else
 				{
 					bool ok = true;
-					// The loop stops one node short of the shorter path. Example: child [A, B, C]
-					// and target [A, B, X] compare only A and B, so the child counts as a match.
-					// With a target of length one, no node is compared and every child matches.
-					for (UInt16 i = 0; i < System.Math.Min(Microphones[index].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; i++)
+					// Every node of the shorter path is compared. Example: child [A, B, C] and
+					// target [A, B, X] differ at the last node, so the child does not match.
+					for (UInt16 i = 0; i < System.Math.Min(Microphones[index].LocationID.IDNode.Length, locationid.IDNode.Length); i++)
 					{
 						if (!Microphones[index].LocationID.IDNode[i].Equals(locationid.IDNode[i]))
 						{ ok = false; break; }
@@ -939,7 +938,7 @@ namespace WeldeNor
 				else
 				{
 					bool ok = true;
-					for (UInt16 i = 0; i < System.Math.Min(Outputs[index].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; i++)
+					for (UInt16 i = 0; i < System.Math.Min(Outputs[index].LocationID.IDNode.Length, locationid.IDNode.Length); i++)
 					{
 						if (!Outputs[index].LocationID.IDNode[i].Equals(locationid.IDNode[i]))
 						{ ok = false; break; }
@@ -970,7 +969,7 @@ namespace WeldeNor
 				else
 				{
 					bool ok = true;
-					for (UInt16 i = 0; i < System.Math.Min(SpeakerOutputs[index].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; i++)
+					for (UInt16 i = 0; i < System.Math.Min(SpeakerOutputs[index].LocationID.IDNode.Length, locationid.IDNode.Length); i++)
 					{
 						if (!SpeakerOutputs[index].LocationID.IDNode[i].Equals(locationid.IDNode[i]))
 						{ ok = false; break; }
@@ -1001,7 +1000,7 @@ namespace WeldeNor
 				else
 				{
 					bool ok = true;
-					for (UInt16 i = 0; i < System.Math.Min(VirtualReferences[index].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; i++)
+					for (UInt16 i = 0; i < System.Math.Min(VirtualReferences[index].LocationID.IDNode.Length, locationid.IDNode.Length); i++)
 					{
 						if (!VirtualReferences[index].LocationID.IDNode[i].Equals(locationid.IDNode[i]))
 						{ ok = false; break; }

@@ -1134,11 +1134,9 @@ namespace WeldeNor
                 else
                 {
                     bool isMatch = true;
-                    // Compares every node except the last of the shorter path. For child path
-                    // [a,b,c,d] and request [a,b,x], j runs over 0 and 1 only, so a and b decide.
-                    // When the shorter path has one node, the loop never runs and isMatch stays
-                    // true.
-                    for (int j = 0; j < Math.Min(Microphones[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j++)
+                    // Compares every node of the shorter path. For child path [a,b,c,d] and request
+                    // [a,b,x], j runs over 0 to 2, so x and c decide.
+                    for (int j = 0; j < Math.Min(Microphones[i].LocationID.IDNode.Length, locationid.IDNode.Length); j++)
                     {
                         if (!Microphones[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
                         {
@@ -1178,7 +1176,7 @@ namespace WeldeNor
                 else
                 {
                     bool isMatch = true;
-                    for (int j = 0; j < Math.Min(Outputs[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j++)
+                    for (int j = 0; j < Math.Min(Outputs[i].LocationID.IDNode.Length, locationid.IDNode.Length); j++)
                     {
                         if (!Outputs[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
                         {
@@ -1212,7 +1210,7 @@ namespace WeldeNor
                 else
                 {
                     bool isMatch = true;
-                    for (int j = 0; j < Math.Min(SpeakerOutputs[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j++)
+                    for (int j = 0; j < Math.Min(SpeakerOutputs[i].LocationID.IDNode.Length, locationid.IDNode.Length); j++)
                     {
                         if (!SpeakerOutputs[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
                         {
@@ -1250,7 +1248,7 @@ namespace WeldeNor
                 else
                 {
                     bool isMatch = true;
-                    for (int j = 0; j < Math.Min(VirtualReferences[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j++)
+                    for (int j = 0; j < Math.Min(VirtualReferences[i].LocationID.IDNode.Length, locationid.IDNode.Length); j++)
                     {
                         if (!VirtualReferences[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
                         {

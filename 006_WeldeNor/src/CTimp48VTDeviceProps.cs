@@ -998,8 +998,8 @@ public class CTimp48VTDeviceProps : CCP2DeviceProps, IHaveVoipProps, IHaveTelcoP
     /// the groups in the same order used everywhere else: microphones, outputs, speaker outputs,
     /// telco props, virtual references. An exact path match always clears the slot. A slot whose
     /// path differs is also cleared when exactMatch is false and the two paths agree on every node
-    /// except the last node of the shorter path. With lengths 4 and 3, only nodes 0 and 1 are
-    /// compared. Otherwise the removal is passed down to the child.
+    /// of the shorter path. With lengths 4 and 3, nodes 0 to 2 are compared. Otherwise the removal
+    /// is passed down to the child.
     /// </summary>
     public override void RemoveObjectAndChildren(CLocationID locationid, bool exactMatch = false)
     {
@@ -1022,7 +1022,7 @@ public class CTimp48VTDeviceProps : CCP2DeviceProps, IHaveVoipProps, IHaveTelcoP
             {
                 var equalsFlag = true;
                 var minLength  = Math.Min(Microphones[i].LocationID.IDNode.Length, locationid.IDNode.Length);
-                for (var j = 0; j < minLength - 1; j++)
+                for (var j = 0; j < minLength; j++)
                     if (!Microphones[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
                     {
                         equalsFlag = false;
@@ -1061,7 +1061,7 @@ public class CTimp48VTDeviceProps : CCP2DeviceProps, IHaveVoipProps, IHaveTelcoP
             {
                 var equalsFlag = true;
                 var minLength  = Math.Min(Outputs[i].LocationID.IDNode.Length, locationid.IDNode.Length);
-                for (var j = 0; j < minLength - 1; j++)
+                for (var j = 0; j < minLength; j++)
                     if (!Outputs[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
                     {
                         equalsFlag = false;
@@ -1099,7 +1099,7 @@ public class CTimp48VTDeviceProps : CCP2DeviceProps, IHaveVoipProps, IHaveTelcoP
             {
                 var equalsFlag = true;
                 var minLength  = Math.Min(SpeakerOutputs[i].LocationID.IDNode.Length, locationid.IDNode.Length);
-                for (var j = 0; j < minLength - 1; j++)
+                for (var j = 0; j < minLength; j++)
                     if (!SpeakerOutputs[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
                     {
                         equalsFlag = false;
@@ -1143,7 +1143,7 @@ public class CTimp48VTDeviceProps : CCP2DeviceProps, IHaveVoipProps, IHaveTelcoP
             {
                 var equalsFlag = true;
                 var minLength  = Math.Min(VirtualReferences[i].LocationID.IDNode.Length, locationid.IDNode.Length);
-                for (var j = 0; j < minLength - 1; j++)
+                for (var j = 0; j < minLength; j++)
                     if (!VirtualReferences[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
                     {
                         equalsFlag = false;

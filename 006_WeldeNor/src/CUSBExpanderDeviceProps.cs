@@ -1004,11 +1004,10 @@ public class CUSBExpanderDeviceProps : CBaseObject, INotifyPropertyChanged, IPli
             }
             else
             {
-                // Paths are compared over all but the last node of the shorter one. For example,
-                // slot path A,B,C against A,B,X compares only A,B, so it matches. Against a
-                // one-node path nothing is compared, so it always matches.
+                // Paths are compared over every node of the shorter one. For example, slot path
+                // A,B,C against A,B,X does not match, while against A,B it does.
                 bool match = true;
-                int min = Math.Min(UsbReceiveExp[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1;
+                int min = Math.Min(UsbReceiveExp[i].LocationID.IDNode.Length, locationid.IDNode.Length);
                 for (int j = 0; j < min; j++)
                 {
                     if (!UsbReceiveExp[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
@@ -1048,7 +1047,7 @@ public class CUSBExpanderDeviceProps : CBaseObject, INotifyPropertyChanged, IPli
             else
             {
                 bool match = true;
-                int min = Math.Min(UsbTransmitExp[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1;
+                int min = Math.Min(UsbTransmitExp[i].LocationID.IDNode.Length, locationid.IDNode.Length);
                 for (int j = 0; j < min; j++)
                 {
                     if (!UsbTransmitExp[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))

@@ -3216,10 +3216,9 @@ namespace WeldeNor
 					continue;
 				}
 				bool yes = true;
-				// Compares the shared leading nodes, leaving out the last one of the shorter path.
-				// For example, paths of 3 and 2 nodes compare only node 0. Paths of 1 node compare
-				// nothing and count as a match.
-				for (int j = 0; j < Math.Min(EthernetValues[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j++)
+				// Compares every node of the shorter path. For example, paths of 3 and 2 nodes
+				// compare nodes 0 and 1.
+				for (int j = 0; j < Math.Min(EthernetValues[i].LocationID.IDNode.Length, locationid.IDNode.Length); j++)
 				{
 					if (!EthernetValues[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
 					{

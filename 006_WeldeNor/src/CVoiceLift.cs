@@ -821,10 +821,10 @@ namespace WeldeNor
                 else
                 {
                     bool isMatch = true;
-                    // Compares every node except the last of the shorter path. For a zone path of
-                    // 4 nodes and a target of 4, nodes 0 to 2 are compared. A zone sharing that
-                    // prefix is dropped unless exactMatch is set.
-                    for (ushort j = 0; j < Math.Min(_Zone[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j++)
+                    // Compares every node of the shorter path. For a zone path of 4 nodes and a
+                    // target of 4, nodes 0 to 3 are compared. A zone under the target is dropped
+                    // unless exactMatch is set.
+                    for (ushort j = 0; j < Math.Min(_Zone[i].LocationID.IDNode.Length, locationid.IDNode.Length); j++)
                     {
                         if (_Zone[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]) == false)
                         {

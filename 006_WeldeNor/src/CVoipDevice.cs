@@ -1146,10 +1146,9 @@ namespace WeldeNor
                 {
                     // Check if it is a child
                     bool match = true;
-                    // Only the first min(length) - 1 nodes are compared, so the last node never
-                    // counts. A slot at [A,B,C] matches a request for [A,B,X]. If either path has
-                    // one node or none, the loop does not run and match stays true.
-                    for (int jj = 0; jj < Math.Min(EthernetValues[ii].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; jj++)
+                    // Every node of the shorter path is compared. A slot at [A,B,C] does not match
+                    // a request for [A,B,X], and matches one for [A,B].
+                    for (int jj = 0; jj < Math.Min(EthernetValues[ii].LocationID.IDNode.Length, locationid.IDNode.Length); jj++)
                     {
                         if (!EthernetValues[ii].LocationID.IDNode[jj].Equals(locationid.IDNode[jj]))
                         {

@@ -873,10 +873,9 @@ namespace WeldeNor
 					else
 					{
 						bool flag2 = true;
-						// The final node of the shorter path is left out of the comparison. For
-						// example, lengths 4 and 3 give a bound of 2, so only nodes 0 and 1 are
-						// compared.
-						int num4 = Math.Min(VoipTransmits[num].LocationID.IDNode.Length, locationid.IDNode.Length) - 1;
+						// Every node of the shorter path is compared. For example, lengths 4 and 3
+						// give a bound of 3, so nodes 0 to 2 are compared.
+						int num4 = Math.Min(VoipTransmits[num].LocationID.IDNode.Length, locationid.IDNode.Length);
 						int num5 = 0;
 						while (true)
 						{
@@ -929,7 +928,7 @@ namespace WeldeNor
 					else
 					{
 						bool flag3 = true;
-						int num11 = Math.Min(VoipReceives[num8].LocationID.IDNode.Length, locationid.IDNode.Length) - 1;
+						int num11 = Math.Min(VoipReceives[num8].LocationID.IDNode.Length, locationid.IDNode.Length);
 						int num12 = 0;
 						while (true)
 						{
@@ -996,7 +995,7 @@ namespace WeldeNor
 					else
 					{
 						bool flag4 = true;
-						int num18 = Math.Min(VoipPhones[num15].LocationID.IDNode.Length, locationid.IDNode.Length) - 1;
+						int num18 = Math.Min(VoipPhones[num15].LocationID.IDNode.Length, locationid.IDNode.Length);
 						int num19 = 0;
 						while (true)
 						{

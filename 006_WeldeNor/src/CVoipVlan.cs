@@ -621,8 +621,8 @@ namespace WeldeNor
 
         /// <summary>
         /// A port is dropped when its path equals the given path. When exactMatch is false, it is
-        /// also dropped when their common prefix, except the final node, agrees. For example, paths
-        /// of length 3 and 4 compare only their first 2 nodes. Dropped slots are then compacted
+        /// also dropped when their common prefix agrees. For example, paths of length 3 and 4
+        /// compare their first 3 nodes. Dropped slots are then compacted
         /// out, which can shrink the array below two entries. Later code that indexes slots 0 and 1
         /// will then throw.
         /// </summary>
@@ -643,10 +643,10 @@ namespace WeldeNor
                 else
                 {
                     bool ismatch = true;
-                    // The bound is the minimum length minus one. When either path has one node,
-                    // the loop never runs, ismatch stays true, and the port is removed unless
+                    // The bound is the minimum length, so every node of the shorter path is
+                    // compared. A port whose path the request is a prefix of is removed unless
                     // exactMatch is set.
-                    for (int i = 0; i < Math.Min(EthernetValues[n].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; ++i)
+                    for (int i = 0; i < Math.Min(EthernetValues[n].LocationID.IDNode.Length, locationid.IDNode.Length); ++i)
                     {
                         if (!EthernetValues[n].LocationID.IDNode[i].Equals(locationid.IDNode[i]))
                         {

@@ -1099,10 +1099,9 @@ namespace WeldeNor
                 }
 
                 bool match = true;
-                // Only the common prefix is compared, leaving out its last node: for lengths 4 and
-                // 3 the loop checks indices 0 and 1. When the shorter path has one node or none,
-                // the loop never runs and match stays true.
-                for (int j = 0, end = Math.Min(DanteInputs[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j < end; ++j)
+                // Every node of the common prefix is compared: for lengths 4 and 3 the loop checks
+                // indices 0 to 2.
+                for (int j = 0, end = Math.Min(DanteInputs[i].LocationID.IDNode.Length, locationid.IDNode.Length); j < end; ++j)
                 {
                     if (!DanteInputs[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
                     {
@@ -1137,7 +1136,7 @@ namespace WeldeNor
                 }
 
                 bool match = true;
-                for (int j = 0, end = Math.Min(DanteOutputs[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j < end; ++j)
+                for (int j = 0, end = Math.Min(DanteOutputs[i].LocationID.IDNode.Length, locationid.IDNode.Length); j < end; ++j)
                 {
                     if (!DanteOutputs[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
                     {

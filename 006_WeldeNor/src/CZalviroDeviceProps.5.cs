@@ -492,13 +492,10 @@ namespace WeldeNor
 					//Get minvalue of id nodes
 					int minval = Math.Min(Fader[i].LocationID.IDNode.Length, locationid.IDNode.Length);
 					bool idnodesmatch = true;
-					// Only the first minval - 1 nodes are compared, so the last node of the
-					// shorter ID is ignored. Example: element [1,2,3] and target [1,2,9] give
-					// minval 3. Nodes 0 and 1 are compared and match, so the element is dropped
-					// when exactMatch is false. With a one-node target, minval - 1 is 0, the loop
-					// never runs, idnodesmatch stays true, and every element of the array is
-					// dropped when exactMatch is false.
-					for (int j = 0; j < minval - 1; j++)
+					// Every node of the shorter ID is compared. Example: element [1,2,3] and target
+					// [1,2,9] give minval 3 and differ at node 2, so the element is kept. A target
+					// [1,2] matches it, so the element is dropped when exactMatch is false.
+					for (int j = 0; j < minval; j++)
 					{
 						if (!Fader[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
 						{
@@ -543,7 +540,7 @@ namespace WeldeNor
 					//Get minvalue of id nodes
 					int minval = Math.Min(EthernetValues[i].LocationID.IDNode.Length, locationid.IDNode.Length);
 					bool idnodesmatch = true;
-					for (int j = 0; j < minval - 1; j++)
+					for (int j = 0; j < minval; j++)
 					{
 						if (!EthernetValues[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
 						{
@@ -590,7 +587,7 @@ namespace WeldeNor
 					//Get minvalue of id nodes
 					int minval = Math.Min(AnalogDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length);
 					bool idnodesmatch = true;
-					for (int j = 0; j < minval - 1; j++)
+					for (int j = 0; j < minval; j++)
 					{
 						if (!AnalogDeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
 						{
@@ -627,7 +624,7 @@ namespace WeldeNor
 					//Get minvalue of id nodes
 					int minval = Math.Min(HDMIDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length);
 					bool idnodesmatch = true;
-					for (int j = 0; j < minval - 1; j++)
+					for (int j = 0; j < minval; j++)
 					{
 						if (!HDMIDeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
 						{
@@ -664,7 +661,7 @@ namespace WeldeNor
 					//Get minvalue of id nodes
 					int minval = Math.Min(AECBlocks[i].LocationID.IDNode.Length, locationid.IDNode.Length);
 					bool idnodesmatch = true;
-					for (int j = 0; j < minval - 1; j++)
+					for (int j = 0; j < minval; j++)
 					{
 						if (!AECBlocks[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
 						{
@@ -701,7 +698,7 @@ namespace WeldeNor
 					//Get minvalue of id nodes
 					int minval = Math.Min(OutputProcBlocks[i].LocationID.IDNode.Length, locationid.IDNode.Length);
 					bool idnodesmatch = true;
-					for (int j = 0; j < minval - 1; j++)
+					for (int j = 0; j < minval; j++)
 					{
 						if (!OutputProcBlocks[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
 						{
@@ -738,7 +735,7 @@ namespace WeldeNor
 					//Get minvalue of id nodes
 					int minval = Math.Min(ZalviroProcBlocks[i].LocationID.IDNode.Length, locationid.IDNode.Length);
 					bool idnodesmatch = true;
-					for (int j = 0; j < minval - 1; j++)
+					for (int j = 0; j < minval; j++)
 					{
 						if (!ZalviroProcBlocks[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
 						{
@@ -796,7 +793,7 @@ namespace WeldeNor
 					//Get minvalue of id nodes
 					int minval = Math.Min(VirtualReferences[i].LocationID.IDNode.Length, locationid.IDNode.Length);
 					bool idnodesmatch = true;
-					for (int j = 0; j < minval - 1; j++)
+					for (int j = 0; j < minval; j++)
 					{
 						if (!VirtualReferences[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
 						{
@@ -833,7 +830,7 @@ namespace WeldeNor
 					//Get minvalue of id nodes
 					int minval = Math.Min(D20DeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length);
 					bool idnodesmatch = true;
-					for (int j = 0; j < minval - 1; j++)
+					for (int j = 0; j < minval; j++)
 					{
 						if (!D20DeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
 						{
@@ -870,7 +867,7 @@ namespace WeldeNor
 					//Get minvalue of id nodes
 					int minval = Math.Min(USBExpanderDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length);
 					bool idnodesmatch = true;
-					for (int j = 0; j < minval - 1; j++)
+					for (int j = 0; j < minval; j++)
 					{
 						if (!USBExpanderDeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
 						{
@@ -907,7 +904,7 @@ namespace WeldeNor
 					//Get minvalue of id nodes
 					int minval = Math.Min(BluetoothDeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length);
 					bool idnodesmatch = true;
-					for (int j = 0; j < minval - 1; j++)
+					for (int j = 0; j < minval; j++)
 					{
 						if (!BluetoothDeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
 						{
@@ -953,7 +950,7 @@ namespace WeldeNor
 					//Get minvalue of id nodes
 					int minval = Math.Min(BMA360DeviceProps[i].LocationID.IDNode.Length, locationid.IDNode.Length);
 					bool idnodesmatch = true;
-					for (int j = 0; j < minval - 1; j++)
+					for (int j = 0; j < minval; j++)
 					{
 						if (!BMA360DeviceProps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
 						{
@@ -990,7 +987,7 @@ namespace WeldeNor
 					//Get minvalue of id nodes
 					int minval = Math.Min(BMA360SpeakerOutput[i].LocationID.IDNode.Length, locationid.IDNode.Length);
 					bool idnodesmatch = true;
-					for (int j = 0; j < minval - 1; j++)
+					for (int j = 0; j < minval; j++)
 					{
 						if (!BMA360SpeakerOutput[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
 						{
@@ -1027,7 +1024,7 @@ namespace WeldeNor
 					//Get minvalue of id nodes
 					int minval = Math.Min(VoiceLift[i].LocationID.IDNode.Length, locationid.IDNode.Length);
 					bool idnodesmatch = true;
-					for (int j = 0; j < minval - 1; j++)
+					for (int j = 0; j < minval; j++)
 					{
 						if (!VoiceLift[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
 						{

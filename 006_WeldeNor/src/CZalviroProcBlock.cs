@@ -722,7 +722,7 @@ namespace WeldeNor
 
         /// <summary>
         /// Removes the child whose path matches. With exactMatch false, a filter that matches on
-        /// the shared prefix, minus the last node, is removed along with everything under it.
+        /// the whole shared prefix is removed along with everything under it.
         /// </summary>
         public override void RemoveObjectAndChildren(CLocationID locationid, bool exactMatch = false)
         {
@@ -740,10 +740,9 @@ namespace WeldeNor
                     continue;
                 }
                 bool isMatch = true;
-                // Compares the shared prefix minus the last node. If either path has a single node
-                // the count is 0, so isMatch stays true and, unless exactMatch is set, the filter
-                // is removed.
-                int count = Math.Min(Filter[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1;
+                // Every node of the shorter path is compared, so the paths match only when one is a
+                // prefix of the other.
+                int count = Math.Min(Filter[i].LocationID.IDNode.Length, locationid.IDNode.Length);
                 for (int j = 0; j < count; j++)
                 {
                     if (!Filter[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))

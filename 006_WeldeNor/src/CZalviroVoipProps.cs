@@ -709,10 +709,9 @@ namespace WeldeNor
 				else
 				{
 					bool matches = true;
-					// Only the first (shorter length - 1) nodes are compared, so the last node is
-					// ignored. For example, paths of 3 and 4 nodes compare just the first 2, and
-					// two paths of 1 node compare none, so they always count as matching.
-					int minLength = Math.Min(VoipTransmits[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1;
+					// Every node of the shorter path is compared. For example, paths of 3 and 4
+					// nodes compare the first 3.
+					int minLength = Math.Min(VoipTransmits[i].LocationID.IDNode.Length, locationid.IDNode.Length);
 					for (int j = 0; j < minLength; j++)
 					{
 						if (!VoipTransmits[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
@@ -749,7 +748,7 @@ namespace WeldeNor
 				else
 				{
 					bool matches = true;
-					int minLength = Math.Min(VoipReceives[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1;
+					int minLength = Math.Min(VoipReceives[i].LocationID.IDNode.Length, locationid.IDNode.Length);
 					for (int j = 0; j < minLength; j++)
 					{
 						if (!VoipReceives[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
@@ -793,7 +792,7 @@ namespace WeldeNor
 				else
 				{
 					bool matches = true;
-					int minLength = Math.Min(VoipPhones[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1;
+					int minLength = Math.Min(VoipPhones[i].LocationID.IDNode.Length, locationid.IDNode.Length);
 					for (int j = 0; j < minLength; j++)
 					{
 						if (!VoipPhones[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
