@@ -987,14 +987,13 @@ namespace WeldeNor
             // false.
             bool retval = false;
 
-            // Unlike the lookup and placement methods, these loops are not guarded by the previous
-            // result, so every collection is visited.
+            // Once a device reports a removal, retval stays true and no later call is made.
             foreach (CKBMA2DeviceProps cdt in _KBMA2DeviceProps)
             {
                 retval = cdt.RemoveRoomObject(parentlocationid, rmlocationid);
                 
-                // Only this collection's loop ends here. The remaining collections are still
-                // visited.
+                // Only this collection's loop ends here; the later ones make no call once retval is
+                // true.
                 if (retval == true)
                 {
                    break;
@@ -1003,7 +1002,7 @@ namespace WeldeNor
 
             foreach (CBMA2DeviceProps cdt in _BMA2DeviceProps)
             {
-                retval = cdt.RemoveRoomObject(parentlocationid, rmlocationid);
+                retval = retval || cdt.RemoveRoomObject(parentlocationid, rmlocationid);
                 if (retval == true)
                 {
                    break;
@@ -1012,7 +1011,7 @@ namespace WeldeNor
 
             foreach (CBMA360DeviceProps cdt in _BMA360DeviceProps)
             {
-                retval = cdt.RemoveRoomObject(parentlocationid, rmlocationid);
+                retval = retval || cdt.RemoveRoomObject(parentlocationid, rmlocationid);
                 if (retval == true)
                 {
                    break;
@@ -1021,7 +1020,7 @@ namespace WeldeNor
 
             foreach (CBMACTDeviceProps cdt in _BMACTDeviceProps)
             {
-                retval = cdt.RemoveRoomObject(parentlocationid, rmlocationid);
+                retval = retval || cdt.RemoveRoomObject(parentlocationid, rmlocationid);
                 if (retval == true)
                 {
                    break;
@@ -1030,7 +1029,7 @@ namespace WeldeNor
 
             foreach (CBMACTHDeviceProps cdt in _BMACTHDeviceProps)
             {
-                retval = cdt.RemoveRoomObject(parentlocationid, rmlocationid);
+                retval = retval || cdt.RemoveRoomObject(parentlocationid, rmlocationid);
                 if (retval == true)
                 {
                    break;
@@ -1039,7 +1038,7 @@ namespace WeldeNor
 
             foreach (CD20DeviceProps cdt in _D20DeviceProps)
             {
-                retval = cdt.RemoveRoomObject(parentlocationid, rmlocationid);
+                retval = retval || cdt.RemoveRoomObject(parentlocationid, rmlocationid);
                 if (retval == true)
                 {
                    break;
@@ -1048,7 +1047,7 @@ namespace WeldeNor
 
             foreach (CGPIOExpanderDeviceProps cdt in _GPIOExpanderDeviceProps)
             {
-                retval = cdt.RemoveRoomObject(parentlocationid, rmlocationid);
+                retval = retval || cdt.RemoveRoomObject(parentlocationid, rmlocationid);
                 if (retval == true)
                 {
                    break;
@@ -1057,7 +1056,7 @@ namespace WeldeNor
 
             foreach (CUSBExpanderDeviceProps cdt in _USBExpanderDeviceProps)
             {
-                retval = cdt.RemoveRoomObject(parentlocationid, rmlocationid);
+                retval = retval || cdt.RemoveRoomObject(parentlocationid, rmlocationid);
                 if (retval == true)
                 {
                    break;
@@ -1066,7 +1065,7 @@ namespace WeldeNor
 
             foreach (CBluetoothDeviceProps cdt in _TBluetoothDeviceProps)
             {
-                retval = cdt.RemoveRoomObject(parentlocationid, rmlocationid);
+                retval = retval || cdt.RemoveRoomObject(parentlocationid, rmlocationid);
                 if (retval == true)
                 {
                    break;
@@ -1075,7 +1074,7 @@ namespace WeldeNor
 
             foreach (CHuddleDeviceProps cdt in _HuddleDeviceProps)
             {
-                retval = cdt.RemoveRoomObject(parentlocationid, rmlocationid);
+                retval = retval || cdt.RemoveRoomObject(parentlocationid, rmlocationid);
 
                 if (retval == true)
                 {
@@ -1083,12 +1082,12 @@ namespace WeldeNor
                 }
             }
 
-            // The stack location object is also asked to remove the room object. Its result is
-            // assigned to retval before the remaining collections are visited.
-            retval = StackLocationID.RemoveRoomObject(parentlocationid, rmlocationid);
+            // The stack location object is also asked to remove the room object, unless a removal
+            // was already reported.
+            retval = retval || StackLocationID.RemoveRoomObject(parentlocationid, rmlocationid);
             foreach (CZalviroDeviceProps cdt in _ZalviroDeviceProps)
             {
-                retval = cdt.RemoveRoomObject(parentlocationid, rmlocationid);
+                retval = retval || cdt.RemoveRoomObject(parentlocationid, rmlocationid);
 
                 if (retval == true)
                 {
@@ -1098,7 +1097,7 @@ namespace WeldeNor
 
             foreach (CTimp120DeviceProps cdt in _Timp120DeviceProps)
             {
-                retval = cdt.RemoveRoomObject(parentlocationid, rmlocationid);
+                retval = retval || cdt.RemoveRoomObject(parentlocationid, rmlocationid);
 
                 if (retval == true)
                 {
@@ -1108,7 +1107,7 @@ namespace WeldeNor
 
             foreach (CTimp012DeviceProps cdt in _Timp012DeviceProps)
             {
-                retval = cdt.RemoveRoomObject(parentlocationid, rmlocationid);
+                retval = retval || cdt.RemoveRoomObject(parentlocationid, rmlocationid);
 
                 if (retval == true)
                 {
@@ -1118,7 +1117,7 @@ namespace WeldeNor
 
             foreach (CTimp128DeviceProps cdt in _Timp128DeviceProps)
             {
-                retval = cdt.RemoveRoomObject(parentlocationid, rmlocationid);
+                retval = retval || cdt.RemoveRoomObject(parentlocationid, rmlocationid);
 
                 if (retval == true)
                 {
@@ -1128,7 +1127,7 @@ namespace WeldeNor
 
             foreach (CTimp128DDeviceProps cdt in _Timp128DDeviceProps)
             {
-                retval = cdt.RemoveRoomObject(parentlocationid, rmlocationid);
+                retval = retval || cdt.RemoveRoomObject(parentlocationid, rmlocationid);
 
                 if (retval == true)
                 {
@@ -1138,7 +1137,7 @@ namespace WeldeNor
 
             foreach (CTimp128TDeviceProps cdt in _Timp128TDeviceProps)
             {
-                retval = cdt.RemoveRoomObject(parentlocationid, rmlocationid);
+                retval = retval || cdt.RemoveRoomObject(parentlocationid, rmlocationid);
 
                 if (retval == true)
                 {
@@ -1148,7 +1147,7 @@ namespace WeldeNor
 
             foreach (CTimp128VDeviceProps cdt in _Timp128VDeviceProps)
             {
-                retval = cdt.RemoveRoomObject(parentlocationid, rmlocationid);
+                retval = retval || cdt.RemoveRoomObject(parentlocationid, rmlocationid);
 
                 if (retval == true)
                 {
@@ -1158,7 +1157,7 @@ namespace WeldeNor
 
             foreach (CTimp128VDDeviceProps cdt in _Timp128VDDeviceProps)
             {
-                retval = cdt.RemoveRoomObject(parentlocationid, rmlocationid);
+                retval = retval || cdt.RemoveRoomObject(parentlocationid, rmlocationid);
 
                 if (retval == true)
                 {
@@ -1168,7 +1167,7 @@ namespace WeldeNor
 
             foreach (CTimp128VTDeviceProps cdt in _Timp128VTDeviceProps)
             {
-                retval = cdt.RemoveRoomObject(parentlocationid, rmlocationid);
+                retval = retval || cdt.RemoveRoomObject(parentlocationid, rmlocationid);
 
                 if (retval == true)
                 {
@@ -1178,7 +1177,7 @@ namespace WeldeNor
 
             foreach (CTimp128VTDDeviceProps cdt in _Timp128VTDDeviceProps)
             {
-                retval = cdt.RemoveRoomObject(parentlocationid, rmlocationid);
+                retval = retval || cdt.RemoveRoomObject(parentlocationid, rmlocationid);
 
                 if (retval == true)
                 {
@@ -1188,7 +1187,7 @@ namespace WeldeNor
 
             foreach (CTimp128SRDeviceProps cdt in _Timp128SRDeviceProps)
             {
-                retval = cdt.RemoveRoomObject(parentlocationid, rmlocationid);
+                retval = retval || cdt.RemoveRoomObject(parentlocationid, rmlocationid);
 
                 if (retval == true)
                 {
@@ -1198,7 +1197,7 @@ namespace WeldeNor
 
             foreach (CTimp128SRDDeviceProps cdt in _Timp128SRDDeviceProps)
             {
-                retval = cdt.RemoveRoomObject(parentlocationid, rmlocationid);
+                retval = retval || cdt.RemoveRoomObject(parentlocationid, rmlocationid);
 
                 if (retval == true)
                 {
@@ -1208,7 +1207,7 @@ namespace WeldeNor
 
             foreach (CTimp48TDeviceProps cdt in _Timp48TDeviceProps)
             {
-                retval = cdt.RemoveRoomObject(parentlocationid, rmlocationid);
+                retval = retval || cdt.RemoveRoomObject(parentlocationid, rmlocationid);
 
                 if (retval == true)
                 {
@@ -1218,7 +1217,7 @@ namespace WeldeNor
 
             foreach (CTimp48VDeviceProps cdt in _Timp48VDeviceProps)
             {
-                retval = cdt.RemoveRoomObject(parentlocationid, rmlocationid);
+                retval = retval || cdt.RemoveRoomObject(parentlocationid, rmlocationid);
 
                 if (retval == true)
                 {
@@ -1228,7 +1227,7 @@ namespace WeldeNor
 
             foreach (CTimp48VTDeviceProps cdt in _Timp48VTDeviceProps)
             {
-                retval = cdt.RemoveRoomObject(parentlocationid, rmlocationid);
+                retval = retval || cdt.RemoveRoomObject(parentlocationid, rmlocationid);
 
                 if (retval == true)
                 {
@@ -1238,7 +1237,7 @@ namespace WeldeNor
 
             foreach (CTimp48VTDDeviceProps cdt in _Timp48VTDDeviceProps)
             {
-                retval = cdt.RemoveRoomObject(parentlocationid, rmlocationid);
+                retval = retval || cdt.RemoveRoomObject(parentlocationid, rmlocationid);
 
                 if (retval == true)
                 {
@@ -1248,7 +1247,7 @@ namespace WeldeNor
             // Same position as in the other two searches.
             foreach (CTimp128TDDeviceProps cdt in _Timp128TDDeviceProps)
             {
-                retval = cdt.RemoveRoomObject(parentlocationid, rmlocationid);
+                retval = retval || cdt.RemoveRoomObject(parentlocationid, rmlocationid);
 
                 if (retval == true)
                 {
@@ -1257,7 +1256,7 @@ namespace WeldeNor
             }
             foreach (CKUSBExpanderDeviceProps cdt in _USBExpanderDevProps)
             {
-                retval = cdt.RemoveRoomObject(parentlocationid, rmlocationid);
+                retval = retval || cdt.RemoveRoomObject(parentlocationid, rmlocationid);
 
                 if (retval == true)
                 {
@@ -1266,7 +1265,7 @@ namespace WeldeNor
             }
             foreach (CKBluetoothDeviceProps cdt in _BluetoothDevProps)
             {
-                retval = cdt.RemoveRoomObject(parentlocationid, rmlocationid);
+                retval = retval || cdt.RemoveRoomObject(parentlocationid, rmlocationid);
 
                 if (retval == true)
                 {
@@ -1276,7 +1275,7 @@ namespace WeldeNor
 
             foreach (CCTKBeamForm2DeviceProps cdt in _CTKBeamForm2DevProps)
             {
-                retval = cdt.RemoveRoomObject(parentlocationid, rmlocationid);
+                retval = retval || cdt.RemoveRoomObject(parentlocationid, rmlocationid);
 
                 if (retval == true)
                 {
@@ -1286,7 +1285,7 @@ namespace WeldeNor
 
             foreach (CKanabDeviceProps cdt in _KanabDeviceProps)
             {
-                retval = cdt.RemoveRoomObject(parentlocationid, rmlocationid);
+                retval = retval || cdt.RemoveRoomObject(parentlocationid, rmlocationid);
 
                 if (retval == true)
                 {
@@ -1294,18 +1293,16 @@ namespace WeldeNor
                 }
             }
 
-            // This is the last collection visited, so its loop decides the value returned.
             foreach (CBMA360DanteDeviceProps cdt in _BMA360DanteDeviceProps)
             {
-                retval = cdt.RemoveRoomObject(parentlocationid, rmlocationid);
+                retval = retval || cdt.RemoveRoomObject(parentlocationid, rmlocationid);
 
                 if (retval == true)
                 {
                     break;
                 }
             }
-            // The value returned is whatever the last call that ran reported, because every call
-            // assigns retval.
+            // The value returned is true when any call reported a removal.
             return retval;
         }
     }

@@ -1298,12 +1298,12 @@ namespace WeldeNor
 		{
 			bool bRetVal = false;
 
-			// The value from StackLocationID is replaced by the certificate loop's result.
+			// The certificates are tried only if StackLocationID reported no removal.
 			bRetVal = StackLocationID.RemoveRoomObject(parentlocationid, rmlocationid);
 
 			foreach (CCertificate item in _Certificate)
 			{
-					bRetVal = item.RemoveRoomObject(parentlocationid, rmlocationid);
+					bRetVal = bRetVal || item.RemoveRoomObject(parentlocationid, rmlocationid);
 					if (bRetVal)
 						break;
 			}

@@ -1160,13 +1160,13 @@ namespace WeldeNor
 		{
 			var result = false;
 			
-			// result is overwritten by the loops below, so only the last child call determines the
-			// return value.
+			// Once a child reports a removal, result stays true and the later children are not
+			// asked.
 			result = LocationID.RemoveRoomObject(parentlocationid, rmlocationid);
 			
 			foreach(var tmpHdmiInput in _HDMIInputs)
 			{
-				result = tmpHdmiInput.RemoveRoomObject(parentlocationid, rmlocationid);
+				result = result || tmpHdmiInput.RemoveRoomObject(parentlocationid, rmlocationid);
 				if(result)
 				{
 					break;
@@ -1175,7 +1175,7 @@ namespace WeldeNor
 
 			foreach(var tmpHdmiOutput in _HDMIOutputs)
 			{
-				result = tmpHdmiOutput.RemoveRoomObject(parentlocationid, rmlocationid);
+				result = result || tmpHdmiOutput.RemoveRoomObject(parentlocationid, rmlocationid);
 				if(result)
 				{
 					break;

@@ -959,7 +959,6 @@ namespace WeldeNor
         {
             Boolean result = false;
 
-            // Every group is visited, even after a removal; break only stops within a group.
             foreach (CAuxReceive channel in _AuxReceive)
             {
                 result = channel.RemoveRoomObject(parentlocationid, rmlocationid);
@@ -969,13 +968,13 @@ namespace WeldeNor
                 }
             }
             
-            // result is overwritten by each group, so the returned value comes from the last child
-            // that ran.
-            result = AuxTransmit.RemoveRoomObject(parentlocationid, rmlocationid);
+            // Once a child reports a removal, result stays true and the later children are not
+            // asked.
+            result = result || AuxTransmit.RemoveRoomObject(parentlocationid, rmlocationid);
             
             foreach (CHuddleMicrophone channel in _HuddleMicrophone)
             {
-                result = channel.RemoveRoomObject(parentlocationid, rmlocationid);
+                result = result || channel.RemoveRoomObject(parentlocationid, rmlocationid);
                 if (result)
                 {
                     break;
@@ -984,18 +983,18 @@ namespace WeldeNor
             
             foreach (CHuddleOutput channel in _HuddleOutput)
             {
-                result = channel.RemoveRoomObject(parentlocationid, rmlocationid);
+                result = result || channel.RemoveRoomObject(parentlocationid, rmlocationid);
                 if (result)
                 {
                     break;
                 }
             }
             
-            result = HuddleLineInput.RemoveRoomObject(parentlocationid, rmlocationid);
+            result = result || HuddleLineInput.RemoveRoomObject(parentlocationid, rmlocationid);
             
             foreach (CHuddleSpeakerOutput channel in _HuddleSpeakerOutput)
             {
-                result = channel.RemoveRoomObject(parentlocationid, rmlocationid);
+                result = result || channel.RemoveRoomObject(parentlocationid, rmlocationid);
                 if (result)
                 {
                     break;
@@ -1004,7 +1003,7 @@ namespace WeldeNor
             
             foreach (CHuddleProcBlock channel in _HuddleProcBlock)
             {
-                result = channel.RemoveRoomObject(parentlocationid, rmlocationid);
+                result = result || channel.RemoveRoomObject(parentlocationid, rmlocationid);
                 if (result)
                 {
                     break;
@@ -1013,7 +1012,7 @@ namespace WeldeNor
             
             foreach (CBMACTHDeviceProps channel in _BMACTHDeviceProps)
             {
-                result = channel.RemoveRoomObject(parentlocationid, rmlocationid);
+                result = result || channel.RemoveRoomObject(parentlocationid, rmlocationid);
                 if (result)
                 {
                     break;
@@ -1022,7 +1021,7 @@ namespace WeldeNor
             
             foreach (CBluetoothDeviceProps channel in _BluetoothDeviceProps)
             {
-                result = channel.RemoveRoomObject(parentlocationid, rmlocationid);
+                result = result || channel.RemoveRoomObject(parentlocationid, rmlocationid);
                 if (result)
                 {
                     break;

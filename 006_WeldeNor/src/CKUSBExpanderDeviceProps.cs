@@ -748,12 +748,12 @@ namespace WeldeNor
     public override bool RemoveRoomObject(CLocationID parentlocationid, CLocationID rmlocationid)
     {
       bool bRetVal = false;
-      // Both child removals always run. The result is only whether the transmit child removed
-      // something, because its result overwrites the receive child's.
+      // The transmit child is asked only if the receive child removed nothing; the result is true
+      // when either did.
       LocationID.RemoveRoomObject(parentlocationid, rmlocationid);
       StackLocationID.RemoveRoomObject(parentlocationid, rmlocationid);
         bRetVal = KUsbReceive.RemoveRoomObject(parentlocationid, rmlocationid);
-        bRetVal = KUsbTransmit.RemoveRoomObject(parentlocationid, rmlocationid);
+        bRetVal = bRetVal || KUsbTransmit.RemoveRoomObject(parentlocationid, rmlocationid);
       return bRetVal;
     }
     

@@ -986,26 +986,26 @@ namespace WeldeNor
         {
             bool found = false;
             found = OriginalVersion.RemoveRoomObject(parentlocationid, rmlocationid);
-            found = CurrentVersion.RemoveRoomObject(parentlocationid, rmlocationid);
-            found = StackLocationID.RemoveRoomObject(parentlocationid, rmlocationid);
+            found = found || CurrentVersion.RemoveRoomObject(parentlocationid, rmlocationid);
+            found = found || StackLocationID.RemoveRoomObject(parentlocationid, rmlocationid);
             foreach (CPhysicalRoom physicalroom in _PhysicalRooms)
             {
-                found = physicalroom.RemoveRoomObject(parentlocationid, rmlocationid);
+                found = found || physicalroom.RemoveRoomObject(parentlocationid, rmlocationid);
                 if (found) {break;}
             }
-            found = SystemRoom.RemoveRoomObject(parentlocationid, rmlocationid);
-            found = StackSettings.RemoveRoomObject(parentlocationid, rmlocationid);
-            found = ZalviroStackSettings.RemoveRoomObject(parentlocationid, rmlocationid);
-            found = DeviceProperties.RemoveRoomObject(parentlocationid, rmlocationid);
-            found = Checklist.RemoveRoomObject(parentlocationid, rmlocationid);
+            found = found || SystemRoom.RemoveRoomObject(parentlocationid, rmlocationid);
+            found = found || StackSettings.RemoveRoomObject(parentlocationid, rmlocationid);
+            found = found || ZalviroStackSettings.RemoveRoomObject(parentlocationid, rmlocationid);
+            found = found || DeviceProperties.RemoveRoomObject(parentlocationid, rmlocationid);
+            found = found || Checklist.RemoveRoomObject(parentlocationid, rmlocationid);
             foreach (CProjectNote projectnote in _ProjectNote)
             {
-                found = projectnote.RemoveRoomObject(parentlocationid, rmlocationid);
+                found = found || projectnote.RemoveRoomObject(parentlocationid, rmlocationid);
                 if (found) {break;}
             }
             foreach (CUserDefinedProjectProperty userdefinedprojectproperty in _UserDefinedProjectProperty)
             {
-                found = userdefinedprojectproperty.RemoveRoomObject(parentlocationid, rmlocationid);
+                found = found || userdefinedprojectproperty.RemoveRoomObject(parentlocationid, rmlocationid);
                 if (found) {break;}
             }
 

@@ -633,8 +633,8 @@ namespace WeldeNor
         }
 
         /// <summary>
-        /// The value returned comes from PostGainMeter alone. Success reported by a filter or the
-        /// other children is overwritten.
+        /// The value returned is true when a filter or PostGainMeter reported a removal;
+        /// PostGainMeter is asked only if no filter did.
         /// </summary>
         public override bool RemoveRoomObject(CLocationID parentlocationid, CLocationID rmlocationid)
         {
@@ -650,7 +650,7 @@ namespace WeldeNor
             GraphicEqualizer.RemoveRoomObject(parentlocationid, rmlocationid);
             Limiter.RemoveRoomObject(parentlocationid, rmlocationid);
             ZalviroDelay.RemoveRoomObject(parentlocationid, rmlocationid);
-            ret = PostGainMeter.RemoveRoomObject(parentlocationid, rmlocationid);
+            ret = ret || PostGainMeter.RemoveRoomObject(parentlocationid, rmlocationid);
             return (ret);
         }
 

@@ -719,7 +719,7 @@ namespace WeldeNor
 
             foreach(CVirtualReference virtualref in _VirtualReferences)
             {
-                removedobject = virtualref.RemoveRoomObject(parentlocationid, rmlocationid);
+                removedobject = removedobject || virtualref.RemoveRoomObject(parentlocationid, rmlocationid);
                 if(removedobject)
                     break;
             }

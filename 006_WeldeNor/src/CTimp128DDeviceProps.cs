@@ -716,8 +716,8 @@ _VirtualReferences[27].ObjectIndex = 27;
             bool retVal = false;
             // Each group stops at its first child that reports a removal.
             foreach (var m in _Microphones) { retVal = m.RemoveRoomObject(parentlocationid, rmlocationid); if (retVal) { break; } }
-            foreach (var o in _Outputs) { retVal = o.RemoveRoomObject(parentlocationid, rmlocationid); if (retVal) { break; } }
-            foreach (var v in _VirtualReferences) { retVal = v.RemoveRoomObject(parentlocationid, rmlocationid); if (retVal) { break; } }
+            foreach (var o in _Outputs) { retVal = retVal || o.RemoveRoomObject(parentlocationid, rmlocationid); if (retVal) { break; } }
+            foreach (var v in _VirtualReferences) { retVal = retVal || v.RemoveRoomObject(parentlocationid, rmlocationid); if (retVal) { break; } }
             return retVal;
         }
         /// <summary>

@@ -912,9 +912,7 @@ public class CTimp128DeviceProps : CCP2DeviceProps, INotifyPropertyChanged
     public override bool RemoveRoomObject(CLocationID parentlocationid, CLocationID rmlocationid)
     {
         var status = false;
-        // The result shows only the outcome of the last group tried. A removal in the microphones
-        // is followed by calls on every output and virtual reference, and a false from those
-        // overwrites the true.
+        // Once a group reports a removal, status stays true and the later groups are not asked.
         foreach (var channel in _Microphones)
         {
             status = channel.RemoveRoomObject(parentlocationid, rmlocationid);
@@ -925,7 +923,7 @@ public class CTimp128DeviceProps : CCP2DeviceProps, INotifyPropertyChanged
         }
         foreach (var channel in _Outputs)
         {
-            status = channel.RemoveRoomObject(parentlocationid, rmlocationid);
+            status = status || channel.RemoveRoomObject(parentlocationid, rmlocationid);
             if (status)
             {
                 break;
@@ -933,7 +931,7 @@ public class CTimp128DeviceProps : CCP2DeviceProps, INotifyPropertyChanged
         }
         foreach (var reference in _VirtualReferences)
         {
-            status = reference.RemoveRoomObject(parentlocationid, rmlocationid);
+            status = status || reference.RemoveRoomObject(parentlocationid, rmlocationid);
             if (status)
             {
                 break;

@@ -1092,8 +1092,8 @@ namespace WeldeNor
         }
 
         /// <summary>
-        /// Each group stops at its first success, but later groups are still searched and overwrite
-        /// found, so the result reflects only the virtual references.
+        /// Each group stops at its first success, and the later groups are searched only if no
+        /// earlier one reported a removal.
         /// </summary>
         public override bool RemoveRoomObject(CLocationID parentlocationid, CLocationID rmlocationid)
         {
@@ -1108,14 +1108,14 @@ namespace WeldeNor
 
             foreach (CStandardMicrophone iter in _StandardMicrophones)
             {
-                found = iter.RemoveRoomObject(parentlocationid, rmlocationid);
+                found = found || iter.RemoveRoomObject(parentlocationid, rmlocationid);
                 if (found)
                     break;
             }
 
             foreach (CVirtualReference iter in _VirtualReferences)
             {
-                found = iter.RemoveRoomObject(parentlocationid, rmlocationid);
+                found = found || iter.RemoveRoomObject(parentlocationid, rmlocationid);
                 if (found)
                     break;
             }

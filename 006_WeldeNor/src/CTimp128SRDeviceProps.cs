@@ -944,8 +944,7 @@ public class CTimp128SRDeviceProps : CCP2DeviceProps, INotifyPropertyChanged
     public override bool RemoveRoomObject(CLocationID parentlocationid, CLocationID rmlocationid)
     {
         var ret = false;
-        // Each loop breaks on the first success, but the next bank still runs and overwrites ret.
-        // The returned value therefore reflects only the last bank that was searched.
+        // Each loop breaks on the first success, and the later banks make no call once ret is true.
         foreach (var channel in _Outputs)
         {
             ret = channel.RemoveRoomObject(parentlocationid, rmlocationid);
@@ -956,7 +955,7 @@ public class CTimp128SRDeviceProps : CCP2DeviceProps, INotifyPropertyChanged
         }
         foreach (var channel in _StandardMicrophones)
         {
-            ret = channel.RemoveRoomObject(parentlocationid, rmlocationid);
+            ret = ret || channel.RemoveRoomObject(parentlocationid, rmlocationid);
             if (ret)
             {
                 break;
@@ -964,7 +963,7 @@ public class CTimp128SRDeviceProps : CCP2DeviceProps, INotifyPropertyChanged
         }
         foreach (var channel in _VirtualReferences)
         {
-            ret = channel.RemoveRoomObject(parentlocationid, rmlocationid);
+            ret = ret || channel.RemoveRoomObject(parentlocationid, rmlocationid);
             if (ret)
             {
                 break;

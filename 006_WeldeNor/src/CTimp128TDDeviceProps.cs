@@ -929,8 +929,7 @@ namespace WeldeNor
         {
             bool ret = false;
 
-            // Unlike SetRoomObjectByParent, this loop runs even after an earlier group has
-            // succeeded.
+            // Once a group has succeeded, ret stays true and the later groups make no call.
             foreach (var item in _Microphones)
             {
                 ret = item.RemoveRoomObject(parentlocationid, rmlocationid);
@@ -941,19 +940,18 @@ namespace WeldeNor
             }
             foreach (var item in _Outputs)
             {
-                ret = item.RemoveRoomObject(parentlocationid, rmlocationid);
+                ret = ret || item.RemoveRoomObject(parentlocationid, rmlocationid);
                 if (ret)
                 {
                     break;
                 }
             }
-            // The TelcoProps result overwrites ret even when a microphone or output removal
-            // already succeeded, and the virtual reference loop runs afterwards as well, so the
-            // return value reflects only the last steps.
-            ret = TelcoProps.RemoveRoomObject(parentlocationid, rmlocationid);
+            // TelcoProps and the virtual references are asked only if no earlier removal was
+            // reported.
+            ret = ret || TelcoProps.RemoveRoomObject(parentlocationid, rmlocationid);
             foreach (var item in _VirtualReferences)
             {
-                ret = item.RemoveRoomObject(parentlocationid, rmlocationid);
+                ret = ret || item.RemoveRoomObject(parentlocationid, rmlocationid);
                 if (ret)
                 {
                     break;

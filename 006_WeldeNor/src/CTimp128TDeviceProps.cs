@@ -988,8 +988,8 @@ namespace WeldeNor
 
 
         /// <summary>
-        /// Asks the children in order to remove the room object. Each group starts a new attempt,
-        /// and the value returned is the result from the virtual references.
+        /// Asks the children in order to remove the room object, until one reports a removal; the
+        /// value returned is true when any did.
         /// </summary>
         public override bool RemoveRoomObject(CLocationID parentlocationid, CLocationID rmlocationid)
         {
@@ -1002,15 +1002,15 @@ namespace WeldeNor
             }
             foreach (var item in _Outputs)
             {
-                ret = item.RemoveRoomObject(parentlocationid, rmlocationid);
+                ret = ret || item.RemoveRoomObject(parentlocationid, rmlocationid);
                 if (ret) break;
             }
 
-            ret = TelcoProps.RemoveRoomObject(parentlocationid, rmlocationid);
+            ret = ret || TelcoProps.RemoveRoomObject(parentlocationid, rmlocationid);
 
             foreach (var item in _VirtualReferences)
             {
-                ret = item.RemoveRoomObject(parentlocationid, rmlocationid);
+                ret = ret || item.RemoveRoomObject(parentlocationid, rmlocationid);
                 if (ret) break;
             }
 

@@ -724,12 +724,12 @@ namespace WeldeNor {
             }
             foreach (COutput child in _Outputs)
             {
-                returnedValue = child.RemoveRoomObject(parentlocationid, rmlocationid);
+                returnedValue = returnedValue || child.RemoveRoomObject(parentlocationid, rmlocationid);
                 if(returnedValue) break;
             }
             foreach (CVirtualReference child in _VirtualReferences)
             {
-                returnedValue = child.RemoveRoomObject(parentlocationid, rmlocationid);
+                returnedValue = returnedValue || child.RemoveRoomObject(parentlocationid, rmlocationid);
                 if(returnedValue) break;
             }
             return  returnedValue;

@@ -939,8 +939,8 @@ namespace WeldeNor
         }
         
         /// <summary>
-        /// Every group is searched, even after an earlier group reports success. isSet is
-        /// reassigned in each loop, so the return value is the result of the last group's search.
+        /// Groups are searched in order until one reports success, and the return value is true
+        /// when any did.
         /// </summary>
         public override bool RemoveRoomObject(CLocationID parentlocationid, CLocationID rmlocationid)
         {
@@ -955,7 +955,7 @@ namespace WeldeNor
             }
             foreach (COutput value in _Outputs)
             {
-                isSet = value.RemoveRoomObject(parentlocationid, rmlocationid);
+                isSet = isSet || value.RemoveRoomObject(parentlocationid, rmlocationid);
                 if (isSet)
                 {
                     break;
@@ -963,7 +963,7 @@ namespace WeldeNor
             }
             foreach (CVirtualReference value in _VirtualReferences)
             {
-                isSet = value.RemoveRoomObject(parentlocationid, rmlocationid);
+                isSet = isSet || value.RemoveRoomObject(parentlocationid, rmlocationid);
                 if (isSet)
                 {
                     break;

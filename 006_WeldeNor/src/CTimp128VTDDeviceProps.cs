@@ -654,13 +654,13 @@ namespace WeldeNor
 			}
 			foreach(COutput outputs in _Outputs)
 			{
-		        returnValue = outputs.RemoveRoomObject(parentlocationid, rmlocationid);
+		        returnValue = returnValue || outputs.RemoveRoomObject(parentlocationid, rmlocationid);
 				if ( returnValue == true ) break;
 			}
-	        returnValue = TelcoProps.RemoveRoomObject(parentlocationid, rmlocationid);
+	        returnValue = returnValue || TelcoProps.RemoveRoomObject(parentlocationid, rmlocationid);
 			foreach(CVirtualReference virtualreferences in _VirtualReferences)
 			{
-		        returnValue = virtualreferences.RemoveRoomObject(parentlocationid, rmlocationid);
+		        returnValue = returnValue || virtualreferences.RemoveRoomObject(parentlocationid, rmlocationid);
 				if ( returnValue == true ) break;
 			}
 

@@ -849,13 +849,13 @@ public partial class CTimp128VTDeviceProps : CCP2DeviceProps, INotifyPropertyCha
         }
         foreach (var v in _Outputs)
         {
-            found = v.RemoveRoomObject(parentlocationid, rmlocationid);
+            found = found || v.RemoveRoomObject(parentlocationid, rmlocationid);
             if (found) break;
         }
-        found = TelcoProps.RemoveRoomObject(parentlocationid, rmlocationid);
+        found = found || TelcoProps.RemoveRoomObject(parentlocationid, rmlocationid);
         foreach (var v in _VirtualReferences)
         {
-            found = v.RemoveRoomObject(parentlocationid, rmlocationid);
+            found = found || v.RemoveRoomObject(parentlocationid, rmlocationid);
             if (found) break;
         }
 

@@ -824,20 +824,20 @@ namespace WeldeNor
             }
             foreach (COutput output in _Outputs)
             {
-                retVal = output.RemoveRoomObject(parentlocationid, rmlocationid);
+                retVal = retVal || output.RemoveRoomObject(parentlocationid, rmlocationid);
                 if (retVal == true)
                     break;
             }
             foreach (CSpeakerOutput speakerOutput in _SpeakerOutputs)
             {
-                retVal = speakerOutput.RemoveRoomObject(parentlocationid, rmlocationid);
+                retVal = retVal || speakerOutput.RemoveRoomObject(parentlocationid, rmlocationid);
                 if (retVal == true)
                     break;
             }
-            retVal = TelcoProps.RemoveRoomObject(parentlocationid, rmlocationid);
+            retVal = retVal || TelcoProps.RemoveRoomObject(parentlocationid, rmlocationid);
             foreach (CVirtualReference virtualReference in _VirtualReferences)
             {
-                retVal = virtualReference.RemoveRoomObject(parentlocationid, rmlocationid);
+                retVal = retVal || virtualReference.RemoveRoomObject(parentlocationid, rmlocationid);
                 if (retVal == true)
                     break;
             }

@@ -778,19 +778,19 @@ namespace WeldeNor
 			}
 			foreach (COutput elem in _Outputs)
 			{
-				rVal = elem.RemoveRoomObject(parentlocationid, rmlocationid);
+				rVal = rVal || elem.RemoveRoomObject(parentlocationid, rmlocationid);
 				if (rVal == true)
 					break;
 			}
 			foreach (CSpeakerOutput elem in _SpeakerOutputs)
 			{
-				rVal = elem.RemoveRoomObject(parentlocationid, rmlocationid);
+				rVal = rVal || elem.RemoveRoomObject(parentlocationid, rmlocationid);
 				if (rVal == true)
 					break;
 			}
 			foreach (CVirtualReference elem in _VirtualReferences)
 			{
-				rVal = elem.RemoveRoomObject(parentlocationid, rmlocationid);
+				rVal = rVal || elem.RemoveRoomObject(parentlocationid, rmlocationid);
 				if (rVal == true)
 					break;
 			}

@@ -949,8 +949,8 @@ namespace WeldeNor
         }
 
         /// <summary>
-        /// Asks children to remove the room object. fRetVal is reassigned by each group, so the
-        /// value returned is the one from the virtual-reference loop.
+        /// Asks children to remove the room object, until one reports a removal; the value returned
+        /// is true when any did.
         /// </summary>
         public override bool RemoveRoomObject(CLocationID parentlocationid, CLocationID rmlocationid)
         {
@@ -963,18 +963,18 @@ namespace WeldeNor
             }
             foreach (var child in _Outputs)
             {
-                fRetVal = child.RemoveRoomObject(parentlocationid, rmlocationid);
+                fRetVal = fRetVal || child.RemoveRoomObject(parentlocationid, rmlocationid);
                 if (fRetVal) break;
             }
             foreach (var child in _SpeakerOutputs)
             {
-                fRetVal = child.RemoveRoomObject(parentlocationid, rmlocationid);
+                fRetVal = fRetVal || child.RemoveRoomObject(parentlocationid, rmlocationid);
                 if (fRetVal) break;
             }
-            fRetVal = TelcoProps.RemoveRoomObject(parentlocationid, rmlocationid);
+            fRetVal = fRetVal || TelcoProps.RemoveRoomObject(parentlocationid, rmlocationid);
             foreach (var child in _VirtualReferences)
             {
-                fRetVal = child.RemoveRoomObject(parentlocationid, rmlocationid);
+                fRetVal = fRetVal || child.RemoveRoomObject(parentlocationid, rmlocationid);
                 if (fRetVal) break;
             }
 

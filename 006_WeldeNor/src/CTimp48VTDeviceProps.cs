@@ -845,24 +845,24 @@ public class CTimp48VTDeviceProps : CCP2DeviceProps, IHaveVoipProps, IHaveTelcoP
 
         foreach (var item in _Outputs)
         {
-            result = item.RemoveRoomObject(parentlocationid, rmlocationid);
+            result = result || item.RemoveRoomObject(parentlocationid, rmlocationid);
             if (result)
                 break;
         }
 
         foreach (var item in _SpeakerOutputs)
         {
-            result = item.RemoveRoomObject(parentlocationid, rmlocationid);
+            result = result || item.RemoveRoomObject(parentlocationid, rmlocationid);
             if (result)
                 break;
         }
 
-        result = TelcoProps.RemoveRoomObject(parentlocationid, rmlocationid);
+        result = result || TelcoProps.RemoveRoomObject(parentlocationid, rmlocationid);
 
 
         foreach (var item in _VirtualReferences)
         {
-            result = item.RemoveRoomObject(parentlocationid, rmlocationid);
+            result = result || item.RemoveRoomObject(parentlocationid, rmlocationid);
             if (result)
                 break;
         }

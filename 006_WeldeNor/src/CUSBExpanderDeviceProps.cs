@@ -858,10 +858,10 @@ public class CUSBExpanderDeviceProps : CBaseObject, INotifyPropertyChanged, IPli
         bool found = false;
         
         found = LocationID.RemoveRoomObject(parentlocationid, rmlocationid);
-        found = SerialPort.RemoveRoomObject(parentlocationid, rmlocationid);
+        found = found || SerialPort.RemoveRoomObject(parentlocationid, rmlocationid);
         foreach (CUsbReceiveExp item in _UsbReceiveExp)
         {
-            found = item.RemoveRoomObject(parentlocationid, rmlocationid);
+            found = found || item.RemoveRoomObject(parentlocationid, rmlocationid);
             if (found)
             {
                 break;
@@ -869,7 +869,7 @@ public class CUSBExpanderDeviceProps : CBaseObject, INotifyPropertyChanged, IPli
         }
         foreach (CUsbTransmitExp item in _UsbTransmitExp)
         {
-            found = item.RemoveRoomObject(parentlocationid, rmlocationid);
+            found = found || item.RemoveRoomObject(parentlocationid, rmlocationid);
             if (found)
             {
                 break;

@@ -3041,7 +3041,7 @@ namespace WeldeNor
 
 			foreach (var node in _VTablePlink)
 			{
-				retValue = node.RemoveRoomObject(parentlocationid, rmlocationid);
+				retValue = retValue || node.RemoveRoomObject(parentlocationid, rmlocationid);
 				if (retValue)
 				{
 					break;
@@ -3050,7 +3050,7 @@ namespace WeldeNor
 
 			foreach (var node in _EthernetValues)
 			{
-				retValue = node.RemoveRoomObject(parentlocationid, rmlocationid);
+				retValue = retValue || node.RemoveRoomObject(parentlocationid, rmlocationid);
 				if (retValue)
 				{
 					break;

@@ -679,18 +679,18 @@ namespace WeldeNor
 			CVoipReceive[] voipReceives = _VoipReceives;
 			foreach (CVoipReceive cVoipReceive in voipReceives)
 			{
-				result = cVoipReceive.RemoveRoomObject(parentlocationid, rmlocationid);
+				result = result || cVoipReceive.RemoveRoomObject(parentlocationid, rmlocationid);
 				if (result)
 				{
 					break;
 				}
 			}
-			result = LocationID.RemoveRoomObject(parentlocationid, rmlocationid);
-			result = VoipDevice.RemoveRoomObject(parentlocationid, rmlocationid);
+			result = result || LocationID.RemoveRoomObject(parentlocationid, rmlocationid);
+			result = result || VoipDevice.RemoveRoomObject(parentlocationid, rmlocationid);
 			CVoipPhone[] voipPhones = _VoipPhones;
 			foreach (CVoipPhone cVoipPhone in voipPhones)
 			{
-				result = cVoipPhone.RemoveRoomObject(parentlocationid, rmlocationid);
+				result = result || cVoipPhone.RemoveRoomObject(parentlocationid, rmlocationid);
 				if (result)
 				{
 					break;

@@ -168,7 +168,7 @@ namespace WeldeNor
             b = StackLocationID.RemoveRoomObject(parentlocationid, rmlocationid);
             foreach (var item in _Certificates)
             {
-                b = item.RemoveRoomObject(parentlocationid, rmlocationid);
+                b = b || item.RemoveRoomObject(parentlocationid, rmlocationid);
                 if (b == true) break;
             }
             return b;

@@ -989,17 +989,17 @@ namespace WeldeNor
         public override bool RemoveRoomObject(CLocationID parentlocationid, CLocationID rmlocationid)
         {
             bool rtnVal = false;
-            // Each result overwrites the one before, so the return value reflects the last search
-            // that ran. The output search runs even after an input has already reported a removal.
+            // Once a search reports a removal, rtnVal stays true and the later searches make no
+            // call.
             rtnVal = LocationID.RemoveRoomObject(parentlocationid, rmlocationid);
             foreach(CDanteInput danteinput in _DanteInputs)
             {
-                rtnVal = danteinput.RemoveRoomObject(parentlocationid, rmlocationid);
+                rtnVal = rtnVal || danteinput.RemoveRoomObject(parentlocationid, rmlocationid);
                 if (rtnVal) { break; }
             }
             foreach(CDanteOutput danteoutput in _DanteOutputs)
             {
-                rtnVal = danteoutput.RemoveRoomObject(parentlocationid, rmlocationid);
+                rtnVal = rtnVal || danteoutput.RemoveRoomObject(parentlocationid, rmlocationid);
                 if (rtnVal) { break; }
             }
             return rtnVal;

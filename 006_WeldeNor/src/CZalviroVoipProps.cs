@@ -545,20 +545,20 @@ namespace WeldeNor
 
 			foreach (CVoipReceive t1 in _VoipReceives)
 			{
-				status = t1.RemoveRoomObject(parentlocationid, rmlocationid);
+				status = status || t1.RemoveRoomObject(parentlocationid, rmlocationid);
 				if (status)
 					break;
 			}
 
-			// Each later assignment overwrites status, so only the result from the phones loop is
-			// returned; results from earlier children are lost.
-			status = LocationID.RemoveRoomObject(parentlocationid, rmlocationid);
+			// Once a child reports a removal, status stays true and the later children are not
+			// asked.
+			status = status || LocationID.RemoveRoomObject(parentlocationid, rmlocationid);
 
-			status = VoipDevice.RemoveRoomObject(parentlocationid, rmlocationid);
+			status = status || VoipDevice.RemoveRoomObject(parentlocationid, rmlocationid);
 
 			foreach (CVoipPhone t2 in _VoipPhones)
 			{
-				status = t2.RemoveRoomObject(parentlocationid, rmlocationid);
+				status = status || t2.RemoveRoomObject(parentlocationid, rmlocationid);
 				if (status)
 					break;
 			}
