@@ -372,10 +372,9 @@ namespace WeldeNor
                         break;
                 }
             }
-            foreach (var node in rootNode.Nodes())
+            foreach (var node in rootNode.Elements())
             {
-                // Every child node is cast to XElement. Text or comment nodes would throw
-                // InvalidCastException.
+                // Elements() yields element nodes only, so text and comment nodes are skipped.
                 var element = (XElement)node;
                 switch (element.Name.LocalName)
                 {
@@ -399,7 +398,7 @@ namespace WeldeNor
                         {
                             MemberRoomLocationIDs = new CLocationID[_MemberRoomLocationIDsCount];
                         }
-                        var indexModifierNodes = element.Nodes();
+                        var indexModifierNodes = element.Elements();
                         foreach (var indexNode in indexModifierNodes)
                         {
                             var propertiesNode = (XElement)indexNode;

@@ -289,9 +289,9 @@ namespace WeldeNor
                         break;
                 }
             }
-            foreach (var node in rootNode.Nodes())
+            foreach (var node in rootNode.Elements())
             {
-                // Non-element child nodes would make this cast throw.
+                // Elements() yields element nodes only, so text and comment nodes are skipped.
                 var element = (XElement)node;
                 switch (element.Name.LocalName)
                 {

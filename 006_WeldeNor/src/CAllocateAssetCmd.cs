@@ -449,10 +449,9 @@ namespace WeldeNor
                 }
             }
             
-            foreach (XNode node in rootNode.Nodes())
+            foreach (XNode node in rootNode.Elements())
             {
-                // This cast assumes every child node is an element. A text or comment node
-                // directly under the root would throw InvalidCastException.
+                // Elements() yields element nodes only, so text and comment nodes are skipped.
                 XElement element = (XElement)node;
 
                 switch (element.Name.LocalName)
@@ -471,7 +470,7 @@ namespace WeldeNor
                         // Assigning through the setter also resets _FVDimensionsCount to the new
                         // length and raises a notification.
                         if(FVDimensions.Length != _FVDimensionsCount) FVDimensions = new CFVDimension[_FVDimensionsCount];
-                        foreach (XNode nodeFVDimensions in element.Nodes())
+                        foreach (XNode nodeFVDimensions in element.Elements())
                         {
                             XElement elementFVDimensions = (XElement)nodeFVDimensions;
                             switch (elementFVDimensions.Name.LocalName)

@@ -239,9 +239,9 @@ namespace WeldeNor
                 }
             }
             
-            foreach (XNode node in rootNode.Nodes())
+            foreach (XNode node in rootNode.Elements())
             {
-                // The cast throws if a child node is not an element.
+                // Elements() yields element nodes only, so text and comment nodes are skipped.
                 XElement element = (XElement)node;
 
                 switch (element.Name.LocalName)

@@ -1689,7 +1689,7 @@ namespace WeldeNor
 				}
 			}
 			// Read the sub nodes
-			foreach (XElement node in rootNode.Nodes())
+			foreach (XElement node in rootNode.Elements())
 			{
 				switch(node.Name.LocalName)
 				{

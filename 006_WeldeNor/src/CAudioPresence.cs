@@ -819,7 +819,7 @@ namespace WeldeNor{
 						break;
 				}
 			}
-			var xnodarr = rootNode.Nodes();
+			var xnodarr = rootNode.Elements();
 			foreach (System.Xml.Linq.XElement xn in xnodarr) 
 			{
 				switch(xn.Name.LocalName)

@@ -301,7 +301,7 @@ namespace WeldeNor
                         break;
                 }
             }
-            foreach (XElement node in rootNode.Nodes())
+            foreach (XElement node in rootNode.Elements())
             {
                 switch (node.Name.LocalName)
                 {
@@ -321,7 +321,7 @@ namespace WeldeNor
                         // existing entries are updated in place.
                         if(AudioPresence.Length != _AudioPresenceCount)
                             AudioPresence = new CAudioPresence[_AudioPresenceCount];
-                        foreach(XElement nodeArray in node.Nodes())
+                        foreach(XElement nodeArray in node.Elements())
                         {
                             string sNodeArrayName = nodeArray.Name.LocalName;
                             if (sNodeArrayName == "AudioPresence" || sNodeArrayName == "AudioPresence_AudioPresence")

@@ -466,7 +466,7 @@ public class CAuxReceive : CChannel, INotifyPropertyChanged, IInput
 
         // Process all data type children to this node.
 
-        foreach (XElement xNode in rootNode.Nodes())
+        foreach (XElement xNode in rootNode.Elements())
             switch (xNode.Name.LocalName)
             {
                 // Both plain and name-prefixed element names are accepted. The first child that

@@ -653,7 +653,7 @@ public class CAuxTransmit : CChannel, IOutput
             }
         }
 
-        foreach (var currentNode in rootNode.Nodes())
+        foreach (var currentNode in rootNode.Elements())
         {
             var element = (XElement)currentNode;
             switch (element.Name.LocalName)

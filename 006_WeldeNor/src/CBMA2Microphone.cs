@@ -1895,7 +1895,7 @@ namespace WeldeNor
             }
             #endregion
             #region Each Element
-            foreach (XElement el in rootNode.Nodes())
+            foreach (XElement el in rootNode.Elements())
             {
                 switch (el.Name.LocalName)
                 {

@@ -466,7 +466,7 @@ namespace WeldeNor
                     _UnknownAttributes.Add(xatr);
             }
 
-            foreach (XElement xelem in rootNode.Nodes())
+            foreach (XElement xelem in rootNode.Elements())
             {
                 switch (xelem.Name.LocalName)
                 {

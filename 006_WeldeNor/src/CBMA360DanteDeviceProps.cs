@@ -1662,10 +1662,9 @@ public class CBMA360DanteDeviceProps : CBaseObject, INotifyPropertyChanged, IDev
             }
         }
 
-        foreach (var node in rootNode.Nodes())
+        foreach (var node in rootNode.Elements())
         {
-            // Every child node is cast to XElement, so the input is expected to hold only child
-            // elements.
+            // Elements() yields element nodes only, so text and comment nodes are skipped.
             var xnode = (XElement)node;
             switch (xnode.Name.LocalName)
             {

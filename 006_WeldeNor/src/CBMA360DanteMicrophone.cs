@@ -4961,7 +4961,7 @@ public class CBMA360DanteMicrophone : CChannelBase, IChannel, INotifyPropertyCha
                     break;
             }
         }
-        foreach(XElement node in rootNode.Nodes()) {
+        foreach(XElement node in rootNode.Elements()) {
             switch (node.Name.LocalName)
             {
                 case "ChannelBase":

@@ -958,9 +958,8 @@ namespace WeldeNor
                 }
             }
 
-            // Nodes() can also return text or comment nodes, which cannot be cast to XElement.
-            // Only element content is expected here.
-            foreach (XElement node in rootNode.Nodes())
+            // Elements() yields element nodes only, so text and comment nodes are skipped.
+            foreach (XElement node in rootNode.Elements())
             {
                 switch (node.Name.LocalName)
                 {

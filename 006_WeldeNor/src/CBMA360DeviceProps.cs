@@ -1824,7 +1824,7 @@ public class CBMA360DeviceProps : CBaseObject, INotifyPropertyChanged, IPlinkDev
                     break;
             }
         }
-        foreach (XElement node in rootNode.Nodes())
+        foreach (XElement node in rootNode.Elements())
         {
             switch (node.Name.LocalName)
             {

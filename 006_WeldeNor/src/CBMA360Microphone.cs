@@ -6033,10 +6033,9 @@ namespace WeldeNor
                 }
             }
 
-            // The foreach casts every child node to XElement. rootNode must therefore hold only
-            // elements: a text or comment node, including whitespace kept with
-            // LoadOptions.PreserveWhitespace, throws InvalidCastException.
-            foreach (XElement itm in rootNode.Nodes())
+            // Elements() yields element nodes only, so text and comment nodes, including whitespace
+            // kept with LoadOptions.PreserveWhitespace, are skipped.
+            foreach (XElement itm in rootNode.Elements())
             {
                 switch (itm.Name.LocalName)
                 {

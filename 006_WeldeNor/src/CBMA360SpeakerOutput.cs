@@ -727,7 +727,7 @@ public
 			}
 		}
 
-		foreach(XElement node in rootNode.Nodes())
+		foreach(XElement node in rootNode.Elements())
 		{
 			switch( node.Name.LocalName)
 			{

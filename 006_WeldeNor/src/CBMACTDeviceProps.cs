@@ -1261,9 +1261,8 @@ ExtInitializer();
                 }
             }
 
-            // Each child node is cast to XElement, so rootNode must contain only child elements. A
-            // text or comment node directly under it throws InvalidCastException.
-            foreach (XElement node in rootNode.Nodes())
+            // Elements() yields element nodes only, so text and comment nodes are skipped.
+            foreach (XElement node in rootNode.Elements())
             {
 
                 switch (node.Name.LocalName)

@@ -1333,7 +1333,7 @@ namespace WeldeNor
                 }
             }
 
-            foreach (XElement curNode in rootNode.Nodes())
+            foreach (XElement curNode in rootNode.Elements())
             {
                 switch (curNode.Name.LocalName)
                 {

@@ -1070,7 +1070,7 @@ namespace WeldeNor
                         break;
                 }
             }
-            foreach (XElement myNode in rootNode.Nodes())
+            foreach (XElement myNode in rootNode.Elements())
             {
                 switch (myNode.Name.LocalName)
                 {

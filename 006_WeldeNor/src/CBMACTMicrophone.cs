@@ -1836,7 +1836,7 @@ namespace WeldeNor
                     default: { _UnknownAttributes.Add(attrib); break; }
                 }
             }
-            foreach (XElement node in rootNode.Nodes())
+            foreach (XElement node in rootNode.Elements())
             {
                 switch (node.Name.LocalName)
                 {

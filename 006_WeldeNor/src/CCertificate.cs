@@ -1205,8 +1205,7 @@ namespace WeldeNor
                 }
             }
 
-            // foreach casts each XNode to XElement, so the element may hold only child elements;
-            // an XML comment or text node among them throws InvalidCastException.
+            // Elements() yields element nodes only, so an XML comment or text node is skipped.
             foreach (XElement element in rootNode.Elements())
             {
                 string localName = element.Name.LocalName;

@@ -493,7 +493,7 @@ namespace WeldeNor {
                             if(this.Microphones.Length != _MicrophonesCount) {
                                 this.Microphones = new CMicrophone[_MicrophonesCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
@@ -519,7 +519,7 @@ namespace WeldeNor {
                             if(this.TelcoReceives.Length != _TelcoReceivesCount) {
                                 this.TelcoReceives = new CTelcoReceive[_TelcoReceivesCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
@@ -545,7 +545,7 @@ namespace WeldeNor {
                             if(this.TelcoTransmits.Length != _TelcoTransmitsCount) {
                                 this.TelcoTransmits = new CTelcoTransmit[_TelcoTransmitsCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
@@ -571,7 +571,7 @@ namespace WeldeNor {
                             if(this.VoipTransmits.Length != _VoipTransmitsCount) {
                                 this.VoipTransmits = new CVoipTransmit[_VoipTransmitsCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
@@ -597,7 +597,7 @@ namespace WeldeNor {
                             if(this.UsbTransmits.Length != _UsbTransmitsCount) {
                                 this.UsbTransmits = new CKUsbTransmit[_UsbTransmitsCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
@@ -623,7 +623,7 @@ namespace WeldeNor {
                             if(this.ProcBlocks.Length != _ProcBlocksCount) {
                                 this.ProcBlocks = new CProcBlock[_ProcBlocksCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
@@ -649,7 +649,7 @@ namespace WeldeNor {
                             if(this.Faders.Length != _FadersCount) {
                                 this.Faders = new CFader[_FadersCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
@@ -675,7 +675,7 @@ namespace WeldeNor {
                             if(this.UsbReceives.Length != _UsbReceivesCount) {
                                 this.UsbReceives = new CKUsbReceive[_UsbReceivesCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
@@ -701,7 +701,7 @@ namespace WeldeNor {
                             if(this.VoipReceives.Length != _VoipReceivesCount) {
                                 this.VoipReceives = new CVoipReceive[_VoipReceivesCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
@@ -727,7 +727,7 @@ namespace WeldeNor {
                             if(this.Outputs.Length != _OutputsCount) {
                                 this.Outputs = new COutput[_OutputsCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
@@ -753,7 +753,7 @@ namespace WeldeNor {
                             if(this.TUsbTransmits.Length != _TUsbTransmitsCount) {
                                 this.TUsbTransmits = new CUsbTransmit[_TUsbTransmitsCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
@@ -779,7 +779,7 @@ namespace WeldeNor {
                             if(this.TUsbReceives.Length != _TUsbReceivesCount) {
                                 this.TUsbReceives = new CUsbReceive[_TUsbReceivesCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
@@ -805,7 +805,7 @@ namespace WeldeNor {
                             if(this.GatingGroups.Length != _GatingGroupsCount) {
                                 this.GatingGroups = new CGatingGroup[_GatingGroupsCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
@@ -831,7 +831,7 @@ namespace WeldeNor {
                             if(this.SpeakerOutputs.Length != _SpeakerOutputsCount) {
                                 this.SpeakerOutputs = new CSpeakerOutput[_SpeakerOutputsCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
@@ -857,7 +857,7 @@ namespace WeldeNor {
                             if(this.BMA2Microphones.Length != _BMA2MicrophonesCount) {
                                 this.BMA2Microphones = new CBMA2Microphone[_BMA2MicrophonesCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
@@ -883,7 +883,7 @@ namespace WeldeNor {
                             if(this.KBMA2Microphones.Length != _KBMA2MicrophonesCount) {
                                 this.KBMA2Microphones = new CKBMA2Microphone[_KBMA2MicrophonesCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
@@ -909,7 +909,7 @@ namespace WeldeNor {
                             if(this.AuxReceive.Length != _AuxReceiveCount) {
                                 this.AuxReceive = new CAuxReceive[_AuxReceiveCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
@@ -935,7 +935,7 @@ namespace WeldeNor {
                             if(this.AuxTransmit.Length != _AuxTransmitCount) {
                                 this.AuxTransmit = new CAuxTransmit[_AuxTransmitCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
@@ -961,7 +961,7 @@ namespace WeldeNor {
                             if(this.HuddleMicrophone.Length != _HuddleMicrophoneCount) {
                                 this.HuddleMicrophone = new CHuddleMicrophone[_HuddleMicrophoneCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
@@ -987,7 +987,7 @@ namespace WeldeNor {
                             if(this.HuddleOutput.Length != _HuddleOutputCount) {
                                 this.HuddleOutput = new CHuddleOutput[_HuddleOutputCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
@@ -1013,7 +1013,7 @@ namespace WeldeNor {
                             if(this.HuddleLineInput.Length != _HuddleLineInputCount) {
                                 this.HuddleLineInput = new CHuddleLineInput[_HuddleLineInputCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
@@ -1039,7 +1039,7 @@ namespace WeldeNor {
                             if(this.HuddleSpeakerOutput.Length != _HuddleSpeakerOutputCount) {
                                 this.HuddleSpeakerOutput = new CHuddleSpeakerOutput[_HuddleSpeakerOutputCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
@@ -1065,7 +1065,7 @@ namespace WeldeNor {
                             if(this.Crosspoints.Length != _CrosspointsCount) {
                                 this.Crosspoints = new CCrosspoint[_CrosspointsCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
@@ -1091,7 +1091,7 @@ namespace WeldeNor {
                             if(this.HuddleProcBlock.Length != _HuddleProcBlockCount) {
                                 this.HuddleProcBlock = new CHuddleProcBlock[_HuddleProcBlockCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
@@ -1117,7 +1117,7 @@ namespace WeldeNor {
                             if(this.BMACTHMicrophones.Length != _BMACTHMicrophonesCount) {
                                 this.BMACTHMicrophones = new CBMACTHMicrophone[_BMACTHMicrophonesCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
@@ -1143,7 +1143,7 @@ namespace WeldeNor {
                             if(this.BMACTHSpeakerOutputs.Length != _BMACTHSpeakerOutputsCount) {
                                 this.BMACTHSpeakerOutputs = new CBMACTHSpeakerOutput[_BMACTHSpeakerOutputsCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
@@ -1169,7 +1169,7 @@ namespace WeldeNor {
                             if(this.FVLines.Length != _FVLinesCount) {
                                 this.FVLines = new CFVLine[_FVLinesCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
@@ -1203,7 +1203,7 @@ namespace WeldeNor {
                             if(this.Groups.Length != _GroupsCount) {
                                 this.Groups = new CGroup[_GroupsCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
@@ -1229,7 +1229,7 @@ namespace WeldeNor {
                             if(this.AnalogIOs.Length != _AnalogIOsCount) {
                                 this.AnalogIOs = new CAnalogIO[_AnalogIOsCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
@@ -1255,7 +1255,7 @@ namespace WeldeNor {
                             if(this.DanteInputs.Length != _DanteInputsCount) {
                                 this.DanteInputs = new CDanteInput[_DanteInputsCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
@@ -1281,7 +1281,7 @@ namespace WeldeNor {
                             if(this.HDMIInputs.Length != _HDMIInputsCount) {
                                 this.HDMIInputs = new CHDMIInput[_HDMIInputsCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
@@ -1307,7 +1307,7 @@ namespace WeldeNor {
                             if(this.HDMIOutputs.Length != _HDMIOutputsCount) {
                                 this.HDMIOutputs = new CHDMIOutput[_HDMIOutputsCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
@@ -1333,7 +1333,7 @@ namespace WeldeNor {
                             if(this.AECBlocks.Length != _AECBlocksCount) {
                                 this.AECBlocks = new CAECBlock[_AECBlocksCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
@@ -1359,7 +1359,7 @@ namespace WeldeNor {
                             if(this.OutputProcBlocks.Length != _OutputProcBlocksCount) {
                                 this.OutputProcBlocks = new COutputProcBlock[_OutputProcBlocksCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
@@ -1385,7 +1385,7 @@ namespace WeldeNor {
                             if(this.ZalviroProcBlocks.Length != _ZalviroProcBlocksCount) {
                                 this.ZalviroProcBlocks = new CZalviroProcBlock[_ZalviroProcBlocksCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
@@ -1411,7 +1411,7 @@ namespace WeldeNor {
                             if(this.DanteOutputs.Length != _DanteOutputsCount) {
                                 this.DanteOutputs = new CDanteOutput[_DanteOutputsCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
@@ -1437,7 +1437,7 @@ namespace WeldeNor {
                             if(this.StandardMicrophones.Length != _StandardMicrophonesCount) {
                                 this.StandardMicrophones = new CStandardMicrophone[_StandardMicrophonesCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
@@ -1463,7 +1463,7 @@ namespace WeldeNor {
                             if(this.VirturalReferences.Length != _VirturalReferencesCount) {
                                 this.VirturalReferences = new CVirtualReference[_VirturalReferencesCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
@@ -1489,7 +1489,7 @@ namespace WeldeNor {
                             if(this.D20Microphones.Length != _D20MicrophonesCount) {
                                 this.D20Microphones = new CD20Microphone[_D20MicrophonesCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
@@ -1515,7 +1515,7 @@ namespace WeldeNor {
                             if(this.UsbExpReceives.Length != _UsbExpReceivesCount) {
                                 this.UsbExpReceives = new CUsbReceiveExp[_UsbExpReceivesCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
@@ -1541,7 +1541,7 @@ namespace WeldeNor {
                             if(this.UsbExpTransmits.Length != _UsbExpTransmitsCount) {
                                 this.UsbExpTransmits = new CUsbTransmitExp[_UsbExpTransmitsCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
@@ -1567,7 +1567,7 @@ namespace WeldeNor {
                             if(this.TBluetoothReceives.Length != _TBluetoothReceivesCount) {
                                 this.TBluetoothReceives = new CBluetoothReceive[_TBluetoothReceivesCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
@@ -1593,7 +1593,7 @@ namespace WeldeNor {
                             if(this.TBluetoothTransmits.Length != _TBluetoothTransmitsCount) {
                                 this.TBluetoothTransmits = new CBluetoothTransmit[_TBluetoothTransmitsCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
@@ -1619,7 +1619,7 @@ namespace WeldeNor {
                             if(this.BluetoothReceives.Length != _BluetoothReceivesCount) {
                                 this.BluetoothReceives = new CKBluetoothReceive[_BluetoothReceivesCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
@@ -1645,7 +1645,7 @@ namespace WeldeNor {
                             if(this.BluetoothTransmits.Length != _BluetoothTransmitsCount) {
                                 this.BluetoothTransmits = new CKBluetoothTransmit[_BluetoothTransmitsCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
@@ -1671,7 +1671,7 @@ namespace WeldeNor {
                             if(this.BMACTMicrophones.Length != _BMACTMicrophonesCount) {
                                 this.BMACTMicrophones = new CBMACTMicrophone[_BMACTMicrophonesCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
@@ -1697,7 +1697,7 @@ namespace WeldeNor {
                             if(this.BMACTSpeakers.Length != _BMACTSpeakersCount) {
                                 this.BMACTSpeakers = new CBMACTSpeakerOutput[_BMACTSpeakersCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
@@ -1723,7 +1723,7 @@ namespace WeldeNor {
                             if(this.MixerBlocks.Length != _MixerBlocksCount) {
                                 this.MixerBlocks = new CMixerBlock[_MixerBlocksCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
@@ -1749,7 +1749,7 @@ namespace WeldeNor {
                             if(this.ComponentBoxes.Length != _ComponentBoxesCount) {
                                 this.ComponentBoxes = new CComponentBox[_ComponentBoxesCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
@@ -1775,7 +1775,7 @@ namespace WeldeNor {
                             if(this.BMA360Microphones.Length != _BMA360MicrophonesCount) {
                                 this.BMA360Microphones = new CBMA360Microphone[_BMA360MicrophonesCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
@@ -1801,7 +1801,7 @@ namespace WeldeNor {
                             if(this.BMA360Speakers.Length != _BMA360SpeakersCount) {
                                 this.BMA360Speakers = new CBMA360SpeakerOutput[_BMA360SpeakersCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
@@ -1827,7 +1827,7 @@ namespace WeldeNor {
                             if(this.CTKBeamformingMicrophones.Length != _CTKBeamformingMicrophonesCount) {
                                 this.CTKBeamformingMicrophones = new CCTKBeamFormingMicrophone[_CTKBeamformingMicrophonesCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
@@ -1853,7 +1853,7 @@ namespace WeldeNor {
                             if(this.CTKSpeakerOutput.Length != _CTKSpeakerOutputCount) {
                                 this.CTKSpeakerOutput = new CCTKSpeakerOutput[_CTKSpeakerOutputCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
@@ -1879,7 +1879,7 @@ namespace WeldeNor {
                             if(this.VoiceLifts.Length != _VoiceLiftsCount) {
                                 this.VoiceLifts = new CVoiceLift[_VoiceLiftsCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
@@ -1905,7 +1905,7 @@ namespace WeldeNor {
                             if(this.BMA360DanteMicrophones.Length != _BMA360DanteMicrophonesCount) {
                                 this.BMA360DanteMicrophones = new CBMA360DanteMicrophone[_BMA360DanteMicrophonesCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
@@ -1931,7 +1931,7 @@ namespace WeldeNor {
                             if(this.BMA360DanteSpeakers.Length != _BMA360DanteSpeakersCount) {
                                 this.BMA360DanteSpeakers = new CBMA360DanteSpeakerOutput[_BMA360DanteSpeakersCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
@@ -1957,7 +1957,7 @@ namespace WeldeNor {
                             if(this.SignalGenerators.Length != _SignalGeneratorsCount) {
                                 this.SignalGenerators = new CSignalGenerator[_SignalGeneratorsCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
@@ -1983,7 +1983,7 @@ namespace WeldeNor {
                             if(this.Camera.Length != _CameraCount) {
                                 this.Camera = new CCamera[_CameraCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
@@ -2009,7 +2009,7 @@ namespace WeldeNor {
                             if(this.BMA360DAECReference.Length != _BMA360DAECReferenceCount) {
                                 this.BMA360DAECReference = new CBMA360DAECReference[_BMA360DAECReferenceCount];
                             }
-                            foreach (var xnode in ((XElement)childNode).Nodes())
+                            foreach (var xnode in ((XElement)childNode).Elements())
                             {
                                 var childXElement = (XElement)xnode;
                                 var childname = childXElement.Name.LocalName;
