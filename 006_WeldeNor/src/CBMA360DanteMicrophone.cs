@@ -2278,8 +2278,7 @@ public class CBMA360DanteMicrophone : CChannelBase, IChannel, INotifyPropertyCha
         
         // Default value for Filter[0]
         if (_Filter[0] == null) {
-            // Guards against a slot that SetObjectProperty or RemoveObjectAndChildren left null or
-            // short.
+            // Guards against a slot that SetObjectProperty left null or short.
             _Filter[0] = new CFilter();
         }
         _Filter[0].SetDefaultValues();
@@ -4372,7 +4371,8 @@ public class CBMA360DanteMicrophone : CChannelBase, IChannel, INotifyPropertyCha
     {
         // An exact match on a single child replaces it with a fresh default instance. Array
         // children that match, or that share the parent prefix when exactMatch is false, are
-        // nulled and then compacted out, which shrinks the array below its constructed size.
+        // replaced in their slot by a fresh default object with that slot's index, so the arrays
+        // keep their constructed size and hold no null.
         if (locationid == null) return;
         base.RemoveObjectAndChildren(locationid, exactMatch);
         if (AGC.LocationID.Equals(locationid))
@@ -4407,9 +4407,8 @@ public class CBMA360DanteMicrophone : CChannelBase, IChannel, INotifyPropertyCha
             Filter[i].RemoveObjectAndChildren(locationid, exactMatch);
         }
         if (FilterFlag) {
-            // The Filter setter keeps the old length, so after compaction the trailing slots
-            // become null.
-            Filter = Filter.Where(x => x != null).ToArray();
+            for (int i = 0; i < _Filter.Length; i++) if (_Filter[i] == null) _Filter[i] = new CFilter { ObjectIndex = (uint)i };
+            OnPropertyChanged("Filter");
         }
         
         if (NoiseCancellation.LocationID.Equals(locationid))
@@ -4443,7 +4442,8 @@ public class CBMA360DanteMicrophone : CChannelBase, IChannel, INotifyPropertyCha
             BFZone[i].RemoveObjectAndChildren(locationid, exactMatch);
         }
         if (BFZoneFlag) {
-            BFZone = BFZone.Where(x => x != null).ToArray();
+            for (int i = 0; i < _BFZone.Length; i++) if (_BFZone[i] == null) _BFZone[i] = new CBFZone { ObjectIndex = (uint)i };
+            OnPropertyChanged("BFZone");
         }
         
         if (PreGainMeter.LocationID.Equals(locationid))
