@@ -1456,12 +1456,10 @@ public class CBMA360DeviceProps : CBaseObject, INotifyPropertyChanged, IPlinkDev
         }
         if (remove)
         {
-            // The setter copies the remaining entries into a new array of the old length, so
-            // removed slots end up as trailing nulls. Removing slot 1 of four gives [s0, s2, s3,
-            // null].
-            BMA360SpeakerOutput = (from x in BMA360SpeakerOutput
-                                   where x != null
-                                   select x).ToArray();
+            // A removed slot gets a fresh default speaker with the slot's index, so removing slot
+            // 1 of four gives [s0, new, s2, s3] and no slot is left null.
+            for (int i = 0; i < _BMA360SpeakerOutput.Length; i++) if (_BMA360SpeakerOutput[i] == null) _BMA360SpeakerOutput[i] = new CBMA360SpeakerOutput { ObjectIndex = (uint)i };
+            OnPropertyChanged("BMA360SpeakerOutput");
         }
         remove = false;
         for (int j = 0; j < VoiceLift.Length; j++)
@@ -1494,11 +1492,9 @@ public class CBMA360DeviceProps : CBaseObject, INotifyPropertyChanged, IPlinkDev
         }
         if (remove)
         {
-            // Voice lifts are compacted by the same rule. Removing slot 0 of four gives [v1, v2,
-            // v3, null].
-            VoiceLift = (from x in VoiceLift
-                         where x != null
-                         select x).ToArray();
+            // Voice lifts are refilled by the same rule, each in its own slot.
+            for (int i = 0; i < _VoiceLift.Length; i++) if (_VoiceLift[i] == null) _VoiceLift[i] = new CVoiceLift { ObjectIndex = (uint)i };
+            OnPropertyChanged("VoiceLift");
         }
     }
 
