@@ -1093,7 +1093,10 @@ namespace WeldeNor
             }
             if (removeBMACTHSpeakerOutput)
             {
-                BMACTHSpeakerOutput = BMACTHSpeakerOutput.Where(x => x != null).ToArray();
+                // A removed slot gets a fresh default output with the slot's index, so the array
+                // keeps its two slots and none is left null.
+                for (int i = 0; i < _BMACTHSpeakerOutput.Length; i++) if (_BMACTHSpeakerOutput[i] == null) _BMACTHSpeakerOutput[i] = new CBMACTHSpeakerOutput { ObjectIndex = (uint)i };
+                OnPropertyChanged("BMACTHSpeakerOutput");
             }
 
             // When the ID is our own, LocationID is reset to an empty default rather than set to
