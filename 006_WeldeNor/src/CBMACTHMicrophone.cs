@@ -3952,7 +3952,7 @@ namespace WeldeNor
             AutomaticLevelControlEnable = 1;
             HDEchoCancelEnable = 1;
             UnMuteLedBlinkMode = 0;
-				// A filter slot left null, for example by RemoveObjectAndChildren, is refilled
+				// A filter slot left null, for example by a short array assignment, is refilled
 				// with a new instance. Its ObjectIndex is reset to its slot number so location
 				// paths stay in slot order.
 				if(_Filter[0] == null)
@@ -5366,9 +5366,10 @@ namespace WeldeNor
             }
             if (childRemoved)
             {
-                // Removed slots are packed out. The setter keeps the original length and copies
-                // the packed entries from the start, so removed slots end up as trailing nulls.
-                Filter = Filter.Where(x => x != null).ToArray();
+                // A removed slot gets a fresh default filter with the slot's index, so the array
+                // keeps its length and no slot is left null.
+                for (var i = 0; i < _Filter.Length; i++) if (_Filter[i] == null) _Filter[i] = new CFilter { ObjectIndex = (uint)i };
+                OnPropertyChanged(nameof(Filter));
             }
 
             if (Gate.LocationID.Equals(locationid))
@@ -5429,7 +5430,8 @@ namespace WeldeNor
             }
             if (childRemoved)
             {
-                BFZone = BFZone.Where(x => x != null).ToArray();
+                for (var i = 0; i < _BFZone.Length; i++) if (_BFZone[i] == null) _BFZone[i] = new CBFZone { ObjectIndex = (uint)i };
+                OnPropertyChanged(nameof(BFZone));
             }
 
             if (PreGainMeter.LocationID.Equals(locationid))
