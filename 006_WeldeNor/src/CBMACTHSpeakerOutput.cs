@@ -887,8 +887,13 @@ namespace WeldeNor
                         Filter[i].RemoveObjectAndChildren(locationid, exactMatch);
                 }
             }
+            // A removed slot gets a fresh default filter with the slot's index, so the array keeps
+            // its length and no slot is left null.
             if (updateArray)
-                Filter = Filter.Where(x => x != null).ToArray();
+            {
+                for (int i = 0; i < _Filter.Length; i++) if (_Filter[i] == null) _Filter[i] = new CFilter { ObjectIndex = (uint)i };
+                OnPropertyChanged(nameof(Filter));
+            }
 
             // A meter whose location matches is replaced by a fresh default instance rather than
             // removed, so the meter properties stay non-null.
