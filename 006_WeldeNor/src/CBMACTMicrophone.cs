@@ -698,8 +698,8 @@ namespace WeldeNor
             AutomaticLevelControlEnable = 1;
             HDEchoCancelEnable = 1;
             UnMuteLedBlinkMode = 0;
-            // A slot may have been nulled by RemoveObjectAndChildren or a short array assignment,
-            // so it is recreated before use.
+            // A slot may have been left null by a short array assignment, so it is recreated
+            // before use.
             if (_Filter[0] == null) { _Filter[0] = new CFilter(); }
             _Filter[0].SetDefaultValues();
             _Filter[0].ObjectIndex = 0;
@@ -1347,8 +1347,8 @@ namespace WeldeNor
         }
         /// <summary>
         /// Removes the object at the location, or with exactMatch false any child whose path shares
-        /// the request's prefix. Removed array slots are compacted away, so the arrays can shrink
-        /// below 4 and 6 entries.
+        /// the request's prefix. A removed array slot gets a fresh default object with its index,
+        /// so the arrays keep their 4 and 6 entries.
         /// </summary>
         public override void RemoveObjectAndChildren(CLocationID locationid, bool exactMatch = false)
         {
@@ -1385,9 +1385,7 @@ namespace WeldeNor
                     else { Filter[i].RemoveObjectAndChildren(locationid, exactMatch); }
                 }
             }
-            // Compaction changes the array length. Later code that indexes fixed slots sees fewer
-            // entries.
-            if (foundMatch) { Filter = (from x in Filter where x != null select x).ToArray(); }
+            if (foundMatch) { for (int i = 0; i < _Filter.Length; i++) if (_Filter[i] == null) _Filter[i] = new CFilter { ObjectIndex = (uint)i }; OnPropertyChanged("Filter"); }
             // A removed single child is replaced by a fresh default object, so it is never left
             // null.
             if (Gate.LocationID.Equals(locationid)) { Gate = new(); }
@@ -1421,7 +1419,7 @@ namespace WeldeNor
                     else { BFZone[i].RemoveObjectAndChildren(locationid, exactMatch); }
                 }
             }
-            if (foundMatch) { BFZone = (from x in BFZone where x != null select x).ToArray(); }
+            if (foundMatch) { for (int i = 0; i < _BFZone.Length; i++) if (_BFZone[i] == null) _BFZone[i] = new CBFZone { ObjectIndex = (uint)i }; OnPropertyChanged("BFZone"); }
             if (PreGainMeter.LocationID.Equals(locationid)) { PreGainMeter = new(); }
             else { PreGainMeter.RemoveObjectAndChildren(locationid, exactMatch); }
             if (PostGainMeter.LocationID.Equals(locationid)) { PostGainMeter = new(); }
