@@ -1448,7 +1448,7 @@ namespace WeldeNor
 			OnlinePLinkOrder = 0;
 			Version = "";
 			LocationID.SetDefaultValues();
-			// A slot can be null after RemoveObjectAndChildren, so it is recreated before its
+			// A slot can be null after a short array assignment, so it is recreated before its
 			// defaults are set.
 			if (_BluetoothReceive[0] == null)
 			{
@@ -2636,7 +2636,10 @@ namespace WeldeNor
 			// If one of our bluetoothreceive lists was reset then reinitialize.
 			if (resizeBluetoothReceive == true)
 			{
-				BluetoothReceive = BluetoothReceive.Where(x => x != null).ToArray();
+				// A removed slot gets a fresh default receive with the slot's index, so both slots
+				// stay filled.
+				for (int i = 0; i < _BluetoothReceive.Length; i++) if (_BluetoothReceive[i] == null) _BluetoothReceive[i] = new CBluetoothReceive { ObjectIndex = (uint)i };
+				OnPropertyChanged("BluetoothReceive");
 			}
 
 			// The transmit channel is never null. An exact match replaces it with a new default
