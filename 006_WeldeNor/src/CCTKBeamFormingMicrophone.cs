@@ -1090,7 +1090,7 @@ namespace WeldeNor
             CTBFMode = CCTKBeamFormingMicrophone.CTBFModeDefault;
             EchoCancelEnable = CCTKBeamFormingMicrophone.EchoCancelEnableDefault;
             AutomaticLevelControlEnable = CCTKBeamFormingMicrophone.AutomaticLevelControlEnableDefault;
-            // A slot may be null after RemoveObjectAndChildren, so it is recreated before its
+            // A slot may be null after a short array assignment, so it is recreated before its
             // defaults are applied.
             if (_Filter[0] == null)
 			    _Filter[0] = new CFilter();
@@ -2051,8 +2051,8 @@ namespace WeldeNor
             bool resize = false;
             for (int i = 0; i < _Filter.Length; i++)
             {
-                // A filter at exactly this location is emptied. The array is compacted once after
-                // the loop.
+                // A filter at exactly this location is emptied. Emptied slots are refilled once
+                // after the loop.
                 if (_Filter[i].LocationID.Equals(locationid))
                 {
                     _Filter[i] = null;
@@ -2090,8 +2090,10 @@ namespace WeldeNor
 
             if (resize)
             {
-                // Goes through the Filter setter, which raises the Filter change notification.
-                Filter = Filter.Where(x => x != null).ToArray();
+                // A removed slot gets a fresh default filter with the slot's index, so the four
+                // slots stay filled.
+                for (int i = 0; i < _Filter.Length; i++) if (_Filter[i] == null) _Filter[i] = new CFilter { ObjectIndex = (uint)i };
+                OnPropertyChanged("Filter");
             }
 
             if (NoiseCancellation.LocationID.Equals(locationid))
