@@ -17,7 +17,7 @@ namespace WeldeNor
         private decimal _Gain;
         /// <summary>
         /// Fixed at four slots by the constructors and SetDefaultValues, but SetRoomObjectByParent
-        /// grows it and RemoveObjectAndChildren can shrink it.
+        /// grows it.
         /// </summary>
         private CFilter[] _Filter = new CFilter[4];
         private CPostGainMeter _PostGainMeter = new CPostGainMeter();
@@ -701,9 +701,9 @@ namespace WeldeNor
                 }
             }
 
-            // Null slots are compacted, so the array can hold fewer than four filters afterwards,
-            // while later code still indexes 0..3.
-            if (moveAfterRemove) Filter = Filter.Where(x => x != null).ToArray();
+            // A removed slot gets a fresh default filter with the slot's index, so slots 0..3,
+            // which later code indexes, stay filled.
+            if (moveAfterRemove) { for (int i = 0; i < _Filter.Length; i++) if (_Filter[i] == null) _Filter[i] = new CFilter { ObjectIndex = (uint)i }; OnPropertyChanged("Filter"); }
             // Check to see if we're removing ourselves from the object one level up
             // If so, construct a blank object, otherwise search children for the object
             // to remove and children.
