@@ -860,11 +860,10 @@ namespace WeldeNor
             }
             if (isArrayElementRemoved)
             {
-                // Nulled slots are compacted out afterwards, so indices stay stable while the loop
-                // runs.
-                CameraPreset = CameraPreset
-                .Where(x => x != null)
-                .ToArray();
+                // Nulled slots are refilled afterwards, so indices stay stable while the loop runs;
+                // each gets a fresh default preset with the slot's index.
+                for (int i = 0; i < _CameraPreset.Length; i++) if (_CameraPreset[i] == null) _CameraPreset[i] = new CCameraPreset { ObjectIndex = (uint)i };
+                OnPropertyChanged("CameraPreset");
             }
             if (LastRanPresetRoomLocationID.Equals(locationid))
                 LastRanPresetRoomLocationID = new CLocationID();
