@@ -1211,7 +1211,7 @@ namespace WeldeNor
             // Name defaults to an empty string here; NAME_DEF is not used for it.
             Name = "";
 
-            // A null entry, for example after a removal left gaps, is recreated before defaults
+            // A null entry, for example after a short array assignment, is recreated before defaults
             // are applied.
             if (_D20Slot[0] == null)
                 _D20Slot[0] = new CD20Slot();
@@ -2108,9 +2108,10 @@ namespace WeldeNor
 
             if (ValueDeleted)
             {
-                // Removed entries are compacted out, so the array can become shorter than 2. The
-                // array setters later allocate only the current length.
-                D20Slot = D20Slot.Where(x => x != null).ToArray();
+                // A removed entry gets a fresh default object with the slot's index, so each
+                // array keeps its 2 slots filled.
+                for (int i = 0; i < _D20Slot.Length; i++) if (_D20Slot[i] == null) _D20Slot[i] = new CD20Slot { ObjectIndex = (uint)i };
+                OnPropertyChanged("D20Slot");
             }
 
             if (LocationID.Equals(locationid))
@@ -2153,7 +2154,8 @@ namespace WeldeNor
 
             if (ValueDeleted)
             {
-                D20Microphone = D20Microphone.Where(x => x != null).ToArray();
+                for (int i = 0; i < _D20Microphone.Length; i++) if (_D20Microphone[i] == null) _D20Microphone[i] = new CD20Microphone { ObjectIndex = (uint)i };
+                OnPropertyChanged("D20Microphone");
             }
 
             ValueDeleted = false;
@@ -2189,7 +2191,8 @@ namespace WeldeNor
 
             if (ValueDeleted)
             {
-                D20Transmitter = D20Transmitter.Where(x => x != null).ToArray();
+                for (int i = 0; i < _D20Transmitter.Length; i++) if (_D20Transmitter[i] == null) _D20Transmitter[i] = new CD20Transmitter { ObjectIndex = (uint)i };
+                OnPropertyChanged("D20Transmitter");
             }
 
             if (D20Receiver.LocationID.Equals(locationid))
