@@ -1704,12 +1704,9 @@ namespace WeldeNor
                 else
                 {
                     var match = true;
-                    // Only the first (shorter length minus 1) nodes are compared, so the last node
-                    // of the shorter path is ignored. For example, with a child path of length 3
-                    // and a target of length 2, num is 1 and only node 0 is compared. If the
-                    // shorter path has length 1, num is 0, no nodes are compared, and match stays
-                    // true.
-                    var num = Math.Min(AnalogIOs[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1;
+                    // Every node of the shorter path is compared. For example, with a child path of
+                    // length 3 and a target of length 2, num is 2 and nodes 0 and 1 are compared.
+                    var num = Math.Min(AnalogIOs[i].LocationID.IDNode.Length, locationid.IDNode.Length);
                     for (int j = 0; j < num; j++)
                     {
                         if (!AnalogIOs[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
@@ -1752,7 +1749,7 @@ namespace WeldeNor
                 else
                 {
                     var match = true;
-                    var num = Math.Min(UsbReceiveExps[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1;
+                    var num = Math.Min(UsbReceiveExps[i].LocationID.IDNode.Length, locationid.IDNode.Length);
                     for (int j = 0; j < num; j++)
                     {
                         if (!UsbReceiveExps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
@@ -1791,7 +1788,7 @@ namespace WeldeNor
                 else
                 {
                     var match = true;
-                    var num = Math.Min(UsbTransmitExps[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1;
+                    var num = Math.Min(UsbTransmitExps[i].LocationID.IDNode.Length, locationid.IDNode.Length);
                     for (int j = 0; j < num; j++)
                     {
                         if (!UsbTransmitExps[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))

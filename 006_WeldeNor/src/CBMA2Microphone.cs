@@ -1500,10 +1500,10 @@ namespace WeldeNor
                 else
                 {                    
                     bool found = true;
-                    // This compares all but the last node of the shorter path. For example, a
-                    // child path [A,B,C] with request [A,B,X] compares A and B. Both match, so
-                    // without exactMatch the child is removed as related.
-                    for (int j = 0; j < Math.Min(this.Filter[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j++)
+                    // This compares every node of the shorter path. For example, a child path
+                    // [A,B,C] with request [A,B] compares A and B. Both match, so without
+                    // exactMatch the child is removed as related.
+                    for (int j = 0; j < Math.Min(this.Filter[i].LocationID.IDNode.Length, locationid.IDNode.Length); j++)
                         if (this.Filter[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]) == false) found = false;
                     if (found && !exactMatch)
                     {
@@ -1531,7 +1531,7 @@ namespace WeldeNor
                 else
                 {                    
                     bool found = true;
-                    for (int j = 0; j < Math.Min(this.BFZone[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j++)
+                    for (int j = 0; j < Math.Min(this.BFZone[i].LocationID.IDNode.Length, locationid.IDNode.Length); j++)
                         if (this.BFZone[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]) == false) found = false;
                     if (found && !exactMatch)
                     {

@@ -1424,10 +1424,10 @@ public class CBMA360DanteDeviceProps : CBaseObject, INotifyPropertyChanged, IDev
             }
 
             bool ndFound = true;
-            // This compares all but the last node of the shorter path. For example, a speaker path
-            // of 4 nodes checked against a 3-node locationid compares nodes 0 and 1. When those
-            // match and exactMatch is false, the whole speaker is replaced by a default one.
-            for (int j = 0; j < Math.Min(BMA360DanteSpeaker[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1;
+            // This compares every node of the shorter path. For example, a speaker path of 4 nodes
+            // checked against a 3-node locationid compares nodes 0 to 2. When those match and
+            // exactMatch is false, the whole speaker is replaced by a default one.
+            for (int j = 0; j < Math.Min(BMA360DanteSpeaker[i].LocationID.IDNode.Length, locationid.IDNode.Length);
                  j++)
             {
                 if (!BMA360DanteSpeaker[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))

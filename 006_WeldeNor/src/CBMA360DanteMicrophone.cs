@@ -4370,7 +4370,7 @@ public class CBMA360DanteMicrophone : CChannelBase, IChannel, INotifyPropertyCha
     public override void RemoveObjectAndChildren(CLocationID locationid, bool exactMatch = false)
     {
         // An exact match on a single child replaces it with a fresh default instance. Array
-        // children that match, or that share the parent prefix when exactMatch is false, are
+        // children that match, or that lie under the request when exactMatch is false, are
         // replaced in their slot by a fresh default object with that slot's index, so the arrays
         // keep their constructed size and hold no null.
         if (locationid == null) return;
@@ -4392,8 +4392,8 @@ public class CBMA360DanteMicrophone : CChannelBase, IChannel, INotifyPropertyCha
                 continue;
             }
             bool parentsMatch = true;
-            // Compares all but the last node of the shorter path.
-            for (int j = 0; j < System.Math.Min(Filter[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; ++j) {
+            // Compares every node of the shorter path.
+            for (int j = 0; j < System.Math.Min(Filter[i].LocationID.IDNode.Length, locationid.IDNode.Length); ++j) {
                 if (!Filter[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])) {
 					parentsMatch = false;
 					break;
@@ -4428,7 +4428,7 @@ public class CBMA360DanteMicrophone : CChannelBase, IChannel, INotifyPropertyCha
                 continue;
             }
             bool parentsMatch = true;
-            for (int j = 0; j < System.Math.Min(BFZone[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; ++j) {
+            for (int j = 0; j < System.Math.Min(BFZone[i].LocationID.IDNode.Length, locationid.IDNode.Length); ++j) {
                 if (!BFZone[i].LocationID.IDNode[j].Equals(locationid.IDNode[j])) {
 					parentsMatch = false;
 					break;

@@ -1430,11 +1430,10 @@ public class CBMA360DeviceProps : CBaseObject, INotifyPropertyChanged, IPlinkDev
                 continue;
             }
             bool Achild = true;
-            // Only the first smallest-1 nodes are compared, and the last node is ignored. For
-            // paths [A,B,C] and [A,X] only A is compared. On a match the speaker is removed unless
-            // exactMatch is set.
+            // The first smallest nodes are compared. For paths [A,B,C] and [A,B] A and B are
+            // compared. On a match the speaker is removed unless exactMatch is set.
             int smallest = Math.Min(BMA360SpeakerOutput[i].LocationID.IDNode.Length, locationid.IDNode.Length);
-            for (int j = 0; j < smallest - 1; j++)
+            for (int j = 0; j < smallest; j++)
             {
                 if (!BMA360SpeakerOutput[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
                 {

@@ -5113,13 +5113,11 @@ namespace WeldeNor
                     // and matching stays true. With exactMatch false, every filter slot is then
                     // cleared.
                     bool matching = true;
-                    // The loose match compares only the first min(childLength, targetLength) - 1
-                    // nodes, so the last shared level is never compared. Take a filter chain
-                    // [A,B,C,F0] and a target [A,B,C,F1]. The minimum length is 4, so levels 0 to
-                    // 2 are compared, all are equal, and F0 counts as matching. With exactMatch
-                    // false, naming one filter therefore matches every filter under the same
-                    // parent.
-                    for (int x = 0; x < Math.Min(Filter[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; x++)
+                    // The loose match compares the first min(childLength, targetLength) nodes. Take
+                    // a filter chain [A,B,C,F0] and a target [A,B,C,F1]. The minimum length is 4,
+                    // so levels 0 to 3 are compared, F0 differs from F1, and only the named
+                    // filter matches.
+                    for (int x = 0; x < Math.Min(Filter[i].LocationID.IDNode.Length, locationid.IDNode.Length); x++)
                     {
                         if (!Filter[i].LocationID.IDNode[x].Equals(locationid.IDNode[x])) { matching = false; break; }
                     }
@@ -5157,10 +5155,9 @@ namespace WeldeNor
                 else
                 {
                     bool matching = true;
-                    // This is the same loose prefix test as for the filters, with the same min - 1
-                    // bound. A zone chain [A,B,C,Z3] matches the target [A,B,C,Z7] when exactMatch
-                    // is false.
-                    for (int x = 0; x < Math.Min(BFZone[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; x++)
+                    // This is the same loose prefix test as for the filters, with the same min
+                    // bound. A zone chain [A,B,C,Z3] does not match the target [A,B,C,Z7].
+                    for (int x = 0; x < Math.Min(BFZone[i].LocationID.IDNode.Length, locationid.IDNode.Length); x++)
                     {
                         if (!BFZone[i].LocationID.IDNode[x].Equals(locationid.IDNode[x])) { matching = false; break; }
                     }

@@ -971,11 +971,10 @@ ExtInitializer();
                 else
                 {
                     bool pathIsValid = true;
-                    // This compares the leading nodes of both paths except the last node of the
-                    // shorter one. For a speaker at [A,B,C] and a target [A,B,D], Min(3,3)-1 = 2
-                    // nodes (A and B) are compared, they match, and the speaker is dropped unless
-                    // exactMatch is set.
-                    for (int i = 0; i < Math.Min(BMACTSpeakerOutput[y].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; i++)
+                    // This compares every node of the shorter path. For a speaker at [A,B,C] and a
+                    // target [A,B], Min(3,2) = 2 nodes (A and B) are compared, they match, and the
+                    // speaker is dropped unless exactMatch is set.
+                    for (int i = 0; i < Math.Min(BMACTSpeakerOutput[y].LocationID.IDNode.Length, locationid.IDNode.Length); i++)
                     {
                         if (!BMACTSpeakerOutput[y].LocationID.IDNode[i].Equals(locationid.IDNode[i]))
                         {

@@ -1066,11 +1066,10 @@ namespace WeldeNor
                 else
                 {
                     bool match = true;
-                    // All but the last node of the shorter path are compared. With paths of
-                    // lengths 3 and 4, only the first two nodes decide whether the output lies
-                    // under the ID.
+                    // Every node of the shorter path is compared. With paths of lengths 3 and 4,
+                    // the first three nodes decide whether the output lies under the ID.
                     var endingIndex = Math.Min(BMACTHSpeakerOutput[i].LocationID.IDNode.Length, locationid.IDNode.Length);
-                    for (var j = 0; j < endingIndex - 1; j++)
+                    for (var j = 0; j < endingIndex; j++)
                     {
                         if (!BMACTHSpeakerOutput[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
                         {

@@ -5334,10 +5334,9 @@ namespace WeldeNor
                 else if (!exactMatch)
                 {
                     var canRemove = true;
-                    // The prefix compared is the shorter length minus one. For example, paths of
-                    // lengths 4 and 3 compare nodes 0 and 1 only, so two siblings under the same
-                    // parent match.
-                    for(var j = 0; j < Math.Min(Filter[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j++)
+                    // The prefix compared is the shorter length. For example, paths of lengths 4
+                    // and 3 compare nodes 0 to 2, so two siblings under the same parent differ.
+                    for(var j = 0; j < Math.Min(Filter[i].LocationID.IDNode.Length, locationid.IDNode.Length); j++)
                     {
                         if(!Filter[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
                         {
@@ -5403,7 +5402,7 @@ namespace WeldeNor
                 else if (!exactMatch)
                 {
                     var canRemove = true;
-                    for(var j = 0; j < Math.Min(BFZone[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j++)
+                    for(var j = 0; j < Math.Min(BFZone[i].LocationID.IDNode.Length, locationid.IDNode.Length); j++)
                     {
                         if(!BFZone[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
                         {

@@ -866,10 +866,10 @@ namespace WeldeNor
                 else
                 {
                     bool match = true;
-                    // This compares all but the last node of the shorter path. For example, filter
-                    // path length 4 and target length 3 compare nodes 0 and 1 only. With
-                    // exactMatch false, a prefix hit removes the whole filter.
-                    for (int j = 0, k = Math.Min(Filter[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j < k; j++)
+                    // This compares every node of the shorter path. For example, filter path length
+                    // 4 and target length 3 compare nodes 0 to 2. With exactMatch false, a prefix
+                    // hit removes the whole filter.
+                    for (int j = 0, k = Math.Min(Filter[i].LocationID.IDNode.Length, locationid.IDNode.Length); j < k; j++)
                     {
                         if (!Filter[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
                         {

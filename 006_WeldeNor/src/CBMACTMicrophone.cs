@@ -1366,10 +1366,9 @@ namespace WeldeNor
                 else
                 {
                     bool foundChildMatch = true;
-                    // The comparison covers the shorter of the two paths minus its last node. For
-                    // example, with lengths 4 and 3 only the first 2 nodes are compared. If either
-                    // path has a single node, nothing is compared and the child counts as a match.
-                    for (int j = 0; j < Math.Min(Filter[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j++)
+                    // The comparison covers the shorter of the two paths. For example, with lengths 4
+                    // and 3 the first 3 nodes are compared.
+                    for (int j = 0; j < Math.Min(Filter[i].LocationID.IDNode.Length, locationid.IDNode.Length); j++)
                     {
                         if (!Filter[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
                         {
@@ -1403,7 +1402,7 @@ namespace WeldeNor
                 else
                 {
                     bool foundChildMatch = true;
-                    for (int j = 0; j < Math.Min(BFZone[i].LocationID.IDNode.Length, locationid.IDNode.Length) - 1; j++)
+                    for (int j = 0; j < Math.Min(BFZone[i].LocationID.IDNode.Length, locationid.IDNode.Length); j++)
                     {
                         if (!BFZone[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
                         {

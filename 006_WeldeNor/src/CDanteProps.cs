@@ -1940,11 +1940,11 @@ namespace WeldeNor
                 {
                     // Have to check and see if there is a match all the way through the location id.  This way if it requests objects on a lesser hierarchical tier all of the objects that match will be deleted.
                     var doChildSearch = true;
-                    // Compares positions 0 through min(lengths) - 2 of the two paths. Example: a
-                    // child at [A,B,C,D] and a request for [A,B,C] give a limit of 2, so A and B
-                    // are compared; both match, and the child counts as lying under the requested
-                    // branch.
-                    for (int findex = 0, flength = ((DanteInputs[cnt].LocationID.IDNode.Length < locationid.IDNode.Length ? DanteInputs[cnt].LocationID.IDNode.Length : locationid.IDNode.Length) - 1); findex < flength; findex++)
+                    // Compares positions 0 through min(lengths) - 1 of the two paths. Example: a
+                    // child at [A,B,C,D] and a request for [A,B,C] give a limit of 3, so A, B and
+                    // C are compared; all match, and the child counts as lying under the
+                    // requested branch.
+                    for (int findex = 0, flength = ((DanteInputs[cnt].LocationID.IDNode.Length < locationid.IDNode.Length ? DanteInputs[cnt].LocationID.IDNode.Length : locationid.IDNode.Length)); findex < flength; findex++)
                     {
                         if (!(DanteInputs[cnt].LocationID.IDNode[findex].Equals(locationid.IDNode[findex])))
                         {
@@ -1998,7 +1998,7 @@ namespace WeldeNor
                 {
                     // Have to check and see if there is a match all the way through the location id.  This way if it requests objects on a lesser hierarchical tier all of the objects that match will be deleted.
                     var doChildSearch = true;
-                    for (int findex = 0, flength = ((DanteOutputs[cnt].LocationID.IDNode.Length < locationid.IDNode.Length ? DanteOutputs[cnt].LocationID.IDNode.Length : locationid.IDNode.Length) - 1); findex < flength; findex++)
+                    for (int findex = 0, flength = ((DanteOutputs[cnt].LocationID.IDNode.Length < locationid.IDNode.Length ? DanteOutputs[cnt].LocationID.IDNode.Length : locationid.IDNode.Length)); findex < flength; findex++)
                     {
                         if (!(DanteOutputs[cnt].LocationID.IDNode[findex].Equals(locationid.IDNode[findex])))
                         {
