@@ -1261,18 +1261,17 @@ public class CBMA360DeviceProps : CBaseObject, INotifyPropertyChanged, IPlinkDev
     }
 
     /// <summary>
-    /// Every child group is asked. The speaker and voice-lift loops stop at the first child that
-    /// reports a removal.
+    /// The children are asked in turn until one reports a removal; that result is returned.
     /// </summary>
     public override bool RemoveRoomObject(CLocationID parentlocationid, CLocationID rmlocationid)
     {
         bool rsuccess = false;
         rsuccess = LocationID.RemoveRoomObject(parentlocationid, rmlocationid);
-        rsuccess = BMA360Microphone.RemoveRoomObject(parentlocationid, rmlocationid);
+        rsuccess = rsuccess || BMA360Microphone.RemoveRoomObject(parentlocationid, rmlocationid);
         CBMA360SpeakerOutput[] bMA360SpeakerOutput = _BMA360SpeakerOutput;
         foreach (CBMA360SpeakerOutput t in bMA360SpeakerOutput)
         {
-            rsuccess = t.RemoveRoomObject(parentlocationid, rmlocationid);
+            rsuccess = rsuccess || t.RemoveRoomObject(parentlocationid, rmlocationid);
             if (rsuccess)
             {
                 break;
@@ -1281,7 +1280,7 @@ public class CBMA360DeviceProps : CBaseObject, INotifyPropertyChanged, IPlinkDev
         CVoiceLift[] voiceLift = _VoiceLift;
         foreach (CVoiceLift t2 in voiceLift)
         {
-            rsuccess = t2.RemoveRoomObject(parentlocationid, rmlocationid);
+            rsuccess = rsuccess || t2.RemoveRoomObject(parentlocationid, rmlocationid);
             if (rsuccess)
             {
                 break;

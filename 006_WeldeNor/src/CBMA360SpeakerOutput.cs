@@ -462,11 +462,10 @@ public
 	public override bool RemoveRoomObject(CLocationID parentlocationid, CLocationID rmlocationid)
 	{
 		bool ret = false;
-		// The return value comes only from the level-out meter; the filter and pre-gain results
-		// only stop or continue their own loops.
-		foreach (CFilter filter in _Filter) if (filter.RemoveRoomObject( parentlocationid, rmlocationid)) break;
-		PreGainMeter.RemoveRoomObject( parentlocationid, rmlocationid);
-		ret = LevelOutMeter.RemoveRoomObject( parentlocationid, rmlocationid);
+		// The meters are tried only if no earlier child reported a removal.
+		foreach (CFilter filter in _Filter) if (ret = filter.RemoveRoomObject( parentlocationid, rmlocationid)) break;
+		if (ret == false) ret = PreGainMeter.RemoveRoomObject( parentlocationid, rmlocationid);
+		if (ret == false) ret = LevelOutMeter.RemoveRoomObject( parentlocationid, rmlocationid);
 
 		return ret;
 	}

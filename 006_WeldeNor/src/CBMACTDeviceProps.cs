@@ -868,10 +868,10 @@ ExtInitializer();
         {
             bool ret = false;
             ret = LocationID.RemoveRoomObject(parentlocationid, rmlocationid);
-            ret = BMACTMicrophone.RemoveRoomObject(parentlocationid, rmlocationid);
+            ret = ret || BMACTMicrophone.RemoveRoomObject(parentlocationid, rmlocationid);
             foreach (CBMACTSpeakerOutput spkr in _BMACTSpeakerOutput)
             {
-                ret = spkr.RemoveRoomObject(parentlocationid, rmlocationid);
+                ret = ret || spkr.RemoveRoomObject(parentlocationid, rmlocationid);
                 if (ret)
                     break;
             }

@@ -512,11 +512,11 @@ foreach(var obj in _CTKSpeakerOutput)
 		{
 			bool ret = false;
 			ret = this.LocationID.RemoveRoomObject(parentlocationid, rmlocationid);
-			ret = this.StackLocationID.RemoveRoomObject(parentlocationid, rmlocationid);
-			ret = CTKBeamFormingMicrophone.RemoveRoomObject(parentlocationid, rmlocationid);
+			ret = ret || this.StackLocationID.RemoveRoomObject(parentlocationid, rmlocationid);
+			ret = ret || CTKBeamFormingMicrophone.RemoveRoomObject(parentlocationid, rmlocationid);
 			foreach(var obj in _CTKSpeakerOutput)
 			{
-				ret = obj.RemoveRoomObject(parentlocationid, rmlocationid);
+				ret = ret || obj.RemoveRoomObject(parentlocationid, rmlocationid);
 				if(ret)
 					break;
 			}
