@@ -51,7 +51,7 @@ namespace WeldeNor
         /// </summary>
         public CDividerStateChangeCmd(ref XElement rootNode, string name = "") : this ()
         {
-            this.ToXml(ref rootNode, name);
+            this.FromXml(rootNode, name);
         }
         #endregion Constructors
 
