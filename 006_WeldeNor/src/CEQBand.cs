@@ -171,7 +171,7 @@ namespace WeldeNor
         /// <returns></returns>
         public override bool IsValid()
         {
-            return base.IsValid() || IsValidEqFilter(EqFilter);
+            return base.IsValid() && IsValidEqFilter(EqFilter);
         }
 
         /// <summary>
