@@ -23,7 +23,7 @@ namespace WeldeNor
         }
         public CERLMeter(ref XElement rootNode, string name = "") : this()
         {
-            ToXml(ref rootNode, name);
+            FromXml(rootNode, name);
         }
         public override Constants.EDataType DataType => Constants.EDataType.ERLMeter;
         public override void SetDefaultValues()
