@@ -400,7 +400,7 @@ namespace WeldeNor
         {
             bool valid = base.IsValid();
 
-            valid = valid || IsValidHideRoute(HideRoute);
+            valid = valid && IsValidHideRoute(HideRoute);
 
             return valid;
         }
@@ -1250,6 +1250,8 @@ namespace WeldeNor
                 _SendNotification = false;
             }
 
+            try
+            {
             var rootAttributes = rootNode.Attributes();
             foreach (var xatt in rootAttributes)
             {
@@ -1423,6 +1425,14 @@ namespace WeldeNor
             }
 
             return retBool;
+            }
+            finally
+            {
+                if (!sendNotifications)
+                {
+                    _SendNotification = true;
+                }
+            }
         }
         /// <summary>
         /// ClearExtraNodes
