@@ -308,17 +308,17 @@ namespace WeldeNor
         //==============================================================================
         public override bool IsValid()
         {
-            // Checks are joined with OR, so this is true if any single check passes, and the
+            // Checks are joined with AND, so this is true only if every check passes, and the
             // boolean checks always pass.
             return base.IsValid()
-                || IsValidSuccessStatus(this.SuccessStatus)
-                || IsValidQuery(this.Query)
-                || IsValidMessage(this.Message)
-                || IsValidFeedbackCommand(this.FeedbackCommand)
-                || IsValidGroupName(this.GroupName)
-                || IsValidGroupID(this.GroupID)
-                || IsValidGroupType(this.GroupType)
-                || IsValidBoomeranged(this.Boomeranged)
+                && IsValidSuccessStatus(this.SuccessStatus)
+                && IsValidQuery(this.Query)
+                && IsValidMessage(this.Message)
+                && IsValidFeedbackCommand(this.FeedbackCommand)
+                && IsValidGroupName(this.GroupName)
+                && IsValidGroupID(this.GroupID)
+                && IsValidGroupType(this.GroupType)
+                && IsValidBoomeranged(this.Boomeranged)
                 ;
         }
         //==============================================================================
