@@ -271,8 +271,8 @@ namespace WeldeNor {
         /// </summary>
         /// <returns>true/false if it is valid</returns>
         public override bool IsValid() {
-            if ((base.IsValid() == true)) {
-                return true;
+            if ((base.IsValid() == false)) {
+                return false;
             }
             return IsValidFixedNode(this.FixedNode);
         }
