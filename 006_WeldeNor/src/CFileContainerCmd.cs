@@ -33,7 +33,7 @@ namespace WeldeNor
 
 		public CFileContainerCmd(ref System.Xml.Linq.XElement rootNode, string name = "") : this()
 		{
-			this.ToXml(ref rootNode, name);
+			this.FromXml(rootNode, name);
 		}
 
 
@@ -240,7 +240,7 @@ namespace WeldeNor
 
 		public override bool IsValid()
 		{
-			return base.IsValid() || IsValidSuccessStatus(this.SuccessStatus) || IsValidDeviceType(this.DeviceType) || IsValidMessage(this.Message) || IsValidBoomeranged(this.Boomeranged);
+			return base.IsValid() && IsValidSuccessStatus(this.SuccessStatus) && IsValidDeviceType(this.DeviceType) && IsValidMessage(this.Message) && IsValidBoomeranged(this.Boomeranged);
 		}
 
 
