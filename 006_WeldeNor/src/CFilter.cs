@@ -406,7 +406,7 @@ namespace WeldeNor
 		public override bool IsValid()
 		{
 			return
-				base.IsValid() || IsValidFrequency(Frequency) || IsValidFilterGain(FilterGain) || IsValidBandwidth(Bandwidth) || IsValidFilterType(FilterType) || IsValidEnable(Enable) || IsValidFilterSlope(FilterSlope) || IsValidFilterSubType(FilterSubType);
+				base.IsValid() && IsValidFrequency(Frequency) && IsValidFilterGain(FilterGain) && IsValidBandwidth(Bandwidth) && IsValidFilterType(FilterType) && IsValidEnable(Enable) && IsValidFilterSlope(FilterSlope) && IsValidFilterSubType(FilterSubType);
 		}
 
 		public virtual void SetLocationNodes(CIDNode[] nodes, bool addNode = true)
