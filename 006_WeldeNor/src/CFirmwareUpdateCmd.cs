@@ -35,7 +35,7 @@ namespace WeldeNor
 
 		public CFirmwareUpdateCmd(ref XElement rootNode, string name = "") : this()
 		{
-			ToXml(ref rootNode, name);
+			FromXml(rootNode, name);
 		}
 
 		#endregion Constructors
@@ -338,19 +338,19 @@ namespace WeldeNor
 
 		public override bool IsValid()
 		{
-			if (base.IsValid()) { return true; }
-			if (IsValidName(Name)) { return true; }
-			if (IsValidBinaryBlobDataLength(BinaryBlobDataLength)) { return true; }
-			if (IsValidBinaryBlobData(BinaryBlobData)) { return true; }
-			if (IsValidType(Type)) { return true; }
-			if (IsValidSuccessStatus(SuccessStatus)) { return true; }
-			if (IsValidBinaryFilename(BinaryFilename)) { return true; }
-			if (IsValidMessage(Message)) { return true; }
-			if (IsValidUpgrade(Upgrade)) { return true; }
-			if (IsValidIsPLink(IsPLink)) { return true; }
-			if (IsValidBoomeranged(Boomeranged)) { return true; }
-			if (IsValidCancel(Cancel)) { return true; }
-			return false;
+			if (!base.IsValid()) { return false; }
+			if (!IsValidName(Name)) { return false; }
+			if (!IsValidBinaryBlobDataLength(BinaryBlobDataLength)) { return false; }
+			if (!IsValidBinaryBlobData(BinaryBlobData)) { return false; }
+			if (!IsValidType(Type)) { return false; }
+			if (!IsValidSuccessStatus(SuccessStatus)) { return false; }
+			if (!IsValidBinaryFilename(BinaryFilename)) { return false; }
+			if (!IsValidMessage(Message)) { return false; }
+			if (!IsValidUpgrade(Upgrade)) { return false; }
+			if (!IsValidIsPLink(IsPLink)) { return false; }
+			if (!IsValidBoomeranged(Boomeranged)) { return false; }
+			if (!IsValidCancel(Cancel)) { return false; }
+			return true;
 		}
 
 		#endregion Functions
