@@ -317,6 +317,7 @@ namespace WeldeNor
                             returnValue = LocationID.FromXml(XElement, "", isCopy, sendNotifications);
                             if (!returnValue)
                             {
+                                if (!sendNotifications) { _SendNotification = true; }
                                 return returnValue;
                             }
                             break;
