@@ -308,9 +308,9 @@ namespace WeldeNor
         {
             bool valid = base.IsValid();
 
-            valid = valid || IsValidGPIOPinType(GPIOPinType);
-            valid = valid || IsValidPinState(PinState);
-            valid = valid || IsValidName(Name);
+            valid = valid && IsValidGPIOPinType(GPIOPinType);
+            valid = valid && IsValidPinState(PinState);
+            valid = valid && IsValidName(Name);
 
 
             return valid;
