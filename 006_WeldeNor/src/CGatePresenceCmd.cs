@@ -257,13 +257,13 @@ namespace WeldeNor
 
 		public override bool IsValid()
 		{
-			// The checks are joined with "or", so the command counts as valid as soon as any
-			// single check passes.
+			// The checks are joined with "and", so the command counts as valid only when every
+			// check passes.
 			return base.IsValid()
-				|| IsValidSuccessStatus(SuccessStatus)
-				|| IsValidEnable(Enable)
-				|| IsValidMessage(Message)
-				|| IsValidBoomeranged(Boomeranged)
+				&& IsValidSuccessStatus(SuccessStatus)
+				&& IsValidEnable(Enable)
+				&& IsValidMessage(Message)
+				&& IsValidBoomeranged(Boomeranged)
 				;
 
 		}
@@ -366,6 +366,8 @@ namespace WeldeNor
 				// summary notification.
 				_SendNotification = false;
 			}
+			try
+			{
 			foreach (XAttribute attribute in rootNode.Attributes())
 			{
 				switch (attribute.Name.LocalName)
@@ -499,9 +501,16 @@ namespace WeldeNor
                 }//switch(childNode.Name.LocalName)
 
             }//foreach(XElement childNode in rootNode.Nodes)
+			}
+			finally
+			{
+				if(!sendNotifications)
+				{
+					_SendNotification = true;
+				}
+			}
 			if(!sendNotifications)
 			{
-				_SendNotification = true;
 				OnPropertyChanged("CGatePresenceCmd");
 			}
 			return success;
