@@ -1269,6 +1269,8 @@ namespace WeldeNor
             {
                 _SendNotification = false;
             }
+            try
+            {
 
             foreach (var attribute in rootNode.Attributes())
             {
@@ -1466,6 +1468,11 @@ namespace WeldeNor
             }
 
             return doWork;
+            }
+            finally
+            {
+                if (sendNotifications == false) _SendNotification = true;
+            }
         }
 
         /// <summary>
