@@ -32,7 +32,7 @@ public class CGetStackNetworkInfoCmd : CBaseObject, ICmd, INotifyPropertyChanged
     public CGetStackNetworkInfoCmd(ref XElement rootNode, string name = "")
         : this()
     {
-        ToXml(ref rootNode, name, 0);
+        FromXml(rootNode, name);
     }
 
     public virtual bool SuccessStatus
@@ -147,8 +147,8 @@ public class CGetStackNetworkInfoCmd : CBaseObject, ICmd, INotifyPropertyChanged
 
     public override bool IsValid()
     {
-        return base.IsValid() || IsValidSuccessStatus(SuccessStatus) || IsValidMessage(Message)
-            || IsValidBoomeranged(Boomeranged);
+        return base.IsValid() && IsValidSuccessStatus(SuccessStatus) && IsValidMessage(Message)
+            && IsValidBoomeranged(Boomeranged);
     }
 
     public ICmd Clone()
