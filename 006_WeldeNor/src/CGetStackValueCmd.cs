@@ -34,7 +34,7 @@ namespace WeldeNor
         public CGetStackValueCmd(ref XElement rootNode, string name = "")
             : this()
         {
-            ToXml(ref rootNode, name);
+            FromXml(rootNode, name);
         }
         #region PROPERTIES
         private uint _BinaryBlobDataLength = 0;
@@ -284,7 +284,7 @@ namespace WeldeNor
 
         public override bool IsValid()
         {
-            return base.IsValid() || IsValidBinaryBlobDataLength(_BinaryBlobDataLength) || IsValidBinaryBlobData(_BinaryBlobData) || IsValidSuccessStatus(_SuccessStatus) || IsValidPropertyID(_PropertyID) || IsValidPropertyTypeID(_PropertyTypeID) || IsValidMessage(_Message) || IsValidPropertyIndex(_PropertyIndex) || IsValidBoomeranged(_Boomeranged);
+            return base.IsValid() && IsValidBinaryBlobDataLength(_BinaryBlobDataLength) && IsValidBinaryBlobData(_BinaryBlobData) && IsValidSuccessStatus(_SuccessStatus) && IsValidPropertyID(_PropertyID) && IsValidPropertyTypeID(_PropertyTypeID) && IsValidMessage(_Message) && IsValidPropertyIndex(_PropertyIndex) && IsValidBoomeranged(_Boomeranged);
         }
 
         public ICmd Clone()
