@@ -836,19 +836,19 @@ namespace WeldeNor
 
             isValid = base.IsValid()
 
-                || IsValidName(Name)
+                && IsValidName(Name)
 
-                || IsValidType(Type)
+                && IsValidType(Type)
 
-                || IsValidIsSelected(IsSelected)
+                && IsValidIsSelected(IsSelected)
 
-                || IsValidSubroomID(SubroomID)
+                && IsValidSubroomID(SubroomID)
 
-                || IsValidControlGroup(ControlGroup)
+                && IsValidControlGroup(ControlGroup)
 
-                || IsValidExpanded(Expanded)
+                && IsValidExpanded(Expanded)
 
-                || IsValidHideRoute(HideRoute)
+                && IsValidHideRoute(HideRoute)
 
                 ;
 
@@ -2349,6 +2349,8 @@ namespace WeldeNor
 
             }
 
+            try
+            {
             foreach (var item in rootNode.Attributes())
 
             {
@@ -2686,6 +2688,12 @@ namespace WeldeNor
 
             }
 
+            }
+            finally
+            {
+                if (!sendNotifications)
+                    this._SendNotification = true;
+            }
             if (!sendNotifications)
 
             {
