@@ -40,7 +40,7 @@ namespace WeldeNor
         }
 
         public CHuddleLineInput( ref XElement rootNode , string name = "" ) : this( ) {
-            ToXml( ref rootNode , name );
+            FromXml( rootNode , name );
         }
 
         #endregion
