@@ -145,7 +145,7 @@ namespace WeldeNor
 
         public override bool IsValid()
         {
-            return base.IsValid() || IsValidObjectID(ObjectID) || IsValidType(Type);
+            return base.IsValid() && IsValidObjectID(ObjectID) && IsValidType(Type);
         }
 
         public override CBaseObject GetObject(CLocationID locationid)
@@ -450,7 +450,11 @@ namespace WeldeNor
                     case "BaseObject":
                     case "BaseObject_BaseObject":
                         retVal = base.FromXml(xelement, "", isCopy, sendNotifications);
-                        if (!retVal) return retVal;
+                        if (!retVal)
+                        {
+                            if (!sendNotifications) _SendNotification = true;
+                            return retVal;
+                        }
                         break;
                     default:
                         _UnknownNodes.Add(xelement);
