@@ -38,7 +38,7 @@ namespace WeldeNor
         public CIPAddressChangedCmd(ref XElement rootNode, string name = "")
             : this()
         {
-            ToXml(ref rootNode, name, 0);
+            FromXml(rootNode, name);
         }
 
         #region properties
@@ -233,9 +233,9 @@ namespace WeldeNor
         {
             return base.IsValid()
                 // < Property Checks >
-                || IsValidSuccessStatus(this.SuccessStatus)
-                || IsValidMessage(this.Message)
-                || IsValidBoomeranged(this.Boomeranged);
+                && IsValidSuccessStatus(this.SuccessStatus)
+                && IsValidMessage(this.Message)
+                && IsValidBoomeranged(this.Boomeranged);
         }
 
         /// <summary>
