@@ -724,24 +724,24 @@ namespace WeldeNor
 
         public override bool IsValid()
         {
-            // The base result and the per-setting checks are combined with OR.
-            return base.IsValid() ||
+            // The base result and the per-setting checks are combined with AND.
+            return base.IsValid() &&
                 IsValidMixerSelection(this.MixerSelection)
-                ||
+                &&
                 IsValidNonLinearProcessing(this.NonLinearProcessing)
-                ||
+                &&
                 IsValidEchoCancelMode(this.EchoCancelMode)
-                ||
+                &&
                 IsValidBFMode(this.BFMode)
-                ||
+                &&
                 IsValidLedBlinkMode(this.LedBlinkMode)
-                ||
+                &&
                 IsValidRefGain(this.RefGain)
-                ||
+                &&
                 IsValidHDEchoCancelEnable(this.HDEchoCancelEnable)
-                ||
+                &&
                 IsValidBeamConfiguration(this.BeamConfiguration)
-                ||
+                &&
                 IsValidAutomaticLevelControlEnable(this.AutomaticLevelControlEnable)
             ;
         }
@@ -1610,7 +1610,7 @@ namespace WeldeNor
             var removed = false;
             for (int i = 0; i < this.Filter.Length; i++)
             {
-                // An exact path match empties the slot, and the array is compacted after the loop.
+                // An exact path match empties the slot, and the slot is refilled after the loop.
                 if (this.Filter[i].LocationID.Equals(locationid))
                 {
                     this.Filter[i] = null;
@@ -1644,9 +1644,9 @@ namespace WeldeNor
                     }
                 }
             }
-            // Compacting gives a new, shorter array through the Filter setter, which keeps the
-            // current length. Unfilled slots therefore stay null rather than the array shrinking.
-            if (removed) this.Filter = this.Filter.Where(x => x != null).ToArray();
+            // A removed slot gets a fresh default filter with the slot's index, so the array keeps
+            // its length, the other filters keep their slots, and no slot is null.
+            if (removed) { for (int i = 0; i < _Filter.Length; i++) if (_Filter[i] == null) _Filter[i] = new CFilter { ObjectIndex = (uint)i }; OnPropertyChanged("Filter"); }
 
             // An exact match resets a single child to a new default instance instead of null, so
             // callers that always dereference Gate keep working.
