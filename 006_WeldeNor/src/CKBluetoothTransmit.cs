@@ -58,7 +58,7 @@ namespace WeldeNor
 
         public CKBluetoothTransmit(ref XElement rootNode, string name = "") : this()
         {
-            ToXml(ref rootNode, name, 0);
+            FromXml(rootNode, name);
         }
 
         #endregion
