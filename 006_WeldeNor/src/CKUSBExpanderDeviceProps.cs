@@ -1035,6 +1035,8 @@ namespace WeldeNor
       // "CKUSBExpanderDeviceProps" event covers the whole load.
       if(!sendNotifications)
         _SendNotification = false;
+      try
+      {
 
       // Attributes are applied in document order, and an attribute this class does not recognize
       // is kept in _UnknownAttributes so that ToXml can write it back. Blank or whitespace-only
@@ -1113,8 +1115,14 @@ namespace WeldeNor
             break;
         }
       }
+      }
+      finally
+      {
+        if(!sendNotifications)
+          this._SendNotification = true;
+      }
       // Notifications are turned back on only when this call turned them off. If FromXml returns
-      // early on a failure, they stay off.
+      // early on a failure, they are turned back on without the summary event.
       if(!sendNotifications)
       {
         this._SendNotification = true;
