@@ -582,7 +582,7 @@ namespace WeldeNor
             }
             foreach (var node in rootNode.Elements())
             {
-                switch (((XElement)node).Name.LocalName)
+                switch ((node as XElement)?.Name.LocalName)
                 {
                     // Both the plain name and the "<name>_<name>" form are accepted for each known
                     // child, matching the names ToXml can produce.
