@@ -30,7 +30,7 @@ namespace WeldeNor
 
         public CLocationID(ref XElement rootNode, string name = "") : this()
         {
-            ToXml(ref rootNode, name );
+            FromXml(rootNode, name);
         }
 
         #endregion
