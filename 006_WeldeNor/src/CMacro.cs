@@ -53,7 +53,7 @@ namespace WeldeNor
 
         public CMacro(ref XElement rootNode, string name="") : this()
         {
-            ToXml(ref rootNode, name);
+            FromXml(rootNode, name);
         }
         #endregion
         #region Member Property Get/Set Methods
@@ -210,8 +210,8 @@ namespace WeldeNor
         public override bool IsValid()
         {
             bool valid = base.IsValid();
-            valid |= IsValidName(Name);
-            valid |= IsValidDescription(Description);
+            valid &= IsValidName(Name);
+            valid &= IsValidDescription(Description);
             return valid;
         }
         public override CBaseObject GetObject(CLocationID locationid)
@@ -690,6 +690,10 @@ namespace WeldeNor
                         if (string.IsNullOrEmpty(attribute.Value)) continue;
                         if (string.IsNullOrWhiteSpace(attribute.Value)) continue;
                         _CommandsCount = Convert.ToUInt32(attribute.Value, new CultureInfo("en-US"));
+                        if (_CommandsCount == 0)
+                        {
+                            Commands = new CCommand[0];
+                        }
                         break;
                     case "XmlArrayIndex":
                         if (string.IsNullOrEmpty(attribute.Value)) continue;
