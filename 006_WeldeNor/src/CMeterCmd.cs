@@ -24,7 +24,7 @@ namespace WeldeNor
 
 		public CMeterCmd(ref XElement rootNode, string name = "") : this()
 		{
-            ToXml(ref rootNode, name);
+            FromXml(rootNode, name);
 		}
         #endregion
 
@@ -306,12 +306,12 @@ namespace WeldeNor
 		public override bool IsValid()
 		{
 			return (base.IsValid()
-            || IsValidSuccessStatus(SuccessStatus)
-            || IsValidEnable(Enable)
-            || IsValidMessage(Message)
-            || IsValidBoomeranged(Boomeranged)
-            || IsValidCount(Count)
-            || IsValidReportNumber(ReportNumber));
+            && IsValidSuccessStatus(SuccessStatus)
+            && IsValidEnable(Enable)
+            && IsValidMessage(Message)
+            && IsValidBoomeranged(Boomeranged)
+            && IsValidCount(Count)
+            && IsValidReportNumber(ReportNumber));
 		}
         #endregion
         #region ICmd implementation
