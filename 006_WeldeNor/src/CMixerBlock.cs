@@ -431,7 +431,7 @@ namespace WeldeNor
         public override bool IsValid()
         {
             bool isValid = base.IsValid();
-            if (!isValid)
+            if (isValid)
             {
                 return IsValidName(Name);
             }
@@ -1455,7 +1455,7 @@ namespace WeldeNor
                                     }
                                     break;
                                 default:
-                                    _UnknownNodes.Add(xnode);
+                                    _UnknownNodes.Add(xsubnode);
                                     break;
                             }
                         }
@@ -1509,7 +1509,7 @@ namespace WeldeNor
                                     }
                                     break;
                                 default:
-                                    _UnknownNodes.Add(xnode);
+                                    _UnknownNodes.Add(xsubnode);
                                     break;
                             }
                         }
@@ -1547,7 +1547,7 @@ namespace WeldeNor
                                     }
                                     break;
                                 default:
-                                    _UnknownNodes.Add(xnode);
+                                    _UnknownNodes.Add(xsubnode);
                                     break;
                             }
                         }
@@ -1585,7 +1585,7 @@ namespace WeldeNor
                                     }
                                     break;
                                 default:
-                                    _UnknownNodes.Add(xnode);
+                                    _UnknownNodes.Add(xsubnode);
                                     break;
                             }
                         }
@@ -1623,7 +1623,7 @@ namespace WeldeNor
                                     }
                                     break;
                                 default:
-                                    _UnknownNodes.Add(xnode);
+                                    _UnknownNodes.Add(xsubnode);
                                     break;
                             }
                         }
