@@ -315,14 +315,23 @@ namespace WeldeNor
             // summary notification is raised at the end instead.
             if (!sendNotifications)
 				_SendNotification = false;
+            // Without isCopy, an attribute missing from the XML gets its default value. The
+            // LocationID instance, often the device's own, is not reset here.
+            if (!isCopy)
+            {
+                Type = 0;
+                SuccessStatus = false;
+                Message = "";
+                Boomeranged = false;
+            }
             
             foreach (var attribute in rootNode.Attributes())
             {
                 switch (attribute.Name.LocalName)
                 {
                     case "Type":
-                        // An empty or blank attribute leaves the current value in place rather
-                        // than resetting it.
+                        // An empty or blank attribute leaves the current value in place (the
+                        // default unless isCopy is set).
                         if (string.IsNullOrEmpty(attribute.Value) || string.IsNullOrWhiteSpace(attribute.Value))
                             break;
                         // Non-numeric or negative text throws FormatException or
@@ -371,7 +380,7 @@ namespace WeldeNor
 					case "":
 					case "_":
                         retVal = base.FromXml(node, "", isCopy, sendNotifications);
-                        if (!retVal) return retVal;
+                        if (!retVal) { if (!sendNotifications) _SendNotification = true; return retVal; }
                         break;
 					case "LocationID":
 					case "LocationID_LocationID":
@@ -379,13 +388,13 @@ namespace WeldeNor
 						// location stays as it is.
 						if (isCopy) break;
                         retVal = LocationID.FromXml(node, "", isCopy, sendNotifications);
-						if (!retVal) return retVal;
+						if (!retVal) { if (!sendNotifications) _SendNotification = true; return retVal; }
 						break;
 
                     case "BaseObject":
                     case "BaseObject_BaseObject":
                         retVal = base.FromXml(node, "", isCopy, sendNotifications);
-                        if (!retVal) return retVal;
+                        if (!retVal) { if (!sendNotifications) _SendNotification = true; return retVal; }
                         break;
 
                     default:
