@@ -373,6 +373,8 @@ namespace WeldeNor
             _UnknownNodes.Clear();
             if (!sendNotifications)
 				_SendNotification = false;
+            try
+            {
             
             // All attributes are read before any child element, so _FVDimensionsCount is known
             // when the FVDimensions element is parsed.
@@ -492,6 +494,12 @@ namespace WeldeNor
                         _UnknownNodes.Add(node);
                         break;
                 }
+            }
+            }
+            finally
+            {
+                if (!sendNotifications)
+                    _SendNotification = true;
             }
             if (!sendNotifications)
             {
