@@ -454,8 +454,8 @@ namespace WeldeNor
 		public override bool IsValid()
 		{
 			return( 
-				base.IsValid() ||
-				IsValidNoiseCancellationLevel(NoiseCancellationLevel) ||
+				base.IsValid() &&
+				IsValidNoiseCancellationLevel(NoiseCancellationLevel) &&
 				IsValidEnable(Enable)
 				);
 		}
