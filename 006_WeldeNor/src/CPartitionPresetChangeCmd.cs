@@ -52,7 +52,7 @@ namespace WeldeNor
 
 		public CPartitionPresetChangeCmd(ref XElement rootNode, string name = "") : this()
 		{
-			ToXml(ref rootNode, name);
+			FromXml(rootNode, name);
 		}
 
 		public virtual bool SuccessStatus
@@ -320,16 +320,16 @@ namespace WeldeNor
 
 		public override bool IsValid()
 		{
-			return (base.IsValid() ||
-			IsValidSuccessStatus(SuccessStatus) ||
-			IsValidMessage(Message) ||
-			IsValidPartitionName(PartitionName) ||
-			IsValidPartitionID(PartitionID) ||
-			IsValidPresetName(PresetName) ||
-			IsValidPresetID(PresetID) ||
-			IsValidRoomName(RoomName) ||
-			IsValidRoomID(RoomID) ||
-			IsValidPartitionActive(PartitionActive) ||
+			return (base.IsValid() &&
+			IsValidSuccessStatus(SuccessStatus) &&
+			IsValidMessage(Message) &&
+			IsValidPartitionName(PartitionName) &&
+			IsValidPartitionID(PartitionID) &&
+			IsValidPresetName(PresetName) &&
+			IsValidPresetID(PresetID) &&
+			IsValidRoomName(RoomName) &&
+			IsValidRoomID(RoomID) &&
+			IsValidPartitionActive(PartitionActive) &&
 			IsValidBoomeranged(Boomeranged));
 		}
 
