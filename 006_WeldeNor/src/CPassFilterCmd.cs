@@ -51,7 +51,7 @@ namespace WeldeNor
 
 		public CPassFilterCmd(ref XElement rootNode, string name = "") : this()
 		{
-			ToXml(ref rootNode, name);
+			FromXml(rootNode, name);
 		}
 
 		[MacroEnabled(EMacroControlType.Spin)]
@@ -328,15 +328,15 @@ namespace WeldeNor
 
 		public override bool IsValid()
 		{
-			return (base.IsValid() ||
-			IsValidFrequency(Frequency) ||
-			IsValidType(Type) ||
-			IsValidSuccessStatus(SuccessStatus) ||
-			IsValidEnable(Enable) ||
-			IsValidMessage(Message) ||
-			IsValidGroupName(GroupName) ||
-			IsValidGroupID(GroupID) ||
-			IsValidGroupType(GroupType) ||
+			return (base.IsValid() &&
+			IsValidFrequency(Frequency) &&
+			IsValidType(Type) &&
+			IsValidSuccessStatus(SuccessStatus) &&
+			IsValidEnable(Enable) &&
+			IsValidMessage(Message) &&
+			IsValidGroupName(GroupName) &&
+			IsValidGroupID(GroupID) &&
+			IsValidGroupType(GroupType) &&
 			IsValidBoomeranged(Boomeranged));
 		}
 
@@ -488,7 +488,11 @@ namespace WeldeNor
 					case "_":
 					case "":
 						if (!base.FromXml(node, isCopy: isCopy, sendNotifications: sendNotifications))
+						{
+							if (!sendNotifications)
+								_SendNotification = true;
 							return false;
+						}
 						break;
 					case "LocationID":
 					case "LocationID_LocationID":
@@ -497,19 +501,31 @@ namespace WeldeNor
 						if (isCopy)
 							break;
 						if (!LocationID.FromXml(node, isCopy: isCopy, sendNotifications: sendNotifications))
+						{
+							if (!sendNotifications)
+								_SendNotification = true;
 							return false;
+						}
 						break;
 					case "RoomLocationID":
 					case "RoomLocationID_LocationID":
 						if (isCopy)
 							break;
 						if (!RoomLocationID.FromXml(node, isCopy: isCopy, sendNotifications: sendNotifications))
+						{
+							if (!sendNotifications)
+								_SendNotification = true;
 							return false;
+						}
 						break;
 					case "BaseObject":
 					case "BaseObject_BaseObject":
 						if (!base.FromXml(node, isCopy: isCopy, sendNotifications: sendNotifications))
+						{
+							if (!sendNotifications)
+								_SendNotification = true;
 							return false;
+						}
 						break;
 					default:
 						_UnknownNodes.Add(node);
