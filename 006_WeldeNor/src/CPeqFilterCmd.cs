@@ -378,16 +378,16 @@ namespace WeldeNor
         //Validate
         public override bool IsValid()
         {
-            return base.IsValid() ||
-                CPeqFilterCmd.IsValidFrequency(this.Frequency) ||
-                CPeqFilterCmd.IsValidFilterGain(this.FilterGain) ||
-                CPeqFilterCmd.IsValidBandwidth(this.Bandwidth) ||
-                CPeqFilterCmd.IsValidSuccessStatus(this.SuccessStatus) ||
-                CPeqFilterCmd.IsValidEnable(this.Enable) ||
-                CPeqFilterCmd.IsValidMessage(this.Message) ||
-                CPeqFilterCmd.IsValidGroupName(this.GroupName) ||
-                CPeqFilterCmd.IsValidGroupID(this.GroupID) ||
-                CPeqFilterCmd.IsValidGroupType(this.GroupType) ||
+            return base.IsValid() &&
+                CPeqFilterCmd.IsValidFrequency(this.Frequency) &&
+                CPeqFilterCmd.IsValidFilterGain(this.FilterGain) &&
+                CPeqFilterCmd.IsValidBandwidth(this.Bandwidth) &&
+                CPeqFilterCmd.IsValidSuccessStatus(this.SuccessStatus) &&
+                CPeqFilterCmd.IsValidEnable(this.Enable) &&
+                CPeqFilterCmd.IsValidMessage(this.Message) &&
+                CPeqFilterCmd.IsValidGroupName(this.GroupName) &&
+                CPeqFilterCmd.IsValidGroupID(this.GroupID) &&
+                CPeqFilterCmd.IsValidGroupType(this.GroupType) &&
                 CPeqFilterCmd.IsValidBoomeranged(this.Boomeranged);
         }
 
