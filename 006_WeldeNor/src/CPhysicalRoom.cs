@@ -1454,6 +1454,8 @@ namespace WeldeNor
             {
                 _SendNotification = false;
             }
+            try
+            {
             foreach (XAttribute attr in rootNode.Attributes())
             {
                 switch (attr.Name.LocalName)
@@ -1502,6 +1504,10 @@ namespace WeldeNor
                             if (!string.IsNullOrEmpty(attr.Value) && !string.IsNullOrWhiteSpace(attr.Value))
                             {
                                 _SubroomsCount = Convert.ToUInt32(attr.Value, new CultureInfo("en-US"));
+                                if (_SubroomsCount == 0)
+                                {
+                                    Subrooms = new CSubroom[0];
+                                }
                             }
                             break;
                         }
@@ -1662,6 +1668,14 @@ namespace WeldeNor
                 OnPropertyChanged("CPhysicalRoom");
             }
             return success;
+            }
+            finally
+            {
+                if (!sendNotifications)
+                {
+                    _SendNotification = true;
+                }
+            }
         }
 
         /// <summary>
