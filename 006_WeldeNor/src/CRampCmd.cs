@@ -58,7 +58,7 @@ namespace WeldeNor
             :
 			this()
         {
-            ToXml( ref rootNode, name );
+            FromXml( rootNode, name );
         }
         #endregion
 
@@ -402,14 +402,14 @@ namespace WeldeNor
         {
             return (
                 base.IsValid()
-                || IsValidSuccessStatus(SuccessStatus)
-                || IsValidMessage(Message)
-                || IsValidGroupName(GroupName)
-                || IsValidGroupID(GroupID)
-                || IsValidGroupType(GroupType)
-                || IsValidRampRate(RampRate)
-                || IsValidBoomeranged(Boomeranged)
-                || IsValidTargetGain(TargetGain)
+                && IsValidSuccessStatus(SuccessStatus)
+                && IsValidMessage(Message)
+                && IsValidGroupName(GroupName)
+                && IsValidGroupID(GroupID)
+                && IsValidGroupType(GroupType)
+                && IsValidRampRate(RampRate)
+                && IsValidBoomeranged(Boomeranged)
+                && IsValidTargetGain(TargetGain)
                 );
         }
 
