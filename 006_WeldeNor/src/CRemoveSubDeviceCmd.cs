@@ -46,7 +46,7 @@ namespace WeldeNor
             :
 			this()
         {
-            ToXml( ref rootNode, name );
+            FromXml( rootNode, name );
         }
         #endregion
 
@@ -197,9 +197,9 @@ namespace WeldeNor
         {
             return (
                 base.IsValid()
-                || IsValidSuccessStatus(SuccessStatus)
-                || IsValidMessage(Message)
-                || IsValidBoomeranged(Boomeranged)
+                && IsValidSuccessStatus(SuccessStatus)
+                && IsValidMessage(Message)
+                && IsValidBoomeranged(Boomeranged)
                 );
         }
 
