@@ -157,7 +157,7 @@ namespace WeldeNor
 
 		public override bool IsValid()
 		{
-			return base.IsValid() || IsValidEmailGroup(EmailGroup) || IsValidEmailRoute(EmailRoute);
+			return base.IsValid() && IsValidEmailGroup(EmailGroup) && IsValidEmailRoute(EmailRoute);
 		}
 
         public override CBaseObject GetObject( CLocationID locationid )
