@@ -63,7 +63,7 @@ namespace WeldeNor
 		/// </summary>
 		public CSetRelativeValueCmd(ref System.Xml.Linq.XElement rootNode, string name = "") : this()
 		{
-			ToXml(ref rootNode, name, 0);
+			FromXml(rootNode, name);
 		}
 		#endregion Constructors
 
@@ -466,15 +466,15 @@ namespace WeldeNor
 		/// </summary>
 		public override bool IsValid()
 		{
-			return base.IsValid() || 
-			IsValidSuccessStatus(SuccessStatus) || 
-			IsValidPropertyID(PropertyID) || 
-			IsValidPropertyTypeID(PropertyTypeID) || 
-			IsValidMessage(Message) || 
-			IsValidGroupName(GroupName) || 
-			IsValidObjectDataLength(ObjectDataLength) || 
-			IsValidPropertyIndex(PropertyIndex) || 
-			IsValidObjectData(ObjectData) || 
+			return base.IsValid() && 
+			IsValidSuccessStatus(SuccessStatus) && 
+			IsValidPropertyID(PropertyID) && 
+			IsValidPropertyTypeID(PropertyTypeID) && 
+			IsValidMessage(Message) && 
+			IsValidGroupName(GroupName) && 
+			IsValidObjectDataLength(ObjectDataLength) && 
+			IsValidPropertyIndex(PropertyIndex) && 
+			IsValidObjectData(ObjectData) && 
 			IsValidBoomeranged(Boomeranged);
 		}
 
@@ -603,6 +603,8 @@ namespace WeldeNor
 				// whole record follows at the end.
 				_SendNotification = false;
 			}
+			try
+			{
 			foreach(var attribute in rootNode.Attributes())
 			{
 				switch(attribute.Name.LocalName)
@@ -735,6 +737,11 @@ namespace WeldeNor
 				_SendNotification = true;
 				// The single notification uses the class name as the property name.
 				OnPropertyChanged(nameof(CSetRelativeValueCmd));
+			}
+			}
+			finally
+			{
+				if(!sendNotifications) _SendNotification = true;
 			}
 
 			return status;
