@@ -83,7 +83,7 @@ namespace WeldeNor
         public CSetValueObjectCmd(ref XElement rootNode, string name = "")
             : this()
         {
-            ToXml(ref rootNode, name);
+            FromXml(rootNode, name);
         }
         #endregion Constructors
         #region Properties
@@ -419,12 +419,12 @@ namespace WeldeNor
         {
             
             return (base.IsValid()
-                || IsValidSuccessStatus(SuccessStatus)
-                || IsValidPropertyID(PropertyID)
-                || IsValidMessage(Message)
-                || IsValidObjectDataLength(ObjectDataLength)
-                || IsValidObjectData(ObjectData)
-                || IsValidBoomeranged(Boomeranged)
+                && IsValidSuccessStatus(SuccessStatus)
+                && IsValidPropertyID(PropertyID)
+                && IsValidMessage(Message)
+                && IsValidObjectDataLength(ObjectDataLength)
+                && IsValidObjectData(ObjectData)
+                && IsValidBoomeranged(Boomeranged)
 
             );
         }
@@ -687,7 +687,7 @@ foreach (XElement unknownNode in _UnknownNodes)
                     case "":
                     case "_":
                         result = base.FromXml(currNode, "", isCopy, sendNotifications);
-                        if (result == false) return result;
+                        if (result == false) { if (sendNotifications == false) _SendNotification = true; return result; }
                         break;
                     case "ObjectData":
                         
@@ -704,6 +704,7 @@ foreach (XElement unknownNode in _UnknownNodes)
                             if (ObjectData == null)
                             {
                                 result = false;
+                                if (sendNotifications == false) _SendNotification = true;
                                 return result;
                             }
                         }
@@ -716,24 +717,24 @@ foreach (XElement unknownNode in _UnknownNodes)
                         // instance kept.
                         if(isCopy) break;
                         result = LocationID.FromXml(currNode, "", isCopy, sendNotifications);
-                        if (result == false) return result;
+                        if (result == false) { if (sendNotifications == false) _SendNotification = true; return result; }
                         break;
                     case "RoomLocationID_LocationID":
                     case "RoomLocationID":
                         if(isCopy) break;
                         result = RoomLocationID.FromXml(currNode, "", isCopy, sendNotifications);
-                        if (result == false) return result;
+                        if (result == false) { if (sendNotifications == false) _SendNotification = true; return result; }
                         break;
                     case "StackLocationID_LocationID":
                     case "StackLocationID":
                         result = StackLocationID.FromXml(currNode, "", isCopy, sendNotifications);
-                        if (result == false) return result;
+                        if (result == false) { if (sendNotifications == false) _SendNotification = true; return result; }
                         break;
                     // A nested base-object element is handed to the base class.
                     case "BaseObject_BaseObject":
                     case "BaseObject": // derived or alias
                         result = base.FromXml(currNode, "", isCopy, sendNotifications);
-                        if (result == false) return result;
+                        if (result == false) { if (sendNotifications == false) _SendNotification = true; return result; }
                         break;
                     default: // unknown
                         // Unrecognised child elements are kept and re-added by ToXml after the
