@@ -18,7 +18,7 @@ namespace WeldeNor {
         }
 
         public CSetValueObjectPropertyCmd (ref System.Xml.Linq.XElement rootNode, string name = "") : this () {
-            ToXml(ref rootNode, name);
+            FromXml(rootNode, name);
         }
 
 
@@ -258,7 +258,7 @@ namespace WeldeNor {
 
         // Check for value limits as defined in the data dictionary
         public override bool IsValid () {
-            return base.IsValid() ||  IsValidMessage(Message) ||  IsValidSuccessStatus(SuccessStatus) ||  IsValidPropertyID(PropertyID) ||  IsValidObjectDataLength(ObjectDataLength) ||  IsValidObjectData(ObjectData) ||  IsValidPropertyName(PropertyName) ||  IsValidBoomeranged(Boomeranged);
+            return base.IsValid() &&  IsValidMessage(Message) &&  IsValidSuccessStatus(SuccessStatus) &&  IsValidPropertyID(PropertyID) &&  IsValidObjectDataLength(ObjectDataLength) &&  IsValidObjectData(ObjectData) &&  IsValidPropertyName(PropertyName) &&  IsValidBoomeranged(Boomeranged);
         }
 
         /// <summary>
