@@ -997,7 +997,7 @@ namespace WeldeNor
                                             return valid;
                                         break;
                                     default:
-                                        _UnknownNodes.Add(node);
+                                        _UnknownNodes.Add(childNode);
                                         break;
                                 }
                             }
