@@ -959,10 +959,10 @@ public class CStackSettings : CBaseObject, INotifyPropertyChanged, IStackSetting
 
     public override bool IsValid()
     {
-        return base.IsValid() || IsValidTimeZone(TimeZone) || IsValidSafetyMute(SafetyMute) ||
-               IsValidFamilyID(FamilyID) || IsValidVirtualDID(VirtualDID) || IsValidHighChannelCLinkCount(HighChannelCLinkCount) ||
-               IsValidPassword(Password) || IsValidUseDaylightSavings(UseDaylightSavings) || IsValidUserName(UserName) ||
-               IsValidUseNetworkTime(UseNetworkTime) || IsValidNTPServer1(NTPServer1) || IsValidNTPServer2(NTPServer2) || IsValidUseSMTP(UseSMTP);
+        return base.IsValid() && IsValidTimeZone(TimeZone) && IsValidSafetyMute(SafetyMute) &&
+               IsValidFamilyID(FamilyID) && IsValidVirtualDID(VirtualDID) && IsValidHighChannelCLinkCount(HighChannelCLinkCount) &&
+               IsValidPassword(Password) && IsValidUseDaylightSavings(UseDaylightSavings) && IsValidUserName(UserName) &&
+               IsValidUseNetworkTime(UseNetworkTime) && IsValidNTPServer1(NTPServer1) && IsValidNTPServer2(NTPServer2) && IsValidUseSMTP(UseSMTP);
     }
 
     public override CBaseObject GetObject(CLocationID locationid)
@@ -2331,6 +2331,10 @@ public class CStackSettings : CBaseObject, INotifyPropertyChanged, IStackSetting
                     if (!string.IsNullOrEmpty(attrib.Value) && !string.IsNullOrWhiteSpace(attrib.Value))
                     {
                         _TimedEventsCount = Convert.ToUInt32(attrib.Value, new CultureInfo("en-US"));
+                        if (_TimedEvents.Length != _TimedEventsCount)
+                        {
+                            SetTimedEventsArray();
+                        }
                     }
 
                     break;
