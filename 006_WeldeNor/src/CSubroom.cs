@@ -739,14 +739,14 @@ namespace WeldeNor
         /// <returns></returns>
         public override bool IsValid()
         {
-             return base.IsValid() ||
-                 IsValidName(Name) ||
-                 IsValidIsActive(IsActive) ||
-                 IsValidIsAvailable(IsAvailable) ||
-                 IsValidIsBaseSubroom(IsBaseSubroom) ||
-                 IsValidDefaultConfigID(DefaultConfigID) ||
-                 IsValidIsAtomicSubroom(IsAtomicSubroom) ||
-                 false;
+             return base.IsValid() &&
+                 IsValidName(Name) &&
+                 IsValidIsActive(IsActive) &&
+                 IsValidIsAvailable(IsAvailable) &&
+                 IsValidIsBaseSubroom(IsBaseSubroom) &&
+                 IsValidDefaultConfigID(DefaultConfigID) &&
+                 IsValidIsAtomicSubroom(IsAtomicSubroom) &&
+                 true;
         }
         
         /// <summary>
