@@ -2706,6 +2706,8 @@ namespace WeldeNor
                         bret = base.FromXml((XElement)element, "", isCopy, sendNotifications);
                         if (!bret)
                         {
+                            if (!sendNotifications)
+                                _SendNotification = true;
                             return bret;
                         }
                         break;
@@ -2715,6 +2717,8 @@ namespace WeldeNor
                         bret = _TelcoReceive.FromXml((XElement)element, "", isCopy, sendNotifications);
                         if (!bret)
                         {
+                            if (!sendNotifications)
+                                _SendNotification = true;
                             return bret;
                         }
                         break;
@@ -2724,6 +2728,8 @@ namespace WeldeNor
                         bret = _TelcoTransmit.FromXml((XElement)element, "", isCopy, sendNotifications);
                         if (!bret)
                         {
+                            if (!sendNotifications)
+                                _SendNotification = true;
                             return bret;
                         }
                         break;
@@ -2738,6 +2744,8 @@ namespace WeldeNor
                         bret = _LocationID.FromXml((XElement)element, "", isCopy, sendNotifications);
                         if (!bret)
                         {
+                            if (!sendNotifications)
+                                _SendNotification = true;
                             return bret;
                         }
                         break;
