@@ -772,10 +772,10 @@ namespace WeldeNor
             bool valid;
             valid = base.IsValid();
 
-            valid |= IsValidClearEffectEnable(ClearEffectEnable);
-            valid |= IsValidReceiveBoostEnable(ReceiveBoostEnable);
-            valid |= IsValidAutomaticLevelControlEnable(AutomaticLevelControlEnable);
-            valid |= IsValidReceiveBoostLevel(ReceiveBoostLevel);
+            valid &= IsValidClearEffectEnable(ClearEffectEnable);
+            valid &= IsValidReceiveBoostEnable(ReceiveBoostEnable);
+            valid &= IsValidAutomaticLevelControlEnable(AutomaticLevelControlEnable);
+            valid &= IsValidReceiveBoostLevel(ReceiveBoostLevel);
             return valid;
         }
 
