@@ -1133,7 +1133,7 @@ namespace WeldeNor
         /// <summary>
         /// Keeps the name index in step when a template is renamed. The dictionary key still holds
         /// the old name while the template's Name already holds the new one. So the search matches
-        /// the sender by its current Name and returns the old key it is filed under. The template
+        /// the sender by reference and returns the old key it is filed under. The template
         /// is then moved to its new name in the same group.
         /// </summary>
         private void Template_PropertyChanged(object sender, PropertyChangedEventArgs e)
@@ -1145,17 +1145,18 @@ namespace WeldeNor
                 // This finds the entry whose value is the renamed template and takes its key,
                 // which is the old name. If nothing matches, oldKey is null and the dictionary is
                 // left alone.
-                var oldKey = _TemplateDictionary[tid].Where(pair => pair.Value.Name == ((CC1Template)sender).Name)
+                var oldKey = _TemplateDictionary[tid].Where(pair => pair.Value == (CC1Template)sender)
                                                      .Select(pair => pair.Key)
                                                      .FirstOrDefault();
-                if (!string.IsNullOrEmpty(oldKey))
+                if (!string.IsNullOrEmpty(oldKey) && oldKey != ((CC1Template)sender).Name)
                 {
                     var tmplate = _TemplateDictionary[tid][oldKey];
 
-                    // The old key is removed before the new one is added. The new name must not
-                    // already be taken in this group, because Dictionary.Add throws
-                    // ArgumentException on a duplicate key.
+                    // The old key is removed before the new one is added. Another template that
+                    // already has the new name in this group is replaced, as in AddTemplate.
                     _TemplateDictionary[tid].Remove(oldKey);
+                    if (_TemplateDictionary[tid].ContainsKey(tmplate.Name))
+                        DeleteTemplate(tid, tmplate.Name);
                     _TemplateDictionary[tid].Add(tmplate.Name, tmplate);
                 }
             }
@@ -1356,13 +1357,12 @@ namespace WeldeNor
                 _TemplateDictionary.Add(tid, new Dictionary<string, CC1Template>());
             }
 
-            // This overload files the new template in the dictionary only and does not subscribe
-            // to its PropertyChanged.
-            _TemplateDictionary[tid].Add(templateName, new CC1Template(templateObject,
-                                                                       deviceTypes,
-                                                                       templateName,
-                                                                       description));
-            return true;
+            // The new template is added through AddTemplate, which files it in the dictionary and
+            // in C1Template and subscribes to its PropertyChanged.
+            return AddTemplate(new CC1Template(templateObject,
+                                               deviceTypes,
+                                               templateName,
+                                               description));
         }
 
         /// <summary>
