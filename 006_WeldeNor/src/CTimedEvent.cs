@@ -504,7 +504,7 @@ public class CTimedEvent : CBaseObject, INotifyPropertyChanged  {
       return base.GetHashCode();
    }
    public override bool IsValid() {
-      return base.IsValid() || IsValidName(_Name) || IsValidDescription(_Description) || IsValidEndTime(_EndTime) || IsValidStartTime(_StartTime) || IsValidNumberOccurrences(_NumberOccurrences) || IsValidRepeatCount(_RepeatCount) || IsValidStartDate(_StartDate) || IsValidEndDate(_EndDate) || IsValidEventType(_EventType) || IsValidWeekdayRecurrence(_WeekdayRecurrence) || IsValidMonthlyRecurrenceType(_MonthlyRecurrenceType) || IsValidHasExpirationTime(_HasExpirationTime) || IsValidWeeklyRecurrence(_WeeklyRecurrence);
+      return base.IsValid() && IsValidName(_Name) && IsValidDescription(_Description) && IsValidEndTime(_EndTime) && IsValidStartTime(_StartTime) && IsValidNumberOccurrences(_NumberOccurrences) && IsValidRepeatCount(_RepeatCount) && IsValidStartDate(_StartDate) && IsValidEndDate(_EndDate) && IsValidEventType(_EventType) && IsValidWeekdayRecurrence(_WeekdayRecurrence) && IsValidMonthlyRecurrenceType(_MonthlyRecurrenceType) && IsValidHasExpirationTime(_HasExpirationTime) && IsValidWeeklyRecurrence(_WeeklyRecurrence);
    }
    public override CBaseObject GetObject(CLocationID locationid) {
       return this.GetObjectFromChild(locationid);
