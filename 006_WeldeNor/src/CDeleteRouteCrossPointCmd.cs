@@ -131,9 +131,9 @@ namespace WeldeNor
 		}
 		public override bool IsValid()
 		{
-			// The checks are joined with OR, so a true result from any single check makes the
-			// whole command count as valid.
-			return (base.IsValid() || IsValidSuccessStatus(SuccessStatus) || IsValidMessage(Message) || IsValidBoomeranged(Boomeranged));
+			// The checks are joined with AND, so the command counts as valid only when every
+			// single check passes.
+			return (base.IsValid() && IsValidSuccessStatus(SuccessStatus) && IsValidMessage(Message) && IsValidBoomeranged(Boomeranged));
 		}
 		public ICmd Clone()
 		{
