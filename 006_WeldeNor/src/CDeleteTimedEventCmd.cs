@@ -114,9 +114,9 @@ namespace WeldeNor
 		}
 		public override bool IsValid()
 		{
-			// Because the checks are joined with OR, the command is valid as soon as any one of
-			// them passes.
-			return (base.IsValid() || IsValidSuccessStatus(SuccessStatus) || IsValidMessage(Message) || IsValidBoomeranged(Boomeranged));
+			// Because the checks are joined with AND, the command is valid only when all of
+			// them pass.
+			return (base.IsValid() && IsValidSuccessStatus(SuccessStatus) && IsValidMessage(Message) && IsValidBoomeranged(Boomeranged));
 		}
 		public ICmd Clone()
 		{
