@@ -128,9 +128,9 @@ namespace WeldeNor
 		}
 		public override bool IsValid()
 		{
-			// Because the checks are joined with OR, any single passing check makes the whole
-			// command valid.
-			return (base.IsValid() || IsValidSuccessStatus(SuccessStatus) || IsValidMessage(Message) || IsValidBoomeranged(Boomeranged));
+			// Because the checks are joined with AND, every check must pass for the whole
+			// command to be valid.
+			return (base.IsValid() && IsValidSuccessStatus(SuccessStatus) && IsValidMessage(Message) && IsValidBoomeranged(Boomeranged));
 		}
 		public ICmd Clone()
 		{
