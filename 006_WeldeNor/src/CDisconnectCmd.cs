@@ -157,7 +157,7 @@ namespace WeldeNor
         }
         public CDisconnectCmd(ref XElement rootNode, string name = "") : this()
         {
-            ToXml(ref rootNode, name);
+            FromXml(rootNode, name);
         }
         #endregion
 
@@ -216,9 +216,9 @@ namespace WeldeNor
         }
         public override bool IsValid()
         {
-            return base.IsValid() ||
-            IsValidSuccessStatus(this.SuccessStatus) ||
-            IsValidMessage(this.Message) ||
+            return base.IsValid() &&
+            IsValidSuccessStatus(this.SuccessStatus) &&
+            IsValidMessage(this.Message) &&
             IsValidBoomeranged(this.Boomeranged)
             ;
         }
