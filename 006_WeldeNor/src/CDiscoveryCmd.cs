@@ -463,13 +463,13 @@ namespace WeldeNor
         }
         public override bool IsValid()
         {
-            return base.IsValid() ||
-            IsValidSuccessStatus(this.SuccessStatus) ||
-            IsValidEnable(this.Enable) ||
-            IsValidDeviceType(this.DeviceType) ||
-            IsValidMessage(this.Message) ||
-            IsValidDirectedIP(this.DirectedIP) ||
-            IsValidStatusMessage(this.StatusMessage) ||
+            return base.IsValid() &&
+            IsValidSuccessStatus(this.SuccessStatus) &&
+            IsValidEnable(this.Enable) &&
+            IsValidDeviceType(this.DeviceType) &&
+            IsValidMessage(this.Message) &&
+            IsValidDirectedIP(this.DirectedIP) &&
+            IsValidStatusMessage(this.StatusMessage) &&
             IsValidBoomeranged(this.Boomeranged)
             ;
         }
