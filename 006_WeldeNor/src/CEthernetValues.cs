@@ -66,7 +66,7 @@ namespace WeldeNor
 		public CEthernetValues (ref XElement rootNode, string name = "")
 		: this()
 		{
-			ToXml (ref rootNode, name);
+			FromXml (rootNode, name);
 		}
 
 		public override Constants.EDataType DataType 
@@ -438,16 +438,16 @@ namespace WeldeNor
 		{
 
 			return base.IsValid()
-			|| IsValidFQDN(FQDN)
-			|| IsValidIPAddress(IPAddress)
-			|| IsValidMacAddress(MacAddress)
-			|| IsValidLinkStatus(LinkStatus)
-			|| IsValidDNSAddress1(DNSAddress1)
-			|| IsValidDNSAddress2(DNSAddress2)
-			|| IsValidGateway(Gateway)
-			|| IsValidSubnetMask(SubnetMask)
-			|| IsValidDHCPEnable(DHCPEnable)
-			|| IsValidCurrentIP(CurrentIP)
+			&& IsValidFQDN(FQDN)
+			&& IsValidIPAddress(IPAddress)
+			&& IsValidMacAddress(MacAddress)
+			&& IsValidLinkStatus(LinkStatus)
+			&& IsValidDNSAddress1(DNSAddress1)
+			&& IsValidDNSAddress2(DNSAddress2)
+			&& IsValidGateway(Gateway)
+			&& IsValidSubnetMask(SubnetMask)
+			&& IsValidDHCPEnable(DHCPEnable)
+			&& IsValidCurrentIP(CurrentIP)
 ;
 		}
 		
@@ -1393,7 +1393,11 @@ namespace WeldeNor
 					{
 						bSuccess = base.FromXml((XElement)xelem, "", isCopy, sendNotifications);
 						if(!bSuccess)
+						{
+							if(!sendNotifications)
+								_SendNotification = true;
 							return bSuccess;
+						}
 						break;
 					}
 					case "LocationID":
@@ -1406,7 +1410,11 @@ namespace WeldeNor
 						
 						bSuccess = LocationID.FromXml((XElement)xelem, "", isCopy, sendNotifications);
 						if(!bSuccess)
+						{
+							if(!sendNotifications)
+								_SendNotification = true;
 							return bSuccess;
+						}
 						break;
 					}
 					default:
