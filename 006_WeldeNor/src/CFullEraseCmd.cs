@@ -29,7 +29,7 @@ namespace WeldeNor
 
 		public CFullEraseCmd(ref XElement rootNode, string name = "") : this()
 		{
-			ToXml(ref rootNode, name);
+			FromXml(rootNode, name);
 		}
 
 		#endregion Constructors
@@ -137,11 +137,11 @@ namespace WeldeNor
 
 		public override bool IsValid()
 		{
-			if (base.IsValid()) { return true; }
-			if (IsValidSuccessStatus(SuccessStatus)) { return true; }
-			if (IsValidMessage(Message)) { return true; }
-			if (IsValidBoomeranged(Boomeranged)) { return true; }
-			return false;
+			if (!base.IsValid()) { return false; }
+			if (!IsValidSuccessStatus(SuccessStatus)) { return false; }
+			if (!IsValidMessage(Message)) { return false; }
+			if (!IsValidBoomeranged(Boomeranged)) { return false; }
+			return true;
 		}
 
 		#endregion Functions
@@ -258,7 +258,11 @@ namespace WeldeNor
 						// Base state comes from these children. If the base load fails, this load
 						// ends with false.
 						retVal = base.FromXml(child, "", isCopy, sendNotifications);
-						if (retVal == false) { return false; }
+						if (retVal == false)
+						{
+							if (sendNotifications == false) { _SendNotification = true; }
+							return false;
+						}
 						break;
 					default:
 						{
