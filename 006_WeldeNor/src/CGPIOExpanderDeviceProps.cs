@@ -1302,11 +1302,13 @@ namespace WeldeNor
 			}
 			if (matchFound)
 			{
-				// The setter copies into a new array of the old length, so the slot count stays
-				// 24. Surviving pins move to the front and the freed slots at the end are null.
-				// Example: removing pin 3 moves pins 4 to 23 into slots 3 to 22 and leaves slot 23
-				// null, while each moved pin keeps its own ObjectIndex.
-				GPIOPin = GPIOPin.Where(x => x != null).ToArray();
+				// A removed slot gets a fresh default pin with the slot's index, so the array keeps
+				// its 24 slots, the other pins stay where they are and none is null.
+				for (int k = 0; k < _GPIOPin.Length; k++)
+				{
+					if (_GPIOPin[k] == null) { _GPIOPin[k] = new CGPIOPin { ObjectIndex = (uint)k }; }
+				}
+				OnPropertyChanged("GPIOPin");
 			}
 
 			if (SerialPort.LocationID.Equals(locationid))
