@@ -545,15 +545,15 @@ namespace WeldeNor
 		public override bool IsValid()
 		{
 			return 
-				(base.IsValid() ||
-				CGate.IsValidGateRatio(this.GateRatio) ||
-				CGate.IsValidGateMode(this.GateMode) ||
-				CGate.IsValidGateHold(this.GateHold) ||
-				CGate.IsValidOffAttenuation(this.OffAttenuation) ||
-				CGate.IsValidDecayRate(this.DecayRate) ||
-				CGate.IsValidAmbientLevel(this.AmbientLevel) ||
-				CGate.IsValidAdaptiveAmbientEnable(this.AdaptiveAmbientEnable) ||
-				CGate.IsValidChairmanOverrideEnable(this.ChairmanOverrideEnable) ||
+				(base.IsValid() &&
+				CGate.IsValidGateRatio(this.GateRatio) &&
+				CGate.IsValidGateMode(this.GateMode) &&
+				CGate.IsValidGateHold(this.GateHold) &&
+				CGate.IsValidOffAttenuation(this.OffAttenuation) &&
+				CGate.IsValidDecayRate(this.DecayRate) &&
+				CGate.IsValidAmbientLevel(this.AmbientLevel) &&
+				CGate.IsValidAdaptiveAmbientEnable(this.AdaptiveAmbientEnable) &&
+				CGate.IsValidChairmanOverrideEnable(this.ChairmanOverrideEnable) &&
 				CGate.IsValidPresenceValue(this.PresenceValue));
 		}
 		#endregion
