@@ -297,13 +297,13 @@ namespace WeldeNor
         public override bool IsValid() // override
         {
             return
-        base.IsValid() ||
-        IsValidName(this.Name) ||
-        IsValidSuccessStatus(this.SuccessStatus) ||
-        IsValidSystemLogLength(this.SystemLogLength) ||
-        IsValidSystemLog(this.SystemLog) ||
-        IsValidBinaryFilename(this.BinaryFilename) ||
-        IsValidMessage(this.Message) ||
+        base.IsValid() &&
+        IsValidName(this.Name) &&
+        IsValidSuccessStatus(this.SuccessStatus) &&
+        IsValidSystemLogLength(this.SystemLogLength) &&
+        IsValidSystemLog(this.SystemLog) &&
+        IsValidBinaryFilename(this.BinaryFilename) &&
+        IsValidMessage(this.Message) &&
         IsValidBoomeranged(this.Boomeranged)
       ;
         }    // override IsValid
