@@ -277,7 +277,7 @@ public class CGetRoomValueCmd : CBaseObject, ICmd, INotifyPropertyChanged
 
     public Constants.EPayloadType PayloadType
     {
-        get { return Constants.EPayloadType.GetStackValueCmd; }
+        get { return Constants.EPayloadType.GetRoomValueCmd; }
     }
 
     public override bool ToXml(ref XElement rootNode, string name = "", uint index = 0)
