@@ -424,17 +424,17 @@ namespace WeldeNor
         public override bool IsValid()
         {
             return base.IsValid()
-                || IsValidName(Name)
-                || IsValidBinaryBlobDataLength(BinaryBlobDataLength)
-                || IsValidBinaryBlobData(BinaryBlobData)
-                || IsValidSuccessStatus(SuccessStatus)
-                || IsValidVersion(Version)
-                || IsValidBinaryFilename(BinaryFilename)
-                || IsValidMessage(Message)
-                || IsValidFileContents(FileContents)
-                || IsValidBoomeranged(Boomeranged)
-                || IsValidTotalLength(TotalLength)
-                || IsValidCurrentLength(CurrentLength);
+                && IsValidName(Name)
+                && IsValidBinaryBlobDataLength(BinaryBlobDataLength)
+                && IsValidBinaryBlobData(BinaryBlobData)
+                && IsValidSuccessStatus(SuccessStatus)
+                && IsValidVersion(Version)
+                && IsValidBinaryFilename(BinaryFilename)
+                && IsValidMessage(Message)
+                && IsValidFileContents(FileContents)
+                && IsValidBoomeranged(Boomeranged)
+                && IsValidTotalLength(TotalLength)
+                && IsValidCurrentLength(CurrentLength);
         }
 
         public ICmd Clone()
@@ -532,12 +532,14 @@ namespace WeldeNor
             // ToXml.
             _UnknownAttributes.Clear();
             _UnknownNodes.Clear();
-            // Per-property notices are muted during the load. After a successful pass they are
-            // switched back on with one notice named after the class.
+            // Per-property notices are muted during the load. They are switched back on however
+            // the load ends; only a successful pass adds one notice named after the class.
             if (!sendNotifications)
             {
                 _SendNotification = false;
             }
+            try
+            {
             CultureInfo culture;
             foreach (XAttribute current in rootNode.Attributes())
             {
@@ -637,6 +639,14 @@ namespace WeldeNor
                 OnPropertyChanged("CGetSystemFileCmd");
             }
             return flag;
+            }
+            finally
+            {
+                if (!sendNotifications)
+                {
+                    _SendNotification = true;
+                }
+            }
         }
 
         /// <summary>
