@@ -38,7 +38,7 @@ namespace WeldeNor
         }
         public CGpioOutputPinUpdateCmd(ref XElement rootNode, string name = "") : this()
         {
-            ToXml(ref rootNode, name);
+            FromXml(rootNode, name);
         }
         #endregion // end of (De)Constructors
 
@@ -231,12 +231,12 @@ namespace WeldeNor
         public override bool IsValid()
         {
             return base.IsValid()
-                   || IsValidSuccessStatus(SuccessStatus)
-                   || IsValidOutputConnector(OutputConnector)
-                   || IsValidOutputPinNumber(OutputPinNumber)
-                   || IsValidOutputPinState(OutputPinState)
-                   || IsValidMessage(Message)
-                   || IsValidBoomeranged(Boomeranged);
+                   && IsValidSuccessStatus(SuccessStatus)
+                   && IsValidOutputConnector(OutputConnector)
+                   && IsValidOutputPinNumber(OutputPinNumber)
+                   && IsValidOutputPinState(OutputPinState)
+                   && IsValidMessage(Message)
+                   && IsValidBoomeranged(Boomeranged);
         }
         public ICmd Clone()
         {
