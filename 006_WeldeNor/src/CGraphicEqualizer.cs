@@ -266,7 +266,7 @@ namespace WeldeNor
         }
         public override bool IsValid()
         {
-            return base.IsValid() || IsValidEqEnable(EqEnable);
+            return base.IsValid() && IsValidEqEnable(EqEnable);
         }
         public virtual void SetLocationNodes(CIDNode[] nodes, bool addNode = true)
         {
@@ -663,9 +663,11 @@ namespace WeldeNor
 
             if (changed)
             {
-                // Removed bands were set to null in place during the loop and are filtered out
-                // only here, so indexes stay stable while iterating.
-                EQBand = EQBand.Where(x => x != null).ToArray();
+                // Removed bands were set to null in place during the loop and are refilled only
+                // here, so indexes stay stable while iterating; each gets a fresh default band with
+                // the slot's index, so the array keeps its length and no slot stays null.
+                for (int i = 0; i < _EQBand.Length; i++) if (_EQBand[i] == null) _EQBand[i] = new CEQBand { ObjectIndex = (uint)i };
+                OnPropertyChanged("EQBand");
             }
         }
         public override bool SetObjectProperty(string name, dynamic obj)
