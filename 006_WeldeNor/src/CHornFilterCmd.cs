@@ -390,7 +390,7 @@ namespace WeldeNor
 
 		public override bool IsValid()
 		{
-			return base.IsValid() || IsValidFrequency(Frequency) || IsValidSuccessStatus(SuccessStatus) || IsValidEnable(Enable) || IsValidMessage(Message) || IsValidGroupName(GroupName) || IsValidGroupID(GroupID) || IsValidGroupType(GroupType) || IsValidBoomeranged(Boomeranged);
+			return base.IsValid() && IsValidFrequency(Frequency) && IsValidSuccessStatus(SuccessStatus) && IsValidEnable(Enable) && IsValidMessage(Message) && IsValidGroupName(GroupName) && IsValidGroupID(GroupID) && IsValidGroupType(GroupType) && IsValidBoomeranged(Boomeranged);
 		}
 
 		/// <summary>
