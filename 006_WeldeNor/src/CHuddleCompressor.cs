@@ -487,17 +487,17 @@ namespace WeldeNor
 
         public override bool IsValid()
         {
-            // The checks are joined with OR, so this returns true if any single check passes.
-            // Because the setters clamp every value into range, this result is true for any object
-            // built through them.
-            return base.IsValid() ||
-            IsValidCompressorRatio(CompressorRatio) ||
-            IsValidRelease(Release) ||
-            IsValidEnable(Enable) ||
-            IsValidCompressorGroup(CompressorGroup) ||
-            IsValidGain(Gain) ||
-            IsValidThreshold(Threshold) ||
-            IsValidGateRatio(GateRatio) ||
+            // The checks are joined with AND, so this returns true only if every check passes.
+            // The setters store only values that pass their own checks, so the field checks
+            // normally pass for any object built through them.
+            return base.IsValid() &&
+            IsValidCompressorRatio(CompressorRatio) &&
+            IsValidRelease(Release) &&
+            IsValidEnable(Enable) &&
+            IsValidCompressorGroup(CompressorGroup) &&
+            IsValidGain(Gain) &&
+            IsValidThreshold(Threshold) &&
+            IsValidGateRatio(GateRatio) &&
             IsValidAttack(Attack);
         }
 
