@@ -961,9 +961,9 @@ namespace WeldeNor
 
             foreach (CAuxReceive channel in _AuxReceive)
             {
-                result = channel.RemoveRoomObject(parentlocationid, rmlocationid);
-                if (result)
+                if (channel.RemoveRoomObject(parentlocationid, rmlocationid))
                 {
+                    result = true;
                     break;
                 }
             }
@@ -1867,8 +1867,8 @@ namespace WeldeNor
                 // Parsed with en-US rules. An empty or whitespace value keeps the previous count,
                 // non-numeric text throws FormatException, and a negative or overflowing value
                 // throws OverflowException.
-                case "_BMACTHDevicePropsCount": if (!string.IsNullOrEmpty(attribute.Value) && !string.IsNullOrWhiteSpace(attribute.Value)) { _BMACTHDevicePropsCount = Convert.ToUInt32(attribute.Value, new System.Globalization.CultureInfo("en-US")); } break;
-                case "_BluetoothDevicePropsCount": if (!string.IsNullOrEmpty(attribute.Value) && !string.IsNullOrWhiteSpace(attribute.Value)) { _BluetoothDevicePropsCount = Convert.ToUInt32(attribute.Value, new System.Globalization.CultureInfo("en-US")); } break;
+                case "_BMACTHDevicePropsCount": if (!string.IsNullOrEmpty(attribute.Value) && !string.IsNullOrWhiteSpace(attribute.Value)) { _BMACTHDevicePropsCount = Convert.ToUInt32(attribute.Value, new System.Globalization.CultureInfo("en-US")); if (BMACTHDeviceProps.Length != _BMACTHDevicePropsCount) { BMACTHDeviceProps = new CBMACTHDeviceProps[_BMACTHDevicePropsCount]; } } break;
+                case "_BluetoothDevicePropsCount": if (!string.IsNullOrEmpty(attribute.Value) && !string.IsNullOrWhiteSpace(attribute.Value)) { _BluetoothDevicePropsCount = Convert.ToUInt32(attribute.Value, new System.Globalization.CultureInfo("en-US")); if (BluetoothDeviceProps.Length != _BluetoothDevicePropsCount) { BluetoothDeviceProps = new CBluetoothDeviceProps[_BluetoothDevicePropsCount]; } } break;
                 // This element's own index lands in i but is overwritten by each indexed child;
                 // ObjectIndex is not set from it.
                 case "XmlArrayIndex": if (!string.IsNullOrEmpty(attribute.Value) && !string.IsNullOrWhiteSpace(attribute.Value)) { i = Convert.ToUInt32(attribute.Value, new System.Globalization.CultureInfo("en-US")); } break;
