@@ -81,7 +81,7 @@ namespace WeldeNor
         {
             // The parent constructor has already filled this object with default values before
             // this call.
-            this.ToXml(ref rootNode, name);
+            this.FromXml(rootNode, name);
         }
         /// <summary>
         /// Gets the type of the data contained in this object.
@@ -1760,7 +1760,7 @@ namespace WeldeNor
             // Child blocks are reset in place. Code that holds references to them keeps seeing the
             // same instances.
             AGC.SetDefaultValues();
-            // A slot may have been emptied (for example by RemoveObjectAndChildren), so it is
+            // A slot may have been emptied (for example by a short array assignment), so it is
             // recreated before its defaults are applied.
             if (_Filter[0] == null)
                 _Filter[0] = new CFilter();
@@ -1952,7 +1952,7 @@ namespace WeldeNor
             base.SetLocationNodes(LocationID.IDNode, false);
             AGC.SetLocationNodes(LocationID.IDNode);
             foreach (CFilter f in _Filter)
-                f.SetLocationNodes(LocationID.IDNode);
+                f?.SetLocationNodes(LocationID.IDNode);
             Compressor.SetLocationNodes(LocationID.IDNode);
             SignalGenerator.SetLocationNodes(LocationID.IDNode);
             Delay.SetLocationNodes(LocationID.IDNode);
@@ -2817,8 +2817,13 @@ namespace WeldeNor
                         Filter[i].RemoveObjectAndChildren(locationid, exactMatch);
                 }
             }
+            // A removed slot gets a fresh default filter with the slot's index, so the four slots
+            // stay filled.
             if (testFilter)
-                Filter = Filter.Where(x => x != null).ToArray();
+            {
+                for (int i = 0; i < _Filter.Length; i++) if (_Filter[i] == null) _Filter[i] = new CFilter { ObjectIndex = (uint)i };
+                OnPropertyChanged("Filter");
+            }
             if (Compressor.LocationID.Equals(locationid))
                 Compressor = new CCompressor();
             else
