@@ -49,7 +49,7 @@ namespace WeldeNor
 		public CHuddleOutput(ref XElement rootNode, string name = "")
 			: this()
 		{
-		  ToXml(ref rootNode, name);
+		  FromXml(rootNode, name);
 		}
 
 
@@ -363,7 +363,7 @@ namespace WeldeNor
 		}
 		public override bool IsValid()
 		{
-			return base.IsValid() || IsValidPolarity(Polarity) || IsValidReferenceUsed(ReferenceUsed);
+			return base.IsValid() && IsValidPolarity(Polarity) && IsValidReferenceUsed(ReferenceUsed);
 		}
 
 		/// <summary>
