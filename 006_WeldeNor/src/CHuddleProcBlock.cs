@@ -75,8 +75,7 @@ namespace WeldeNor
 
                 // The new array keeps the current slot count whatever the length of value: a
                 // shorter array leaves the trailing slots null, and a longer one makes CopyTo
-                // throw ArgumentException. Removing one filter here gives 14 filters followed by
-                // one null, still 15 slots.
+                // throw ArgumentException.
                 _Filter = new CFilter[_Filter.Length];
                 value.CopyTo(_Filter, 0);
                 OnPropertyChanged(nameof(Filter));
@@ -752,6 +751,11 @@ namespace WeldeNor
             bool didRemove = false;
             for (int i = 0; i < Filter.Length; i++)
             {
+                if (Filter[i] == null)
+                {
+                    continue;
+                }
+
                 if (Filter[i].LocationID.Equals(locationid))
                 {
                     Filter[i] = null;
@@ -788,10 +792,17 @@ namespace WeldeNor
 
             if (didRemove)
             {
-                // Drops the nulled slots. The setter then copies the rest into a fresh array of
-                // the old length, so the surviving filters move to the front and the freed slots
-                // end up null at the back.
-                Filter = Filter.Where(x => x != null).ToArray();
+                // A removed slot gets a fresh default filter with the slot's index, so the
+                // surviving filters keep their slots and none is left null.
+                for (int i = 0; i < _Filter.Length; i++)
+                {
+                    if (_Filter[i] == null)
+                    {
+                        _Filter[i] = new CFilter { ObjectIndex = (uint)i };
+                    }
+                }
+
+                OnPropertyChanged(nameof(Filter));
             }
 
             if (Delay.LocationID.Equals(locationid))
