@@ -330,8 +330,8 @@ namespace WeldeNor
         public override bool IsValid()
         {
             return (base.IsValid()
-                || IsValidPolarity(this.Polarity)
-                || IsValidReferenceUsed(this.ReferenceUsed));
+                && IsValidPolarity(this.Polarity)
+                && IsValidReferenceUsed(this.ReferenceUsed));
         }
 
         /// <summary>
@@ -1030,6 +1030,8 @@ namespace WeldeNor
             // With notifications off, the individual setters stay silent. One combined
             // "CHuddleSpeakerOutput" notification is raised at the end instead.
             if(sendNotifications == false) _SendNotification = false;
+            try
+            {
             foreach(XAttribute attr in rootNode.Attributes())
             {
                 switch(attr.Name.LocalName)
@@ -1150,6 +1152,11 @@ namespace WeldeNor
                 }
             }
 
+            }
+            finally
+            {
+                if(sendNotifications == false) _SendNotification = true;
+            }
             // This restores sending and raises the single combined change notice for a silent
             // read.
             if(sendNotifications == false) 
