@@ -372,6 +372,8 @@ namespace WeldeNor
             // event is raised at the end instead.
             if (!sendNotifications) _SendNotification = false;
 
+            try
+            {
             foreach (XAttribute attribute in rootNode.Attributes())
             {
                 switch (attribute.Name.LocalName)
@@ -451,6 +453,12 @@ namespace WeldeNor
                     // Unrecognised children are kept so that ToXml can write them back out.
                     default: _UnknownNodes.Add(element); break;
                 }
+            }
+
+            }
+            finally
+            {
+                if (!sendNotifications) _SendNotification = true;
             }
 
             if (!sendNotifications)
