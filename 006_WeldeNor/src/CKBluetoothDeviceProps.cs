@@ -361,8 +361,8 @@ namespace WeldeNor
             PairedMacAddress = "";
             LocationID.SetDefaultValues();
             StackLocationID.SetDefaultValues();
-            // A slot emptied by RemoveObjectAndChildren is recreated here before defaults are
-            // applied, as long as the array still has the slot.
+            // A slot left null by a short array assignment is recreated here before defaults
+            // are applied.
             if (_KBluetoothReceive[0] == null) _KBluetoothReceive[0] = new CKBluetoothReceive();
             _KBluetoothReceive[0].SetDefaultValues();
             // ObjectIndex becomes the channel's ID node when location paths are built, so slot 0
@@ -468,11 +468,10 @@ namespace WeldeNor
                 this.LocationID.IDNode = newnodes;
             }
 
-			// A null receive slot throws here. SetStackLocationNodes and SetRoomLocationNodes
-			// check for null instead.
+			// A null receive slot is skipped, as in SetStackLocationNodes and SetRoomLocationNodes.
 			foreach(var x in _KBluetoothReceive)
 			{
-                x.SetLocationNodes(LocationID.IDNode, true);
+                x?.SetLocationNodes(LocationID.IDNode, true);
 			}
 			KBluetoothTransmit.SetLocationNodes(LocationID.IDNode, true);
         }
@@ -1087,8 +1086,8 @@ namespace WeldeNor
                 bool itemsRemoved = false;
                 for (int i = 0; i < KBluetoothReceive.Length; i++)
                 {
-                    // A receive slot set to null earlier in this loop would throw here when its
-                    // LocationID is read.
+                    // A receive slot left null by a short array assignment is skipped.
+                    if (KBluetoothReceive[i] == null) continue;
                     if (KBluetoothReceive[i].LocationID.Equals(locationid))
                     {
                         this.KBluetoothReceive[i] = null;
@@ -1124,11 +1123,10 @@ namespace WeldeNor
 
                 if (itemsRemoved)
                 {
-                    // Removing an entry shrinks the array below two. The KBluetoothReceive setter
-                    // then copies it into a new array of the current length, so the removed slot
-                    // is left null at the end. Code that indexes [0] or [1] directly (SetValues,
-                    // Equals, ToXml, ClearExtraNodes) can then hit null.
-                    KBluetoothReceive = KBluetoothReceive.Where(x => x != null).ToArray();
+                    // A removed slot gets a fresh default receive with the slot's index, so both
+                    // slots stay filled.
+                    for (int i = 0; i < _KBluetoothReceive.Length; i++) if (_KBluetoothReceive[i] == null) _KBluetoothReceive[i] = new CKBluetoothReceive { ObjectIndex = (uint)i };
+                    OnPropertyChanged("KBluetoothReceive");
                 }
             }
 
