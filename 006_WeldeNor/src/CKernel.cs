@@ -70,7 +70,7 @@ namespace WeldeNor
         }
         public CKernel(ref XElement rootNode, string name = "") : this()
         {
-            ToXml(ref rootNode, name);
+            FromXml(rootNode, name);
         }
 
         // Properties
@@ -565,7 +565,7 @@ namespace WeldeNor
         // Make sure all supported members are valid
         public override bool IsValid()
         {
-            return base.IsValid() || IsValidName(Name) || IsValidDescription(Description) || IsValidOperationMode(OperationMode) || IsValidAuditRan(AuditRan) || IsValidAuthor(Author) || IsValidMajorVersion(MajorVersion) || IsValidMinorVersion(MinorVersion);
+            return base.IsValid() && IsValidName(Name) && IsValidDescription(Description) && IsValidOperationMode(OperationMode) && IsValidAuditRan(AuditRan) && IsValidAuthor(Author) && IsValidMajorVersion(MajorVersion) && IsValidMinorVersion(MinorVersion);
         }
 
         /// <summary>
@@ -1538,6 +1538,8 @@ namespace WeldeNor
             {
                 this._SendNotification = false;
             }
+            try
+            {
             foreach (XAttribute xa in rootNode.Attributes())
             {
                 switch (xa.Name.LocalName)
@@ -1703,7 +1705,7 @@ namespace WeldeNor
                                     }
                                     break;
                                 default:
-                                    _UnknownNodes.Add(subNode);
+                                    _UnknownNodes.Add(subSubNode);
                                     break;
                             }
                         }
@@ -1837,6 +1839,14 @@ namespace WeldeNor
                 this.OnPropertyChanged("CKernel");
             }
             return ret;
+            }
+            finally
+            {
+                if (false == sendNotifications)
+                {
+                    this._SendNotification = true;
+                }
+            }
         }
         /// <summary>
         /// Only the single nested members are cleared here. The elements of the three arrays keep
