@@ -40,8 +40,8 @@ namespace WeldeNor
         public CMeter(ref XElement rootNode, string name = "")
             : this()
         {
-            // Elements of the object may fail to XML Serialize, but the object is still returned.
-            this.ToXml(ref rootNode, name);
+            // Elements of the object may fail to XML Deserialize, but the object is still returned.
+            this.FromXml(rootNode, name);
 
             // NOTE: Not calling ExtInitializer() here.
         }
@@ -236,10 +236,10 @@ namespace WeldeNor
 
         public override bool IsValid()
         {
-            // The parts are joined with OR, so this returns true when any one of the three checks
-            // passes.
-            return (base.IsValid() ||
-                IsValidMeterType(this.MeterType) ||
+            // The parts are joined with AND, so this returns true only when all three checks
+            // pass.
+            return (base.IsValid() &&
+                IsValidMeterType(this.MeterType) &&
                 IsValidLevel(this.Level));
         }
 
