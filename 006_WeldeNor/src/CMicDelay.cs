@@ -343,20 +343,20 @@ namespace WeldeNor
 
         public override bool IsValid()
         {
-        	if (base.IsValid())
+        	if (!base.IsValid())
         	{
-        		return true;
+        		return false;
         	}
 
-            if (CMicDelay.IsValidEnable(Enable))
+            if (!CMicDelay.IsValidEnable(Enable))
             {
-                return true;
+                return false;
             }
-            if (CMicDelay.IsValidDelayTime(DelayTime))
+            if (!CMicDelay.IsValidDelayTime(DelayTime))
             {
-                return true;
+                return false;
             }
-            return false;
+            return true;
         }
 
         /// <summary>
