@@ -41,7 +41,7 @@ namespace WeldeNor
 
         public CMicrophone(ref XElement rootNode, string name = "") : this()
         {
-            ToXml(ref rootNode, name, 0);
+            FromXml(rootNode, name);
         }
 
         #endregion
@@ -971,16 +971,16 @@ namespace WeldeNor
         public override bool IsValid()
         {
             return 
-                base.IsValid() ||
-                IsValidNonLinearProcessing(NonLinearProcessing) ||
-                IsValidCoarseGain(CoarseGain) ||
-                IsValidLineInput(LineInput) ||
-                IsValidEchoCancelEnable(EchoCancelEnable) ||
-                IsValidRefGain(RefGain) ||
-                IsValidPushToTalkEnable(PushToTalkEnable) ||
-                IsValidPushToTalkThreshold(PushToTalkThreshold) ||
-                IsValidPhantomPowerEnable(PhantomPowerEnable) ||
-                IsValidAgcAlcMode(AgcAlcMode) ||
+                base.IsValid() &&
+                IsValidNonLinearProcessing(NonLinearProcessing) &&
+                IsValidCoarseGain(CoarseGain) &&
+                IsValidLineInput(LineInput) &&
+                IsValidEchoCancelEnable(EchoCancelEnable) &&
+                IsValidRefGain(RefGain) &&
+                IsValidPushToTalkEnable(PushToTalkEnable) &&
+                IsValidPushToTalkThreshold(PushToTalkThreshold) &&
+                IsValidPhantomPowerEnable(PhantomPowerEnable) &&
+                IsValidAgcAlcMode(AgcAlcMode) &&
                 IsValidPAAdaptiveModeEnable(PAAdaptiveModeEnable);
         }
 
@@ -1833,11 +1833,17 @@ namespace WeldeNor
     
                 if (isRemoved)
                 {
-                    // Compaction runs only after the loop, so the loop indices stay stable while
-                    // slots are being nulled. The Filter setter copies the shorter result into a
-                    // fresh array of the current length. The surviving filters move to the front
-                    // and the trailing slots stay null.
-                    Filter = Filter.Where((x) => { return x != null; }).ToArray();
+                    // Refilling runs only after the loop, so the loop indices stay stable while
+                    // slots are being nulled. A removed slot gets a fresh default filter with the
+                    // slot's index, so the surviving filters keep their slots and none is left null.
+                    for (int i = 0; i < _Filter.Length; i++)
+                    {
+                        if (_Filter[i] == null)
+                        {
+                            _Filter[i] = new CFilter { ObjectIndex = (uint)i };
+                        }
+                    }
+                    OnPropertyChanged("Filter");
                 }
             }
             if (Compressor.LocationID.Equals(locationid))
@@ -2668,7 +2674,7 @@ namespace WeldeNor
                 {
                     for (uint i = 0; i < _Filter.Length; i++)
                     {
-                        ret = Filter[i].GetObject(locationid);
+                        ret = Filter[i]?.GetObject(locationid);
                     
                         if (ret != null)
                         {
