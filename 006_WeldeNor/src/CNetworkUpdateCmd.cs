@@ -173,10 +173,10 @@ namespace WeldeNor
         public override bool IsValid()
         {
             return base.IsValid()
-                || IsValidNetworkType(NetworkType) 
-                || IsValidMessage(Message) 
-                || IsValidSuccessStatus(SuccessStatus) 
-                || IsValidBoomeranged(Boomeranged);
+                && IsValidNetworkType(NetworkType) 
+                && IsValidMessage(Message) 
+                && IsValidSuccessStatus(SuccessStatus) 
+                && IsValidBoomeranged(Boomeranged);
         }
 
         /// <summary>
@@ -257,6 +257,8 @@ namespace WeldeNor
             // Blank or whitespace-only attributes are skipped and keep the current value. Others
             // are parsed with en-US rules, so a malformed or out-of-range value such as
             // NetworkType "300" throws from Convert instead of returning false.
+            try
+            {
             foreach (XAttribute attribute in rootNode.Attributes())
             {
                 switch (attribute.Name.LocalName)
@@ -327,6 +329,14 @@ namespace WeldeNor
                     default:
                         _UnknownNodes.Add(node);
                         break;
+                }
+            }
+            }
+            finally
+            {
+                if (!sendNotifications)
+                {
+                    _SendNotification = true;
                 }
             }
 
