@@ -25,7 +25,7 @@ namespace WeldeNor
 		public CNotchFilterCmd(ref XElement rootNode, string name = "")
 		: this()
 		{
-			this.ToXml(ref rootNode, name);
+			this.FromXml(rootNode, name);
 		}
 
 		private decimal _Frequency;
@@ -285,7 +285,7 @@ namespace WeldeNor
 
 		public override bool IsValid()
 		{
-			return base.IsValid() || IsValidFrequency(Frequency) || IsValidBandwidth(Bandwidth) || IsValidSuccessStatus(SuccessStatus) || IsValidEnable(Enable) || IsValidMessage(Message) || IsValidGroupName(GroupName) || IsValidGroupID(GroupID) || IsValidGroupType(GroupType) || IsValidBoomeranged(Boomeranged);
+			return base.IsValid() && IsValidFrequency(Frequency) && IsValidBandwidth(Bandwidth) && IsValidSuccessStatus(SuccessStatus) && IsValidEnable(Enable) && IsValidMessage(Message) && IsValidGroupName(GroupName) && IsValidGroupID(GroupID) && IsValidGroupType(GroupType) && IsValidBoomeranged(Boomeranged);
 		}
 
 		/// <summary>
