@@ -441,7 +441,7 @@ namespace WeldeNor
             Polarity = 0;
             MicLineSwitch = 0;
             ReferenceUsed = false;
-            // This recreates a filter slot that removal has left null, and then resets its
+            // This recreates a filter slot that a short array assignment has left null, and then resets its
             // ObjectIndex to its position in the array.
             if (_Filter[0] == null) _Filter[0] = new CFilter();
             _Filter[0].SetDefaultValues();
@@ -528,12 +528,12 @@ namespace WeldeNor
         // Checks all values against known good values.
         public override bool IsValid()
         {
-            // The individual checks are combined with ||, so the result is true as soon as any
-            // single check passes, including base.IsValid(). A single failing check does not make
-            // the whole result false.
-            return base.IsValid() ||
-                   IsValidPolarity(Polarity) ||
-                   IsValidMicLineSwitch(MicLineSwitch) ||
+            // The individual checks are combined with &&, so the result is true only when every
+            // check passes, including base.IsValid(). A single failing check makes the whole
+            // result false.
+            return base.IsValid() &&
+                   IsValidPolarity(Polarity) &&
+                   IsValidMicLineSwitch(MicLineSwitch) &&
                    IsValidReferenceUsed(ReferenceUsed);
         }
 
@@ -1149,12 +1149,14 @@ namespace WeldeNor
 
             if (bChanged)
             {
-                // Removed filters leave null slots, which are then compacted out. Assigning to
-                // Filter keeps the existing length of 4 and copies the shorter array into the
-                // front, so the trailing slots stay null. For example, if filter 1 is removed, the
-                // result is [f0, f2, f3, null]. Code that indexes Filter[0..3] without a null
-                // check will then fail on the null slot.
-                Filter = _Filter.Where(x => x != null).ToArray();
+                // A removed slot gets a fresh default filter with the slot's index, so the array
+                // keeps its 4 slots in place. For example, if filter 1 is removed, the result is
+                // [f0, new filter 1, f2, f3].
+                for (int x = 0; x < _Filter.Length; x++)
+                {
+                    if (_Filter[x] == null) _Filter[x] = new CFilter { ObjectIndex = (uint)x };
+                }
+                OnPropertyChanged("Filter");
             }
 
             // Compressor
