@@ -305,13 +305,13 @@ namespace WeldeNor
         }
 
         /// <summary>
-        /// The parts are joined with OR, so one valid part is enough to report the whole block
+        /// The parts are joined with AND, so every part must be valid to report the whole block
         /// valid.
         /// </summary>
         public override bool IsValid()
         {
-            return ((base.IsValid()) ||
-                   (IsValidPolarity(Polarity)) ||
+            return ((base.IsValid()) &&
+                   (IsValidPolarity(Polarity)) &&
                    (IsValidMicLineSwitch(MicLineSwitch)));
         }
 
@@ -633,8 +633,8 @@ namespace WeldeNor
         }
 
         /// <summary>
-        /// The value returned is true when a filter or PostGainMeter reported a removal;
-        /// PostGainMeter is asked only if no filter did.
+        /// The value returned is true when any child reported a removal; a later child is asked
+        /// only if no earlier child did.
         /// </summary>
         public override bool RemoveRoomObject(CLocationID parentlocationid, CLocationID rmlocationid)
         {
@@ -646,10 +646,10 @@ namespace WeldeNor
                 if (ret)
                     break;
             }
-            Compressor.RemoveRoomObject(parentlocationid, rmlocationid);
-            GraphicEqualizer.RemoveRoomObject(parentlocationid, rmlocationid);
-            Limiter.RemoveRoomObject(parentlocationid, rmlocationid);
-            ZalviroDelay.RemoveRoomObject(parentlocationid, rmlocationid);
+            ret = ret || Compressor.RemoveRoomObject(parentlocationid, rmlocationid);
+            ret = ret || GraphicEqualizer.RemoveRoomObject(parentlocationid, rmlocationid);
+            ret = ret || Limiter.RemoveRoomObject(parentlocationid, rmlocationid);
+            ret = ret || ZalviroDelay.RemoveRoomObject(parentlocationid, rmlocationid);
             ret = ret || PostGainMeter.RemoveRoomObject(parentlocationid, rmlocationid);
             return (ret);
         }
@@ -749,9 +749,9 @@ namespace WeldeNor
             {
                 if (Filter[i].LocationID.Equals(locationid))
                 {
-                    // Nulling a slot here leaves every later loop that does not check for null
-                    // exposed to it: SetLocationNodes, GetStackObject, GetObjectFromChild,
-                    // SetValues, Equals and ClearExtraNodes all dereference each slot.
+                    // The slot is refilled after the loop, because SetLocationNodes,
+                    // GetStackObject, GetObjectFromChild, SetValues, Equals and ClearExtraNodes
+                    // all dereference each slot.
                     Filter[i] = null;
                     removed = true;
                     continue;
@@ -778,8 +778,15 @@ namespace WeldeNor
                 else
                     Filter[i].RemoveObjectAndChildren(locationid, exactMatch);
             }
+            // A removed slot gets a fresh default filter with the slot's index, so the array keeps
+            // its slots and none is left null.
             if (removed)
-                Filter = Filter.Where(x => x != null).ToArray();
+            {
+                for (int i = 0; i < _Filter.Length; i++)
+                    if (_Filter[i] == null)
+                        _Filter[i] = new CFilter { ObjectIndex = (uint)i };
+                OnPropertyChanged("Filter");
+            }
             // A matched single child is replaced by a fresh default instance rather than nulled,
             // because later code dereferences these children without a null check.
             if (Compressor.LocationID.Equals(locationid))
@@ -1012,7 +1019,7 @@ namespace WeldeNor
                         // The filter slot comes from the child's own XmlArrayIndex attribute, not
                         // from its position in the document. A missing attribute makes
                         // FirstOrDefault return null and the Value access throw. An index of 4 or
-                        // more, or a slot emptied by RemoveObjectAndChildren, also throws here.
+                        // more also throws here.
                         index = Convert.ToUInt32(node.Attributes("XmlArrayIndex").FirstOrDefault().Value, new CultureInfo("en-US"));
                         ret = Filter[index].FromXml(node, "", isCopy, sendNotifications);
                         if(!ret)
