@@ -727,9 +727,14 @@ namespace WeldeNor
             }
             if (filterSet)
             {
-                // The remaining filters are compacted and passed through the Filter setter, which
-                // copies them into a new array of the original length.
-                Filter = Filter.Where(x => x != null).ToArray();
+                // A removed slot gets a fresh default filter with the slot's index, so the
+                // remaining filters keep their slots and the array keeps its fifteen slots.
+                for (int y = 0; y < _Filter.Length; y++)
+                {
+                    if (_Filter[y] == null)
+                        _Filter[y] = new CFilter { ObjectIndex = (uint)y };
+                }
+                OnPropertyChanged("Filter");
             }
 
             if (Compressor.LocationID.Equals(locationid))
