@@ -194,7 +194,7 @@ namespace WeldeNor
 
         public override bool IsValid()
         {
-            return (base.IsValid() || IsValidDate(Date) || IsValidAuthor(Author) || IsValidNote(Note));
+            return (base.IsValid() && IsValidDate(Date) && IsValidAuthor(Author) && IsValidNote(Note));
         }
 
         public override CBaseObject GetObject(CLocationID locationid)
