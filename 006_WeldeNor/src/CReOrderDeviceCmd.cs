@@ -271,7 +271,7 @@ namespace WeldeNor
           case "":
           case "_":
             result = base.FromXml(xlement, "", isCopy, sendNotifications);
-            if (!result) return result;
+            if (!result) { if (!sendNotifications) _SendNotification = true; return result; }
             break;
           case "LocationID":
           case "LocationID_LocationID":
@@ -279,12 +279,12 @@ namespace WeldeNor
             if (isCopy)
               break;
             result = LocationID.FromXml(xlement, "", isCopy, sendNotifications);
-            if (!result) return result;
+            if (!result) { if (!sendNotifications) _SendNotification = true; return result; }
             break;
           case "BaseObject":
           case "BaseObject_BaseObject":
             result = base.FromXml(xlement, "", isCopy, sendNotifications);
-            if (!result) return result;
+            if (!result) { if (!sendNotifications) _SendNotification = true; return result; }
             break;
           default:
             _UnknownNodes.Add(xlement);
