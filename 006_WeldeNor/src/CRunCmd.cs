@@ -265,16 +265,16 @@ namespace WeldeNor
 
         public override bool IsValid()
         {
-            return base.IsValid() ||
+            return base.IsValid() &&
 
 
-                   IsValidName(this.Name) ||
+                   IsValidName(this.Name) &&
 
-                   IsValidSuccessStatus(this.SuccessStatus) ||
+                   IsValidSuccessStatus(this.SuccessStatus) &&
 
-                   IsValidCommandType(this.CommandType) ||
+                   IsValidCommandType(this.CommandType) &&
 
-                   IsValidMessage(this.Message) ||
+                   IsValidMessage(this.Message) &&
 
                    IsValidBoomeranged(this.Boomeranged);
         }
@@ -436,16 +436,19 @@ namespace WeldeNor
 		            case "_": 
 			            retVal = base.FromXml(element, "", isCopy, sendNotifications);
                         if (retVal) break;
+                        if (!sendNotifications) this._SendNotification = true;
                         return retVal;
 
 		            case "BaseObject": 
 			            retVal = base.FromXml(element, "", isCopy, sendNotifications);
                         if (retVal) break;
+                        if (!sendNotifications) this._SendNotification = true;
                         return retVal;
 
                     case "BaseObject_BaseObject":
                         retVal = base.FromXml(element, "", isCopy, sendNotifications);
                         if (retVal) break;
+                        if (!sendNotifications) this._SendNotification = true;
                         return retVal;
 
 		            // Unrecognised child elements are kept and written back by ToXml.
