@@ -45,7 +45,7 @@ namespace WeldeNor
         public CSerialPort(ref XElement rootNode, string name = "")
             : this()
 		{
-			ToXml(ref rootNode, name);
+			FromXml(rootNode, name);
 		}
 
 		#endregion Constructor's
@@ -477,13 +477,13 @@ namespace WeldeNor
         public override bool IsValid()
         {
             return (base.IsValid()
-                    || IsValidBaudRate(BaudRate)
-                    || IsValidFlowControl(FlowControl)
-                    || IsValidDataBits(DataBits)
-                    || IsValidStopBits(StopBits)
-                    || IsValidParity(Parity)
-                    || IsValidEcho(Echo)
-                    || IsValidEnable(Enable)
+                    && IsValidBaudRate(BaudRate)
+                    && IsValidFlowControl(FlowControl)
+                    && IsValidDataBits(DataBits)
+                    && IsValidStopBits(StopBits)
+                    && IsValidParity(Parity)
+                    && IsValidEcho(Echo)
+                    && IsValidEnable(Enable)
                     );
         }
 
