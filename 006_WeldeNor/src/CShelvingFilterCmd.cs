@@ -206,16 +206,16 @@ namespace WeldeNor
         public override bool IsValid()
         {
             return base.IsValid()
-            || IsValidFrequency(this.Frequency) // attribute
-            || IsValidFilterGain(this.FilterGain) // attribute
-            || IsValidType(this.Type) // attribute
-            || IsValidSuccessStatus(this.SuccessStatus) // attribute
-            || IsValidEnable(this.Enable) // attribute
-            || IsValidMessage(this.Message) // attribute
-            || IsValidGroupName(this.GroupName) // attribute
-            || IsValidGroupID(this.GroupID) // attribute
-            || IsValidGroupType(this.GroupType) // attribute
-            || IsValidBoomeranged(this.Boomeranged) // attribute
+            && IsValidFrequency(this.Frequency) // attribute
+            && IsValidFilterGain(this.FilterGain) // attribute
+            && IsValidType(this.Type) // attribute
+            && IsValidSuccessStatus(this.SuccessStatus) // attribute
+            && IsValidEnable(this.Enable) // attribute
+            && IsValidMessage(this.Message) // attribute
+            && IsValidGroupName(this.GroupName) // attribute
+            && IsValidGroupID(this.GroupID) // attribute
+            && IsValidGroupType(this.GroupType) // attribute
+            && IsValidBoomeranged(this.Boomeranged) // attribute
         ;
         }
         #endregion
@@ -406,7 +406,11 @@ namespace WeldeNor
                     case "":
                         success = base.FromXml(childNode, "", isCopy, sendNotifications);
                         if (!success)
+                        {
+                            if (sendNotifications == false)
+                                _SendNotification = true;
                             return success;
+                        }
                         break;
                     case "LocationID":
                     case "LocationID_LocationID":
@@ -416,7 +420,11 @@ namespace WeldeNor
                             break;
                         success = this.LocationID.FromXml(childNode, "", isCopy, sendNotifications);
                         if (!success)
+                        {
+                            if (sendNotifications == false)
+                                _SendNotification = true;
                             return success;
+                        }
                         break;
                     case "RoomLocationID":
                     case "RoomLocationID_LocationID":
@@ -424,13 +432,21 @@ namespace WeldeNor
                             break;
                         success = this.RoomLocationID.FromXml(childNode, "", isCopy, sendNotifications);
                         if (!success)
+                        {
+                            if (sendNotifications == false)
+                                _SendNotification = true;
                             return success;
+                        }
                         break;
                     case "BaseObject":
                     case "BaseObject_BaseObject":
                         success = base.FromXml(childNode, "", isCopy, sendNotifications);
                         if (!success)
+                        {
+                            if (sendNotifications == false)
+                                _SendNotification = true;
                             return success;
+                        }
                         break;
                     default:
                         _UnknownNodes.Add(childNode);
