@@ -38,7 +38,7 @@ namespace WeldeNor
 
         public CSignalGeneratorCmd(ref XElement rootNode, string name = "") : this()
         {
-            ToXml(ref rootNode, name);
+            FromXml(rootNode, name);
         }
 
         public virtual bool SuccessStatus
@@ -176,11 +176,11 @@ namespace WeldeNor
         public override bool IsValid()
         {
             bool isValid = base.IsValid() 
-                || IsValidSuccessStatus(SuccessStatus) 
-                || IsValidPropertyID(PropertyID) 
-                || IsValidQuery(Query) 
-                || IsValidMessage(Message) 
-                || IsValidBoomeranged(Boomeranged);
+                && IsValidSuccessStatus(SuccessStatus) 
+                && IsValidPropertyID(PropertyID) 
+                && IsValidQuery(Query) 
+                && IsValidMessage(Message) 
+                && IsValidBoomeranged(Boomeranged);
             return isValid;
         }
 
@@ -335,7 +335,11 @@ namespace WeldeNor
                         {
                             tmp = base.FromXml(node, String.Empty, isCopy, sendNotifications);
                             if (!tmp)
+                            {
+                                if (!sendNotifications)
+                                    _SendNotification = true;
                                 return tmp;
+                            }
                             break;
                         }
 
@@ -346,7 +350,11 @@ namespace WeldeNor
                         {
                             tmp = SignalGenerator.FromXml(node, String.Empty, isCopy, sendNotifications);
                             if (!tmp)
+                            {
+                                if (!sendNotifications)
+                                    _SendNotification = true;
                                 return tmp;
+                            }
                             break;
                         }
 
@@ -355,7 +363,11 @@ namespace WeldeNor
                         {
                             tmp = base.FromXml(node, String.Empty, isCopy, sendNotifications);
                             if (!tmp)
+                            {
+                                if (!sendNotifications)
+                                    _SendNotification = true;
                                 return tmp;
+                            }
                             break;
                         }
 
