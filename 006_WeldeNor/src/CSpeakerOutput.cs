@@ -586,8 +586,8 @@ namespace WeldeNor
             //
             // validate the values
             //
-            return base.IsValid() || IsValidPolarity(Polarity)
-                                  || IsValidReferenceUsed(ReferenceUsed);
+            return base.IsValid() && IsValidPolarity(Polarity)
+                                  && IsValidReferenceUsed(ReferenceUsed);
         }
         // IsValid
 
@@ -1252,8 +1252,8 @@ namespace WeldeNor
             // Find and reset if the object is found.
             //
             var needToResize = false;
-            // Filters are removed by nulling the slot. Removed filters are not reset, unlike the
-            // other children.
+            // Filters are removed by nulling the slot; the freed slots are refilled after the
+            // loop.
             for (var i = 0; i < Filter.Length; i++)
                 if (Filter[i].LocationID.Equals(locationid))
                 {
@@ -1283,10 +1283,16 @@ namespace WeldeNor
                 }
 
             //
-            // resize the array if we found 
+            // refill the freed slots in place: each gets a fresh default filter with the slot's
+            // index, so the array keeps its four slots and none is left null
             //
             if (needToResize)
-                Filter = Filter.Where(x => x != null).ToArray();
+            {
+                for (var i = 0; i < _Filter.Length; i++)
+                    if (_Filter[i] == null)
+                        _Filter[i] = new CFilter { ObjectIndex = (uint)i };
+                OnPropertyChanged("Filter");
+            }
             // Non-filter children are never left null. A matched child is replaced by a fresh
             // default instance, which has no location until SetLocationNodes runs again.
             if (Compressor.LocationID.Equals(locationid))
@@ -1626,6 +1632,8 @@ namespace WeldeNor
             if (sendNotifications == false)
                 _SendNotification = false;
 
+            try
+            {
             //
             // Read in the attributes
             //
@@ -1740,6 +1748,13 @@ namespace WeldeNor
                         _UnknownNodes.Add(element);
                         break;
                 }
+            }
+            }
+            finally
+            {
+                // Notifications are turned back on even when a value or a child fails to load.
+                if (sendNotifications == false)
+                    _SendNotification = true;
             }
 
             //
