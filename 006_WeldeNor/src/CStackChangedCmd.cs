@@ -271,6 +271,7 @@ namespace WeldeNor {
 			if ((sendNotifications == false)) {
 				_SendNotification = false;
 			}
+			try {
 			foreach (XAttribute xAttr in rootNode.Attributes()) {
 				switch (xAttr.Name.LocalName) {
 					case "SuccessStatus":
@@ -323,7 +324,7 @@ namespace WeldeNor {
 					case "_":
 						retVal = base.FromXml(xElement, "", isCopy, sendNotifications);
 						if ((retVal == false)) {
-							// Returning early here skips restoring _SendNotification when
+							// Returning early here skips the final change notification when
 							// notifications were turned off.
 							return retVal;
 						}
@@ -351,8 +352,12 @@ namespace WeldeNor {
 						break;
 				}
 			}
+			} finally {
+				if ((sendNotifications == false)) {
+					_SendNotification = true;
+				}
+			}
 			if ((sendNotifications == false)) {
-				_SendNotification = true;
 				OnPropertyChanged("CStackChangedCmd");
 			}
 			return retVal;
