@@ -169,15 +169,15 @@ namespace WeldeNor {
 		}
 
 		/// <summary>
-		/// OR-joined, so any one passing check makes the whole object count as valid.
+		/// AND-joined, so every check must pass for the whole object to count as valid.
 		/// </summary>
 		public override bool IsValid() {
 			return (base.IsValid()
-							|| IsValidTime(Time)
-							|| IsValidSuccessStatus(SuccessStatus)
-							|| IsValidToDevice(ToDevice)
-							|| IsValidMessage(Message)
-							|| IsValidBoomeranged(Boomeranged));
+							&& IsValidTime(Time)
+							&& IsValidSuccessStatus(SuccessStatus)
+							&& IsValidToDevice(ToDevice)
+							&& IsValidMessage(Message)
+							&& IsValidBoomeranged(Boomeranged));
 		}
 
 		public ICmd Clone() {
