@@ -21,7 +21,7 @@ namespace WeldeNor {
         }
 
         public CStandardBeamPatternSizeCmd(ref XElement rootNode, string name = "") : this() {
-            ToXml(ref rootNode, name);
+            FromXml(rootNode, name);
         }
 
         public virtual bool SuccessStatus {
@@ -148,7 +148,7 @@ namespace WeldeNor {
         }
 
         public override bool IsValid() {
-            return base.IsValid() || IsValidSuccessStatus(SuccessStatus) || IsValidMessage(Message) || IsValidBeamPattern(BeamPattern) || 
+            return base.IsValid() && IsValidSuccessStatus(SuccessStatus) && IsValidMessage(Message) && IsValidBeamPattern(BeamPattern) && 
                 IsValidBoomeranged(Boomeranged);
         }
 
