@@ -692,12 +692,12 @@ namespace WeldeNor
 
         public override bool IsValid()
         {
-            return base.IsValid() ||
-                    IsValidMixerSelection(MixerSelection) ||
-                    IsValidCoarseGain(CoarseGain) ||
-                    IsValidLineInput(LineInput) ||
-                    IsValidPhantomPowerEnable(PhantomPowerEnable) ||
-                    IsValidAgcAlcMode(AgcAlcMode) ||
+            return base.IsValid() &&
+                    IsValidMixerSelection(MixerSelection) &&
+                    IsValidCoarseGain(CoarseGain) &&
+                    IsValidLineInput(LineInput) &&
+                    IsValidPhantomPowerEnable(PhantomPowerEnable) &&
+                    IsValidAgcAlcMode(AgcAlcMode) &&
                     IsValidPAAdaptiveModeEnable(PAAdaptiveModeEnable);
         }
 
@@ -1367,7 +1367,7 @@ namespace WeldeNor
                             break;
                         }
                     }
-                    // Without exactMatch, a filter that shares that prefix is dropped.
+                    // Without exactMatch, a filter lying under the requested address is dropped.
                     if (matches && !exactMatch)
                     {
                         Filter[i] = null;
@@ -1381,9 +1381,16 @@ namespace WeldeNor
             }
             if (removeFilters)
             {
-                // Dropped filters are taken out, so the array gets shorter. Later index-based code
-                // will see fewer than four slots.
-                Filter = Filter.Where(x => x != null).ToArray();
+                // A dropped filter's slot gets a fresh default filter with the slot's index, so the
+                // index-based code later still finds four filled slots.
+                for (int i = 0; i < _Filter.Length; i++)
+                {
+                    if (_Filter[i] == null)
+                    {
+                        _Filter[i] = new CFilter { ObjectIndex = (uint)i };
+                    }
+                }
+                OnPropertyChanged(nameof(Filter));
             }
             if (SignalGenerator.LocationID.Equals(locationid))
             {
