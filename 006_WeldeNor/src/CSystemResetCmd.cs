@@ -188,15 +188,15 @@ namespace WeldeNor
 
 
 		/// <summary>
-		/// The checks are joined with OR, so this is true when any single check passes.
+		/// The checks are joined with AND, so this is true only when every check passes.
 		/// </summary>
 		public override bool IsValid()
 		{
 			return
-				base.IsValid() || 
-				IsValidName(this.Name) ||
-				IsValidSuccessStatus(this.SuccessStatus) ||
-				IsValidMessage(this.Message) ||
+				base.IsValid() && 
+				IsValidName(this.Name) &&
+				IsValidSuccessStatus(this.SuccessStatus) &&
+				IsValidMessage(this.Message) &&
 				IsValidBoomeranged(this.Boomeranged);				
 		}
 
