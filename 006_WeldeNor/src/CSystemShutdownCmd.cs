@@ -129,14 +129,14 @@ namespace WeldeNor
 		}		
 
 		/// <summary>
-		/// The checks are joined with OR, so this is true when any single check passes.
+		/// The checks are joined with AND, so this is true only when every check passes.
 		/// </summary>
 		public override bool IsValid()
 		{
 			return
-				base.IsValid() || 
-				IsValidSuccessStatus(this.SuccessStatus) ||
-				IsValidMessage(this.Message) ||
+				base.IsValid() && 
+				IsValidSuccessStatus(this.SuccessStatus) &&
+				IsValidMessage(this.Message) &&
 				IsValidBoomeranged(this.Boomeranged);				
 		}
 
