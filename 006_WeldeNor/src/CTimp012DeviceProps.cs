@@ -717,11 +717,14 @@ namespace WeldeNor
                     break;
             }
 
-            foreach(CVirtualReference virtualref in _VirtualReferences)
+            if(!removedobject)
             {
-                removedobject = removedobject || virtualref.RemoveRoomObject(parentlocationid, rmlocationid);
-                if(removedobject)
-                    break;
+                foreach(CVirtualReference virtualref in _VirtualReferences)
+                {
+                    removedobject = removedobject || virtualref.RemoveRoomObject(parentlocationid, rmlocationid);
+                    if(removedobject)
+                        break;
+                }
             }
 
             return removedobject;
