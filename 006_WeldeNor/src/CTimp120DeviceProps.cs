@@ -501,8 +501,15 @@ namespace WeldeNor
                 }
             }
 
+            // A removed slot gets a fresh default microphone with the slot's index, so all twelve
+            // slots stay filled and the others keep their places.
             if (shouldClean)
-                Microphones = Microphones.Where(x => x != null).ToArray();
+            {
+                for (var i = 0; i < _Microphones.Length; i++)
+                    if (_Microphones[i] == null)
+                        _Microphones[i] = new CMicrophone { ObjectIndex = (uint)i };
+                OnPropertyChanged(nameof(Microphones));
+            }
         }
 
         public override bool SetObjectProperty(string name, object obj)
