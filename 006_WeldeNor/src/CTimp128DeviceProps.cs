@@ -89,9 +89,8 @@ public class CTimp128DeviceProps : CCP2DeviceProps, INotifyPropertyChanged
     /// </summary>
     public CTimp128DeviceProps(ref XElement rootNode, string name = "") : this()
     {
-        // This passes the element to ToXml, so this object is written into rootNode rather than
-        // read from it. The object holds only default values at this point.
-        ToXml(ref rootNode, name);
+        // The saved values are read from rootNode into the children that this() has already created.
+        FromXml(rootNode, name);
     }
 
     /// <summary>
