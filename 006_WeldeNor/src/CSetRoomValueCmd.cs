@@ -478,7 +478,7 @@ namespace WeldeNor
 		{
 			get
 			{
-				return Constants.EPayloadType.SetStackValueCmd;
+				return Constants.EPayloadType.SetRoomValueCmd;
 			}
 		}
 
