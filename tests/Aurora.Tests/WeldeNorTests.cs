@@ -230,5 +230,26 @@ namespace Aurora.Tests
             Assert.Equal("Lectern", read.Name);
             Assert.Equal(-6m, read.Gain);
         }
+
+        [Fact]
+        public void ProcBlockKeepsItsFilterSlotsAfterAFilterIsRemoved()
+        {
+            var block = new CProcBlock();
+            block.SetLocationNodes(new[] { new CIDNode { ObjectID = 1, Type = (uint)Constants.EDataType.Timp128T } });
+            CLocationID third = block.Filter[2].LocationID;
+
+            block.RemoveObjectAndChildren(block.Filter[1].LocationID);
+            // The second removal walks all fifteen slots, the one the first freed included.
+            block.RemoveObjectAndChildren(block.Filter[14].LocationID, true);
+
+            // The freed slots are refilled in place: the other filters keep theirs, and the
+            // block still saves and reads back.
+            Assert.Equal(15, block.Filter.Length);
+            Assert.All(block.Filter, Assert.NotNull);
+            Assert.Equal(third, block.Filter[2].LocationID);
+            var root = new XElement("Root");
+            Assert.True(block.ToXml(ref root));
+            Assert.True(new CProcBlock().FromXml(root.Elements().Single()));
+        }
     }
 }
