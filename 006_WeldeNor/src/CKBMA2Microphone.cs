@@ -1700,9 +1700,8 @@ namespace WeldeNor
                     }
                 }
             }
-            // The zones are compacted through the BFZone setter with the same fixed-length rule as
-            // Filter.
-            if (removed) this.BFZone = this.BFZone.Where(x => x != null).ToArray();
+            // A removed zone's slot gets a fresh default zone with the slot's index, as for Filter.
+            if (removed) { for (int i = 0; i < _BFZone.Length; i++) if (_BFZone[i] == null) _BFZone[i] = new CBFZone { ObjectIndex = (uint)i }; OnPropertyChanged("BFZone"); }
 
             if (this.PreGainMeter.LocationID.Equals(locationid))
             {
