@@ -2934,7 +2934,7 @@ namespace WeldeNor
                                         }
                                     default:
                                         {
-                                            _UnknownNodes.Add(node);
+                                            _UnknownNodes.Add(childnode);
                                             break;
                                         }
                                 }
@@ -2977,7 +2977,7 @@ namespace WeldeNor
                                         }
                                     default:
                                         {
-                                            _UnknownNodes.Add(node);
+                                            _UnknownNodes.Add(childnode);
                                             break;
                                         }
                                 }
@@ -3020,7 +3020,7 @@ namespace WeldeNor
                                         }
                                     default:
                                         {
-                                            _UnknownNodes.Add(node);
+                                            _UnknownNodes.Add(childnode);
                                             break;
                                         }
                                 }
@@ -3063,7 +3063,7 @@ namespace WeldeNor
                                         }
                                     default:
                                         {
-                                            _UnknownNodes.Add(node);
+                                            _UnknownNodes.Add(childnode);
                                             break;
                                         }
                                 }
@@ -3106,7 +3106,7 @@ namespace WeldeNor
                                         }
                                     default:
                                         {
-                                            _UnknownNodes.Add(node);
+                                            _UnknownNodes.Add(childnode);
                                             break;
                                         }
                                 }
@@ -3149,7 +3149,7 @@ namespace WeldeNor
                                         }
                                     default:
                                         {
-                                            _UnknownNodes.Add(node);
+                                            _UnknownNodes.Add(childnode);
                                             break;
                                         }
                                 }
@@ -3192,7 +3192,7 @@ namespace WeldeNor
                                         }
                                     default:
                                         {
-                                            _UnknownNodes.Add(node);
+                                            _UnknownNodes.Add(childnode);
                                             break;
                                         }
                                 }

@@ -1323,9 +1323,9 @@ namespace WeldeNor
 
                                         break;
                                     default:
-                                        // This keeps the whole enclosing list element, not just
-                                        // the unknown child.
-                                        _UnknownNodes.Add(item);
+                                        // Only the unknown child is kept, so ToXml writes the list
+                                        // once.
+                                        _UnknownNodes.Add(obj);
                                         break;
                                 }
                             }
@@ -1361,7 +1361,7 @@ namespace WeldeNor
 
                                         break;
                                     default:
-                                        _UnknownNodes.Add(item);
+                                        _UnknownNodes.Add(obj);
                                         break;
                                 }
                             }

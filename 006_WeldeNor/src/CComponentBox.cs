@@ -962,7 +962,7 @@ namespace WeldeNor
 											return returnVal;
 										break;
 									default:
-										_UnknownNodes.Add(element);
+										_UnknownNodes.Add(FVDimensionsElement);
 										break;
 								}
 							}

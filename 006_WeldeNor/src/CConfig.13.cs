@@ -511,7 +511,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             case "TelcoReceives":
@@ -537,7 +537,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             case "TelcoTransmits":
@@ -563,7 +563,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             case "VoipTransmits":
@@ -589,7 +589,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             case "UsbTransmits":
@@ -615,7 +615,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             case "ProcBlocks":
@@ -641,7 +641,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             case "Faders":
@@ -667,7 +667,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             case "UsbReceives":
@@ -693,7 +693,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             case "VoipReceives":
@@ -719,7 +719,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             case "Outputs":
@@ -745,7 +745,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             case "TUsbTransmits":
@@ -771,7 +771,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             case "TUsbReceives":
@@ -797,7 +797,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             case "GatingGroups":
@@ -823,7 +823,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             case "SpeakerOutputs":
@@ -849,7 +849,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             case "BMA2Microphones":
@@ -875,7 +875,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             case "KBMA2Microphones":
@@ -901,7 +901,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             case "AuxReceive":
@@ -927,7 +927,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             case "AuxTransmit":
@@ -953,7 +953,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             case "HuddleMicrophone":
@@ -979,7 +979,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             case "HuddleOutput":
@@ -1005,7 +1005,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             case "HuddleLineInput":
@@ -1031,7 +1031,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             case "HuddleSpeakerOutput":
@@ -1057,7 +1057,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             case "Crosspoints":
@@ -1083,7 +1083,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             case "HuddleProcBlock":
@@ -1109,7 +1109,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             case "BMACTHMicrophones":
@@ -1135,7 +1135,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             case "BMACTHSpeakerOutputs":
@@ -1161,7 +1161,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             case "FVLines":
@@ -1187,7 +1187,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             case "RoomLocationID":
@@ -1221,7 +1221,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             case "AnalogIOs":
@@ -1247,7 +1247,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             case "DanteInputs":
@@ -1273,7 +1273,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             case "HDMIInputs":
@@ -1299,7 +1299,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             case "HDMIOutputs":
@@ -1325,7 +1325,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             case "AECBlocks":
@@ -1351,7 +1351,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             case "OutputProcBlocks":
@@ -1377,7 +1377,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             case "ZalviroProcBlocks":
@@ -1403,7 +1403,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             case "DanteOutputs":
@@ -1429,7 +1429,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             case "StandardMicrophones":
@@ -1455,7 +1455,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             case "VirturalReferences":
@@ -1481,7 +1481,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             case "D20Microphones":
@@ -1507,7 +1507,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             case "UsbExpReceives":
@@ -1533,7 +1533,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             case "UsbExpTransmits":
@@ -1559,7 +1559,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             case "TBluetoothReceives":
@@ -1585,7 +1585,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             case "TBluetoothTransmits":
@@ -1611,7 +1611,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             case "BluetoothReceives":
@@ -1637,7 +1637,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             case "BluetoothTransmits":
@@ -1663,7 +1663,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             case "BMACTMicrophones":
@@ -1689,7 +1689,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             case "BMACTSpeakers":
@@ -1715,7 +1715,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             case "MixerBlocks":
@@ -1741,7 +1741,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             case "ComponentBoxes":
@@ -1767,7 +1767,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             case "BMA360Microphones":
@@ -1793,7 +1793,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             case "BMA360Speakers":
@@ -1819,7 +1819,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             case "CTKBeamformingMicrophones":
@@ -1845,7 +1845,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             case "CTKSpeakerOutput":
@@ -1871,7 +1871,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             case "VoiceLifts":
@@ -1897,7 +1897,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             case "BMA360DanteMicrophones":
@@ -1923,7 +1923,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             case "BMA360DanteSpeakers":
@@ -1949,7 +1949,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             case "SignalGenerators":
@@ -1975,7 +1975,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             case "Camera":
@@ -2001,7 +2001,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             case "BMA360DAECReference":
@@ -2027,7 +2027,7 @@ namespace WeldeNor {
                                         return b;
                                     continue;
                                 }
-                                this._UnknownNodes.Add(childNode);
+                                this._UnknownNodes.Add(xnode);
                             }
                             break;
                             default:

@@ -309,7 +309,7 @@ namespace WeldeNor
                                     }
                                     break;
                                 default:
-                                    _UnknownNodes.Add(node);
+                                    _UnknownNodes.Add(childNode);
                                     break;
                             }
                         }
@@ -339,7 +339,7 @@ namespace WeldeNor
                                     }
                                     break;
                                 default:
-                                    _UnknownNodes.Add(node);
+                                    _UnknownNodes.Add(childNode);
                                     break;
                             }
                         }
@@ -369,7 +369,7 @@ namespace WeldeNor
                                     }
                                     break;
                                 default:
-                                    _UnknownNodes.Add(node);
+                                    _UnknownNodes.Add(childNode);
                                     break;
                             }
                         }
@@ -399,7 +399,7 @@ namespace WeldeNor
                                     }
                                     break;
                                 default:
-                                    _UnknownNodes.Add(node);
+                                    _UnknownNodes.Add(childNode);
                                     break;
                             }
                         }
@@ -429,7 +429,7 @@ namespace WeldeNor
                                     }
                                     break;
                                 default:
-                                    _UnknownNodes.Add(node);
+                                    _UnknownNodes.Add(childNode);
                                     break;
                             }
                         }
@@ -459,7 +459,7 @@ namespace WeldeNor
                                     }
                                     break;
                                 default:
-                                    _UnknownNodes.Add(node);
+                                    _UnknownNodes.Add(childNode);
                                     break;
                             }
                         }
@@ -489,7 +489,7 @@ namespace WeldeNor
                                     }
                                     break;
                                 default:
-                                    _UnknownNodes.Add(node);
+                                    _UnknownNodes.Add(childNode);
                                     break;
                             }
                         }
@@ -519,7 +519,7 @@ namespace WeldeNor
                                     }
                                     break;
                                 default:
-                                    _UnknownNodes.Add(node);
+                                    _UnknownNodes.Add(childNode);
                                     break;
                             }
                         }
@@ -549,7 +549,7 @@ namespace WeldeNor
                                     }
                                     break;
                                 default:
-                                    _UnknownNodes.Add(node);
+                                    _UnknownNodes.Add(childNode);
                                     break;
                             }
                         }
@@ -579,7 +579,7 @@ namespace WeldeNor
                                     }
                                     break;
                                 default:
-                                    _UnknownNodes.Add(node);
+                                    _UnknownNodes.Add(childNode);
                                     break;
                             }
                         }
@@ -617,7 +617,7 @@ namespace WeldeNor
                                     }
                                     break;
                                 default:
-                                    _UnknownNodes.Add(node);
+                                    _UnknownNodes.Add(childNode);
                                     break;
                             }
                         }
@@ -647,7 +647,7 @@ namespace WeldeNor
                                     }
                                     break;
                                 default:
-                                    _UnknownNodes.Add(node);
+                                    _UnknownNodes.Add(childNode);
                                     break;
                             }
                         }
@@ -677,7 +677,7 @@ namespace WeldeNor
                                     }
                                     break;
                                 default:
-                                    _UnknownNodes.Add(node);
+                                    _UnknownNodes.Add(childNode);
                                     break;
                             }
                         }
@@ -707,7 +707,7 @@ namespace WeldeNor
                                     }
                                     break;
                                 default:
-                                    _UnknownNodes.Add(node);
+                                    _UnknownNodes.Add(childNode);
                                     break;
                             }
                         }
@@ -737,7 +737,7 @@ namespace WeldeNor
                                     }
                                     break;
                                 default:
-                                    _UnknownNodes.Add(node);
+                                    _UnknownNodes.Add(childNode);
                                     break;
                             }
                         }
@@ -767,7 +767,7 @@ namespace WeldeNor
                                     }
                                     break;
                                 default:
-                                    _UnknownNodes.Add(node);
+                                    _UnknownNodes.Add(childNode);
                                     break;
                             }
                         }
@@ -797,7 +797,7 @@ namespace WeldeNor
                                     }
                                     break;
                                 default:
-                                    _UnknownNodes.Add(node);
+                                    _UnknownNodes.Add(childNode);
                                     break;
                             }
                         }
@@ -827,7 +827,7 @@ namespace WeldeNor
                                     }
                                     break;
                                 default:
-                                    _UnknownNodes.Add(node);
+                                    _UnknownNodes.Add(childNode);
                                     break;
                             }
                         }
@@ -857,7 +857,7 @@ namespace WeldeNor
                                     }
                                     break;
                                 default:
-                                    _UnknownNodes.Add(node);
+                                    _UnknownNodes.Add(childNode);
                                     break;
                             }
                         }
@@ -887,7 +887,7 @@ namespace WeldeNor
                                     }
                                     break;
                                 default:
-                                    _UnknownNodes.Add(node);
+                                    _UnknownNodes.Add(childNode);
                                     break;
                             }
                         }
@@ -917,7 +917,7 @@ namespace WeldeNor
                                     }
                                     break;
                                 default:
-                                    _UnknownNodes.Add(node);
+                                    _UnknownNodes.Add(childNode);
                                     break;
                             }
                         }
@@ -947,7 +947,7 @@ namespace WeldeNor
                                     }
                                     break;
                                 default:
-                                    _UnknownNodes.Add(node);
+                                    _UnknownNodes.Add(childNode);
                                     break;
                             }
                         }
@@ -977,7 +977,7 @@ namespace WeldeNor
                                     }
                                     break;
                                 default:
-                                    _UnknownNodes.Add(node);
+                                    _UnknownNodes.Add(childNode);
                                     break;
                             }
                         }
@@ -1007,7 +1007,7 @@ namespace WeldeNor
                                     }
                                     break;
                                 default:
-                                    _UnknownNodes.Add(node);
+                                    _UnknownNodes.Add(childNode);
                                     break;
                             }
                         }
@@ -1037,7 +1037,7 @@ namespace WeldeNor
                                     }
                                     break;
                                 default:
-                                    _UnknownNodes.Add(node);
+                                    _UnknownNodes.Add(childNode);
                                     break;
                             }
                         }
@@ -1067,7 +1067,7 @@ namespace WeldeNor
                                     }
                                     break;
                                 default:
-                                    _UnknownNodes.Add(node);
+                                    _UnknownNodes.Add(childNode);
                                     break;
                             }
                         }
@@ -1097,7 +1097,7 @@ namespace WeldeNor
                                     }
                                     break;
                                 default:
-                                    _UnknownNodes.Add(node);
+                                    _UnknownNodes.Add(childNode);
                                     break;
                             }
                         }
@@ -1127,7 +1127,7 @@ namespace WeldeNor
                                     }
                                     break;
                                 default:
-                                    _UnknownNodes.Add(node);
+                                    _UnknownNodes.Add(childNode);
                                     break;
                             }
                         }
@@ -1157,7 +1157,7 @@ namespace WeldeNor
                                     }
                                     break;
                                 default:
-                                    _UnknownNodes.Add(node);
+                                    _UnknownNodes.Add(childNode);
                                     break;
                             }
                         }
@@ -1187,7 +1187,7 @@ namespace WeldeNor
                                     }
                                     break;
                                 default:
-                                    _UnknownNodes.Add(node);
+                                    _UnknownNodes.Add(childNode);
                                     break;
                             }
                         }
@@ -1217,7 +1217,7 @@ namespace WeldeNor
                                     }
                                     break;
                                 default:
-                                    _UnknownNodes.Add(node);
+                                    _UnknownNodes.Add(childNode);
                                     break;
                             }
                         }
@@ -1247,7 +1247,7 @@ namespace WeldeNor
                                     }
                                     break;
                                 default:
-                                    _UnknownNodes.Add(node);
+                                    _UnknownNodes.Add(childNode);
                                     break;
                             }
                         }

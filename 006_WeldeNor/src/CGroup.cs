@@ -2544,7 +2544,7 @@ namespace WeldeNor
 
                                 default:
 
-                                    _UnknownNodes.Add(node);
+                                    _UnknownNodes.Add(elem);
 
                                     break;
 
@@ -2614,7 +2614,7 @@ namespace WeldeNor
 
                                 default:
 
-                                    _UnknownNodes.Add(node);
+                                    _UnknownNodes.Add(elem);
 
                                     break;
 
@@ -2668,7 +2668,7 @@ namespace WeldeNor
 
                                 default:
 
-                                    _UnknownNodes.Add(node);
+                                    _UnknownNodes.Add(elem);
 
                                     break;
 

@@ -1942,7 +1942,7 @@ namespace WeldeNor
 
                                 break;
                             default: ;
-                                this._UnknownNodes.Add(xelem);
+                                this._UnknownNodes.Add(xelem1);
                                 break;
                         }
                     }
@@ -1982,7 +1982,7 @@ namespace WeldeNor
 
                                 break;
                             default: ;
-                                this._UnknownNodes.Add(xelem);
+                                this._UnknownNodes.Add(xelem1);
                                 break;
                         }
                     }

@@ -1782,7 +1782,7 @@ namespace WeldeNor
                                     }
                                     break;
                                 default:
-                                    _UnknownNodes.Add(subNode);
+                                    _UnknownNodes.Add(subSubNode);
                                     break;
                             }
                         }
@@ -1819,7 +1819,7 @@ namespace WeldeNor
                                     }
                                     break;
                                 default:
-                                    _UnknownNodes.Add(subNode);
+                                    _UnknownNodes.Add(subSubNode);
                                     break;
                             }
                         }

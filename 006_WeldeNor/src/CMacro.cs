@@ -757,7 +757,7 @@ namespace WeldeNor
                                     }
                                     break;
                                 default:
-                                    _UnknownNodes.Add(node);
+                                    _UnknownNodes.Add(childNode);
                                     break;
                             }
                         }

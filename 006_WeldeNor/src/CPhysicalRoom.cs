@@ -1608,7 +1608,7 @@ namespace WeldeNor
                                 }
                                 else
                                 {
-                                    _UnknownNodes.Add(node);
+                                    _UnknownNodes.Add(parentNode);
                                 }
                             }
                             break;
@@ -1650,7 +1650,7 @@ namespace WeldeNor
                                 }
                                 else
                                 {
-                                    _UnknownNodes.Add(node);
+                                    _UnknownNodes.Add(parentNode);
                                 }
                             }
                             break;

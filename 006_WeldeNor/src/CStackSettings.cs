@@ -2428,9 +2428,9 @@ public class CStackSettings : CBaseObject, INotifyPropertyChanged, IStackSetting
                                 break;
 
                             default:
-                                // Keeps the whole TimedEvents wrapper as unknown, not just the
-                                // unexpected inner element.
-                                _UnknownNodes.Add(node);
+                                // Only the unexpected inner element is kept as unknown, so
+                                // the TimedEvents wrapper is written once.
+                                _UnknownNodes.Add(el2);
                                 break;
                         }
                     }

@@ -1982,9 +1982,9 @@ namespace WeldeNor
                                     }
                                     break;
                                 default:
-                                    // An unexpected child inside an array element keeps the whole
-                                    // array element as unknown, not the single child.
-                                    _UnknownNodes.Add(elem);
+                                    // Only the unexpected child is kept as unknown, so the array
+                                    // element is written once.
+                                    _UnknownNodes.Add(arrElem);
                                     break;
                             }
                         }
@@ -2021,7 +2021,7 @@ namespace WeldeNor
                                     }
                                     break;
                                 default:
-                                    _UnknownNodes.Add(elem);
+                                    _UnknownNodes.Add(arrElem);
                                     break;
                             }
                         }
@@ -2070,7 +2070,7 @@ namespace WeldeNor
                                     }
                                     break;
                                 default:
-                                    _UnknownNodes.Add(elem);
+                                    _UnknownNodes.Add(arrElem);
                                     break;
                             }
                         }

@@ -931,7 +931,7 @@ namespace WeldeNor
                             }
                             else
                             {
-                                _UnknownNodes.Add(node);
+                                _UnknownNodes.Add(xvFVDimensions);
                             }
                         }
                         break;
@@ -965,7 +965,7 @@ namespace WeldeNor
                             }
                             else
                             {
-                                _UnknownNodes.Add(node);
+                                _UnknownNodes.Add(xvExclusionChannelLocationIDs);
                             }
                         }
                         break;

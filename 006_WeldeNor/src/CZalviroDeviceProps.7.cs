@@ -334,7 +334,7 @@ namespace WeldeNor
                                         return false;
                                     break;
                                 default:
-                                    this._UnknownNodes.Add(element);
+                                    this._UnknownNodes.Add(ielement);
                                     break;
                             }
                         }
@@ -364,7 +364,7 @@ namespace WeldeNor
                                         return false;
                                     break;
                                 default:
-                                    this._UnknownNodes.Add(element);
+                                    this._UnknownNodes.Add(ielement);
                                     break;
                             }
                         }
@@ -442,7 +442,7 @@ namespace WeldeNor
                                         return false;
                                     break;
                                 default:
-                                    this._UnknownNodes.Add(element);
+                                    this._UnknownNodes.Add(ielement);
                                     break;
                             }
                         }
@@ -472,7 +472,7 @@ namespace WeldeNor
                                         return false;
                                     break;
                                 default:
-                                    this._UnknownNodes.Add(element);
+                                    this._UnknownNodes.Add(ielement);
                                     break;
                             }
                         }
@@ -503,7 +503,7 @@ namespace WeldeNor
                                         return false;
                                     break;
                                 default:
-                                    this._UnknownNodes.Add(element);
+                                    this._UnknownNodes.Add(ielement);
                                     break;
                             }
                         }
@@ -539,7 +539,7 @@ namespace WeldeNor
                                         return false;
                                     break;
                                 default:
-                                    this._UnknownNodes.Add(element);
+                                    this._UnknownNodes.Add(ielement);
                                     break;
                             }
                         }
