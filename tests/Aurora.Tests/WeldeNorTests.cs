@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Xml.Linq;
 using WeldeNor;
@@ -250,6 +251,47 @@ namespace Aurora.Tests
             var root = new XElement("Root");
             Assert.True(block.ToXml(ref root));
             Assert.True(new CProcBlock().FromXml(root.Elements().Single()));
+        }
+
+        [Fact]
+        public void ProjectFileWithAnUnknownElementInTheRoomsIsSavedWithEachSectionOnce()
+        {
+            string dir = Directory.CreateTempSubdirectory("WeldeNorTests-").FullName;
+            try
+            {
+                // A project file of a newer version: an extra element inside the rooms array and
+                // inside a room's subroom array.
+                XElement kernelNode = new XElement("CKernel");
+                Assert.True(NewProject().ToXml(ref kernelNode));
+                XElement rooms = kernelNode.Elements().Single().Element("PhysicalRooms");
+                rooms.Add(new XElement("FutureRoom"));
+                rooms.Elements().First().Element("Subrooms").Add(new XElement("FutureSubroom"));
+                string file = Path.Combine(dir, "project.CVUE");
+                using (ZipArchive zip = ZipFile.Open(file, ZipArchiveMode.Create))
+                using (Stream entry = zip.CreateEntry("project").Open())
+                {
+                    new XDocument(new XElement("Root", kernelNode)).Save(entry);
+                }
+
+                Assert.True(C1Packet.ZippedXmlToObject(file, out dynamic read));
+                Assert.True(C1Packet.ObjectToZippedXml(read, "saved", dir));
+                XElement saved;
+                using (ZipArchive zip = ZipFile.OpenRead(Path.Combine(dir, "saved")))
+                using (Stream entry = zip.Entries.Single().Open())
+                {
+                    saved = XDocument.Load(entry).Root.Element("CKernel").Elements().Single();
+                }
+
+                // Each array is written once, not also kept as unknown content and written again.
+                Assert.Single(saved.Elements("PhysicalRooms"));
+                Assert.Single(saved.Descendants("Subrooms"));
+                Assert.Single(saved.Descendants("FutureRoom"));
+                Assert.Single(saved.Descendants("FutureSubroom"));
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
         }
     }
 }
