@@ -293,5 +293,22 @@ namespace Aurora.Tests
                 Directory.Delete(dir, true);
             }
         }
+
+        [Fact]
+        public void KanabBluetoothKeepsBothReceivesAfterOneIsRemoved()
+        {
+            var device = new CKBluetoothDeviceProps();
+            device.SetLocationNodes(new[] { new CIDNode { ObjectID = 0, Type = Constants.EDeviceType.BluetoothContainer } });
+            CLocationID second = device.KBluetoothReceive[1].LocationID;
+
+            device.RemoveObjectAndChildren(device.KBluetoothReceive[0].LocationID, true);
+
+            // The freed slot holds a receive again and the other keeps its slot, so the device saves.
+            Assert.All(device.KBluetoothReceive, Assert.NotNull);
+            Assert.Equal(second, device.KBluetoothReceive[1].LocationID);
+            var root = new XElement("Root");
+            Assert.True(device.ToXml(ref root));
+            Assert.True(new CKBluetoothDeviceProps().FromXml(root.Elements().Single()));
+        }
     }
 }
