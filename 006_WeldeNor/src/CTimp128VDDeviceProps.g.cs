@@ -93,7 +93,7 @@ namespace WeldeNor {
 
         public CTimp128VDDeviceProps(ref XElement rootNode, string name = "") : this()
         {
-            ToXml(ref rootNode, name);
+            FromXml(rootNode, name);
         }
 
         #endregion // Class Constructors
