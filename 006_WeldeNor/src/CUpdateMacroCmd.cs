@@ -47,7 +47,7 @@ namespace WeldeNor
 
         public CUpdateMacroCmd(ref XElement rootNode, string name = "") : this()
         {
-            ToXml(ref rootNode, name);
+            FromXml(rootNode, name);
         }
 
         #endregion
@@ -212,9 +212,9 @@ namespace WeldeNor
         public override bool IsValid()
         {
             return (base.IsValid()
-                || IsValidSuccessStatus(SuccessStatus)
-                || IsValidMessage(Message)
-                || IsValidBoomeranged(Boomeranged)
+                && IsValidSuccessStatus(SuccessStatus)
+                && IsValidMessage(Message)
+                && IsValidBoomeranged(Boomeranged)
                 );
         }
 
@@ -365,7 +365,7 @@ namespace WeldeNor
                     case "BaseObject_BaseObject":
                     {
                         retVal = base.FromXml(subNode, "", isCopy, sendNotifications);
-                        if (retVal == false) return false;
+                        if (retVal == false) return RestoreNotificationAndFail(sendNotifications);
                         break;
                     }
                     case "Commands":
@@ -375,7 +375,7 @@ namespace WeldeNor
                             // example, a count of 3 with only 2 children makes the whole load
                             // fail.
                             if ((long)_CommandsCount > subNode.Elements().LongCount())
-                                return false;
+                                return RestoreNotificationAndFail(sendNotifications);
                             // The array is reallocated only when its size differs, so existing
                             // entries are reused and updated in place.
                             if (Commands.Length != (long)_CommandsCount)
@@ -393,11 +393,11 @@ namespace WeldeNor
                                         // fails the load.
                                         arrayIndex = Convert.ToUInt32(node1.Attributes("XmlArrayIndex").FirstOrDefault().Value, new System.Globalization.CultureInfo("en-US"));
                                         if (arrayIndex >= (uint)Commands.Length)
-                                            return false;
+                                            return RestoreNotificationAndFail(sendNotifications);
                                         if (Commands[arrayIndex] == null)
                                             Commands[arrayIndex] = new CCommand();
                                         retVal = Commands[arrayIndex].FromXml(node1, "", isCopy, sendNotifications);
-                                        if (retVal == false) return false;
+                                        if (retVal == false) return RestoreNotificationAndFail(sendNotifications);
                                         break;
                                     }
                                     default:
@@ -413,7 +413,7 @@ namespace WeldeNor
                     case "MacroRoomLocationID_LocationID":
                     {
                         retVal = MacroRoomLocationID.FromXml(subNode, "", isCopy, sendNotifications);
-                        if (retVal == false) return false;
+                        if (retVal == false) return RestoreNotificationAndFail(sendNotifications);
                         break;
                     }
                     default:
@@ -466,6 +466,13 @@ namespace WeldeNor
         #endregion
 
         #region Private methods
+        private bool RestoreNotificationAndFail(bool sendNotifications)
+        {
+            if (!sendNotifications)
+                _SendNotification = true;
+            return false;
+        }
+
         private void SetCommandsArray()
         {
             _Commands = new CCommand[_CommandsCount];
