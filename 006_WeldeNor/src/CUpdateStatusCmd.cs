@@ -35,7 +35,7 @@ namespace WeldeNor
 		public CUpdateStatusCmd(ref XElement rootNode, string name = "") : this()
 		{
 			//CObject interface
-			ToXml(ref rootNode, name);
+			FromXml(rootNode, name);
 		}
 		public virtual bool SuccessStatus
 		{
@@ -219,12 +219,12 @@ namespace WeldeNor
 		public override bool IsValid()
 		{
 			return ( 
-				base.IsValid() ||
-				IsValidSuccessStatus(SuccessStatus) ||
-				IsValidCommandType(CommandType) ||
-				IsValidMessage(Message) ||
-				IsValidPercent(Percent) ||
-				IsValidBoomeranged(Boomeranged) ||
+				base.IsValid() &&
+				IsValidSuccessStatus(SuccessStatus) &&
+				IsValidCommandType(CommandType) &&
+				IsValidMessage(Message) &&
+				IsValidPercent(Percent) &&
+				IsValidBoomeranged(Boomeranged) &&
 				IsValidIsCancellable(IsCancellable) );
 		}
 		/// <summary>
