@@ -38,7 +38,7 @@ namespace WeldeNor
 
         public CUsbReceive(ref XElement rootNode, string name = "") : this()
         {
-            ToXml(ref rootNode, name);
+            FromXml(rootNode, name);
         }
 		
         public override Constants.EDataType DataType { get {return Constants.EDataType.UsbReceive; } }
