@@ -160,7 +160,7 @@ namespace WeldeNor
         public override int GetHashCode() => base.GetHashCode();
         public override bool IsValid()
         {
-            bool isValid = base.IsValid() || IsValidPort(Port);
+            bool isValid = base.IsValid() && IsValidPort(Port);
 
             return isValid;
         }
