@@ -29,7 +29,7 @@ namespace WeldeNor
         public CVTableCmd(ref XElement rootNode, string name = "")
             : this()
         {
-            ToXml(ref rootNode, name);
+            FromXml(rootNode, name);
         }
 
 
@@ -147,9 +147,9 @@ namespace WeldeNor
         public override bool IsValid()
         {
             return base.IsValid()
-               || IsValidSuccessStatus(SuccessStatus)
-               || IsValidMessage(Message)
-               || IsValidBoomeranged(Boomeranged);
+               && IsValidSuccessStatus(SuccessStatus)
+               && IsValidMessage(Message)
+               && IsValidBoomeranged(Boomeranged);
         }
 
         /// <summary>
