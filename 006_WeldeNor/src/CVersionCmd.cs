@@ -27,7 +27,7 @@ namespace WeldeNor
 
          public CVersionCmd( ref XElement rootNode, string name="") : this ( )
 		{
-            ToXml(ref rootNode, name);
+            FromXml(rootNode, name);
         }
 
 		public virtual uint Type
@@ -177,11 +177,11 @@ namespace WeldeNor
         public override bool IsValid()
         {
             return 
-		        base.IsValid() || 
-		        IsValidType( Type) || 
-		        IsValidSuccessStatus( SuccessStatus) || 
-		        IsValidVersion( Version) || 
-		        IsValidMessage( Message) || 
+		        base.IsValid() && 
+		        IsValidType( Type) && 
+		        IsValidSuccessStatus( SuccessStatus) && 
+		        IsValidVersion( Version) && 
+		        IsValidMessage( Message) && 
 		        IsValidBoomeranged( Boomeranged);
         }
 
@@ -245,6 +245,7 @@ namespace WeldeNor
             // With notifications off, individual property changes stay silent during the load, and
             // a single "CVersionCmd" notice is raised at the end.
             if (!sendNotifications) { _SendNotification = false; }
+            try {
 
             foreach ( var attribute in rootNode.Attributes()) {
                 switch (attribute.Name.LocalName) {
@@ -332,6 +333,9 @@ namespace WeldeNor
                 OnPropertyChanged("CVersionCmd");
             }
             return ok;
+            } finally {
+                if (!sendNotifications) { _SendNotification = true; }
+            }
         }
         protected static bool IsValidType( uint type)
             {
