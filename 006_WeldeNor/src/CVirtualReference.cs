@@ -40,7 +40,7 @@ namespace WeldeNor
 
         public CVirtualReference(ref XElement rootNode, string name = "") : this()
         {
-            ToXml(ref rootNode, name, 0);
+            FromXml(rootNode, name);
         }
 
         public override Constants.EDataType DataType
@@ -286,12 +286,12 @@ namespace WeldeNor
         public override bool IsValid()
         {
             bool valid = base.IsValid();
-            if (valid) return true; // base comparison was valid don't bother running other calculations - return early true
+            if (!valid) return false; // base comparison was not valid don't bother running other calculations - return early false
 
             valid = IsValidName(Name);
-            if (valid) return true; // Property comparison was valid don't bother running other calculations - return early true
+            if (!valid) return false; // Property comparison was not valid don't bother running other calculations - return early false
 
-            return false; // Base and property values were not valid; return false
+            return true; // Base and property values were valid; return true
 
         }
 
