@@ -374,8 +374,7 @@ namespace WeldeNor
         {
             bool valid = false;
 
-            if (base.IsValid()) { valid = true; }
-            if (IsValidRouteType(RouteType)) { valid = true; }
+            if (base.IsValid() && IsValidRouteType(RouteType)) { valid = true; }
 
             return valid;
         }
@@ -846,8 +845,11 @@ namespace WeldeNor
 
             if (zoneArrayHasChanged)
             {
-                // Instantiate a new array and move members over and dropping null members.             
-                Zone = Zone.Where(x => x != null).ToArray();
+                // A freed slot gets a fresh default zone with the slot's index, so the array keeps
+                // its twelve zones and no slot is left null.
+                for (int i = 0; i < _Zone.Length; i++)
+                    if (_Zone[i] == null) _Zone[i] = new CZone { ObjectIndex = (uint)i };
+                OnPropertyChanged("Zone");
             }
 
 
