@@ -1173,11 +1173,14 @@ namespace WeldeNor
                 }
             }
 
-            // This goes through the EthernetValues setter, which keeps the current length, so the
-            // array is not shortened. For example, removing the primary slot moves the secondary
-            // entry to index 0 and leaves index 1 null.
+            // Removed slots are refilled in place with fresh default values, so the primary and
+            // secondary entries keep their positions and no slot is left null.
             if (found)
-                EthernetValues = EthernetValues.Where(x => x != null).ToArray(); // remove null objects and resize array
+            {
+                for (int ii = 0; ii < _EthernetValues.Length; ii++)
+                    if (_EthernetValues[ii] == null) _EthernetValues[ii] = new CEthernetValues { ObjectIndex = (uint)ii };
+                OnPropertyChanged(nameof(EthernetValues));
+            }
 
             // The location is reset to a new empty CLocationID rather than null, so later calls
             // through LocationID still work.
