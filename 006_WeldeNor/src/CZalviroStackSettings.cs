@@ -69,7 +69,7 @@ namespace WeldeNor
         public CZalviroStackSettings(ref XElement rootNode, string name="")
             : this()
         {
-            ToXml(ref rootNode, name);
+            FromXml(rootNode, name);
         }
 
         #region Base Object Property Overrides
@@ -1360,7 +1360,7 @@ namespace WeldeNor
         /// <returns> True - current values are valid <br/> False - current values are not valid</returns>
         public override bool IsValid()
         {
-            return (base.IsValid() || IsValidTimeZone(TimeZone) || IsValidSafetyMute(SafetyMute) || IsValidFamilyID(FamilyID) || IsValidVirtualDID(VirtualDID) || IsValidHighChannelCLinkCount(HighChannelCLinkCount) || IsValidPassword(Password) || IsValidUseDaylightSavings(UseDaylightSavings) || IsValidUserName(UserName) || IsValidUseNetworkTime(UseNetworkTime) || IsValidNTPServer1(NTPServer1) || IsValidNTPServer2(NTPServer2) || IsValidUseSMTP(UseSMTP));
+            return (base.IsValid() && IsValidTimeZone(TimeZone) && IsValidSafetyMute(SafetyMute) && IsValidFamilyID(FamilyID) && IsValidVirtualDID(VirtualDID) && IsValidHighChannelCLinkCount(HighChannelCLinkCount) && IsValidPassword(Password) && IsValidUseDaylightSavings(UseDaylightSavings) && IsValidUserName(UserName) && IsValidUseNetworkTime(UseNetworkTime) && IsValidNTPServer1(NTPServer1) && IsValidNTPServer2(NTPServer2) && IsValidUseSMTP(UseSMTP));
         }
 
         public override CBaseObject GetObject(CLocationID locationid)
@@ -2480,6 +2480,7 @@ namespace WeldeNor
                         // loaded.
                         if (!rtn)
                         {
+                            if (sendNotifications == false) _SendNotification = true;
                             return rtn;
                         }
                         break;
@@ -2494,6 +2495,7 @@ namespace WeldeNor
                         rtn = GatingGroups[index].FromXml(node, "", isCopy, sendNotifications);
                         if (!rtn)
                         {
+                            if (sendNotifications == false) _SendNotification = true;
                             return rtn;
                         }
                         break;
@@ -2503,6 +2505,7 @@ namespace WeldeNor
                         rtn = SNMPSettings.FromXml(node, "", isCopy, sendNotifications);
                         if (!rtn)
                         {
+                            if (sendNotifications == false) _SendNotification = true;
                             return rtn;
                         }
                         break;
@@ -2512,6 +2515,7 @@ namespace WeldeNor
                         rtn = StackLocationID.FromXml(node, "", isCopy, sendNotifications);
                         if (!rtn)
                         {
+                            if (sendNotifications == false) _SendNotification = true;
                             return rtn;
                         }
                         break;
@@ -2521,6 +2525,7 @@ namespace WeldeNor
                         rtn = VoipSettings.FromXml(node, "", isCopy, sendNotifications);
                         if (!rtn)
                         {
+                            if (sendNotifications == false) _SendNotification = true;
                             return rtn;
                         }
                         break;
@@ -2530,6 +2535,7 @@ namespace WeldeNor
                         rtn = DotOneX.FromXml(node, "", isCopy, sendNotifications);
                         if (!rtn)
                         {
+                            if (sendNotifications == false) _SendNotification = true;
                             return rtn;
                         }
                         break;
@@ -2539,6 +2545,7 @@ namespace WeldeNor
                         rtn = NtpClockMasterLocationID.FromXml(node, "", isCopy, sendNotifications);
                         if (!rtn)
                         {
+                            if (sendNotifications == false) _SendNotification = true;
                             return rtn;
                         }
                         break;
