@@ -795,7 +795,7 @@ namespace WeldeNor
 
         public static string USBExpFIRMWARETYPENAME
         {
-            get { return "FIRMWARETYPENAME"; }
+            get { return "USB Expander"; }
         }
 
         public static string INSTALLERSETUPEXT
