@@ -17,6 +17,7 @@ namespace DeviceManagers
         private readonly Logger _Logger = Logger.Log;
         private readonly SmartQueue _SmartQueue = new SmartQueue();
         private readonly object _LockObject = new object();
+        private readonly object _StartLock = new object();
         private readonly int _SendSleepTime = 10;
         private Thread _OutgoingCommandThread;
         private bool _StopThread;
@@ -193,14 +194,14 @@ namespace DeviceManagers
         {
             EErrorCode ret = EErrorCode.NONE;
 
+            StartOutgoingThread();
+
             // The queue is shared with the worker thread, so every access to it goes through
             // _LockObject.
             lock (_LockObject)
             {
                 _SmartQueue.AddItem(command, SmartQueue.EPriority.NORMAL);
             }
-
-            StartOutgoingThread();
 
             // Always NONE: the command is only queued here, and send errors are logged by the
             // worker, not returned.
@@ -295,23 +296,39 @@ namespace DeviceManagers
 
         private void StartOutgoingThread()
         {
-            if ((_OutgoingCommandThread != null) && (_OutgoingCommandThread.IsAlive))
+            // One caller at a time, so two callers that both find the old worker stopping do not
+            // start two new ones.
+            lock (_StartLock)
             {
-                return;
+                // After Dispose no worker is started: nothing would stop it again.
+                if (disposedValue)
+                {
+                    return;
+                }
+                Thread oldThread = _OutgoingCommandThread;
+                if ((oldThread != null) && (oldThread.IsAlive))
+                {
+                    if (!_StopThread || oldThread == Thread.CurrentThread)
+                    {
+                        return;
+                    }
+                    oldThread.Join();
+                }
+                // Created on the first SendCommand and recreated only after the previous worker has
+                // exited; a live thread is reused unless it was asked to stop, in which case it is
+                // waited for. IsBackground is false, so a running worker keeps
+                // the process alive until _StopThread is set.
+                _OutgoingCommandThread = new Thread(OutgoingCommandWorker)
+                {
+                    IsBackground = false,
+                    Name = "Outgoing Command Processing Thread",
+                    Priority = ThreadPriority.Normal
+                };
+                // Cleared before Start so a stop request left over from a previous
+                // DisconnectFromDevice does not end the new worker at once.
+                _StopThread = false;
+                _OutgoingCommandThread.Start();
             }
-            // Created on the first SendCommand and recreated only after the previous worker has
-            // exited; a live thread is reused. IsBackground is false, so a running worker keeps
-            // the process alive until _StopThread is set.
-            _OutgoingCommandThread = new Thread(OutgoingCommandWorker)
-            {
-                IsBackground = false,
-                Name = "Outgoing Command Processing Thread",
-                Priority = ThreadPriority.Normal
-            };
-            // Cleared before Start so a stop request left over from a previous
-            // DisconnectFromDevice or Dispose does not end the new worker at once.
-            _StopThread = false;
-            _OutgoingCommandThread.Start();
         }
         #endregion Outgoing Command Processing
     }
