@@ -123,6 +123,7 @@ namespace Common.Web
             string localFile = System.IO.Path.Combine(localDirectoryName, fileInformation.FileName);
             logger.LogIt(ELogLevels.Debug, string.Format("[FTPTransfer] Received GET request for {0} ", realWebAddress.ToString()));
 
+            Task operation = null;
             try
             {
                 var realUri = new Uri(realWebAddress);
@@ -140,7 +141,7 @@ namespace Common.Web
                     File.Delete(localFile);
                 }
                 fileInformation.DownloadFtpClient.TransferCompletedEvent += fileInformation.OperationCompletedEvent;
-                Task operation = fileInformation.DownloadFtpClient.GetFileAsync(realUri.AbsoluteUri, fileInformation.TempFileName);
+                operation = fileInformation.DownloadFtpClient.GetFileAsync(realUri.AbsoluteUri, fileInformation.TempFileName);
                 await operation.ContinueWith(fileInformation.OnOperationCompleted);
                 if (operation.IsFaulted)
                 {
@@ -149,8 +150,13 @@ namespace Common.Web
             }
             catch (Exception ex)
             {
-                ex.ToString();
-                fileInformation.DownloadFtpClient.TransferProgressChanged -= fileInformation.Ftp_TransferProgressChanged;
+                logger.LogIt(ELogLevels.Fatal, ex.ToString());
+                if (operation == null)
+                {
+                    // Failed before the transfer began (connect or login): completes the download
+                    // as failed, so the caller is told as for a failed transfer.
+                    fileInformation.OnOperationCompleted(Task.FromException(ex));
+                }
                 logger.LogIt(ELogLevels.Fatal, string.Format("[FTPTransfer] Completed GET request for {0}", realWebAddress.ToString()));
             }
 
