@@ -1255,8 +1255,8 @@ namespace WeldeNor
 
         /// <summary>
         /// Removes any child whose path equals locationid, or shares its leading nodes when
-        /// exactMatch is false, and otherwise asks the child to remove within itself. A removal
-        /// shrinks the array, so later code that assumes fixed slot counts no longer holds.
+        /// exactMatch is false, and otherwise asks the child to remove within itself. A freed
+        /// slot is refilled with a fresh default child, so each array keeps its fixed length.
         /// </summary>
         public override void RemoveObjectAndChildren(CLocationID locationid, bool exactMatch = false)
         {
@@ -1310,10 +1310,11 @@ namespace WeldeNor
 
             if (removeOccurred)
             {
-                // Removed slots are set to null during the loop and compacted only afterwards, so
-                // indices stay valid while the loop runs. The setter keeps the old length, so the
-                // compacted array is copied into a new array with null slots at the end.
-                Outputs = Outputs.Where(x => x != null).ToArray();
+                // Removed slots are set to null during the loop and refilled only afterwards, in
+                // place with a fresh default child carrying the slot's index, so no slot is null.
+                for (int ii = 0; ii < _Outputs.Length; ++ii)
+                    if (_Outputs[ii] == null) _Outputs[ii] = new COutput { ObjectIndex = (uint)ii };
+                this.OnPropertyChanged("Outputs");
             }
 
             removeOccurred = false;
@@ -1350,7 +1351,9 @@ namespace WeldeNor
 
             if (removeOccurred)
             {
-                StandardMicrophones = StandardMicrophones.Where(x => x != null).ToArray();
+                for (int ii = 0; ii < _StandardMicrophones.Length; ++ii)
+                    if (_StandardMicrophones[ii] == null) _StandardMicrophones[ii] = new CStandardMicrophone { ObjectIndex = (uint)ii };
+                this.OnPropertyChanged("StandardMicrophones");
             }
 
             removeOccurred = false;
@@ -1387,7 +1390,9 @@ namespace WeldeNor
 
             if (removeOccurred)
             {
-                VirtualReferences = VirtualReferences.Where(x => x != null).ToArray();
+                for (int ii = 0; ii < _VirtualReferences.Length; ++ii)
+                    if (_VirtualReferences[ii] == null) _VirtualReferences[ii] = new CVirtualReference { ObjectIndex = (uint)ii };
+                this.OnPropertyChanged("VirtualReferences");
             }
 
         }
