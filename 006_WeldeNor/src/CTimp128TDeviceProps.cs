@@ -1170,12 +1170,14 @@ namespace WeldeNor
                 }
             }
 
-            // Removed slots become null and the array is then compacted through the property
-            // setter. The setter copies into an array of the old length, so the freed slots at the
-            // end stay null. Later code that indexes every slot, such as SetValues, Equals or
-            // ClearExtraNodes, meets those nulls.
+            // Removed slots become null and are then refilled in place with a fresh default child
+            // carrying the slot's index, so the array keeps its length and no slot stays null.
             if (arrayChanged)
-                Microphones = Microphones.Where(x => x != null).ToArray();
+            {
+                for (var i = 0; i < _Microphones.Length; i++)
+                    if (_Microphones[i] == null) _Microphones[i] = new CMicrophone { ObjectIndex = (uint)i };
+                OnPropertyChanged(nameof(Microphones));
+            }
 
             arrayChanged = false;
             for (var i = 0; i < Outputs.Length; i++)
@@ -1214,7 +1216,11 @@ namespace WeldeNor
 
 
             if (arrayChanged)
-                Outputs = Outputs.Where(x => x != null).ToArray();
+            {
+                for (var i = 0; i < _Outputs.Length; i++)
+                    if (_Outputs[i] == null) _Outputs[i] = new COutput { ObjectIndex = (uint)i };
+                OnPropertyChanged(nameof(Outputs));
+            }
 
 
             // TelcoProps is a single object rather than an array, so an exact match replaces it
@@ -1266,7 +1272,11 @@ namespace WeldeNor
 
 
             if (arrayChanged)
-                VirtualReferences = VirtualReferences.Where(x => x != null).ToArray();
+            {
+                for (var i = 0; i < _VirtualReferences.Length; i++)
+                    if (_VirtualReferences[i] == null) _VirtualReferences[i] = new CVirtualReference { ObjectIndex = (uint)i };
+                OnPropertyChanged(nameof(VirtualReferences));
+            }
 
 
         }
