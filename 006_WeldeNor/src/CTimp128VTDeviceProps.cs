@@ -957,8 +957,8 @@ public partial class CTimp128VTDeviceProps : CCP2DeviceProps, INotifyPropertyCha
 
     /// <summary>
     /// For each child array, an exact location match removes the child. Otherwise the first
-    /// min(childLength, queryLength) − 1 path nodes are compared; for a child path of 4 and a query
-    /// of 3, nodes 0 and 1 are compared. If those agree and exactMatch is false, the child is
+    /// min(childLength, queryLength) path nodes are compared; for a child path of 4 and a query
+    /// of 3, nodes 0 to 2 are compared. If those agree and exactMatch is false, the child is
     /// removed. If not, the removal is passed down into that child.
     /// </summary>
     public override void RemoveObjectAndChildren(CLocationID locationid, bool exactMatch = false)
