@@ -93,7 +93,7 @@ public class CTimp48VTDeviceProps : CCP2DeviceProps, IHaveVoipProps, IHaveTelcoP
 
     public CTimp48VTDeviceProps(ref XElement rootNode, string name = "") : this()
     {
-        ToXml(ref rootNode, name);
+        FromXml(rootNode, name);
     }
 
     /// <summary>
