@@ -313,18 +313,18 @@ namespace WeldeNor
 
         public override bool IsValid()
         {
-            return base.IsValid() ||
-                IsValidName( Name ) ||
-                IsValidBinaryBlobDataLength( BinaryBlobDataLength ) ||
-                IsValidBinaryBlobData( BinaryBlobData ) ||
-                IsValidSuccessStatus( SuccessStatus ) ||
-                IsValidBinaryFilename( BinaryFilename ) ||
-                IsValidToDevice( ToDevice ) ||
-                IsValidFileType( FileType ) ||
-                IsValidMessage( Message ) ||
-                IsValidFileContents( FileContents ) ||
-                IsValidBoomeranged( Boomeranged ) ||
-                false;
+            return base.IsValid() &&
+                IsValidName( Name ) &&
+                IsValidBinaryBlobDataLength( BinaryBlobDataLength ) &&
+                IsValidBinaryBlobData( BinaryBlobData ) &&
+                IsValidSuccessStatus( SuccessStatus ) &&
+                IsValidBinaryFilename( BinaryFilename ) &&
+                IsValidToDevice( ToDevice ) &&
+                IsValidFileType( FileType ) &&
+                IsValidMessage( Message ) &&
+                IsValidFileContents( FileContents ) &&
+                IsValidBoomeranged( Boomeranged ) &&
+                true;
         }
         #endregion
 
