@@ -35,7 +35,7 @@ namespace WeldeNor
         }
         public CTransferVoipCertsCmd(ref XElement rootNode, string name = "") : this()
         {
-            ToXml(ref rootNode, name, 0);
+            FromXml(rootNode, name);
         }
         private string _SipPrivateCert;
         public virtual string SipPrivateCert
@@ -221,7 +221,7 @@ namespace WeldeNor
         }
         public virtual bool IsValid()
         {
-            return IsValidSipPrivateCert(this.SipPrivateCert) || IsValidSipPublicCert(this.SipPublicCert) || IsValidSipCACerts(this.SipCACerts[0]) || IsValidSipCACerts(this.SipCACerts[1]) || IsValidSipCACerts(this.SipCACerts[2]) || IsValidSipCACerts(this.SipCACerts[3]) || IsValidSipCACerts(this.SipCACerts[4]) || IsValidMessage(this.Message) || IsValidQuery(this.Query) || IsValidSuccessStatus(this.SuccessStatus);
+            return IsValidSipPrivateCert(this.SipPrivateCert) && IsValidSipPublicCert(this.SipPublicCert) && IsValidSipCACerts(this.SipCACerts[0]) && IsValidSipCACerts(this.SipCACerts[1]) && IsValidSipCACerts(this.SipCACerts[2]) && IsValidSipCACerts(this.SipCACerts[3]) && IsValidSipCACerts(this.SipCACerts[4]) && IsValidMessage(this.Message) && IsValidQuery(this.Query) && IsValidSuccessStatus(this.SuccessStatus);
         }
         private bool _Boomeranged;
         /// <summary>
