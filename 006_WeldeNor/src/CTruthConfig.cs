@@ -194,7 +194,7 @@ namespace WeldeNor
         public override bool IsValid()
         {
             return base.IsValid()
-                || IsValidTruthConfigState(TruthConfigState)
+                && IsValidTruthConfigState(TruthConfigState)
                 ;
         }
 
