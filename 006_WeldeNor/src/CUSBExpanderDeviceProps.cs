@@ -276,8 +276,8 @@ public class CUSBExpanderDeviceProps : CBaseObject, INotifyPropertyChanged, IPli
     public static uint VersionPropertyID => 166;
     /// <summary>
     /// Resets every value and child through the setters, so the defaults are checked like any other
-    /// value. Null slots, such as those left by RemoveObjectAndChildren, are recreated before being
-    /// reset.
+    /// value. Null slots, such as those left by an array set with too few elements, are
+    /// recreated before being reset.
     /// </summary>
     public override void SetDefaultValues()
     {
@@ -1032,9 +1032,11 @@ public class CUSBExpanderDeviceProps : CBaseObject, INotifyPropertyChanged, IPli
         }
         if (found)
         {
-            // Assigning through the setter keeps the array at its current length. The surviving
-            // slots move to the front and the freed slots at the end stay null.
-            UsbReceiveExp = UsbReceiveExp.Where(x => x != null).ToArray();
+            // A freed slot gets a fresh default object with the slot's index, so the array keeps
+            // its two slots and no slot is left null.
+            for (int i = 0; i < _UsbReceiveExp.Length; i++)
+                if (_UsbReceiveExp[i] == null) _UsbReceiveExp[i] = new CUsbReceiveExp { ObjectIndex = (uint)i };
+            OnPropertyChanged("UsbReceiveExp");
         }
         found = false;
         for (int i = 0; i < UsbTransmitExp.Length; i++)
@@ -1070,7 +1072,9 @@ public class CUSBExpanderDeviceProps : CBaseObject, INotifyPropertyChanged, IPli
         }
         if (found)
         {
-            UsbTransmitExp = UsbTransmitExp.Where(x => x != null).ToArray();
+            for (int i = 0; i < _UsbTransmitExp.Length; i++)
+                if (_UsbTransmitExp[i] == null) _UsbTransmitExp[i] = new CUsbTransmitExp { ObjectIndex = (uint)i };
+            OnPropertyChanged("UsbTransmitExp");
         }
     }
     /// <summary>
