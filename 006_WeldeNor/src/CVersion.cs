@@ -44,7 +44,7 @@ namespace WeldeNor
         /// <param name="name">The optional name for the root node to base the class on (E.G. calling it something other than the default name for the class such as for inherited classes).</param>
         public CVersion(ref XElement rootNode, string name = "") : this()
         {
-            ToXml(ref rootNode, name);
+            FromXml(rootNode, name);
         }
         #region Properties
 
@@ -619,10 +619,10 @@ namespace WeldeNor
         /// <returns>Returns 'true' if everything is valid, otherwise returns 'false'.</returns>
         public override bool IsValid()
         {
-            return (base.IsValid() ||
-                    IsValidMajor(Major) ||
-                    IsValidMinor(Minor) ||
-                    IsValidRevision(Revision) ||
+            return (base.IsValid() &&
+                    IsValidMajor(Major) &&
+                    IsValidMinor(Minor) &&
+                    IsValidRevision(Revision) &&
                     IsValidBuild(Build));
         }
         
