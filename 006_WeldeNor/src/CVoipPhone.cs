@@ -1190,19 +1190,19 @@ public class CVoipPhone : CBaseObject, INotifyPropertyChanged
     public override bool IsValid()
     =>
         base.IsValid()
-        || IsValidName(Name)
-        || IsValidAutoAnswerEnable(AutoAnswerEnable)
-        || IsValidRegistrationStatus(RegistrationStatus)
-        || IsValidPassword(Password)
-        || IsValidRegistrationMessage(RegistrationMessage)
-        || IsValidUserName(UserName)
-        || IsValidUAEnable(UAEnable)
-        || IsValidDisplayName(DisplayName)
-        || IsValidActiveRingtone(ActiveRingtone)
-        || IsValidPrimaryTransportType(PrimaryTransportType)
-        || IsValidSecondaryUserName(SecondaryUserName)
-        || IsValidSecondaryPassword(SecondaryPassword)
-        || IsValidSecondaryTransportType(SecondaryTransportType)
+        && IsValidName(Name)
+        && IsValidAutoAnswerEnable(AutoAnswerEnable)
+        && IsValidRegistrationStatus(RegistrationStatus)
+        && IsValidPassword(Password)
+        && IsValidRegistrationMessage(RegistrationMessage)
+        && IsValidUserName(UserName)
+        && IsValidUAEnable(UAEnable)
+        && IsValidDisplayName(DisplayName)
+        && IsValidActiveRingtone(ActiveRingtone)
+        && IsValidPrimaryTransportType(PrimaryTransportType)
+        && IsValidSecondaryUserName(SecondaryUserName)
+        && IsValidSecondaryPassword(SecondaryPassword)
+        && IsValidSecondaryTransportType(SecondaryTransportType)
     ;
 
     /// <summary>
@@ -1505,6 +1505,9 @@ public class CVoipPhone : CBaseObject, INotifyPropertyChanged
         if (sendNotifications == false)
             _SendNotification = false;
 
+        try
+        {
+
         // Process all attributes and child nodes of the rootNode.
         foreach (XAttribute attr in rootNode.Attributes())
         {
@@ -1525,8 +1528,8 @@ public class CVoipPhone : CBaseObject, INotifyPropertyChanged
                     if (string.IsNullOrEmpty(attr.Value) || string.IsNullOrWhiteSpace(attr.Value))
                         break;
                     // Convert.ToByte throws FormatException or OverflowException for text such as
-                    // "abc" or "300". The exception is not caught here, so notifications could
-                    // stay disabled.
+                    // "abc" or "300". The exception is not caught here; notifications are
+                    // restored on the way out.
                     AutoAnswerEnable = Convert.ToByte(attr.Value, new CultureInfo("en-US"));
                     break;
                 }
@@ -1643,8 +1646,8 @@ public class CVoipPhone : CBaseObject, INotifyPropertyChanged
                     // in the hierarchy.
                     if (isCopy == true)
                         break;
-                    // On a child failure the method returns early and never re-enables
-                    // _SendNotification, which stays off when sendNotifications was false.
+                    // On a child failure the method returns early; _SendNotification is still
+                    // restored when sendNotifications was false.
                     ret = LocationID.FromXml(node, "", isCopy, sendNotifications);
                     if (ret != true)
                         return ret;
@@ -1655,6 +1658,12 @@ public class CVoipPhone : CBaseObject, INotifyPropertyChanged
                     break;
            }
 		}
+        }
+        finally
+        {
+            if (sendNotifications == false)
+                _SendNotification = true;
+        }
 
         if (sendNotifications == false)
         {
