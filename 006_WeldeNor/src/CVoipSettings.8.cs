@@ -42,6 +42,9 @@ namespace WeldeNor
 			if (!sendNotifications)
 				_SendNotification = false;
 			
+			try
+			{
+			
 			
 			// get all the attributes in this Xml node
 			foreach(XAttribute attr in rootNode.Attributes())
@@ -361,6 +364,13 @@ namespace WeldeNor
 						_UnknownNodes.Add(node);
 						break;
 				}
+			}
+			
+			}
+			finally
+			{
+				if (!sendNotifications)
+					_SendNotification = true;
 			}
 			
 			// While loading with notifications off, no per-property change events are raised. Once
