@@ -201,15 +201,15 @@ namespace WeldeNor
         }
 
         /// <summary>
-        /// The checks are joined with OR, so the result is true if any single check passes.
+        /// The checks are joined with AND, so the result is true only if every check passes.
         /// </summary>
         public override bool IsValid()
         {
-            return base.IsValid() ||
-                IsValidRedirectUSBMac(RedirectUSBMac) ||
-                IsValidUseVoIPVLAN(UseVoIPVLAN) ||
-                IsValidLLDPEnable(LLDPEnable) ||
-                IsValidSipVlanPriority(SipVlanPriority) ||
+            return base.IsValid() &&
+                IsValidRedirectUSBMac(RedirectUSBMac) &&
+                IsValidUseVoIPVLAN(UseVoIPVLAN) &&
+                IsValidLLDPEnable(LLDPEnable) &&
+                IsValidSipVlanPriority(SipVlanPriority) &&
                 IsValidVLanID(VLanID);
         }
 
@@ -232,8 +232,6 @@ namespace WeldeNor
                 nodearray[nodearray.Length - 1] = tmpnode;
                 LocationID.IDNode = nodearray;
             }            
-            // This loop throws if a port slot was nulled or the array was shortened by
-            // RemoveObjectAndChildren.
             foreach (CEthernetValues obj in _EthernetValues) {
                 obj.SetLocationNodes(LocationID.IDNode);
             }            
@@ -622,9 +620,8 @@ namespace WeldeNor
         /// <summary>
         /// A port is dropped when its path equals the given path. When exactMatch is false, it is
         /// also dropped when their common prefix agrees. For example, paths of length 3 and 4
-        /// compare their first 3 nodes. Dropped slots are then compacted
-        /// out, which can shrink the array below two entries. Later code that indexes slots 0 and 1
-        /// will then throw.
+        /// compare their first 3 nodes. A dropped slot is then refilled in place with a fresh
+        /// default port of the same index, so slots 0 and 1 always hold an entry.
         /// </summary>
         public override void RemoveObjectAndChildren(CLocationID locationid, bool exactMatch = false)
         {
@@ -668,10 +665,9 @@ namespace WeldeNor
             }
             if (isMatch)
             {
-                // The compaction goes through the setter. The setter copies into an array of the
-                // current length, so the null slots stay in place and the array never actually
-                // shrinks here.
-                EthernetValues = EthernetValues.Where(x => x != null).ToArray();
+                for (int n = 0; n < _EthernetValues.Length; ++n)
+                    if (_EthernetValues[n] == null) _EthernetValues[n] = new CEthernetValues { ObjectIndex = (uint)n };
+                OnPropertyChanged(nameof(EthernetValues));
             }
             if (LocationID.Equals(locationid))
             {
