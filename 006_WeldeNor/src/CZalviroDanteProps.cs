@@ -1121,9 +1121,11 @@ namespace WeldeNor
             }
             if (changed)
             {
-                // After removal the array is packed, so it can end up shorter than 8. Code
-                // elsewhere that indexes slots 0 to 7 directly assumes the full length.
-                DanteInputs = DanteInputs.Where(x => x != null).ToArray();
+                // Removed slots are refilled with fresh objects at the same index, so all 8 slots
+                // stay in use, as code elsewhere that indexes slots 0 to 7 directly expects.
+                for (int i = 0; i < _DanteInputs.Length; ++i)
+                    if (_DanteInputs[i] == null) _DanteInputs[i] = new CDanteInput { ObjectIndex = (uint)i };
+                OnPropertyChanged("DanteInputs");
             }
             changed = false;
             for (int i = 0; i < DanteOutputs.Length; ++i)
@@ -1154,8 +1156,10 @@ namespace WeldeNor
             }
             if (changed)
             {
-                // Outputs are packed the same way, which can leave fewer than 8 entries.
-                DanteOutputs = DanteOutputs.Where(x => x != null).ToArray();
+                // Outputs are refilled the same way, so all 8 entries stay in use.
+                for (int i = 0; i < _DanteOutputs.Length; ++i)
+                    if (_DanteOutputs[i] == null) _DanteOutputs[i] = new CDanteOutput { ObjectIndex = (uint)i };
+                OnPropertyChanged("DanteOutputs");
             }
         }
 
@@ -1674,8 +1678,6 @@ _UnknownNodes.Clear();
             {
                 return false;
             }
-            // The loop assumes every slot is non-null; a null slot left by RemoveObjectAndChildren
-            // would throw here.
             for (int i = 0; i < other.Length; ++i)
             {
                 result = DanteInputs[i].Equals(other[i]);
