@@ -285,13 +285,13 @@ namespace WeldeNor {
         }
 
         /// <summary>
-        /// The parts are joined with OR, so this returns true as soon as any single one of them is
+        /// The parts are joined with AND, so this returns true only when every one of them is
         /// valid.
         /// </summary>
         public override System.Boolean IsValid() {
             return (base.IsValid() 
-                        || (IsValidEnable(this.Enable) 
-                            || IsValidDelayTime(this.DelayTime)));
+                        && (IsValidEnable(this.Enable) 
+                            && IsValidDelayTime(this.DelayTime)));
         }
 
         /// <summary>
