@@ -734,8 +734,9 @@ namespace WeldeNor
             {
                 if (Filter[i].LocationID.Equals(locationid))
                 {
-                    // The slot is set to null, and the array is compacted at the end of the loop.
-                    Filter[i] = null;
+                    // The slot gets a new default filter with the slot's index, so no slot is left
+                    // null.
+                    Filter[i] = new CFilter { ObjectIndex = (uint)i };
                     removeExecuted = true;
                     continue;
                 }
@@ -754,7 +755,7 @@ namespace WeldeNor
 
                 if (isMatch && !exactMatch)
                 {
-                    Filter[i] = null;
+                    Filter[i] = new CFilter { ObjectIndex = (uint)i };
                     removeExecuted = true;
                 }
                 else
@@ -763,7 +764,7 @@ namespace WeldeNor
                 }
             }
             if (removeExecuted)
-                Filter = Filter.Where(x => x != null).ToArray();
+                OnPropertyChanged("Filter");
             if (Compressor.LocationID.Equals(locationid))
             {
                 // Replaced with a new default object rather than set to null, since other members
@@ -1113,8 +1114,7 @@ namespace WeldeNor
         {
             _UnknownNodes.Clear();
             _UnknownAttributes.Clear();
-            // Indexes all fifteen slots, so it throws after RemoveObjectAndChildren compacts the
-            // array.
+            // Indexes all fifteen slots directly.
             Filter[0].ClearExtraNodes();
             Filter[1].ClearExtraNodes();
             Filter[2].ClearExtraNodes();
