@@ -732,9 +732,14 @@ namespace WeldeNor
 						VoipTransmits[i].RemoveObjectAndChildren(locationid, exactMatch);
 				}
 			}
-			// The nulled slots are dropped here, but the setter keeps the old length, so the
-			// compacted array does not actually shrink and the cleared slot can remain null.
-			if (removeObj) VoipTransmits = VoipTransmits.Where(x => x != null).ToArray();
+			// A freed slot is refilled in place with a fresh default child of the same index, so
+			// the array keeps its length and no slot is left null.
+			if (removeObj)
+			{
+				for (int i = 0; i < _VoipTransmits.Length; i++)
+					if (_VoipTransmits[i] == null) _VoipTransmits[i] = new CVoipTransmit { ObjectIndex = (uint)i };
+				OnPropertyChanged("VoipTransmits");
+			}
 
 
 			removeObj = false;
@@ -767,7 +772,12 @@ namespace WeldeNor
 						VoipReceives[i].RemoveObjectAndChildren(locationid, exactMatch);
 				}
 			}
-			if (removeObj) VoipReceives = VoipReceives.Where(x => x != null).ToArray();
+			if (removeObj)
+			{
+				for (int i = 0; i < _VoipReceives.Length; i++)
+					if (_VoipReceives[i] == null) _VoipReceives[i] = new CVoipReceive { ObjectIndex = (uint)i };
+				OnPropertyChanged("VoipReceives");
+			}
 
 			// A LocationID that matches is replaced with an empty path rather than set to null, so
 			// later calls that read it do not hit a null reference.
@@ -811,7 +821,12 @@ namespace WeldeNor
 						VoipPhones[i].RemoveObjectAndChildren(locationid, exactMatch);
 				}
 			}
-			if (removeObj) VoipPhones = VoipPhones.Where(x => x != null).ToArray();
+			if (removeObj)
+			{
+				for (int i = 0; i < _VoipPhones.Length; i++)
+					if (_VoipPhones[i] == null) _VoipPhones[i] = new CVoipPhone { ObjectIndex = (uint)i };
+				OnPropertyChanged("VoipPhones");
+			}
 
 		}
 
