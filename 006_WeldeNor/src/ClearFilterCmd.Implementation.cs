@@ -29,7 +29,7 @@ public partial class CClearFilterCmd
 
     public CClearFilterCmd(ref XElement rootNode, string name = "") : this()
     {
-        ToXml(ref rootNode, name);
+        FromXml(rootNode, name);
     }
 
 
@@ -303,12 +303,12 @@ public partial class CClearFilterCmd
     public override bool IsValid()
     {
         bool valid = base.IsValid()
-            || IsValidSuccessStatus(this.SuccessStatus)
-            || IsValidMessage(this.Message)
-            || IsValidGroupName(this.GroupName)
-            || IsValidGroupID(this.GroupID)
-            || IsValidGroupType(this.GroupType)
-            || IsValidBoomeranged(this.Boomeranged);
+            && IsValidSuccessStatus(this.SuccessStatus)
+            && IsValidMessage(this.Message)
+            && IsValidGroupName(this.GroupName)
+            && IsValidGroupID(this.GroupID)
+            && IsValidGroupType(this.GroupType)
+            && IsValidBoomeranged(this.Boomeranged);
         return valid;
     }
 
@@ -404,6 +404,8 @@ public partial class CClearFilterCmd
             _SendNotification = false;
         }
 
+        try
+        {
         // Missing or blank attributes leave the current value as is rather than resetting it. For
         // example, reading XML without GroupID onto a command holding GroupID 5 keeps 5.
         foreach (var attr in rootNode.Attributes())
@@ -505,6 +507,11 @@ public partial class CClearFilterCmd
                 _UnknownNodes.Add(node);
                 break;
             }
+        }
+        }
+        finally
+        {
+            if (sendNotifications == false) { _SendNotification = true; }
         }
 
         // Notifications were off during the read. One notification named after the class is raised
