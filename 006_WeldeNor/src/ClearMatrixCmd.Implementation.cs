@@ -27,7 +27,7 @@ public partial class CClearMatrixCmd
 
     public CClearMatrixCmd(ref XElement rootNode, string name = "") : this()
     {
-        ToXml(ref rootNode, name);
+        FromXml(rootNode, name);
     }
 
 
@@ -202,9 +202,9 @@ public partial class CClearMatrixCmd
     public override bool IsValid()
     {
         bool valid = base.IsValid()
-            || IsValidSuccessStatus(this.SuccessStatus)
-            || IsValidMessage(this.Message)
-            || IsValidBoomeranged(this.Boomeranged);
+            && IsValidSuccessStatus(this.SuccessStatus)
+            && IsValidMessage(this.Message)
+            && IsValidBoomeranged(this.Boomeranged);
         return valid;
     }
 
@@ -288,6 +288,8 @@ public partial class CClearMatrixCmd
         {
             _SendNotification = false;
         }
+        try
+        {
 
         // Missing or blank attributes keep the current value instead of resetting it. Malformed
         // booleans throw FormatException, which is not caught.
@@ -363,11 +365,16 @@ public partial class CClearMatrixCmd
             }
         }
 
+        }
+        finally
+        {
+            if (sendNotifications == false) { _SendNotification = true; }
+        }
+
         // Notifications were off during the read. One notification named after the class is raised
         // once they are back on.
         if (sendNotifications == false)
         {
-            _SendNotification = true;
             OnPropertyChanged("CClearMatrixCmd");
         }
 
