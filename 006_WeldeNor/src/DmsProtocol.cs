@@ -27,7 +27,7 @@ namespace WeldeNor
         public CHeartBeatCmd(ref XElement rootNode, string name = "")
             : this()
         {
-            ToXml(ref rootNode, name);
+            FromXml(rootNode, name);
         }
 
         public virtual bool SuccessStatus
@@ -129,9 +129,9 @@ namespace WeldeNor
         {
             return
                 base.IsValid()
-                || IsValidSuccessStatus(SuccessStatus)
-                || IsValidMessage(Message)
-                || IsValidBoomeranged(Boomeranged)
+                && IsValidSuccessStatus(SuccessStatus)
+                && IsValidMessage(Message)
+                && IsValidBoomeranged(Boomeranged)
             ;
         }
         #endregion
