@@ -200,7 +200,7 @@ namespace WeldeNor
 		{
 			bool baseValid = base.IsValid();
 			bool validValue = IsValidPresenceValue(PresenceValue);
-			return (baseValid || validValue);
+			return (baseValid && validValue);
 		}
 
 		public virtual void SetLocationNodes(CIDNode[] nodes, bool addNode = true)
@@ -639,7 +639,11 @@ namespace WeldeNor
 					case "BaseObject_BaseObject":
 						retVal = base.FromXml(node, "", isCopy, sendNotifications);
 						if (retVal == false)
+						{
+							if (!sendNotifications)
+								this._SendNotification = true;
 							return retVal;
+						}
 						break;
 					case "LocationID":
 					case "LocationID_LocationID":
@@ -649,7 +653,11 @@ namespace WeldeNor
 							break;
 						retVal = this.LocationID.FromXml(node, "", isCopy, sendNotifications);
 						if (retVal == false)
+						{
+							if (!sendNotifications)
+								this._SendNotification = true;
 							return retVal;
+						}
 						break;
 					case "RoomLocationID":
 					case "RoomLocationID_LocationID":
@@ -658,7 +666,11 @@ namespace WeldeNor
 							break;
 						retVal = this.RoomLocationID.FromXml(node, "", isCopy, sendNotifications);
 						if (retVal == false)
+						{
+							if (!sendNotifications)
+								this._SendNotification = true;
 							return retVal;
+						}
 						break;
 					default:
 						this._UnknownNodes.Add(node);
