@@ -1120,8 +1120,8 @@ public class CTimp128SRDeviceProps : CCP2DeviceProps, INotifyPropertyChanged
         {
             if (Outputs[i].LocationID.Equals(locationid))
             {
-                // The null-forgiving assignment only marks the slot for removal. The compaction
-                // step below must run before any code touches the array again, because the other
+                // The null-forgiving assignment only marks the slot for removal. The refill step
+                // below must run before any code touches the array again, because the other
                 // loops dereference each element without a null check.
                 Outputs[i] = null!;
                 removedChildren = true;
@@ -1154,11 +1154,11 @@ public class CTimp128SRDeviceProps : CCP2DeviceProps, INotifyPropertyChanged
         }
         if (removedChildren)
         {
-            // Compacting drops the null slots, so after a removal the array is shorter than 8 and
-            // later positions shift down. Methods that index a fixed slot (SetValues, Equals,
-            // ToXml, ClearExtraNodes) and the FromXml lookup by XmlArrayIndex assume the full
-            // length, so the array length is not guaranteed after this call.
-            Outputs = Outputs.Where(x => x != null).ToArray();
+            // Each freed slot gets a fresh default output with the slot's index, so the array
+            // keeps its 8 slots and the others keep their places for the fixed-slot methods.
+            for (var i = 0; i < _Outputs.Length; i++)
+                if (_Outputs[i] == null) _Outputs[i] = new COutput { ObjectIndex = (uint)i };
+            OnPropertyChanged(nameof(Outputs));
         }
 
         removedChildren = false;
@@ -1194,7 +1194,9 @@ public class CTimp128SRDeviceProps : CCP2DeviceProps, INotifyPropertyChanged
         }
         if (removedChildren)
         {
-            StandardMicrophones = StandardMicrophones.Where(x => x != null).ToArray();
+            for (var i = 0; i < _StandardMicrophones.Length; i++)
+                if (_StandardMicrophones[i] == null) _StandardMicrophones[i] = new CStandardMicrophone { ObjectIndex = (uint)i };
+            OnPropertyChanged(nameof(StandardMicrophones));
         }
 
         removedChildren = false;
@@ -1230,7 +1232,9 @@ public class CTimp128SRDeviceProps : CCP2DeviceProps, INotifyPropertyChanged
         }
         if (removedChildren)
         {
-            VirtualReferences = VirtualReferences.Where(x => x != null).ToArray();
+            for (var i = 0; i < _VirtualReferences.Length; i++)
+                if (_VirtualReferences[i] == null) _VirtualReferences[i] = new CVirtualReference { ObjectIndex = (uint)i };
+            OnPropertyChanged(nameof(VirtualReferences));
         }
     }
 
