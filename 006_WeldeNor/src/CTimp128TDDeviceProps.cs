@@ -1127,9 +1127,11 @@ namespace WeldeNor
             }
             if (removed)
             {
-                // Compacting drops the null slots, so the array can end up shorter than twelve;
-                // code that uses fixed indices 0 to 11 would then read past the end.
-                Microphones = Microphones.Where(x => x != null).ToArray();
+                // Each freed slot gets a fresh default microphone with the slot's index, so the
+                // array keeps its twelve slots and the others keep their places.
+                for (int i = 0; i < _Microphones.Length; i++)
+                    if (_Microphones[i] == null) _Microphones[i] = new CMicrophone { ObjectIndex = (uint)i };
+                OnPropertyChanged(nameof(Microphones));
             }
             removed = false;
             for (int i = 0; i < Outputs.Length; i++)
@@ -1164,8 +1166,10 @@ namespace WeldeNor
             }
             if (removed)
             {
-                // Compacting here likewise can leave fewer than eight outputs.
-                Outputs = Outputs.Where(x => x != null).ToArray();
+                // Refilled the same way; the array keeps its eight outputs.
+                for (int i = 0; i < _Outputs.Length; i++)
+                    if (_Outputs[i] == null) _Outputs[i] = new COutput { ObjectIndex = (uint)i };
+                OnPropertyChanged(nameof(Outputs));
             }
             if (TelcoProps.LocationID.Equals(locationid))
             {
@@ -1210,8 +1214,10 @@ namespace WeldeNor
             }
             if (removed)
             {
-                // Compacting can leave fewer than 28 virtual references.
-                VirtualReferences = VirtualReferences.Where(x => x != null).ToArray();
+                // Refilled the same way; the array keeps its 28 virtual references.
+                for (int i = 0; i < _VirtualReferences.Length; i++)
+                    if (_VirtualReferences[i] == null) _VirtualReferences[i] = new CVirtualReference { ObjectIndex = (uint)i };
+                OnPropertyChanged(nameof(VirtualReferences));
             }
         }
         /// <summary>プロパティを名前で設定する</summary>
