@@ -841,10 +841,9 @@ _VirtualReferences[27].ObjectIndex = 27;
                     else{ Microphones[i].RemoveObjectAndChildren(locationid, exactMatch); }
                 }
             }
-            // The setter keeps the old array length and copies the filtered items to the front.
-            // Removing one microphone therefore leaves 11 items followed by one null slot at the
-            // end.
-            if(objRemoved) { Microphones = Microphones.Where(x => x != null).ToArray(); }
+            // Each freed slot gets a fresh default child with the slot's index, so the array keeps
+            // its length and the other items keep their slots.
+            if(objRemoved) { for(int i=0; i<_Microphones.Length; i++) if(_Microphones[i] == null) _Microphones[i] = new CMicrophone { ObjectIndex = (uint)i }; OnPropertyChanged("Microphones"); }
 
             objRemoved = false;
             for(int i=0; i<Outputs.Length; i++)
@@ -873,7 +872,7 @@ _VirtualReferences[27].ObjectIndex = 27;
                     else{ Outputs[i].RemoveObjectAndChildren(locationid, exactMatch); }
                 }
             }
-            if(objRemoved) { Outputs = Outputs.Where(x => x != null).ToArray(); }
+            if(objRemoved) { for(int i=0; i<_Outputs.Length; i++) if(_Outputs[i] == null) _Outputs[i] = new COutput { ObjectIndex = (uint)i }; OnPropertyChanged("Outputs"); }
 
             objRemoved = false;
             for(int i=0; i<VirtualReferences.Length; i++)
@@ -902,7 +901,7 @@ _VirtualReferences[27].ObjectIndex = 27;
                     else{ VirtualReferences[i].RemoveObjectAndChildren(locationid, exactMatch); }
                 }
             }
-            if(objRemoved) { VirtualReferences = VirtualReferences.Where(x => x != null).ToArray(); }
+            if(objRemoved) { for(int i=0; i<_VirtualReferences.Length; i++) if(_VirtualReferences[i] == null) _VirtualReferences[i] = new CVirtualReference { ObjectIndex = (uint)i }; OnPropertyChanged("VirtualReferences"); }
 
         }
         /// <summary>

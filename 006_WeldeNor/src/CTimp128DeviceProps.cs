@@ -1112,10 +1112,11 @@ public class CTimp128DeviceProps : CCP2DeviceProps, INotifyPropertyChanged
         }
         if (removed)
         {
-            // After a removal the array is compacted, so it becomes shorter than 12. The
-            // fixed-index loops in SetValues, Equals, ToXml and ClearExtraNodes assume the full
-            // length, and the compaction also shifts every later channel's position in the array.
-            Microphones = Microphones.Where(x => x != null).ToArray();
+            // A freed slot gets a fresh default child with the slot's index, so the array keeps
+            // its 12 slots for the fixed-index loops and no later channel changes position.
+            for (var i = 0; i < _Microphones.Length; i++)
+                if (_Microphones[i] == null) _Microphones[i] = new CMicrophone { ObjectIndex = (uint)i };
+            OnPropertyChanged(nameof(Microphones));
         }
 
         removed = false;
@@ -1151,7 +1152,9 @@ public class CTimp128DeviceProps : CCP2DeviceProps, INotifyPropertyChanged
         }
         if (removed)
         {
-            Outputs = Outputs.Where(x => x != null).ToArray();
+            for (var i = 0; i < _Outputs.Length; i++)
+                if (_Outputs[i] == null) _Outputs[i] = new COutput { ObjectIndex = (uint)i };
+            OnPropertyChanged(nameof(Outputs));
         }
 
         removed = false;
@@ -1187,7 +1190,9 @@ public class CTimp128DeviceProps : CCP2DeviceProps, INotifyPropertyChanged
         }
         if (removed)
         {
-            VirtualReferences = VirtualReferences.Where(x => x != null).ToArray();
+            for (var i = 0; i < _VirtualReferences.Length; i++)
+                if (_VirtualReferences[i] == null) _VirtualReferences[i] = new CVirtualReference { ObjectIndex = (uint)i };
+            OnPropertyChanged(nameof(VirtualReferences));
         }
     }
 
@@ -1719,8 +1724,7 @@ public class CTimp128DeviceProps : CCP2DeviceProps, INotifyPropertyChanged
                     // here.
                     arrayIndex = Convert.ToUInt32(node.Attributes("XmlArrayIndex").FirstOrDefault().Value, new CultureInfo("en-US"));
                     // The child at that slot must already exist. FromXml fills the existing object
-                    // in place and never allocates one, so a slot set to null by
-                    // RemoveObjectAndChildren would throw here.
+                    // in place and never allocates one.
                     status = Microphones[arrayIndex].FromXml(node, "", isCopy, sendNotifications);
                     if (!status)
                     {
