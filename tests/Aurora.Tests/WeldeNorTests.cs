@@ -310,5 +310,39 @@ namespace Aurora.Tests
             Assert.True(device.ToXml(ref root));
             Assert.True(new CKBluetoothDeviceProps().FromXml(root.Elements().Single()));
         }
+
+        [Theory]
+        [InlineData(typeof(CTimp128SRDDeviceProps))]
+        [InlineData(typeof(CTimp128SRDeviceProps))]
+        [InlineData(typeof(CTimp128TDDeviceProps))]
+        [InlineData(typeof(CTimp128TDeviceProps))]
+        [InlineData(typeof(CTimp128DeviceProps))]
+        [InlineData(typeof(CTimp128DDeviceProps))]
+        [InlineData(typeof(CTimp128VDeviceProps))]
+        [InlineData(typeof(CTimp128VDDeviceProps))]
+        [InlineData(typeof(CTimp128VTDeviceProps))]
+        [InlineData(typeof(CTimp128VTDDeviceProps))]
+        [InlineData(typeof(CTimp012DeviceProps))]
+        [InlineData(typeof(CTimp48TDeviceProps))]
+        [InlineData(typeof(CTimp48VDeviceProps))]
+        [InlineData(typeof(CTimp48VTDeviceProps))]
+        [InlineData(typeof(CTimp48VTDDeviceProps))]
+        public void TimpDeviceKeepsItsOutputSlotsAfterOutputsAreRemoved(Type type)
+        {
+            var device = (CCP2DeviceProps)Activator.CreateInstance(type);
+            device.SetLocationNodes(new[] { new CIDNode { ObjectID = 0, Type = (uint)device.DataType } });
+            COutput[] Outputs() => (COutput[])device.GetObjectProperty("Outputs");
+            CLocationID third = Outputs()[2].LocationID, last = Outputs()[7].LocationID;
+            int count = Outputs().Length;
+
+            device.RemoveObjectAndChildren(Outputs()[1].LocationID, true);
+            // The second removal walks all slots, the one the first freed included.
+            device.RemoveObjectAndChildren(last, true);
+
+            // The freed slots are refilled in place and the other outputs keep theirs.
+            Assert.Equal(count, Outputs().Length);
+            Assert.All(Outputs(), Assert.NotNull);
+            Assert.Equal(third, Outputs()[2].LocationID);
+        }
     }
 }
