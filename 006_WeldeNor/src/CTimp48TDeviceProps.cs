@@ -990,8 +990,6 @@ namespace WeldeNor
             bool isModified = false;
             for (int index = 0; index < Microphones.Length; ++index)
             {
-                // Each slot is dereferenced without a null check. A slot already emptied by an
-                // earlier call throws here.
                 if (Microphones[index].LocationID.Equals(locationid))
                 {
                     Microphones[index] = null;
@@ -1023,11 +1021,12 @@ namespace WeldeNor
 
                 Microphones[index].RemoveObjectAndChildren(locationid, exactMatch);
             }
-            // Compacting goes through the setter, which keeps the original length. If slot 1 of
-            // four is removed, the result is [m0, m2, m3, null]. Surviving items move forward, but
-            // their ObjectIndex values are not renumbered.
+            // A freed slot gets a fresh default object with the slot's index, so the array keeps
+            // its fixed length with no null: removing slot 1 of four leaves [m0, new, m2, m3].
             if (isModified == true)
-                Microphones = Microphones.Where(x => x != null).ToArray();
+            {
+                for (int i = 0; i < _Microphones.Length; i++) if (_Microphones[i] == null) _Microphones[i] = new CMicrophone { ObjectIndex = (uint)i }; OnPropertyChanged("Microphones");
+            }
 
             isModified = false;
             for (int index = 0; index < Outputs.Length; ++index)
@@ -1060,7 +1059,9 @@ namespace WeldeNor
                 Outputs[index].RemoveObjectAndChildren(locationid, exactMatch);
             }
             if (isModified == true)
-                Outputs = Outputs.Where(x => x != null).ToArray();
+            {
+                for (int i = 0; i < _Outputs.Length; i++) if (_Outputs[i] == null) _Outputs[i] = new COutput { ObjectIndex = (uint)i }; OnPropertyChanged("Outputs");
+            }
 
             isModified = false;
             for (int index = 0; index < SpeakerOutputs.Length; ++index)
@@ -1093,7 +1094,9 @@ namespace WeldeNor
                 SpeakerOutputs[index].RemoveObjectAndChildren(locationid, exactMatch);
             }
             if (isModified == true)
-                SpeakerOutputs = SpeakerOutputs.Where(x => x != null).ToArray();
+            {
+                for (int i = 0; i < _SpeakerOutputs.Length; i++) if (_SpeakerOutputs[i] == null) _SpeakerOutputs[i] = new CSpeakerOutput { ObjectIndex = (uint)i }; OnPropertyChanged("SpeakerOutputs");
+            }
 
             // TelcoProps is a single object, so it is replaced rather than nulled. The new
             // instance has only constructor state: no location nodes are set and SetDefaultValues
@@ -1139,7 +1142,9 @@ namespace WeldeNor
                 VirtualReferences[index].RemoveObjectAndChildren(locationid, exactMatch);
             }
             if (isModified == true)
-                VirtualReferences = VirtualReferences.Where(x => x != null).ToArray();
+            {
+                for (int i = 0; i < _VirtualReferences.Length; i++) if (_VirtualReferences[i] == null) _VirtualReferences[i] = new CVirtualReference { ObjectIndex = (uint)i }; OnPropertyChanged("VirtualReferences");
+            }
         }
 
         /// <summary>
@@ -1551,8 +1556,7 @@ namespace WeldeNor
                             // Each array element must carry an XmlArrayIndex attribute. Its value
                             // picks the slot, so XmlArrayIndex="2" loads into Microphones[2]. The
                             // value must be 0 to 3 for microphones, 0 to 7 for outputs, 0 to 1 for
-                            // speaker outputs and 0 to 27 for virtual references. A target slot
-                            // left null by a removal throws.
+                            // speaker outputs and 0 to 27 for virtual references.
                             index = Convert.ToUInt32(((XElement)node).Attributes("XmlArrayIndex").FirstOrDefault().Value, new CultureInfo("en-US"));
                             retVal = Microphones[index].FromXml((XElement)node, "", isCopy, sendNotifications);
                             if (retVal == false)

@@ -124,7 +124,7 @@ namespace WeldeNor
 				if (value == null) { return; }
 				// A new array is allocated instead of reusing the old one, so a caller still
 				// holding the previous array does not see the change. The length is taken from the
-				// old array, which RemoveObjectAndChildren may have shrunk.
+				// old array.
 				_Microphones = new CMicrophone[_Microphones.Length];
 				value.CopyTo(_Microphones, 0); 
                 // The property name is sent as a string, so any binding that listens for it
@@ -511,7 +511,7 @@ namespace WeldeNor
 			// addNode is false here because the node for this object has already been added.
 			// Passing true would make the base class append a second one.
 			base.SetLocationNodes(LocationID.IDNode, false);
-			// The child loops assume no null slots; after a removal has compacted an array there
+			// The child loops assume no null slots; after a removal has refilled an array there
 			// are none, but an array set with too few elements will throw here.
 			foreach (CMicrophone elem in _Microphones)
 				elem.SetLocationNodes(LocationID.IDNode, true);
@@ -922,10 +922,9 @@ namespace WeldeNor
 			}
 			if (refreshArray)
 			{
-				// Compacting goes through the setter, whose length is the old length. If a slot
-				// was nulled, the shorter result is copied into an array of the old length with
-				// null at the end, and later fixed-index methods reach those nulls.
-				Microphones = Microphones.Where(x => x != null).ToArray();
+				// A freed slot gets a fresh default object with the slot's index, so the array
+				// keeps its fixed length and no slot is left null.
+				for (int i = 0; i < _Microphones.Length; i++) if (_Microphones[i] == null) _Microphones[i] = new CMicrophone { ObjectIndex = (uint)i }; OnPropertyChanged("Microphones");
 			}
 			refreshArray = false;
 			for (int index = 0; index < Outputs.Length; index++)
@@ -956,7 +955,7 @@ namespace WeldeNor
 			}
 			if (refreshArray)
 			{
-				Outputs = Outputs.Where(x => x != null).ToArray();
+				for (int i = 0; i < _Outputs.Length; i++) if (_Outputs[i] == null) _Outputs[i] = new COutput { ObjectIndex = (uint)i }; OnPropertyChanged("Outputs");
 			}
 			refreshArray = false;
 			for (int index = 0; index < SpeakerOutputs.Length; index++)
@@ -987,7 +986,7 @@ namespace WeldeNor
 			}
 			if (refreshArray)
 			{
-				SpeakerOutputs = SpeakerOutputs.Where(x => x != null).ToArray();
+				for (int i = 0; i < _SpeakerOutputs.Length; i++) if (_SpeakerOutputs[i] == null) _SpeakerOutputs[i] = new CSpeakerOutput { ObjectIndex = (uint)i }; OnPropertyChanged("SpeakerOutputs");
 			}
 			refreshArray = false;
 			for (int index = 0; index < VirtualReferences.Length; index++)
@@ -1018,7 +1017,7 @@ namespace WeldeNor
 			}
 			if (refreshArray)
 			{
-				VirtualReferences = VirtualReferences.Where(x => x != null).ToArray();
+				for (int i = 0; i < _VirtualReferences.Length; i++) if (_VirtualReferences[i] == null) _VirtualReferences[i] = new CVirtualReference { ObjectIndex = (uint)i }; OnPropertyChanged("VirtualReferences");
 			}
 		}
         #endregion

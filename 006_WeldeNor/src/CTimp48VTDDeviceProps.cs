@@ -1109,7 +1109,7 @@ namespace WeldeNor
 
         /// <summary>
         /// Removes children whose location matches locationid. Removal sets the slot to null, and
-        /// the array is then compacted. Children that are kept are asked to remove matches further
+        /// the freed slot is then refilled with a fresh default child. Children that are kept are asked to remove matches further
         /// down.
         /// </summary>
         public override void RemoveObjectAndChildren(CLocationID locationid, bool exactMatch = false)
@@ -1120,8 +1120,8 @@ namespace WeldeNor
             base.RemoveObjectAndChildren(locationid, exactMatch);
 
             bool changed = false;
-            // The loop length is read from the array each pass. After compaction it stays the same
-            // length (see the note on compaction below).
+            // The loop length is read from the array each pass. After a removal it stays the same
+            // length (see the note on refilling below).
             for (int i = 0; i < Microphones.Length; i++)
             {
                 // An exact path match always removes the child, whatever exactMatch says.
@@ -1158,10 +1158,9 @@ namespace WeldeNor
             }
             if (changed)
             {
-                // Compaction goes through the property setter, which keeps the current length.
-                // Removing slot 1 of 4 gives [m0, m2, m3, null]. The surviving children move down,
-                // the tail slot stays null, and their ObjectIndex values are not renumbered.
-                Microphones = this.Microphones.Where(x => x != null).ToArray();
+                // A freed slot gets a fresh default object with the slot's index, so the array
+                // keeps its length with no null: removing slot 1 of 4 gives [m0, new, m2, m3].
+                for (int i = 0; i < _Microphones.Length; i++) if (_Microphones[i] == null) _Microphones[i] = new CMicrophone { ObjectIndex = (uint)i }; OnPropertyChanged("Microphones");
             }
 
             changed = false;
@@ -1195,7 +1194,7 @@ namespace WeldeNor
             }
             if (changed)
             {
-                Outputs = this.Outputs.Where(x => x != null).ToArray();
+                for (int i = 0; i < _Outputs.Length; i++) if (_Outputs[i] == null) _Outputs[i] = new COutput { ObjectIndex = (uint)i }; OnPropertyChanged("Outputs");
             }
 
             changed = false;
@@ -1229,7 +1228,7 @@ namespace WeldeNor
             }
             if (changed)
             {
-                SpeakerOutputs = this.SpeakerOutputs.Where(x => x != null).ToArray();
+                for (int i = 0; i < _SpeakerOutputs.Length; i++) if (_SpeakerOutputs[i] == null) _SpeakerOutputs[i] = new CSpeakerOutput { ObjectIndex = (uint)i }; OnPropertyChanged("SpeakerOutputs");
             }
             // TelcoProps is a single object. A match replaces it with a fresh default instance
             // rather than null, so later TelcoProps calls still find an object.
@@ -1267,7 +1266,7 @@ namespace WeldeNor
             }
             if (changed)
             {
-                VirtualReferences = this.VirtualReferences.Where(x => x != null).ToArray();
+                for (int i = 0; i < _VirtualReferences.Length; i++) if (_VirtualReferences[i] == null) _VirtualReferences[i] = new CVirtualReference { ObjectIndex = (uint)i }; OnPropertyChanged("VirtualReferences");
             }
         }
 
@@ -1363,7 +1362,7 @@ namespace WeldeNor
                 }
 
                 #region tixmlcodegen
-                // Null slots are skipped, so a compacted array writes fewer elements. Each child
+                // Null slots are skipped. Each child
                 // gets the group name and its slot number as XmlArrayIndex.
                 if (Microphones[0] != null)
                 {

@@ -1040,10 +1040,9 @@ public class CTimp48VTDeviceProps : CCP2DeviceProps, IHaveVoipProps, IHaveTelcoP
                 }
             }
 
-        // The filtered array is shorter, but the Microphones setter reallocates at the old length.
-        // Surviving microphones therefore move to the front and the tail slots become null. With 4
-        // slots and slot 1 cleared, the result is [m0, m2, m3, null].
-        if (changedFlag) Microphones = Microphones.Where(x => x != null).ToArray();
+        // A freed slot gets a fresh default object with the slot's index, so the array keeps its
+        // fixed length with no null: with slot 1 of 4 cleared, the result is [m0, new, m2, m3].
+        if (changedFlag) { for (int i = 0; i < _Microphones.Length; i++) if (_Microphones[i] == null) _Microphones[i] = new CMicrophone { ObjectIndex = (uint)i }; OnPropertyChanged("Microphones"); }
 
         #endregion
 
@@ -1079,9 +1078,8 @@ public class CTimp48VTDeviceProps : CCP2DeviceProps, IHaveVoipProps, IHaveTelcoP
                 }
             }
 
-        // Same compaction as the microphones. The array keeps 8 slots, survivors move to the front
-        // and the freed slots at the end are null.
-        if (changedFlag) Outputs = Outputs.Where(x => x != null).ToArray();
+        // Refilled the same way; the array keeps its 8 slots.
+        if (changedFlag) { for (int i = 0; i < _Outputs.Length; i++) if (_Outputs[i] == null) _Outputs[i] = new COutput { ObjectIndex = (uint)i }; OnPropertyChanged("Outputs"); }
 
         #endregion
 
@@ -1117,8 +1115,8 @@ public class CTimp48VTDeviceProps : CCP2DeviceProps, IHaveVoipProps, IHaveTelcoP
                 }
             }
 
-        // Same compaction. The array keeps 2 slots and the survivors move to the front.
-        if (changedFlag) SpeakerOutputs = SpeakerOutputs.Where(x => x != null).ToArray();
+        // Refilled the same way; the array keeps its 2 slots.
+        if (changedFlag) { for (int i = 0; i < _SpeakerOutputs.Length; i++) if (_SpeakerOutputs[i] == null) _SpeakerOutputs[i] = new CSpeakerOutput { ObjectIndex = (uint)i }; OnPropertyChanged("SpeakerOutputs"); }
 
         #endregion
 
@@ -1161,8 +1159,8 @@ public class CTimp48VTDeviceProps : CCP2DeviceProps, IHaveVoipProps, IHaveTelcoP
                 }
             }
 
-        // Same compaction. The array keeps 28 slots and the survivors move to the front.
-        if (changedFlag) VirtualReferences = VirtualReferences.Where(x => x != null).ToArray();
+        // Refilled the same way; the array keeps its 28 slots.
+        if (changedFlag) { for (int i = 0; i < _VirtualReferences.Length; i++) if (_VirtualReferences[i] == null) _VirtualReferences[i] = new CVirtualReference { ObjectIndex = (uint)i }; OnPropertyChanged("VirtualReferences"); }
 
         #endregion
     }
@@ -1254,7 +1252,7 @@ public class CTimp48VTDeviceProps : CCP2DeviceProps, IHaveVoipProps, IHaveTelcoP
 
             #endregion
 
-            // Null slots are skipped, such as the tail slots left by RemoveObjectAndChildren. Each
+            // Null slots are skipped. Each
             // child is written with its slot position as its index, which is how FromXml finds the
             // slot again.
             if (Microphones[0] != null)
