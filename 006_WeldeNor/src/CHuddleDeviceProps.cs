@@ -230,8 +230,7 @@ namespace WeldeNor
         {
             // Parent defaults come first; then every child is defaulted in place.
             base.SetDefaultValues(); //set the default values.
-            // Recreates a slot left null, for example by RemoveObjectAndChildren compacting the
-            // array through the setter.
+            // Recreates a slot left null, for example by an array set with too few elements.
             if (null == _AuxReceive[0])
             {
                 _AuxReceive[0] = new CAuxReceive();
@@ -1292,7 +1291,7 @@ namespace WeldeNor
 
             for (int i = 0; i < AuxReceive.Length; i++)
             {
-                // A child with an identical ID is removed. Its slot is nulled and compacted after
+                // A child with an identical ID is removed. Its slot is nulled and refilled after
                 // the loop.
                 if (AuxReceive[i].LocationID.Equals(locationid))
                 {
@@ -1324,10 +1323,9 @@ namespace WeldeNor
 
             if (foundChild)
             {
-                // Assigning the filtered array through the setter keeps the length at two.
-                // Survivors move to the front, and trailing slots become null until
-                // SetDefaultValues refills them.
-                AuxReceive = AuxReceive.Where(x => x != null).ToArray();
+                // A freed slot gets a fresh default object with the slot's index, so the array
+                // keeps its two slots and no slot is left null.
+                for (int i = 0; i < _AuxReceive.Length; i++) if (_AuxReceive[i] == null) _AuxReceive[i] = new CAuxReceive { ObjectIndex = (uint)i }; OnPropertyChanged("AuxReceive");
             }
 
             // Single children are replaced with fresh defaults rather than nulled, so they never
@@ -1371,9 +1369,8 @@ namespace WeldeNor
 
             if (foundChild)
             {
-                // The length stays at three through the setter; emptied slots end up null at the
-                // end.
-                HuddleMicrophone = HuddleMicrophone.Where(x => x != null).ToArray();
+                // Refilled the same way; the length stays at three.
+                for (int i = 0; i < _HuddleMicrophone.Length; i++) if (_HuddleMicrophone[i] == null) _HuddleMicrophone[i] = new CHuddleMicrophone { ObjectIndex = (uint)i }; OnPropertyChanged("HuddleMicrophone");
             }
 
             foundChild = false;
@@ -1406,7 +1403,7 @@ namespace WeldeNor
 
             if (foundChild)
             {
-                HuddleOutput = HuddleOutput.Where(x => x != null).ToArray();
+                for (int i = 0; i < _HuddleOutput.Length; i++) if (_HuddleOutput[i] == null) _HuddleOutput[i] = new CHuddleOutput { ObjectIndex = (uint)i }; OnPropertyChanged("HuddleOutput");
             }
 
             if (HuddleLineInput.LocationID.Equals(locationid))
@@ -1448,7 +1445,7 @@ namespace WeldeNor
 
             if (foundChild)
             {
-                HuddleSpeakerOutput = HuddleSpeakerOutput.Where(x => x != null).ToArray();
+                for (int i = 0; i < _HuddleSpeakerOutput.Length; i++) if (_HuddleSpeakerOutput[i] == null) _HuddleSpeakerOutput[i] = new CHuddleSpeakerOutput { ObjectIndex = (uint)i }; OnPropertyChanged("HuddleSpeakerOutput");
             }
 
             foundChild = false;
@@ -1481,7 +1478,7 @@ namespace WeldeNor
 
             if (foundChild)
             {
-                HuddleProcBlock = HuddleProcBlock.Where(x => x != null).ToArray();
+                for (int i = 0; i < _HuddleProcBlock.Length; i++) if (_HuddleProcBlock[i] == null) _HuddleProcBlock[i] = new CHuddleProcBlock { ObjectIndex = (uint)i }; OnPropertyChanged("HuddleProcBlock");
             }
 
             foundChild = false;
