@@ -344,5 +344,34 @@ namespace Aurora.Tests
             Assert.All(Outputs(), Assert.NotNull);
             Assert.Equal(third, Outputs()[2].LocationID);
         }
+
+        [Fact]
+        public void UsbExpanderAndHuddleKeepTheirChannelSlotsAfterOneIsRemoved()
+        {
+            var nodes = new[] { new CIDNode { ObjectID = 1, Type = (uint)Constants.EDataType.Timp48T } };
+            var expander = new CUSBExpanderDeviceProps();
+            expander.SetLocationNodes(nodes);
+            CLocationID secondReceive = expander.UsbReceiveExp[1].LocationID;
+            var huddle = new CHuddleDeviceProps();
+            huddle.SetLocationNodes(nodes);
+            CLocationID thirdMicrophone = huddle.HuddleMicrophone[2].LocationID;
+
+            expander.RemoveObjectAndChildren(expander.UsbReceiveExp[0].LocationID, true);
+            huddle.RemoveObjectAndChildren(huddle.HuddleMicrophone[0].LocationID, true);
+            // The second removal walks every slot, the one the first freed included.
+            expander.RemoveObjectAndChildren(expander.UsbTransmitExp[1].LocationID, true);
+            huddle.RemoveObjectAndChildren(huddle.AuxReceive[1].LocationID, true);
+
+            // The freed slots hold a channel again and the others keep theirs, so both devices save.
+            Assert.All(expander.UsbReceiveExp, Assert.NotNull);
+            Assert.Equal(secondReceive, expander.UsbReceiveExp[1].LocationID);
+            Assert.All(huddle.HuddleMicrophone, Assert.NotNull);
+            Assert.Equal(thirdMicrophone, huddle.HuddleMicrophone[2].LocationID);
+            var root = new XElement("Root");
+            Assert.True(expander.ToXml(ref root));
+            Assert.True(huddle.ToXml(ref root));
+            Assert.True(new CUSBExpanderDeviceProps().FromXml(root.Elements().First()));
+            Assert.True(new CHuddleDeviceProps().FromXml(root.Elements().Last()));
+        }
     }
 }
