@@ -430,5 +430,26 @@ namespace Aurora.Tests
             Assert.False(_Manager.IsConnected);
             Assert.Null(_Device.ValueOf("USB RX GAIN"));
         }
+
+        [Fact]
+        public void Send_RightAfterAReconnect_ReachesTheDevice()
+        {
+            CVTableDevice found = Discover();
+            Assert.Equal(EErrorCode.NONE, _Manager.ConnectToDevice(found));
+            _Manager.SendCommand(SetUsbRxGain(-1m));
+            Assert.True(Eventually(() => _Device.ValueOf("USB RX GAIN") == "-1"));
+
+            // As the window reconnects: the worker of the old connection may still be finishing
+            // when the first command of the new one is sent.
+            for (int round = 2; round <= 10; round++)
+            {
+                _Manager.DisconnectFromDevice();
+                Assert.Equal(EErrorCode.NONE, _Manager.ConnectToDevice(found));
+                _Manager.SendCommand(SetUsbRxGain(-round));
+
+                string expected = (-round).ToString();
+                Assert.True(Eventually(() => _Device.ValueOf("USB RX GAIN") == expected, 3000), $"round {round}: {_Device.ValueOf("USB RX GAIN")}");
+            }
+        }
     }
 }
