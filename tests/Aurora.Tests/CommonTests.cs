@@ -147,6 +147,19 @@ namespace Aurora.Tests {
             Assert.False(File.Exists(Path.Combine(file.LocalDirectoryName, "short.bin")));
         }
 
+        [Fact]
+        public void CopyFileReportsALoginTheServerRefusesAsAFailedDownload() {
+            byte[] content = System.Text.Encoding.ASCII.GetBytes("firmware image 1.2.4");
+            _Ftp.Put("firmware/refused.bin", content);
+            WebFile file = NewWebFile("refused.bin", Md5(content), content.Length);
+
+            Download(file, "nobody");
+
+            Assert.False(string.IsNullOrEmpty(file.DowlnoadErrorString));
+            Assert.True(file.DownloadFile);
+            Assert.False(File.Exists(Path.Combine(file.LocalDirectoryName, "refused.bin")));
+        }
+
         private static WebFile NewWebFile(string name, string md5, int size) {
             return new WebFile {
                 FileName = name,
@@ -157,10 +170,10 @@ namespace Aurora.Tests {
             };
         }
 
-        private void Download(WebFile file) {
+        private void Download(WebFile file, string login = "anonymous") {
             using (var done = new ManualResetEventSlim()) {
                 file.DownloadComplete += sender => done.Set();
-                FileAccessHelper.CopyFile(_Ftp.Url, "anonymous", "", file);
+                FileAccessHelper.CopyFile(_Ftp.Url, login, "", file);
                 Assert.True(done.Wait(TimeSpan.FromSeconds(30)), "the download did not complete");
             }
         }
