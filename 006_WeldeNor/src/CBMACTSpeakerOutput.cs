@@ -886,7 +886,7 @@ namespace WeldeNor
 				}
 			}
 			if (removed)
-				Filter = Filter.Where(x => x != null).ToArray();
+				OnPropertyChanged("Filter");
 
 			if (PreGainMeter.LocationID.Equals(locationid))
                 PreGainMeter = new CPreGainMeter(); // remove object
