@@ -464,9 +464,10 @@ namespace WeldeNor
 		#region Remove Object/Children
 		/// <summary>
 		/// Removes the object whose LocationID equals locationid, or with exactMatch false also any
-		/// child whose ID shares the leading nodes. Array children are cleared and the arrays
-		/// compacted. Single children are replaced by new default instances, so they are never left
-		/// null. A null locationid returns before anything, including the base call, is touched.
+		/// child whose ID shares the leading nodes. Array children are cleared: freed slots of the
+		/// fixed-size arrays get fresh default children, the other arrays are compacted. Single
+		/// children are replaced by new default instances, so they are never left null. A null
+		/// locationid returns before anything, including the base call, is touched.
 		/// </summary>
 		public override void RemoveObjectAndChildren(CLocationID locationid, bool exactMatch = false)
 		{
@@ -518,13 +519,13 @@ namespace WeldeNor
 				}
 			}
 
-			// Removed slots are nulled during the loop and filtered out only afterwards. That way
-			// the indexes stay valid while the loop runs. A new, shorter array is assigned only
-			// when something was removed, so callers holding the old array keep seeing the old
-			// contents.
+			// Removed slots are nulled during the loop and refilled only afterwards, each with a
+			// fresh default object carrying the slot's index, so the fixed-size array keeps no
+			// null slot.
 			if (restore == true)
 			{
-				Fader = Fader.Where(x => x != null).ToArray();
+				for (int i = 0; i < _Fader.Length; i++) if (_Fader[i] == null) _Fader[i] = new CFader { ObjectIndex = (uint)i };
+				OnPropertyChanged(nameof(Fader));
 			}
 
 			restore = false;
@@ -561,7 +562,8 @@ namespace WeldeNor
 			}
 			if (restore == true)
 			{
-				EthernetValues = EthernetValues.Where(x => x != null).ToArray();
+				for (int i = 0; i < _EthernetValues.Length; i++) if (_EthernetValues[i] == null) _EthernetValues[i] = new CEthernetValues { ObjectIndex = (uint)i };
+				OnPropertyChanged(nameof(EthernetValues));
 			}
 
 			// If the target is this device itself, its ID is reset to an empty CLocationID, but
@@ -682,7 +684,8 @@ namespace WeldeNor
 			}
 			if (restore)
 			{
-				AECBlocks = AECBlocks.Where(x => x != null).ToArray();
+				for (int i = 0; i < _AECBlocks.Length; i++) if (_AECBlocks[i] == null) _AECBlocks[i] = new CAECBlock { ObjectIndex = (uint)i };
+				OnPropertyChanged(nameof(AECBlocks));
 			}
 
 			restore = false;
@@ -719,7 +722,8 @@ namespace WeldeNor
 			}
 			if (restore)
 			{
-				OutputProcBlocks = OutputProcBlocks.Where(x => x != null).ToArray();
+				for (int i = 0; i < _OutputProcBlocks.Length; i++) if (_OutputProcBlocks[i] == null) _OutputProcBlocks[i] = new COutputProcBlock { ObjectIndex = (uint)i };
+				OnPropertyChanged(nameof(OutputProcBlocks));
 			}
 
 			restore = false;
@@ -756,7 +760,8 @@ namespace WeldeNor
 			}
 			if (restore)
 			{
-				ZalviroProcBlocks = ZalviroProcBlocks.Where(x => x != null).ToArray();
+				for (int i = 0; i < _ZalviroProcBlocks.Length; i++) if (_ZalviroProcBlocks[i] == null) _ZalviroProcBlocks[i] = new CZalviroProcBlock { ObjectIndex = (uint)i };
+				OnPropertyChanged(nameof(ZalviroProcBlocks));
 			}
 
 			// Single children are swapped for a new default object rather than set to null. The
@@ -814,7 +819,8 @@ namespace WeldeNor
 			}
 			if (restore)
 			{
-				VirtualReferences = VirtualReferences.Where(x => x != null).ToArray();
+				for (int i = 0; i < _VirtualReferences.Length; i++) if (_VirtualReferences[i] == null) _VirtualReferences[i] = new CVirtualReference { ObjectIndex = (uint)i };
+				OnPropertyChanged(nameof(VirtualReferences));
 			}
 
 			restore = false;
@@ -1008,7 +1014,8 @@ namespace WeldeNor
 			}
 			if (restore)
 			{
-				BMA360SpeakerOutput = BMA360SpeakerOutput.Where(x => x != null).ToArray();
+				for (int i = 0; i < _BMA360SpeakerOutput.Length; i++) if (_BMA360SpeakerOutput[i] == null) _BMA360SpeakerOutput[i] = new CBMA360SpeakerOutput { ObjectIndex = (uint)i };
+				OnPropertyChanged(nameof(BMA360SpeakerOutput));
 			}
 
 			restore = false;
@@ -1045,7 +1052,8 @@ namespace WeldeNor
 			}
 			if (restore)
 			{
-				VoiceLift = VoiceLift.Where(x => x != null).ToArray();
+				for (int i = 0; i < _VoiceLift.Length; i++) if (_VoiceLift[i] == null) _VoiceLift[i] = new CVoiceLift { ObjectIndex = (uint)i };
+				OnPropertyChanged(nameof(VoiceLift));
 			}
 
 			if (SignalGenerator.LocationID.Equals(locationid))
