@@ -373,5 +373,50 @@ namespace Aurora.Tests
             Assert.True(new CUSBExpanderDeviceProps().FromXml(root.Elements().First()));
             Assert.True(new CHuddleDeviceProps().FromXml(root.Elements().Last()));
         }
+
+        [Fact]
+        public void ZalviroPartsKeepTheirSlotsAfterAChildIsRemoved()
+        {
+            var nodes = new[] { new CIDNode { ObjectID = 1, Type = (uint)Constants.EDataType.ZalviroDeviceProps } };
+
+            var dante = new CZalviroDanteProps();
+            dante.SetLocationNodes(nodes);
+            CLocationID input3 = dante.DanteInputs[3].LocationID;
+            dante.RemoveObjectAndChildren(dante.DanteInputs[2].LocationID);
+            dante.RemoveObjectAndChildren(dante.DanteOutputs[7].LocationID, true);
+            // The freed slots are refilled in place: the other inputs keep theirs and all 8 are
+            // placed again.
+            Assert.All(dante.DanteInputs.Concat<CBaseObject>(dante.DanteOutputs), Assert.NotNull);
+            Assert.Equal(input3, dante.DanteInputs[3].LocationID);
+            dante.SetLocationNodes(nodes);
+
+            var block = new CZalviroProcBlock();
+            block.SetLocationNodes(nodes);
+            CLocationID third = block.Filter[2].LocationID;
+            block.RemoveObjectAndChildren(block.Filter[1].LocationID);
+            block.RemoveObjectAndChildren(block.Filter[14].LocationID, true);
+            Assert.Equal(15, block.Filter.Length);
+            Assert.All(block.Filter, Assert.NotNull);
+            Assert.Equal(third, block.Filter[2].LocationID);
+            var root = new XElement("Root");
+            Assert.True(block.ToXml(ref root));
+
+            var lift = new CVoiceLift();
+            lift.SetLocationNodes(nodes);
+            CLocationID zone2 = lift.Zone[1].LocationID;
+            lift.RemoveObjectAndChildren(lift.Zone[0].LocationID);
+            Assert.All(lift.Zone, Assert.NotNull);
+            Assert.Equal(zone2, lift.Zone[1].LocationID);
+            lift.SetLocationNodes(nodes);
+
+            var device = new CZalviroDeviceProps();
+            device.SetLocationNodes(nodes);
+            CLocationID fader2 = device.Fader[1].LocationID;
+            device.RemoveObjectAndChildren(device.Fader[0].LocationID, true);
+            device.RemoveObjectAndChildren(device.VoiceLift[3].LocationID, true);
+            Assert.All(device.Fader.Concat<CBaseObject>(device.VoiceLift), Assert.NotNull);
+            Assert.Equal(fader2, device.Fader[1].LocationID);
+            device.SetLocationNodes(nodes);
+        }
     }
 }
