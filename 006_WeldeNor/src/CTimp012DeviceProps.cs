@@ -865,10 +865,11 @@ namespace WeldeNor
 			
 			if(removedelements)
 			{
-				// The setter keeps the array at its original length, so the surviving outputs move
-				// to the front and the freed slots become null at the end. With one of twelve
-				// removed, slots 0 to 10 hold the survivors and slot 11 is null.
-				Outputs = Outputs.Where(x => x != null).ToArray();
+				// Each freed slot gets a fresh default output with the slot's index, so the array
+				// keeps its twelve slots and the other outputs keep their places.
+				for(int index = 0; index < _Outputs.Length; ++index)
+					if(_Outputs[index] == null) _Outputs[index] = new COutput { ObjectIndex = (uint)index };
+				OnPropertyChanged("Outputs");
 			}
 			removedelements = false;
 			
@@ -903,9 +904,10 @@ namespace WeldeNor
 			
 			if(removedelements)
 			{
-				// As with Outputs, the setter keeps twenty-eight slots, with the survivors at the
-				// front and nulls after them.
-				VirtualReferences = VirtualReferences.Where(x => x != null).ToArray();
+				// As with Outputs, the twenty-eight slots are kept and each freed one is refilled.
+				for(int index = 0; index < _VirtualReferences.Length; ++index)
+					if(_VirtualReferences[index] == null) _VirtualReferences[index] = new CVirtualReference { ObjectIndex = (uint)index };
+				OnPropertyChanged("VirtualReferences");
 			}
 		}
 

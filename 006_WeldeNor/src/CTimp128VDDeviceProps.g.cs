@@ -838,8 +838,14 @@ namespace WeldeNor {
 
                 }
             }
+            // Each freed slot gets a fresh default child with the slot's index, so the array keeps
+            // its length and the other items keep their slots.
             if (objectsRemoved)
-                Microphones = Microphones.Where(x => x != null).ToArray();
+            {
+                for (int i = 0; i < _Microphones.Length; ++i)
+                    if (_Microphones[i] == null) _Microphones[i] = new CMicrophone { ObjectIndex = (uint)i };
+                OnPropertyChanged("Microphones");
+            }
             objectsRemoved = false;
             for (int i = 0; i < Outputs.Length; ++i)
             {
@@ -872,7 +878,11 @@ namespace WeldeNor {
                 }
             }
             if (objectsRemoved)
-                Outputs = Outputs.Where(x => x != null).ToArray();
+            {
+                for (int i = 0; i < _Outputs.Length; ++i)
+                    if (_Outputs[i] == null) _Outputs[i] = new COutput { ObjectIndex = (uint)i };
+                OnPropertyChanged("Outputs");
+            }
             objectsRemoved = false;
             for (int i = 0; i < VirtualReferences.Length; ++i)
             {
@@ -905,7 +915,11 @@ namespace WeldeNor {
                 }
             }
             if (objectsRemoved)
-                VirtualReferences = VirtualReferences.Where(x => x != null).ToArray();
+            {
+                for (int i = 0; i < _VirtualReferences.Length; ++i)
+                    if (_VirtualReferences[i] == null) _VirtualReferences[i] = new CVirtualReference { ObjectIndex = (uint)i };
+                OnPropertyChanged("VirtualReferences");
+            }
         }
 
         /// <summary>

@@ -1127,11 +1127,14 @@ namespace WeldeNor
                 Microphones[i].RemoveObjectAndChildren(locationid, exactMatch);
             }
             #endregion
-            // The filtered array goes through the setter, which keeps the old length. With 2 of 12
-            // microphones removed, slots 10 and 11 end up null, and slot order otherwise follows
-            // the original order.
+            // Each freed slot gets a fresh default child with the slot's index, so the array keeps
+            // its length and the other items keep their slots.
             if (objRemoved)
-                Microphones = Microphones.Where(x => x != null).ToArray();
+            {
+                for (int i = 0; i < _Microphones.Length; i++)
+                    if (_Microphones[i] == null) _Microphones[i] = new CMicrophone { ObjectIndex = (uint)i };
+                OnPropertyChanged("Microphones");
+            }
             objRemoved = false;
             #region Outputs
             // Range handling
@@ -1166,7 +1169,11 @@ namespace WeldeNor
             }
             #endregion
             if (objRemoved)
-                Outputs = Outputs.Where(x => x != null).ToArray();
+            {
+                for (int i = 0; i < _Outputs.Length; i++)
+                    if (_Outputs[i] == null) _Outputs[i] = new COutput { ObjectIndex = (uint)i };
+                OnPropertyChanged("Outputs");
+            }
             objRemoved = false;
             #region VirtualReferences
             // Range handling
@@ -1201,7 +1208,11 @@ namespace WeldeNor
             }
             #endregion
             if (objRemoved)
-                VirtualReferences = VirtualReferences.Where(x => x != null).ToArray();
+            {
+                for (int i = 0; i < _VirtualReferences.Length; i++)
+                    if (_VirtualReferences[i] == null) _VirtualReferences[i] = new CVirtualReference { ObjectIndex = (uint)i };
+                OnPropertyChanged("VirtualReferences");
+            }
         }
 
         /// <summary>

@@ -19,8 +19,7 @@ namespace WeldeNor
         #region Private Members
 
         /// <summary>
-        /// The array lengths fix how many children exist. The setters keep the current length, and
-        /// only the compaction in RemoveObjectAndChildren can shrink an array.
+        /// The array lengths fix how many children exist. The setters keep the current length.
         /// </summary>
         private CMicrophone[]        _Microphones = new CMicrophone[12];
         private COutput[]            _Outputs = new COutput[8];
@@ -813,9 +812,9 @@ namespace WeldeNor
 						}
 					}
 				}
-				// Removed slots are compacted out, so the array gets shorter. Twelve microphones
-				// with one removed leave eleven, and later setters keep that new length.
-				if(foundchild) Microphones = Microphones.Where(x => x != null).ToArray();
+				// Each freed slot gets a fresh default child with the slot's index, so the array
+				// keeps its length and the other items keep their slots.
+				if(foundchild) { for(int i=0; i<_Microphones.Length; i++) if(_Microphones[i] == null) _Microphones[i] = new CMicrophone { ObjectIndex = (uint)i }; OnPropertyChanged("Microphones"); }
 			}			
 			{
 				bool foundchild = false;				
@@ -849,7 +848,7 @@ namespace WeldeNor
 						}
 					}
 				}
-				if(foundchild) Outputs = Outputs.Where(x => x != null).ToArray();
+				if(foundchild) { for(int i=0; i<_Outputs.Length; i++) if(_Outputs[i] == null) _Outputs[i] = new COutput { ObjectIndex = (uint)i }; OnPropertyChanged("Outputs"); }
 			}
 			// A matching TelcoProps is replaced by a fresh default instance and not set to null,
 			// so the telco block always holds an object.
@@ -894,7 +893,7 @@ namespace WeldeNor
 						}
 					}
 				}
-				if(foundchild) VirtualReferences = VirtualReferences.Where(x => x != null).ToArray();
+				if(foundchild) { for(int i=0; i<_VirtualReferences.Length; i++) if(_VirtualReferences[i] == null) _VirtualReferences[i] = new CVirtualReference { ObjectIndex = (uint)i }; OnPropertyChanged("VirtualReferences"); }
 			}
         }
 		//*************************************************************************

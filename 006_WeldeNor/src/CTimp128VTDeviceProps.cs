@@ -1000,12 +1000,13 @@ public partial class CTimp128VTDeviceProps : CCP2DeviceProps, INotifyPropertyCha
                 }
             }
         }
-        // The property setter keeps the array length. The remaining entries move to the front and
-        // the removed count reappears as trailing nulls, so 12 slots with one removed become 11
-        // entries followed by one null.
         if (removed)
         {
-            Microphones = Microphones.Where(x => x != null).ToArray();
+            // Each freed slot gets a fresh default child with the slot's index, so the array keeps
+            // its 12 slots and no later channel changes position.
+            for (var i = 0; i < _Microphones.Length; i++)
+                if (_Microphones[i] == null) _Microphones[i] = new CMicrophone { ObjectIndex = (uint)i };
+            OnPropertyChanged(nameof(Microphones));
         }
 
         removed = false;
@@ -1040,7 +1041,9 @@ public partial class CTimp128VTDeviceProps : CCP2DeviceProps, INotifyPropertyCha
         }
         if (removed)
         {
-            Outputs = Outputs.Where(x => x != null).ToArray();
+            for (var i = 0; i < _Outputs.Length; i++)
+                if (_Outputs[i] == null) _Outputs[i] = new COutput { ObjectIndex = (uint)i };
+            OnPropertyChanged(nameof(Outputs));
         }
 
         // TelcoProps is never left empty. A match replaces it with a fresh instance built by its
@@ -1086,7 +1089,9 @@ public partial class CTimp128VTDeviceProps : CCP2DeviceProps, INotifyPropertyCha
         }
         if (removed)
         {
-            VirtualReferences = VirtualReferences.Where(x => x != null).ToArray();
+            for (var i = 0; i < _VirtualReferences.Length; i++)
+                if (_VirtualReferences[i] == null) _VirtualReferences[i] = new CVirtualReference { ObjectIndex = (uint)i };
+            OnPropertyChanged(nameof(VirtualReferences));
         }
     }
 
