@@ -161,9 +161,8 @@ namespace WeldeNor
 		}
 
 		/// <summary>
-		/// Null slots are recreated before being reset, so this also repairs arrays that
-		/// RemoveObjectAndChildren or the setters left with nulls. Each slot's ObjectIndex is
-		/// reassigned to match its position.
+		/// Null slots are recreated before being reset, so this also repairs arrays that the
+		/// setters left with nulls. Each slot's ObjectIndex is reassigned to match its position.
 		/// </summary>
 		public override void SetDefaultValues()
 		{
@@ -906,9 +905,13 @@ namespace WeldeNor
 				}
 				if (flag)
 				{
-					// The filtered array passes through the setter, which keeps the old length.
-					// Removing two of five items leaves three items followed by two null slots.
-					VoipTransmits = VoipTransmits.Where((CVoipTransmit x) => x != null).ToArray();
+					// A freed slot is refilled in place with a fresh default child of the same
+					// index, so the others keep their slots and no slot is left null.
+					for (int i = 0; i < _VoipTransmits.Length; i++)
+					{
+						if (_VoipTransmits[i] == null) _VoipTransmits[i] = new CVoipTransmit { ObjectIndex = (uint)i };
+					}
+					OnPropertyChanged("VoipTransmits");
 				}
 				flag = false;
 				int num8 = 0;
@@ -959,7 +962,11 @@ namespace WeldeNor
 				}
 				if (flag)
 				{
-					VoipReceives = VoipReceives.Where((CVoipReceive x) => x != null).ToArray();
+					for (int i = 0; i < _VoipReceives.Length; i++)
+					{
+						if (_VoipReceives[i] == null) _VoipReceives[i] = new CVoipReceive { ObjectIndex = (uint)i };
+					}
+					OnPropertyChanged("VoipReceives");
 				}
 				if (LocationID.Equals(locationid))
 				{
@@ -1026,7 +1033,11 @@ namespace WeldeNor
 				}
 				if (flag)
 				{
-					VoipPhones = VoipPhones.Where((CVoipPhone x) => x != null).ToArray();
+					for (int i = 0; i < _VoipPhones.Length; i++)
+					{
+						if (_VoipPhones[i] == null) _VoipPhones[i] = new CVoipPhone { ObjectIndex = (uint)i };
+					}
+					OnPropertyChanged("VoipPhones");
 				}
 			}
 		}
