@@ -418,5 +418,37 @@ namespace Aurora.Tests
             Assert.Equal(fader2, device.Fader[1].LocationID);
             device.SetLocationNodes(nodes);
         }
+
+        [Fact]
+        public void VoipChannelsKeepTheirSlotsAfterOneIsRemoved()
+        {
+            var device = new CTimp128VTDDeviceProps();
+            device.SetLocationNodes(new[] { new CIDNode { ObjectID = 0, Type = (uint)Constants.EDevice.Timp128VTD } });
+            CLocationID third = device.VoipTransmits[2].LocationID, secondary = device.VoipDevice.EthernetValues[1].LocationID;
+
+            // Each removed exactly, as RemoveDevice does for the channels allocated from a sub-device.
+            device.RemoveObjectAndChildren(device.VoipTransmits[1].LocationID, true);
+            device.RemoveObjectAndChildren(device.VoipDevice.EthernetValues[0].LocationID, true);
+            device.RemoveObjectAndChildren(device.VoipDevice.VoipVlan.EthernetValues[0].LocationID, true);
+
+            // The freed slots are refilled in place and the others keep theirs, so the device
+            // still saves and reads back.
+            Assert.All(device.VoipTransmits, Assert.NotNull);
+            Assert.Equal(third, device.VoipTransmits[2].LocationID);
+            Assert.Equal(secondary, device.VoipDevice.EthernetValues[1].LocationID);
+            Assert.All(device.VoipDevice.VoipVlan.EthernetValues, Assert.NotNull);
+            var root = new XElement("Root");
+            Assert.True(device.ToXml(ref root));
+            Assert.True(new CTimp128VTDDeviceProps().FromXml(root.Elements().Single()));
+
+            var zalviro = new CZalviroVoipProps();
+            zalviro.SetLocationNodes(new[] { new CIDNode { ObjectID = 1, Type = (uint)Constants.EDataType.ZalviroDeviceProps } });
+            zalviro.RemoveObjectAndChildren(zalviro.VoipPhones[0].LocationID, true);
+            // The single phone slot holds a phone again, so the props are copied and saved.
+            zalviro.SetValues(new CZalviroVoipProps());
+            root = new XElement("Root");
+            Assert.True(zalviro.ToXml(ref root));
+            Assert.Single(root.Descendants("VoipPhones_VoipPhone"));
+        }
     }
 }
