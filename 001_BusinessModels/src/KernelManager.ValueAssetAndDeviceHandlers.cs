@@ -17,7 +17,7 @@ namespace BusinessModels
 {
 	/// <summary>
 	/// The handlers HandleCommand dispatches to that the other parts do not hold. Each applies its
-	/// command to the local model the way its sibling handlers in KernelManager.9 do.
+	/// command to the local model the way its sibling handlers in KernelManager.CommandHandlers do.
 	/// </summary>
 	public partial class KernelManager : IDisposable
 	{
