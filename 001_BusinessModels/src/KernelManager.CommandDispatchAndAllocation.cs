@@ -372,7 +372,7 @@ namespace BusinessModels
                                 // means allowed.
                                 if (_CurrentProject.Kernel.DeviceProperties.D20DeviceProps
                                     .Where(x => x.LocationID.IDNode[0].Equals(parentDeviceLocation.IDNode[0])).Select(x => x)
-                                    .ToArray().Length < 3)
+                                    .ToArray().Length < _MaxPLinkDevsPerDaisyChain)
                                 {
                                     canAllocatePLink = true;
                                 }
@@ -386,7 +386,7 @@ namespace BusinessModels
                             {
                                 if (_CurrentProject.Kernel.DeviceProperties.GPIOExpanderDeviceProps
                                     .Where(x => x.LocationID.IDNode[0].Equals(parentDeviceLocation.IDNode[0])).Select(x => x)
-                                    .ToArray().Length < 3)
+                                    .ToArray().Length < _MaxPLinkDevsPerDaisyChain)
                                 {
                                     canAllocatePLink = true;
                                 }
@@ -400,7 +400,7 @@ namespace BusinessModels
                             {
                                 if (_CurrentProject.Kernel.DeviceProperties.USBExpanderDeviceProps
                                     .Where(x => x.LocationID.IDNode[0].Equals(parentDeviceLocation.IDNode[0])).Select(x => x)
-                                    .ToArray().Length < 3)
+                                    .ToArray().Length < _MaxPLinkDevsPerDaisyChain)
                                 {
                                     canAllocatePLink = true;
                                 }

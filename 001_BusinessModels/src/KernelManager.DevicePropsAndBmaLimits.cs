@@ -335,9 +335,9 @@ namespace BusinessModels
             // as does any count above one.
             if(cnt==1)
             {
-                return 3;
+                return _MaxBmasPerDaisyChainOnOneBoxStack;
             }
-            else return 6;
+            else return _MaxBmasPerDaisyChain;
         }
     }
 }

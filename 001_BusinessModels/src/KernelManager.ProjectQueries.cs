@@ -104,7 +104,7 @@ namespace BusinessModels
         public Tuple<int, int> GetPLinkAllocationCount(CLocationID devLocationID, out Tuple<int, int> maxUpDownCount)
         {
             // set defaults
-            maxUpDownCount = new Tuple<int, int>(16, 16);
+            maxUpDownCount = new Tuple<int, int>(_MaxPLinkUpChannels, _MaxPLinkDownChannels);
             if (_CurrentProject == null || devLocationID == null) return maxUpDownCount;
 
             // get device type
@@ -118,7 +118,7 @@ namespace BusinessModels
             if (dev != null)
             {
                 if (dev.LongDistancePlink)
-                    maxUpDownCount = new Tuple<int, int>(3, 3);
+                    maxUpDownCount = new Tuple<int, int>(_MaxPLinkLongDistanceUpChannels, _MaxPLinkLongDistanceDownChannels);
             }
             // must be mic or speaker-only device
             else
