@@ -133,7 +133,7 @@ namespace BusinessModels
 									// ParametersValueNotChanged.
 									foreach ( WeldeNor.CAudioPresence audioPresense in _lCmd.AudioPresence )
 									{
-										_lFound = config.SetValue( audioPresense.LocationID, 0x0000C1, audioPresense.PresenceValue );
+										_lFound = config.SetValue( audioPresense.LocationID, WeldeNor.CAudioPresence.PresenceValuePropertyID, audioPresense.PresenceValue );
 									}
 									if ( _lFound )
 									{
@@ -341,11 +341,11 @@ namespace BusinessModels
 													// Each SetValue overwrites _lFound, so only the
 													// slope write on the last merged member decides the
 													// result.
-													_lFound = config.SetValue( _lCombinedLocationID, 0x000020, _lCmd.Type );
-													_lFound = config.SetValue( _lCombinedLocationID, 0x01016A, _lCmd.FilterSubType );
-													_lFound = config.SetValue( _lCombinedLocationID, 0x00001D, _lCmd.Frequency );
-													_lFound = config.SetValue( _lCombinedLocationID, 0x0000B2, _lCmd.Enable );
-													_lFound = config.SetValue( _lCombinedLocationID, 0x0000BE, _lCmd.Slope );
+													_lFound = config.SetValue( _lCombinedLocationID, CFilter.FilterTypePropertyID, _lCmd.Type );
+													_lFound = config.SetValue( _lCombinedLocationID, CFilter.FilterSubTypePropertyID, _lCmd.FilterSubType );
+													_lFound = config.SetValue( _lCombinedLocationID, CFilter.FrequencyPropertyID, _lCmd.Frequency );
+													_lFound = config.SetValue( _lCombinedLocationID, CFilter.EnablePropertyID, _lCmd.Enable );
+													_lFound = config.SetValue( _lCombinedLocationID, CFilter.FilterSlopePropertyID, _lCmd.Slope );
 
 												}
 												else
@@ -364,11 +364,11 @@ namespace BusinessModels
 											RecordAction( new ActionBundle( typeof( SetFilterAction ), CommandConsumer, config, _lCmd, _lCmd.LocationID ) );
 										}
 
-										_lFound = config.SetValue( _lCmd.LocationID, 0x000020, _lCmd.Type );
-										_lFound = config.SetValue( _lCmd.LocationID, 0x01016A, _lCmd.FilterSubType );
-										_lFound = config.SetValue( _lCmd.LocationID, 0x00001D, _lCmd.Frequency );
-										_lFound = config.SetValue( _lCmd.LocationID, 0x0000B2, _lCmd.Enable );
-										_lFound = config.SetValue( _lCmd.LocationID, 0x0000BE, _lCmd.Slope );
+										_lFound = config.SetValue( _lCmd.LocationID, CFilter.FilterTypePropertyID, _lCmd.Type );
+										_lFound = config.SetValue( _lCmd.LocationID, CFilter.FilterSubTypePropertyID, _lCmd.FilterSubType );
+										_lFound = config.SetValue( _lCmd.LocationID, CFilter.FrequencyPropertyID, _lCmd.Frequency );
+										_lFound = config.SetValue( _lCmd.LocationID, CFilter.EnablePropertyID, _lCmd.Enable );
+										_lFound = config.SetValue( _lCmd.LocationID, CFilter.FilterSlopePropertyID, _lCmd.Slope );
 									}
 								}
 							}
@@ -733,9 +733,9 @@ namespace BusinessModels
 														}
 													}
 
-													_lFound = config.SetValue( _lCombinedLocationID, 0x000020, (byte)7 );
-													_lFound = config.SetValue( _lCombinedLocationID, 0x00001D, _lCmd.Frequency );
-													_lFound = config.SetValue( _lCombinedLocationID, 0x0000B2, _lCmd.Enable );
+													_lFound = config.SetValue( _lCombinedLocationID, CFilter.FilterTypePropertyID, (byte)EFilterType.CDHorn );
+													_lFound = config.SetValue( _lCombinedLocationID, CFilter.FrequencyPropertyID, _lCmd.Frequency );
+													_lFound = config.SetValue( _lCombinedLocationID, CFilter.EnablePropertyID, _lCmd.Enable );
 												}
 
 												else
@@ -753,10 +753,10 @@ namespace BusinessModels
 										}
 
 										_lFound = config.SetValue( _lCmd.LocationID,
-											0x000020, (byte)7 );
-										_lFound = config.SetValue( _lCmd.LocationID, 0x00001D, _lCmd.Frequency );
+											CFilter.FilterTypePropertyID, (byte)EFilterType.CDHorn );
+										_lFound = config.SetValue( _lCmd.LocationID, CFilter.FrequencyPropertyID, _lCmd.Frequency );
 										_lFound = config.SetValue( _lCmd.LocationID,
-											0x0000B2, _lCmd.Enable );
+											CFilter.EnablePropertyID, _lCmd.Enable );
 									}
 								}
 							}
@@ -881,7 +881,7 @@ namespace BusinessModels
 									{
 										if ( meter != null )
 										{
-											_lFound = config.SetValue( meter.LocationID, 0x0000BF, meter.Level );
+											_lFound = config.SetValue( meter.LocationID, WeldeNor.CMeter.LevelPropertyID, meter.Level );
 										}
 									}
 									if ( _lFound )

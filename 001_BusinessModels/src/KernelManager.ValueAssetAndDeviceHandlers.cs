@@ -171,9 +171,9 @@ namespace BusinessModels
 			return ApplyFilterCmd( _lCmd, _lCmd.GroupName, _lCmd.LocationID,
 				( config, location ) =>
 				{
-					bool _lFound = config.SetValue( location, 0x000020, _lCmd.Type );
-					_lFound = config.SetValue( location, 0x00001D, _lCmd.Frequency );
-					_lFound = config.SetValue( location, 0x0000B2, _lCmd.Enable );
+					bool _lFound = config.SetValue( location, CFilter.FilterTypePropertyID, _lCmd.Type );
+					_lFound = config.SetValue( location, CFilter.FrequencyPropertyID, _lCmd.Frequency );
+					_lFound = config.SetValue( location, CFilter.EnablePropertyID, _lCmd.Enable );
 					return _lFound;
 				} );
 		}
@@ -187,10 +187,10 @@ namespace BusinessModels
 			return ApplyFilterCmd( _lCmd, _lCmd.GroupName, _lCmd.LocationID,
 				( config, location ) =>
 				{
-					bool _lFound = config.SetValue( location, 0x000020, _lCmd.Type );
-					_lFound = config.SetValue( location, 0x00001D, _lCmd.Frequency );
-					_lFound = config.SetValue( location, 0x00001E, _lCmd.FilterGain );
-					_lFound = config.SetValue( location, 0x0000B2, _lCmd.Enable );
+					bool _lFound = config.SetValue( location, CFilter.FilterTypePropertyID, _lCmd.Type );
+					_lFound = config.SetValue( location, CFilter.FrequencyPropertyID, _lCmd.Frequency );
+					_lFound = config.SetValue( location, CFilter.FilterGainPropertyID, _lCmd.FilterGain );
+					_lFound = config.SetValue( location, CFilter.EnablePropertyID, _lCmd.Enable );
 					return _lFound;
 				} );
 		}
@@ -205,11 +205,11 @@ namespace BusinessModels
 			return ApplyFilterCmd( _lCmd, _lCmd.GroupName, _lCmd.LocationID,
 				( config, location ) =>
 				{
-					bool _lFound = config.SetValue( location, 0x000020, (byte)EFilterType.PEQ );
-					_lFound = config.SetValue( location, 0x00001D, _lCmd.Frequency );
-					_lFound = config.SetValue( location, 0x00001E, _lCmd.FilterGain );
-					_lFound = config.SetValue( location, 0x00001F, _lCmd.Bandwidth );
-					_lFound = config.SetValue( location, 0x0000B2, _lCmd.Enable );
+					bool _lFound = config.SetValue( location, CFilter.FilterTypePropertyID, (byte)EFilterType.PEQ );
+					_lFound = config.SetValue( location, CFilter.FrequencyPropertyID, _lCmd.Frequency );
+					_lFound = config.SetValue( location, CFilter.FilterGainPropertyID, _lCmd.FilterGain );
+					_lFound = config.SetValue( location, CFilter.BandwidthPropertyID, _lCmd.Bandwidth );
+					_lFound = config.SetValue( location, CFilter.EnablePropertyID, _lCmd.Enable );
 					return _lFound;
 				} );
 		}
@@ -223,10 +223,10 @@ namespace BusinessModels
 			return ApplyFilterCmd( _lCmd, _lCmd.GroupName, _lCmd.LocationID,
 				( config, location ) =>
 				{
-					bool _lFound = config.SetValue( location, 0x000020, (byte)EFilterType.Notch );
-					_lFound = config.SetValue( location, 0x00001D, _lCmd.Frequency );
-					_lFound = config.SetValue( location, 0x00001F, _lCmd.Bandwidth );
-					_lFound = config.SetValue( location, 0x0000B2, _lCmd.Enable );
+					bool _lFound = config.SetValue( location, CFilter.FilterTypePropertyID, (byte)EFilterType.Notch );
+					_lFound = config.SetValue( location, CFilter.FrequencyPropertyID, _lCmd.Frequency );
+					_lFound = config.SetValue( location, CFilter.BandwidthPropertyID, _lCmd.Bandwidth );
+					_lFound = config.SetValue( location, CFilter.EnablePropertyID, _lCmd.Enable );
 					return _lFound;
 				} );
 		}
