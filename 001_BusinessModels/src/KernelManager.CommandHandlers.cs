@@ -789,18 +789,17 @@ namespace BusinessModels
 			if ( _lCmd != null )
 			{
 				int _lRoomCount;
-				// Despite its name, this counter indexes subrooms.
-				int _lCrossPointCount;
+				int _lSubroomCount;
 
 				// Update crosspoints.
 				for ( _lRoomCount = 0; _lRoomCount < _CurrentProject.Kernel.PhysicalRooms.Length; _lRoomCount++ )
 				{
 					// Iterate through project subrooms.
-					for ( _lCrossPointCount = 0; _lCrossPointCount < _CurrentProject.Kernel.PhysicalRooms[ _lRoomCount ].Subrooms.Length; _lCrossPointCount++ )
+					for ( _lSubroomCount = 0; _lSubroomCount < _CurrentProject.Kernel.PhysicalRooms[ _lRoomCount ].Subrooms.Length; _lSubroomCount++ )
 					{
 						// Iterate through the configs for each subroom.
 						foreach ( CConfig _lConfig in _CurrentProject.Kernel.PhysicalRooms[ _lRoomCount ].
-							Subrooms[ _lCrossPointCount ].Configurations )
+							Subrooms[ _lSubroomCount ].Configurations )
 						{
 							if ( _lConfig.IsActive )
 							{
