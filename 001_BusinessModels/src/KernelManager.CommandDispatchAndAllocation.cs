@@ -68,9 +68,8 @@ namespace BusinessModels
                         devicesPropsArray = _CurrentProject.Kernel.DeviceProperties.BMA360DeviceProps;
                         break;
                     default:
-                        // Types that are not p-link property kinds throw even when no project is
-                        // open? No: this switch runs only with an open project; with none open any
-                        // type returns null.
+                        // Types that are not p-link property kinds throw. This switch runs only
+                        // with an open project; with none open any type returns null.
                         throw new NotSupportedException(string.Format(CultureInfo.InvariantCulture, "Unknown p-link device properties type {0}", plinkDevicePropsType.ToString()));
                 }
             }

@@ -942,8 +942,8 @@ namespace BusinessModels
 
 				if ( _lRetVal == EErrorCode.EErrorCode_Ok )
 				{
-					// The old device's P-links go to the new device, as SetValues carried them in the
-					// first commit, so the removal below does not take them.
+					// The old device's P-links go to the new device, so the removal below does not take
+					// them.
 					CCP2DeviceProps _lNewDevice = GetAllTimpDeviceProps().First( x => x.LocationID.IDNode[ 0 ].Type == _lCmd.Type && x.LocationID.IDNode[ 0 ].ObjectID == _lNewIndex );
 					foreach ( dynamic _lPLink in GetAllPlinkDeviceProps().Where( x => x.LocationID.IDNode[ 0 ].Equals( _lCmd.LocationID.IDNode[ 0 ] ) ).ToList() )
 					{

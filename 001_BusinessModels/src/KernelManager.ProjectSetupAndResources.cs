@@ -109,7 +109,7 @@ namespace BusinessModels
 			config.Groups = groups;
 
 			// The null-coalescing keeps a missing default name from leaving a null Name; the
-			// speaker names at 119 and 120 always get text from the concatenation.
+			// two speaker names below always get text from the concatenation.
 			config.BluetoothReceives[0].Name = BluetoothRxDefaultName ?? "";
 			config.BluetoothTransmits[0].Name = BluetoothTxDefaultName ?? "";
 			config.UsbReceives[0].Name = UsbRxDefaultName ?? "";
