@@ -347,7 +347,7 @@ namespace BusinessModels.Helpers
 		/// Same destination list as the other microphones. Keep the lists identical when a new
 		/// destination type is added.
 		/// </summary>
-		public static bool CanRouteTo(this WeldeNor.CBMA2Microphone bm2aMic, WeldeNor.IChannel destinationChannel)
+		public static bool CanRouteTo(this WeldeNor.CBMA2Microphone bma2Mic, WeldeNor.IChannel destinationChannel)
         {
             if (destinationChannel == null)
             {
@@ -656,7 +656,7 @@ namespace BusinessModels.Helpers
 		/// <summary>
 		/// A huddle line input uses the full shared list with no exclusion, like the microphones.
 		/// </summary>
-		public static bool CanRouteTo(this WeldeNor.CHuddleLineInput huddleMicInput, WeldeNor.IChannel destinationChannel)
+		public static bool CanRouteTo(this WeldeNor.CHuddleLineInput huddleLineInput, WeldeNor.IChannel destinationChannel)
         {
             if (destinationChannel == null)
             {
