@@ -38,7 +38,7 @@ namespace BusinessModels
                         ObjectIndex = this.GetNextIndexForGroup(),
                         FVDimensions = cmdAddGroup.FVDimensions
                     };
-                    if (config.SetRoomObjectByParent(cmdAddGroup.RoomLocationID, (CBaseObject)group) == false)
+                    if (config.SetRoomObjectByParent(cmdAddGroup.RoomLocationID, group) == false)
                     {
                         result = EErrorCode.GROUP_PLACE_FAILED;
                     }
