@@ -15,11 +15,9 @@ namespace BusinessModels
 				// project then yields an empty sequence.
 				if (IsProjectOpen)
 				{
-					var physicalRooms = _CurrentProject.Kernel.PhysicalRooms;
-					foreach (var physicalRoom in physicalRooms)
+					foreach (var physicalRoom in _CurrentProject.Kernel.PhysicalRooms)
 					{
-						var subrooms = physicalRoom.Subrooms;
-						foreach (var subroom in subrooms)
+						foreach (var subroom in physicalRoom.Subrooms)
 						{
 							// Only the first configuration of each subroom supplies channels, so
 							// channels found only in later configurations are not listed. A
@@ -43,14 +41,11 @@ namespace BusinessModels
 			{
 				// There is no IsProjectOpen check here, so callers must make sure a project is
 				// open before enumerating.
-				var physicalRooms = _CurrentProject.Kernel.PhysicalRooms;
-				foreach (var physicalRoom in physicalRooms)
+				foreach (var physicalRoom in _CurrentProject.Kernel.PhysicalRooms)
 				{
-					var subrooms = physicalRoom.Subrooms;
-					foreach (var subroom in subrooms)
+					foreach (var subroom in physicalRoom.Subrooms)
 					{
-						var configurations = subroom.Configurations;
-						foreach (var configuration in configurations)
+						foreach (var configuration in subroom.Configurations)
 						{
 							yield return configuration;
 						}
@@ -67,8 +62,7 @@ namespace BusinessModels
 			// Being an iterator, this throws only when enumeration starts, not when the method is
 			// called.
 			if (config == null) { throw new ArgumentNullException("config"); }
-			var gatingGroups = config.GatingGroups;
-			foreach (var gatingGroup in gatingGroups)
+			foreach (var gatingGroup in config.GatingGroups)
 			{
 				yield return gatingGroup;
 			}
@@ -82,17 +76,13 @@ namespace BusinessModels
 				// from every configuration are included, not just the first.
 				if (IsProjectOpen)
 				{
-					var physicalRooms = _CurrentProject.Kernel.PhysicalRooms;
-					foreach (var physicalRoom in physicalRooms)
+					foreach (var physicalRoom in _CurrentProject.Kernel.PhysicalRooms)
 					{
-						var subrooms = physicalRoom.Subrooms;
-						foreach (var subroom in subrooms)
+						foreach (var subroom in physicalRoom.Subrooms)
 						{
-							var configurations = subroom.Configurations;
-							foreach (var configuration in configurations)
+							foreach (var configuration in subroom.Configurations)
 							{
-								var groups = configuration.Groups;
-								foreach (var group in groups)
+								foreach (var group in configuration.Groups)
 								{
 									yield return group;
 								}
@@ -144,8 +134,7 @@ namespace BusinessModels
 
 				// A device type with no array in the project is skipped rather than causing a
 				// failure, so missing types simply contribute nothing.
-				var nonNullCp2DeviceProps = cp2DeviceProps.Where(x => x != null);
-				foreach (var deviceProps in nonNullCp2DeviceProps)
+				foreach (var deviceProps in cp2DeviceProps.Where(x => x != null))
 				{
 					foreach (var deviceProp in deviceProps)
 					{
