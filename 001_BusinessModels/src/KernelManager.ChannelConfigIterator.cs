@@ -112,10 +112,10 @@ namespace BusinessModels
                         break;
                     case 7:
                         kUsbTransmits = null;
-                        microphones2 = config.Microphones;
+                        microphones = config.Microphones;
                         break;
                     case 8:
-                        microphones2 = null;
+                        microphones = null;
                         standardMicrophones = config.StandardMicrophones;
                         break;
                     case 9:
@@ -196,14 +196,14 @@ namespace BusinessModels
                         break;
                     case 28:
                         voipTransmits = null;
-                        bluetoothReceives2 = config.TBluetoothReceives;
+                        tBluetoothReceives = config.TBluetoothReceives;
                         break;
                     case 29:
-                        bluetoothReceives2 = null;
-                        bluetoothTransmits2 = config.TBluetoothTransmits;
+                        tBluetoothReceives = null;
+                        tBluetoothTransmits = config.TBluetoothTransmits;
                         break;
                     case 30:
-                        bluetoothTransmits2 = null;
+                        tBluetoothTransmits = null;
                         d20Microphones = config.D20Microphones;
                         break;
                     default:
@@ -234,7 +234,7 @@ namespace BusinessModels
                     case 6:
                         return kUsbTransmits;
                     case 7:
-                        return microphones2;
+                        return microphones;
                     case 8:
                         return standardMicrophones;
                     case 9:
@@ -276,9 +276,9 @@ namespace BusinessModels
                     case 27:
                         return voipTransmits;
                     case 28:
-                        return bluetoothReceives2;
+                        return tBluetoothReceives;
                     case 29:
-                        return bluetoothTransmits2;
+                        return tBluetoothTransmits;
                     // Only 30 reaches here during enumeration, since MoveNext checks the bound
                     // before reading a group.
                     default:

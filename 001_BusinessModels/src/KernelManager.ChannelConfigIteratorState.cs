@@ -32,7 +32,7 @@ namespace BusinessModels
             private IChannel[] cTKSpeakerOutputs;
             private IChannel[] kUsbReceives;
             private IChannel[] kUsbTransmits;
-            private IChannel[] microphones2;
+            private IChannel[] microphones;
             private IChannel[] standardMicrophones;
             private IChannel[] bMA2Microphones;
             private IChannel[] bMACTMicrophones;
@@ -53,8 +53,8 @@ namespace BusinessModels
             private IChannel[] telcoTransmits;
             private IChannel[] voipReceives;
             private IChannel[] voipTransmits;
-            private IChannel[] bluetoothReceives2;
-            private IChannel[] bluetoothTransmits2;
+            private IChannel[] tBluetoothReceives;
+            private IChannel[] tBluetoothTransmits;
             private IChannel[] d20Microphones;
 
             /// <summary>
