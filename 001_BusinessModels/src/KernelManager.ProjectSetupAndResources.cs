@@ -201,9 +201,9 @@ namespace BusinessModels
 		{
 			var channels = new List<IAllocatableResource>();
 
-			foreach (var channel in GetAllTimpDeviceProps())
+			foreach (var device in GetAllTimpDeviceProps())
 			{
-				foreach (var resource in GetAvailableNames(channel))
+				foreach (var resource in GetAvailableNames(device))
 				{
 					// Each CP2 device may add several resources, one for each allocatable name;
 					// a device with none adds nothing. The device's channels are unnamed, so the
@@ -211,7 +211,7 @@ namespace BusinessModels
 					// index, e.g. "CP2_Output_1"; it is the name the channel takes when allocated,
 					// and a named channel in an active room counts as allocated.
 					string baseName = CTemplateLibrary.GetTemplateBaseName(new TemplateIdentifier(resource.resourceType, default));
-					channels.Add(new AllocatableResource(resource.resourceType, 0, 0, channel.ObjectIndex, channel.ObjectID, channel.Name + "_" + baseName + "_" + (resource.location.IDNode.Last().ObjectID + 1))
+					channels.Add(new AllocatableResource(resource.resourceType, 0, 0, device.ObjectIndex, device.ObjectID, device.Name + "_" + baseName + "_" + (resource.location.IDNode.Last().ObjectID + 1))
 					{
 						LocationID = resource.location,
 						IsAllocated = GetAllocatedChannel(resource.location) != null
@@ -252,8 +252,8 @@ namespace BusinessModels
 		/// <summary>
 		/// Generates a list of all the channels available for an association.
 		/// </summary>
-		/// <param name="cp2DevProp">Channel to get resources from.</param>
-		/// <returns>Names, data types and locations of the resources that can be associated with the provided channel.</returns>
+		/// <param name="cp2DevProp">CP2 device to get resources from.</param>
+		/// <returns>Names, data types and locations of the resources that can be associated with the provided device.</returns>
 		private static List<(string name, EDataType resourceType, CLocationID location)> GetAvailableNames(CCP2DeviceProps cp2DevProp)
 		{
 			var result = new List<(string name, EDataType resourceType, CLocationID location)>();
