@@ -24,10 +24,10 @@ namespace WeldeNor
             // The loop stops at the first mismatch.
             for (int i = 0; i < other.Length; i++)
             {
-                // The cast to object sends the call to the element type's Equals(object) override.
+                // The call goes to the element type's Equals(object) override.
                 // A null element in this array throws here, while a null in the argument array is
                 // passed on to Equals.
-                IsEquals = D20Microphones[i].Equals((object)other[i]);
+                IsEquals = D20Microphones[i].Equals(other[i]);
                 if (!IsEquals)
                 {
                     break;
@@ -50,7 +50,7 @@ namespace WeldeNor
 
             for (int i = 0; i < other.Length; i++)
             {
-                IsEquals = UsbExpReceives[i].Equals((object)other[i]);
+                IsEquals = UsbExpReceives[i].Equals(other[i]);
                 if (!IsEquals)
                 {
                     break;
@@ -74,7 +74,7 @@ namespace WeldeNor
 
             for (int i = 0; i < other.Length; i++)
             {
-                IsEquals = UsbExpTransmits[i].Equals((object)other[i]);
+                IsEquals = UsbExpTransmits[i].Equals(other[i]);
                 if (!IsEquals)
                 {
                     break;
@@ -98,7 +98,7 @@ namespace WeldeNor
 
             for (int i = 0; i < other.Length; i++)
             {
-                IsEquals = TBluetoothReceives[i].Equals((object)other[i]);
+                IsEquals = TBluetoothReceives[i].Equals(other[i]);
                 if (!IsEquals)
                 {
                     break;
@@ -122,7 +122,7 @@ namespace WeldeNor
 
             for (int i = 0; i < other.Length; i++)
             {
-                IsEquals = TBluetoothTransmits[i].Equals((object)other[i]);
+                IsEquals = TBluetoothTransmits[i].Equals(other[i]);
                 if (!IsEquals)
                 {
                     break;
@@ -146,7 +146,7 @@ namespace WeldeNor
 
             for (int i = 0; i < other.Length; i++)
             {
-                IsEquals = BluetoothReceives[i].Equals((object)other[i]);
+                IsEquals = BluetoothReceives[i].Equals(other[i]);
                 if (!IsEquals)
                 {
                     break;
@@ -170,7 +170,7 @@ namespace WeldeNor
 
             for (int i = 0; i < other.Length; i++)
             {
-                IsEquals = BluetoothTransmits[i].Equals((object)other[i]);
+                IsEquals = BluetoothTransmits[i].Equals(other[i]);
                 if (!IsEquals)
                 {
                     break;
@@ -194,7 +194,7 @@ namespace WeldeNor
 
             for (int i = 0; i < other.Length; i++)
             {
-                IsEquals = BMACTMicrophones[i].Equals((object)other[i]);
+                IsEquals = BMACTMicrophones[i].Equals(other[i]);
                 if (!IsEquals)
                 {
                     break;
@@ -218,7 +218,7 @@ namespace WeldeNor
 
             for (int i = 0; i < other.Length; i++)
             {
-                IsEquals = BMACTSpeakers[i].Equals((object)other[i]);
+                IsEquals = BMACTSpeakers[i].Equals(other[i]);
                 if (!IsEquals)
                 {
                     break;
@@ -242,7 +242,7 @@ namespace WeldeNor
 
             for (int i = 0; i < other.Length; i++)
             {
-                IsEquals = MixerBlocks[i].Equals((object)other[i]);
+                IsEquals = MixerBlocks[i].Equals(other[i]);
                 if (!IsEquals)
                 {
                     break;
@@ -266,7 +266,7 @@ namespace WeldeNor
 
             for (int i = 0; i < other.Length; i++)
             {
-                IsEquals = ComponentBoxes[i].Equals((object)other[i]);
+                IsEquals = ComponentBoxes[i].Equals(other[i]);
                 if (!IsEquals)
                 {
                     break;
@@ -290,7 +290,7 @@ namespace WeldeNor
 
             for (int i = 0; i < other.Length; i++)
             {
-                IsEquals = BMA360Microphones[i].Equals((object)other[i]);
+                IsEquals = BMA360Microphones[i].Equals(other[i]);
                 if (!IsEquals)
                 {
                     break;
@@ -314,7 +314,7 @@ namespace WeldeNor
 
             for (int i = 0; i < other.Length; i++)
             {
-                IsEquals = BMA360Speakers[i].Equals((object)other[i]);
+                IsEquals = BMA360Speakers[i].Equals(other[i]);
                 if (!IsEquals)
                 {
                     break;
@@ -338,7 +338,7 @@ namespace WeldeNor
 
             for (int i = 0; i < other.Length; i++)
             {
-                IsEquals = CTKBeamformingMicrophones[i].Equals((object)other[i]);
+                IsEquals = CTKBeamformingMicrophones[i].Equals(other[i]);
                 if (!IsEquals)
                 {
                     break;
@@ -362,7 +362,7 @@ namespace WeldeNor
 
             for (int i = 0; i < other.Length; i++)
             {
-                IsEquals = CTKSpeakerOutput[i].Equals((object)other[i]);
+                IsEquals = CTKSpeakerOutput[i].Equals(other[i]);
                 if (!IsEquals)
                 {
                     break;
@@ -386,7 +386,7 @@ namespace WeldeNor
 
             for (int i = 0; i < other.Length; i++)
             {
-                IsEquals = VoiceLifts[i].Equals((object)other[i]);
+                IsEquals = VoiceLifts[i].Equals(other[i]);
                 if (!IsEquals)
                 {
                     break;
@@ -410,7 +410,7 @@ namespace WeldeNor
 
             for (int i = 0; i < other.Length; i++)
             {
-                IsEquals = BMA360DanteMicrophones[i].Equals((object)other[i]);
+                IsEquals = BMA360DanteMicrophones[i].Equals(other[i]);
                 if (!IsEquals)
                 {
                     break;
@@ -434,7 +434,7 @@ namespace WeldeNor
 
             for (int i = 0; i < other.Length; i++)
             {
-                IsEquals = BMA360DanteSpeakers[i].Equals((object)other[i]);
+                IsEquals = BMA360DanteSpeakers[i].Equals(other[i]);
                 if (!IsEquals)
                 {
                     break;
@@ -458,7 +458,7 @@ namespace WeldeNor
 
             for (int i = 0; i < other.Length; i++)
             {
-                IsEquals = SignalGenerators[i].Equals((object)other[i]);
+                IsEquals = SignalGenerators[i].Equals(other[i]);
                 if (!IsEquals)
                 {
                     break;
@@ -482,7 +482,7 @@ namespace WeldeNor
 
             for (int i = 0; i < other.Length; i++)
             {
-                IsEquals = Camera[i].Equals((object)other[i]);
+                IsEquals = Camera[i].Equals(other[i]);
                 if (!IsEquals)
                 {
                     break;
@@ -506,7 +506,7 @@ namespace WeldeNor
 
             for (int i = 0; i < other.Length; i++)
             {
-                IsEquals = BMA360DAECReference[i].Equals((object)other[i]);
+                IsEquals = BMA360DAECReference[i].Equals(other[i]);
                 if (!IsEquals)
                 {
                     break;
