@@ -495,7 +495,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "Microphones" || childname == "Microphones_Microphone")
                                 {
@@ -521,7 +521,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "TelcoReceives" || childname == "TelcoReceives_TelcoReceive")
                                 {
@@ -547,7 +547,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "TelcoTransmits" || childname == "TelcoTransmits_TelcoTransmit")
                                 {
@@ -573,7 +573,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "VoipTransmits" || childname == "VoipTransmits_VoipTransmit")
                                 {
@@ -599,7 +599,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "UsbTransmits" || childname == "UsbTransmits_KUsbTransmit")
                                 {
@@ -625,7 +625,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "ProcBlocks" || childname == "ProcBlocks_ProcBlock")
                                 {
@@ -651,7 +651,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "Faders" || childname == "Faders_Fader")
                                 {
@@ -677,7 +677,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "UsbReceives" || childname == "UsbReceives_KUsbReceive")
                                 {
@@ -703,7 +703,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "VoipReceives" || childname == "VoipReceives_VoipReceive")
                                 {
@@ -729,7 +729,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "Outputs" || childname == "Outputs_Output")
                                 {
@@ -755,7 +755,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "TUsbTransmits" || childname == "TUsbTransmits_UsbTransmit")
                                 {
@@ -781,7 +781,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "TUsbReceives" || childname == "TUsbReceives_UsbReceive")
                                 {
@@ -807,7 +807,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "GatingGroups" || childname == "GatingGroups_GatingGroup")
                                 {
@@ -833,7 +833,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "SpeakerOutputs" || childname == "SpeakerOutputs_SpeakerOutput")
                                 {
@@ -859,7 +859,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "BMA2Microphones" || childname == "BMA2Microphones_BMA2Microphone")
                                 {
@@ -885,7 +885,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "KBMA2Microphones" || childname == "KBMA2Microphones_KBMA2Microphone")
                                 {
@@ -911,7 +911,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "AuxReceive" || childname == "AuxReceive_AuxReceive")
                                 {
@@ -937,7 +937,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "AuxTransmit" || childname == "AuxTransmit_AuxTransmit")
                                 {
@@ -963,7 +963,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "HuddleMicrophone" || childname == "HuddleMicrophone_HuddleMicrophone")
                                 {
@@ -989,7 +989,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "HuddleOutput" || childname == "HuddleOutput_HuddleOutput")
                                 {
@@ -1015,7 +1015,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "HuddleLineInput" || childname == "HuddleLineInput_HuddleLineInput")
                                 {
@@ -1041,7 +1041,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "HuddleSpeakerOutput" || childname == "HuddleSpeakerOutput_HuddleSpeakerOutput")
                                 {
@@ -1067,7 +1067,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "Crosspoints" || childname == "Crosspoints_Crosspoint")
                                 {
@@ -1093,7 +1093,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "HuddleProcBlock" || childname == "HuddleProcBlock_HuddleProcBlock")
                                 {
@@ -1119,7 +1119,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "BMACTHMicrophones" || childname == "BMACTHMicrophones_BMACTHMicrophone")
                                 {
@@ -1145,7 +1145,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "BMACTHSpeakerOutputs" || childname == "BMACTHSpeakerOutputs_BMACTHSpeakerOutput")
                                 {
@@ -1171,7 +1171,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "FVLines" || childname == "FVLines_FVLine")
                                 {
@@ -1205,7 +1205,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "Groups" || childname == "Groups_Group")
                                 {
@@ -1231,7 +1231,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "AnalogIOs" || childname == "AnalogIOs_AnalogIO")
                                 {
@@ -1257,7 +1257,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "DanteInputs" || childname == "DanteInputs_DanteInput")
                                 {
@@ -1283,7 +1283,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "HDMIInputs" || childname == "HDMIInputs_HDMIInput")
                                 {
@@ -1309,7 +1309,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "HDMIOutputs" || childname == "HDMIOutputs_HDMIOutput")
                                 {
@@ -1335,7 +1335,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "AECBlocks" || childname == "AECBlocks_AECBlock")
                                 {
@@ -1361,7 +1361,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "OutputProcBlocks" || childname == "OutputProcBlocks_OutputProcBlock")
                                 {
@@ -1387,7 +1387,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "ZalviroProcBlocks" || childname == "ZalviroProcBlocks_ZalviroProcBlock")
                                 {
@@ -1413,7 +1413,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "DanteOutputs" || childname == "DanteOutputs_DanteOutput")
                                 {
@@ -1439,7 +1439,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "StandardMicrophones" || childname == "StandardMicrophones_StandardMicrophone")
                                 {
@@ -1465,7 +1465,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "VirturalReferences" || childname == "VirturalReferences_VirtualReference")
                                 {
@@ -1491,7 +1491,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "D20Microphones" || childname == "D20Microphones_D20Microphone")
                                 {
@@ -1517,7 +1517,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "UsbExpReceives" || childname == "UsbExpReceives_UsbReceiveExp")
                                 {
@@ -1543,7 +1543,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "UsbExpTransmits" || childname == "UsbExpTransmits_UsbTransmitExp")
                                 {
@@ -1569,7 +1569,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "TBluetoothReceives" || childname == "TBluetoothReceives_BluetoothReceive")
                                 {
@@ -1595,7 +1595,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "TBluetoothTransmits" || childname == "TBluetoothTransmits_BluetoothTransmit")
                                 {
@@ -1621,7 +1621,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "BluetoothReceives" || childname == "BluetoothReceives_KBluetoothReceive")
                                 {
@@ -1647,7 +1647,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "BluetoothTransmits" || childname == "BluetoothTransmits_KBluetoothTransmit")
                                 {
@@ -1673,7 +1673,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "BMACTMicrophones" || childname == "BMACTMicrophones_BMACTMicrophone")
                                 {
@@ -1699,7 +1699,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "BMACTSpeakers" || childname == "BMACTSpeakers_BMACTSpeakerOutput")
                                 {
@@ -1725,7 +1725,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "MixerBlocks" || childname == "MixerBlocks_MixerBlock")
                                 {
@@ -1751,7 +1751,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "ComponentBoxes" || childname == "ComponentBoxes_ComponentBox")
                                 {
@@ -1777,7 +1777,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "BMA360Microphones" || childname == "BMA360Microphones_BMA360Microphone")
                                 {
@@ -1803,7 +1803,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "BMA360Speakers" || childname == "BMA360Speakers_BMA360SpeakerOutput")
                                 {
@@ -1829,7 +1829,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "CTKBeamformingMicrophones" || childname == "CTKBeamformingMicrophones_CTKBeamFormingMicrophone")
                                 {
@@ -1855,7 +1855,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "CTKSpeakerOutput" || childname == "CTKSpeakerOutput_CTKSpeakerOutput")
                                 {
@@ -1881,7 +1881,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "VoiceLifts" || childname == "VoiceLifts_VoiceLift")
                                 {
@@ -1907,7 +1907,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "BMA360DanteMicrophones" || childname == "BMA360DanteMicrophones_BMA360DanteMicrophone")
                                 {
@@ -1933,7 +1933,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "BMA360DanteSpeakers" || childname == "BMA360DanteSpeakers_BMA360DanteSpeakerOutput")
                                 {
@@ -1959,7 +1959,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "SignalGenerators" || childname == "SignalGenerators_SignalGenerator")
                                 {
@@ -1985,7 +1985,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "Camera" || childname == "Camera_Camera")
                                 {
@@ -2011,7 +2011,7 @@ namespace WeldeNor {
                             }
                             foreach (var xnode in ((XElement)childNode).Elements())
                             {
-                                var childXElement = (XElement)xnode;
+                                var childXElement = xnode;
                                 var childname = childXElement.Name.LocalName;
                                 if (childname == "BMA360DAECReference" || childname == "BMA360DAECReference_BMA360DAECReference")
                                 {
