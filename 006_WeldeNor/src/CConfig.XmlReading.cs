@@ -30,441 +30,441 @@ namespace WeldeNor {
                     case "Name":
                     if(!isCopy && !(string.IsNullOrEmpty(attr.Value))
                        && !(string.IsNullOrWhiteSpace(attr.Value))) {
-                        this.Name = (string)Convert.ToString(attr.Value,
+                        this.Name = Convert.ToString(attr.Value,
                                     new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "IsActive":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this.IsActive = (bool)Convert.ToBoolean(attr.Value,
+                        this.IsActive = Convert.ToBoolean(attr.Value,
                                         new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "NextOrphanID":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this.NextOrphanID = (UInt32)Convert.ToUInt32(attr.Value,
+                        this.NextOrphanID = Convert.ToUInt32(attr.Value,
                                             new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_MicrophonesCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._MicrophonesCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._MicrophonesCount = Convert.ToUInt32(attr.Value,
                                                 new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_TelcoReceivesCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._TelcoReceivesCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._TelcoReceivesCount = Convert.ToUInt32(attr.Value,
                                                    new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_TelcoTransmitsCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._TelcoTransmitsCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._TelcoTransmitsCount = Convert.ToUInt32(attr.Value,
                                                     new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_VoipTransmitsCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._VoipTransmitsCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._VoipTransmitsCount = Convert.ToUInt32(attr.Value,
                                                    new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_UsbTransmitsCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._UsbTransmitsCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._UsbTransmitsCount = Convert.ToUInt32(attr.Value,
                                                   new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_ProcBlocksCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._ProcBlocksCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._ProcBlocksCount = Convert.ToUInt32(attr.Value,
                                                 new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_FadersCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._FadersCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._FadersCount = Convert.ToUInt32(attr.Value,
                                             new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_UsbReceivesCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._UsbReceivesCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._UsbReceivesCount = Convert.ToUInt32(attr.Value,
                                                  new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_VoipReceivesCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._VoipReceivesCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._VoipReceivesCount = Convert.ToUInt32(attr.Value,
                                                   new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_OutputsCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._OutputsCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._OutputsCount = Convert.ToUInt32(attr.Value,
                                              new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_TUsbTransmitsCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._TUsbTransmitsCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._TUsbTransmitsCount = Convert.ToUInt32(attr.Value,
                                                    new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_TUsbReceivesCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._TUsbReceivesCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._TUsbReceivesCount = Convert.ToUInt32(attr.Value,
                                                   new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_GatingGroupsCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._GatingGroupsCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._GatingGroupsCount = Convert.ToUInt32(attr.Value,
                                                   new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_SpeakerOutputsCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._SpeakerOutputsCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._SpeakerOutputsCount = Convert.ToUInt32(attr.Value,
                                                     new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_BMA2MicrophonesCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._BMA2MicrophonesCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._BMA2MicrophonesCount = Convert.ToUInt32(attr.Value,
                                                      new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_KBMA2MicrophonesCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._KBMA2MicrophonesCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._KBMA2MicrophonesCount = Convert.ToUInt32(attr.Value,
                                                       new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_AuxReceiveCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._AuxReceiveCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._AuxReceiveCount = Convert.ToUInt32(attr.Value,
                                                 new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_AuxTransmitCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._AuxTransmitCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._AuxTransmitCount = Convert.ToUInt32(attr.Value,
                                                  new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_HuddleMicrophoneCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._HuddleMicrophoneCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._HuddleMicrophoneCount = Convert.ToUInt32(attr.Value,
                                                       new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_HuddleOutputCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._HuddleOutputCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._HuddleOutputCount = Convert.ToUInt32(attr.Value,
                                                   new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_HuddleLineInputCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._HuddleLineInputCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._HuddleLineInputCount = Convert.ToUInt32(attr.Value,
                                                      new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_HuddleSpeakerOutputCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._HuddleSpeakerOutputCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._HuddleSpeakerOutputCount = Convert.ToUInt32(attr.Value,
                                                          new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_CrosspointsCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._CrosspointsCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._CrosspointsCount = Convert.ToUInt32(attr.Value,
                                                  new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_HuddleProcBlockCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._HuddleProcBlockCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._HuddleProcBlockCount = Convert.ToUInt32(attr.Value,
                                                      new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_BMACTHMicrophonesCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._BMACTHMicrophonesCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._BMACTHMicrophonesCount = Convert.ToUInt32(attr.Value,
                                                        new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_BMACTHSpeakerOutputsCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._BMACTHSpeakerOutputsCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._BMACTHSpeakerOutputsCount = Convert.ToUInt32(attr.Value,
                                                           new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_FVLinesCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._FVLinesCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._FVLinesCount = Convert.ToUInt32(attr.Value,
                                              new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_GroupsCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._GroupsCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._GroupsCount = Convert.ToUInt32(attr.Value,
                                             new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_AnalogIOsCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._AnalogIOsCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._AnalogIOsCount = Convert.ToUInt32(attr.Value,
                                                new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_DanteInputsCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._DanteInputsCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._DanteInputsCount = Convert.ToUInt32(attr.Value,
                                                  new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_HDMIInputsCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._HDMIInputsCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._HDMIInputsCount = Convert.ToUInt32(attr.Value,
                                                 new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_HDMIOutputsCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._HDMIOutputsCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._HDMIOutputsCount = Convert.ToUInt32(attr.Value,
                                                  new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_AECBlocksCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._AECBlocksCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._AECBlocksCount = Convert.ToUInt32(attr.Value,
                                                new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_OutputProcBlocksCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._OutputProcBlocksCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._OutputProcBlocksCount = Convert.ToUInt32(attr.Value,
                                                       new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_ZalviroProcBlocksCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._ZalviroProcBlocksCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._ZalviroProcBlocksCount = Convert.ToUInt32(attr.Value,
                                                      new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_DanteOutputsCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._DanteOutputsCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._DanteOutputsCount = Convert.ToUInt32(attr.Value,
                                                   new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_StandardMicrophonesCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._StandardMicrophonesCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._StandardMicrophonesCount = Convert.ToUInt32(attr.Value,
                                                          new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_VirturalReferencesCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._VirturalReferencesCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._VirturalReferencesCount = Convert.ToUInt32(attr.Value,
                                                         new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_D20MicrophonesCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._D20MicrophonesCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._D20MicrophonesCount = Convert.ToUInt32(attr.Value,
                                                     new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_UsbExpReceivesCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._UsbExpReceivesCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._UsbExpReceivesCount = Convert.ToUInt32(attr.Value,
                                                     new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_UsbExpTransmitsCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._UsbExpTransmitsCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._UsbExpTransmitsCount = Convert.ToUInt32(attr.Value,
                                                      new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_TBluetoothReceivesCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._TBluetoothReceivesCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._TBluetoothReceivesCount = Convert.ToUInt32(attr.Value,
                                                         new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_TBluetoothTransmitsCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._TBluetoothTransmitsCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._TBluetoothTransmitsCount = Convert.ToUInt32(attr.Value,
                                                          new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_BluetoothReceivesCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._BluetoothReceivesCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._BluetoothReceivesCount = Convert.ToUInt32(attr.Value,
                                                        new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_BluetoothTransmitsCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._BluetoothTransmitsCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._BluetoothTransmitsCount = Convert.ToUInt32(attr.Value,
                                                         new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_BMACTMicrophonesCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._BMACTMicrophonesCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._BMACTMicrophonesCount = Convert.ToUInt32(attr.Value,
                                                       new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_BMACTSpeakersCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._BMACTSpeakersCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._BMACTSpeakersCount = Convert.ToUInt32(attr.Value,
                                                    new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_MixerBlocksCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._MixerBlocksCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._MixerBlocksCount = Convert.ToUInt32(attr.Value,
                                                  new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_ComponentBoxesCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._ComponentBoxesCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._ComponentBoxesCount = Convert.ToUInt32(attr.Value,
                                                     new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_BMA360MicrophonesCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._BMA360MicrophonesCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._BMA360MicrophonesCount = Convert.ToUInt32(attr.Value,
                                                        new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_BMA360SpeakersCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._BMA360SpeakersCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._BMA360SpeakersCount = Convert.ToUInt32(attr.Value,
                                                     new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_CTKBeamformingMicrophonesCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._CTKBeamformingMicrophonesCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._CTKBeamformingMicrophonesCount = Convert.ToUInt32(attr.Value,
                                                                new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_CTKSpeakerOutputCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._CTKSpeakerOutputCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._CTKSpeakerOutputCount = Convert.ToUInt32(attr.Value,
                                                        new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_VoiceLiftsCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._VoiceLiftsCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._VoiceLiftsCount = Convert.ToUInt32(attr.Value,
                                                 new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_BMA360DanteMicrophonesCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._BMA360DanteMicrophonesCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._BMA360DanteMicrophonesCount = Convert.ToUInt32(attr.Value,
                                                             new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_BMA360DanteSpeakersCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._BMA360DanteSpeakersCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._BMA360DanteSpeakersCount = Convert.ToUInt32(attr.Value,
                                                          new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_SignalGeneratorsCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._SignalGeneratorsCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._SignalGeneratorsCount = Convert.ToUInt32(attr.Value,
                                                       new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_CameraCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._CameraCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._CameraCount = Convert.ToUInt32(attr.Value,
                                             new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "_BMA360DAECReferenceCount":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        this._BMA360DAECReferenceCount = (UInt32)Convert.ToUInt32(attr.Value,
+                        this._BMA360DAECReferenceCount = Convert.ToUInt32(attr.Value,
                                                          new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
                     case "XmlArrayIndex":
                     if(!((string.IsNullOrEmpty(attr.Value))
                          || (string.IsNullOrWhiteSpace(attr.Value)))) {
-                        _idx = (UInt32)Convert.ToUInt32(attr.Value,
+                        _idx = Convert.ToUInt32(attr.Value,
                                new System.Globalization.CultureInfo("en-US"));
                     }
                     break;
