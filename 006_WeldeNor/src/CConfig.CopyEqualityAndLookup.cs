@@ -320,11 +320,11 @@ namespace WeldeNor
                 // answers with this config's own values.
                 if (target is CConfig)
                 {
-                    if (propertyid == 255)
+                    if (propertyid == IsActivePropertyID)
                         return this.IsActive;
-                    if (propertyid == 541)
+                    if (propertyid == NextOrphanIDPropertyID)
                         return this.NextOrphanID;
-                    if (propertyid == 0)
+                    if (propertyid == NamePropertyID)
                         return this.Name;
                     value = base.GetValue(locationid, propertyid);
                 }
@@ -350,11 +350,11 @@ namespace WeldeNor
             {
                 if (target is CConfig)
                 {
-                    if (propertyid == 255)
+                    if (propertyid == IsActivePropertyID)
                         return this.IsActive;
-                    if (propertyid == 541)
+                    if (propertyid == NextOrphanIDPropertyID)
                         return this.NextOrphanID;
-                    if (propertyid == 0)
+                    if (propertyid == NamePropertyID)
                         return this.Name;
                     value = base.GetRoomValue(roomlocationid, propertyid);
                 }
