@@ -16,13 +16,13 @@ namespace WeldeNor
             RoomLocationID.ClearExtraNodes();
         }
         /// <summary>
-        /// A name passes when it is non-null and at most 64 characters long; the Length &lt; 0 test
-        /// can never be true, so an empty string passes.
+        /// A name passes when it is non-null and at most NameMax (64) characters long; with NameMin
+        /// at 0 the Length &lt; NameMin test can never be true, so an empty string passes.
         /// </summary>
         protected static bool IsValidName(string name)
 		{
 			bool valid = true;
-			if (name == null || name.Length < 0 || name.Length > 64)
+			if (name == null || name.Length < NameMin || name.Length > NameMax)
 				valid = false;
 			return valid;
 		}
@@ -37,14 +37,15 @@ namespace WeldeNor
 			return valid;
 		}
         /// <summary>
-        /// Every uint passes: a uint is never below 0 or above 4294967295, and n % 1 is always 0.
+        /// Every uint passes: NextOrphanIDMin is 0 and NextOrphanIDMax is 4294967295, the whole uint
+        /// range, and with an increment of 1 n % NextOrphanIDIncrement is always 0.
         /// </summary>
         protected static bool IsValidNextOrphanID(uint nextorphanid)
 		{
             bool valid = true;
-			if (nextorphanid < 0 || nextorphanid > 4294967295)
+			if (nextorphanid < NextOrphanIDMin || nextorphanid > NextOrphanIDMax)
 				valid = false;
-			else if ((nextorphanid % 1 != 0) && (nextorphanid != 4294967295))
+			else if ((nextorphanid % NextOrphanIDIncrement != 0) && (nextorphanid != NextOrphanIDMax))
 				valid = false;
 
 			return valid;
