@@ -17,14 +17,14 @@ namespace WeldeNor
         public override object GetStackValue(CLocationID stacklocationid, uint propertyid)
         {
             object value = default;
-            // Because del is dynamic, the forwarding call below binds at runtime to the override
+            // Because target is dynamic, the forwarding call below binds at runtime to the override
             // of whatever object was found.
-            dynamic del = GetStackObject(stacklocationid);
-            if (del != null)
+            dynamic target = GetStackObject(stacklocationid);
+            if (target != null)
             {
                 // Any CConfig found at the location answers from this instance's own fields.
                 // Requests for other types are forwarded unchanged.
-                if (del is CConfig)
+                if (target is CConfig)
                 {
                     // Unlisted property codes fall through to the base class, as in the setters.
                     switch (propertyid)
@@ -56,7 +56,7 @@ namespace WeldeNor
                 }
                 else
                 {
-                    value = del.GetStackValue(stacklocationid, propertyid);
+                    value = target.GetStackValue(stacklocationid, propertyid);
                 }
             }
 
@@ -68,10 +68,10 @@ namespace WeldeNor
         public override bool SetValue(CLocationID locationid, uint propertyid, object value)
         {
             bool is_success = false;
-            dynamic del = GetObject(locationid);
-            if (del != null)
+            dynamic target = GetObject(locationid);
+            if (target != null)
             {
-                if (del is CConfig)
+                if (target is CConfig)
                 {
                     switch (propertyid)
                     {
@@ -114,7 +114,7 @@ namespace WeldeNor
                 {
                     // The result is whatever the target reports, and conversion exceptions from
                     // the target are not caught here.
-                    is_success = del.SetValue(locationid, propertyid, value);
+                    is_success = target.SetValue(locationid, propertyid, value);
                 }
             }
 
@@ -128,10 +128,10 @@ namespace WeldeNor
         {
             bool is_success = false;
             // Same dispatch as SetValue, but the target is looked up among rooms.
-            dynamic del = GetRoomObject(roomlocationid);
-            if (del != null)
+            dynamic target = GetRoomObject(roomlocationid);
+            if (target != null)
             {
-                if (del is CConfig)
+                if (target is CConfig)
                 {
                     switch (propertyid)
                     {
@@ -165,7 +165,7 @@ namespace WeldeNor
                 }
                 else
                 {
-                    is_success = del.SetRoomValue(roomlocationid, propertyid, value);
+                    is_success = target.SetRoomValue(roomlocationid, propertyid, value);
                 }
             }
 
@@ -177,10 +177,10 @@ namespace WeldeNor
         {
             bool is_success = false;
             // Same dispatch as SetValue, but the target is looked up in the stack.
-            dynamic del = GetStackObject(stacklocationid);
-            if (del != null)
+            dynamic target = GetStackObject(stacklocationid);
+            if (target != null)
             {
-                if (del is CConfig)
+                if (target is CConfig)
                 {
                     switch (propertyid)
                     {
@@ -214,7 +214,7 @@ namespace WeldeNor
                 }
                 else
                 {
-                    is_success = del.SetStackValue(stacklocationid, propertyid, value);
+                    is_success = target.SetStackValue(stacklocationid, propertyid, value);
                 }
             }
 

@@ -229,13 +229,13 @@ namespace WeldeNor
             if (locationid == null)
                 return false;
 
-            CBaseObject s = GetObject(locationid);
-            if (s != null)
+            CBaseObject target = GetObject(locationid);
+            if (target != null)
             {
                 // How a null or mismatched obj is handled is left to the target's SetValues. The
                 // CDeviceProperties override above returns silently in that case, yet this method
                 // still reports success.
-                s.SetValues(obj);
+                target.SetValues(obj);
                 success = true;
             }
 

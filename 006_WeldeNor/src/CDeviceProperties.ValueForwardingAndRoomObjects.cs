@@ -16,18 +16,18 @@ namespace WeldeNor
             bool retval = false;
             // Holder lookup for the room location. It may return this object or an object nested
             // inside one of the device collections.
-            var x = GetRoomObject(roomlocationid);
+            var holder = GetRoomObject(roomlocationid);
 
             // When no holder is found, nothing is changed and the method returns false.
-            if (x != null)
+            if (holder != null)
             {
                 // When the holder is this object, the change goes to the base implementation.
-                // Calling x.SetRoomValue here would re-enter this override, search again, find
+                // Calling holder.SetRoomValue here would re-enter this override, search again, find
                 // this object again and recurse without end.
-                if (x is CDeviceProperties)
+                if (holder is CDeviceProperties)
                     retval = base.SetRoomValue(roomlocationid, propertyid, value); // virtual... 
                 else
-                    retval = x.SetRoomValue(roomlocationid, propertyid, value);
+                    retval = holder.SetRoomValue(roomlocationid, propertyid, value);
             }
              
             return retval;
@@ -42,18 +42,18 @@ namespace WeldeNor
             bool retval = false;
             // Holder lookup for the stack location. It may return this object or an object nested
             // inside one of the device collections.
-            var x = GetStackObject(stacklocationid);
+            var holder = GetStackObject(stacklocationid);
 
             // When no holder is found, nothing is changed and the method returns false.
-            if (x != null)
+            if (holder != null)
             {
                 // Same reason as in SetRoomValue: if this object holds the stack location itself,
-                // the base class applies the change. Calling x.SetStackValue here would recurse
+                // the base class applies the change. Calling holder.SetStackValue here would recurse
                 // back into this method.
-                if (x is CDeviceProperties)
+                if (holder is CDeviceProperties)
                     retval = base.SetStackValue (stacklocationid, propertyid, value);
                 else
-                    retval = x.SetStackValue(stacklocationid, propertyid, value);
+                    retval = holder.SetStackValue(stacklocationid, propertyid, value);
             }
 
             return retval;
