@@ -68,8 +68,7 @@ namespace WeldeNor
                 // NextOrphanID, so an unknown attribute with one of those names would replace the
                 // known value. Any unknown attribute named like a count attribute below is
                 // replaced again by the real count.
-                IEnumerable<XAttribute> unknownAttributes = this._UnknownAttributes;
-                foreach( XAttribute xAttribute in unknownAttributes )
+                foreach( XAttribute xAttribute in this._UnknownAttributes )
                 {
                     xmlNode.SetAttributeValue( xAttribute.Name , xAttribute.Value );
                 }
@@ -1180,8 +1179,7 @@ namespace WeldeNor
                     // content, so they always end up last under this configuration. XContainer.Add
                     // copies an element that already has a parent. If these elements are still
                     // attached elsewhere, that earlier tree is left untouched.
-                    IEnumerable<XElement> unknownNodes = this._UnknownNodes.OfType<XElement>();
-                    foreach (XElement xElement in unknownNodes)
+                    foreach (XElement xElement in this._UnknownNodes.OfType<XElement>())
                     {
                         xmlNode.Add(xElement);
                     }
