@@ -993,7 +993,7 @@ namespace WeldeNor
             }
             #endregion
 
-            #region 2023/11/17 In-Dev_QI-657 扩展蓝牙模块   audio: Receive增加UsbExpReceive/Transmit增加UsbExpTransmit
+            #region 扩展蓝牙模块   audio: Receive增加UsbExpReceive/Transmit增加UsbExpTransmit
             // These two collections are also compared by UsbExpReceivesEquals and
             // UsbExpTransmitsEquals above. Here they are searched by location id, receives before
             // transmits.
