@@ -93,7 +93,7 @@ namespace WeldeNor
         #region Default
         public static string NameDefault
         {
-            get { return (string)""; }
+            get { return ""; }
         }
         #endregion
         #region Increment
@@ -111,7 +111,7 @@ namespace WeldeNor
         #region ReadOnly
         public static bool NameReadOnly
         {
-            get { return (bool)false; }
+            get { return false; }
         }
         #endregion
         #region ArrayCount
@@ -124,7 +124,7 @@ namespace WeldeNor
         #region Description
         public static string NameDescription
         {
-            get { return (string)"Name is the user defined name that will be given to an object."; }
+            get { return "Name is the user defined name that will be given to an object."; }
 
         }
         #endregion
@@ -180,7 +180,7 @@ namespace WeldeNor
         #region Default
         public static string SerialNumberDefault
         {
-            get { return (string)""; }
+            get { return ""; }
         }
         #endregion
         #region Increment
@@ -198,7 +198,7 @@ namespace WeldeNor
         #region ReadOnly
         public static bool SerialNumberReadOnly
         {
-            get { return (bool)true; }
+            get { return true; }
         }
         #endregion
         #region ArrayCount
@@ -211,7 +211,7 @@ namespace WeldeNor
         #region Description
         public static string SerialNumberDescription
         {
-            get { return (string)"SerialNumber returns the serial number of the object."; }
+            get { return "SerialNumber returns the serial number of the object."; }
 
         }
         #endregion
@@ -285,7 +285,7 @@ namespace WeldeNor
         #region ReadOnly
         public static bool PLinkOrderReadOnly
         {
-            get { return (bool)false; }
+            get { return false; }
         }
         #endregion
         #region ArrayCount
@@ -298,7 +298,7 @@ namespace WeldeNor
         #region Description
         public static string PLinkOrderDescription
         {
-            get { return (string)"Physical index of the plink device (connection index)"; }
+            get { return "Physical index of the plink device (connection index)"; }
 
         }
         #endregion
@@ -374,7 +374,7 @@ namespace WeldeNor
         #region ReadOnly
         public static bool OnlinePLinkOrderReadOnly
         {
-            get { return (bool)false; }
+            get { return false; }
         }
         #endregion
         #region ArrayCount
@@ -387,7 +387,7 @@ namespace WeldeNor
         #region Description
         public static string OnlinePLinkOrderDescription
         {
-            get { return (string)"The index of the Plink device in the chain"; }
+            get { return "The index of the Plink device in the chain"; }
 
         }
         #endregion
@@ -466,7 +466,7 @@ namespace WeldeNor
         #region ReadOnly
         public static bool LocateTimeoutReadOnly
         {
-            get { return (bool)false; }
+            get { return false; }
         }
         #endregion
         #region ArrayCount
@@ -479,7 +479,7 @@ namespace WeldeNor
         #region Description
         public static string LocateTimeoutDescription
         {
-            get { return (string)"Property for the Locate command time out"; }
+            get { return "Property for the Locate command time out"; }
 
         }
         #endregion
@@ -535,7 +535,7 @@ namespace WeldeNor
         #region Default
         public static string VersionDefault
         {
-            get { return (string)""; }
+            get { return ""; }
         }
         #endregion
         #region Increment
@@ -553,7 +553,7 @@ namespace WeldeNor
         #region ReadOnly
         public static bool VersionReadOnly
         {
-            get { return (bool)false; }
+            get { return false; }
         }
         #endregion
         #region ArrayCount
@@ -566,7 +566,7 @@ namespace WeldeNor
         #region Description
         public static string VersionDescription
         {
-            get { return (string)"Version will hold a version number in the form of 0xAABBCCDD which will be the string version of 'AA.BB.CC.DD'"; }
+            get { return "Version will hold a version number in the form of 0xAABBCCDD which will be the string version of 'AA.BB.CC.DD'"; }
 
         }
         #endregion
@@ -729,7 +729,7 @@ namespace WeldeNor
 
                 newNodes[newNodes.Length - 1] = node;
 
-                LocationID.IDNode = (CIDNode[])newNodes;
+                LocationID.IDNode = newNodes;
             }
 
             BMA2Microphone.SetLocationNodes(LocationID.IDNode, true);
@@ -836,27 +836,27 @@ namespace WeldeNor
                     switch (propertyid)
                     {
                         case 0:
-                            this.Name = (string)Convert.ToString(value, new CultureInfo("en-US"));
+                            this.Name = Convert.ToString(value, new CultureInfo("en-US"));
                             status = true;
                             break;
                         case 108:
-                            this.SerialNumber = (string)Convert.ToString(value, new CultureInfo("en-US"));
+                            this.SerialNumber = Convert.ToString(value, new CultureInfo("en-US"));
                             status = true;
                             break;
                         case 238:
-                            this.PLinkOrder = (byte)Convert.ToByte(value, new CultureInfo("en-US"));
+                            this.PLinkOrder = Convert.ToByte(value, new CultureInfo("en-US"));
                             status = true;
                             break;
                         case 460:
-                            this.OnlinePLinkOrder = (byte)Convert.ToByte(value, new CultureInfo("en-US"));
+                            this.OnlinePLinkOrder = Convert.ToByte(value, new CultureInfo("en-US"));
                             status = true;
                             break;
                         case 258:
-                            this.LocateTimeout = (uint)Convert.ToUInt32(value, new CultureInfo("en-US"));
+                            this.LocateTimeout = Convert.ToUInt32(value, new CultureInfo("en-US"));
                             status = true;
                             break;
                         case 166:
-                            this.Version = (string)Convert.ToString(value, new CultureInfo("en-US"));
+                            this.Version = Convert.ToString(value, new CultureInfo("en-US"));
                             status = true;
                             break;
                         default:
@@ -872,7 +872,7 @@ namespace WeldeNor
                 {
                     // When the match is a child, the same location and ID are passed on, and the
                     // child does its own lookup.
-                    status = (bool)obj.SetValue(locationid, propertyid, value);
+                    status = obj.SetValue(locationid, propertyid, value);
                 }
             }
             return status;
@@ -896,27 +896,27 @@ namespace WeldeNor
                     switch (propertyid)
                     {
                         case 0:
-                            this.Name = (string)Convert.ToString(value, new CultureInfo("en-US"));
+                            this.Name = Convert.ToString(value, new CultureInfo("en-US"));
                             status = true;
                             break;
                         case 108:
-                            this.SerialNumber = (string)Convert.ToString(value, new CultureInfo("en-US"));
+                            this.SerialNumber = Convert.ToString(value, new CultureInfo("en-US"));
                             status = true;
                             break;
                         case 238:
-                            this.PLinkOrder = (byte)Convert.ToByte(value, new CultureInfo("en-US"));
+                            this.PLinkOrder = Convert.ToByte(value, new CultureInfo("en-US"));
                             status = true;
                             break;
                         case 460:
-                            this.OnlinePLinkOrder = (byte)Convert.ToByte(value, new CultureInfo("en-US"));
+                            this.OnlinePLinkOrder = Convert.ToByte(value, new CultureInfo("en-US"));
                             status = true;
                             break;
                         case 258:
-                            this.LocateTimeout = (uint)Convert.ToUInt32(value, new CultureInfo("en-US"));
+                            this.LocateTimeout = Convert.ToUInt32(value, new CultureInfo("en-US"));
                             status = true;
                             break;
                         case 166:
-                            this.Version = (string)Convert.ToString(value, new CultureInfo("en-US"));
+                            this.Version = Convert.ToString(value, new CultureInfo("en-US"));
                             status = true;
                             break;
                         default:
@@ -928,7 +928,7 @@ namespace WeldeNor
                 }
                 else
                 {
-                    status = (bool)obj.SetRoomValue(roomlocationid, propertyid, value);
+                    status = obj.SetRoomValue(roomlocationid, propertyid, value);
                 }
             }
             return status;
@@ -948,22 +948,22 @@ namespace WeldeNor
                     switch (propertyid)
                     {
                         case 0:
-                            value = (string)this.Name;
+                            value = this.Name;
                             break;
                         case 108:
-                            value = (string)this.SerialNumber;
+                            value = this.SerialNumber;
                             break;
                         case 238:
-                            value = (byte)this.PLinkOrder;
+                            value = this.PLinkOrder;
                             break;
                         case 460:
-                            value = (byte)this.OnlinePLinkOrder;
+                            value = this.OnlinePLinkOrder;
                             break;
                         case 258:
-                            value = (uint)this.LocateTimeout;
+                            value = this.LocateTimeout;
                             break;
                         case 166:
-                            value = (string)this.Version;
+                            value = this.Version;
                             break;
                         default:
                             break;
@@ -991,22 +991,22 @@ namespace WeldeNor
                     switch (propertyid)
                     {
                         case 0:
-                            value = (string)this.Name;
+                            value = this.Name;
                             break;
                         case 108:
-                            value = (string)this.SerialNumber;
+                            value = this.SerialNumber;
                             break;
                         case 238:
-                            value = (byte)this.PLinkOrder;
+                            value = this.PLinkOrder;
                             break;
                         case 460:
-                            value = (byte)this.OnlinePLinkOrder;
+                            value = this.OnlinePLinkOrder;
                             break;
                         case 258:
-                            value = (uint)this.LocateTimeout;
+                            value = this.LocateTimeout;
                             break;
                         case 166:
-                            value = (string)this.Version;
+                            value = this.Version;
                             break;
                         default:
                             break;
@@ -1138,22 +1138,22 @@ namespace WeldeNor
                     switch (propertyid)
                     {
                         case 0:
-                            value = (string)this.Name;
+                            value = this.Name;
                             break;
                         case 108:
-                            value = (string)this.SerialNumber;
+                            value = this.SerialNumber;
                             break;
                         case 238:
-                            value = (byte)this.PLinkOrder;
+                            value = this.PLinkOrder;
                             break;
                         case 460:
-                            value = (byte)this.OnlinePLinkOrder;
+                            value = this.OnlinePLinkOrder;
                             break;
                         case 258:
-                            value = (uint)this.LocateTimeout;
+                            value = this.LocateTimeout;
                             break;
                         case 166:
-                            value = (string)this.Version;
+                            value = this.Version;
                             break;
                         default:
                             break;
@@ -1195,27 +1195,27 @@ namespace WeldeNor
                     switch (propertyid)
                     {
                         case 0:
-                            this.Name = (string)Convert.ToString(value, new CultureInfo("en-US"));
+                            this.Name = Convert.ToString(value, new CultureInfo("en-US"));
                             status = true;
                             break;
                         case 108:
-                            this.SerialNumber = (string)Convert.ToString(value, new CultureInfo("en-US"));
+                            this.SerialNumber = Convert.ToString(value, new CultureInfo("en-US"));
                             status = true;
                             break;
                         case 238:
-                            this.PLinkOrder = (byte)Convert.ToByte(value, new CultureInfo("en-US"));
+                            this.PLinkOrder = Convert.ToByte(value, new CultureInfo("en-US"));
                             status = true;
                             break;
                         case 460:
-                            this.OnlinePLinkOrder = (byte)Convert.ToByte(value, new CultureInfo("en-US"));
+                            this.OnlinePLinkOrder = Convert.ToByte(value, new CultureInfo("en-US"));
                             status = true;
                             break;
                         case 258:
-                            this.LocateTimeout = (uint)Convert.ToUInt32(value, new CultureInfo("en-US"));
+                            this.LocateTimeout = Convert.ToUInt32(value, new CultureInfo("en-US"));
                             status = true;
                             break;
                         case 166:
-                            this.Version = (string)Convert.ToString(value, new CultureInfo("en-US"));
+                            this.Version = Convert.ToString(value, new CultureInfo("en-US"));
                             status = true;
                             break;
                         default:
@@ -1227,7 +1227,7 @@ namespace WeldeNor
                 }
                 else
                 {
-                    status = (bool)obj.SetStackValue(stacklocationid, propertyid, value);
+                    status = obj.SetStackValue(stacklocationid, propertyid, value);
                 }
             }
             return status;
@@ -1443,27 +1443,27 @@ namespace WeldeNor
                         // keeps its own name and place in the tree. Empty or whitespace attributes
                         // are skipped and leave the current value in place.
                         if (!isCopy && !(string.IsNullOrEmpty(xAtt.Value) || string.IsNullOrWhiteSpace(xAtt.Value)))
-                            this.Name = (string)Convert.ToString(xAtt.Value, new CultureInfo("en-US"));
+                            this.Name = Convert.ToString(xAtt.Value, new CultureInfo("en-US"));
                         break;
                     case "SerialNumber":
                         if (!(string.IsNullOrEmpty(xAtt.Value) || string.IsNullOrWhiteSpace(xAtt.Value)))
-                            this.SerialNumber = (string)Convert.ToString(xAtt.Value, new CultureInfo("en-US"));
+                            this.SerialNumber = Convert.ToString(xAtt.Value, new CultureInfo("en-US"));
                         break;
                     case "PLinkOrder":
                         if (!(string.IsNullOrEmpty(xAtt.Value) || string.IsNullOrWhiteSpace(xAtt.Value)))
-                            this.PLinkOrder = (byte)Convert.ToByte(xAtt.Value, new CultureInfo("en-US"));
+                            this.PLinkOrder = Convert.ToByte(xAtt.Value, new CultureInfo("en-US"));
                         break;
                     case "OnlinePLinkOrder":
                         if (!(string.IsNullOrEmpty(xAtt.Value) || string.IsNullOrWhiteSpace(xAtt.Value)))
-                            this.OnlinePLinkOrder = (byte)Convert.ToByte(xAtt.Value, new CultureInfo("en-US"));
+                            this.OnlinePLinkOrder = Convert.ToByte(xAtt.Value, new CultureInfo("en-US"));
                         break;
                     case "LocateTimeout":
                         if (!(string.IsNullOrEmpty(xAtt.Value) || string.IsNullOrWhiteSpace(xAtt.Value)))
-                            this.LocateTimeout = (uint)Convert.ToUInt32(xAtt.Value, new CultureInfo("en-US"));
+                            this.LocateTimeout = Convert.ToUInt32(xAtt.Value, new CultureInfo("en-US"));
                         break;
                     case "Version":
                         if (!(string.IsNullOrEmpty(xAtt.Value) || string.IsNullOrWhiteSpace(xAtt.Value)))
-                            this.Version = (string)Convert.ToString(xAtt.Value, new CultureInfo("en-US"));
+                            this.Version = Convert.ToString(xAtt.Value, new CultureInfo("en-US"));
                         break;
                     case "XmlArrayIndex":
                         if (!(string.IsNullOrEmpty(xAtt.Value) || string.IsNullOrWhiteSpace(xAtt.Value)))
