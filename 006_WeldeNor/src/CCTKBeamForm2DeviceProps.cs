@@ -60,7 +60,7 @@ namespace WeldeNor
 		public static string SerialNumberDefault { get {return "";} }
 		public static uint SerialNumberIncrement { get {return (byte)1;} }
 		public static byte SerialNumberPrecision { get {return (byte)1;} }
-		public static bool SerialNumberReadOnly { get {return (bool)true;} }
+		public static bool SerialNumberReadOnly { get {return true;} }
 		public static uint SerialNumberArrayCount { get {return (byte)0;} }
 		public static string SerialNumberDescription { get {return "SerialNumber returns the serial number of the object.";} }
 		public static uint SerialNumberPropertyID { get {return 108;} }
@@ -88,14 +88,14 @@ namespace WeldeNor
 		public static string VersionDefault { get {return "";} }
 		public static uint VersionIncrement { get {return (byte)1;} }
 		public static byte VersionPrecision { get {return (byte)1;} }
-		public static bool VersionReadOnly { get {return (bool)true;} }
+		public static bool VersionReadOnly { get {return true;} }
 		public static uint VersionArrayCount { get {return (byte)0;} }
 		public static string VersionDescription { get {return "Version will hold a version number in the form of 0xAABBCCDD which will be the string version of \'AA.BB.CC.DD\'";} }
 		public static uint VersionPropertyID { get {return 166;} }
 
 		protected CLocationID _LocationID = new CLocationID();
 		public CLocationID LocationID { 
-			get { return (CLocationID)this._LocationID; } 
+			get { return this._LocationID; } 
 			set
 			{
 				this._LocationID = value;
@@ -105,7 +105,7 @@ namespace WeldeNor
 
 		protected CLocationID _StackLocationID = new CLocationID();
 		public CLocationID StackLocationID { 
-			get { return (CLocationID)this._StackLocationID; } 
+			get { return this._StackLocationID; } 
 			set
 			{
 				this._StackLocationID = value;
@@ -115,7 +115,7 @@ namespace WeldeNor
 
 		protected CCTKBeamFormingMicrophone _CTKBeamFormingMicrophone = new CCTKBeamFormingMicrophone();
 		public CCTKBeamFormingMicrophone CTKBeamFormingMicrophone { 
-			get { return (CCTKBeamFormingMicrophone)this._CTKBeamFormingMicrophone; } 
+			get { return this._CTKBeamFormingMicrophone; } 
 			set
 			{
 				this._CTKBeamFormingMicrophone = value;
