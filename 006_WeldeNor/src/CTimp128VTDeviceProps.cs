@@ -648,7 +648,7 @@ public partial class CTimp128VTDeviceProps : CCP2DeviceProps, INotifyPropertyCha
             }
             else
             {
-                aValue = ((dynamic)value).GetValue(locationid, propertyid);
+                aValue = value.GetValue(locationid, propertyid);
             }
         }
 
@@ -670,7 +670,7 @@ public partial class CTimp128VTDeviceProps : CCP2DeviceProps, INotifyPropertyCha
             }
             else
             {
-                aValue = ((dynamic)value).GetRoomValue(roomlocationid, propertyid);
+                aValue = value.GetRoomValue(roomlocationid, propertyid);
             }
         }
         return aValue;
@@ -691,7 +691,7 @@ public partial class CTimp128VTDeviceProps : CCP2DeviceProps, INotifyPropertyCha
             }
             else
             {
-                aValue = ((dynamic)value).GetStackValue(stacklocationid, propertyid);
+                aValue = value.GetStackValue(stacklocationid, propertyid);
             }
         }
         return aValue;
@@ -711,7 +711,7 @@ public partial class CTimp128VTDeviceProps : CCP2DeviceProps, INotifyPropertyCha
             {
                 retVal = base.SetValue(locationid, propertyid, value);
             }
-            else if ((bool)((dynamic)obj).SetValue(locationid, (uint)propertyid, value))
+            else if ((bool)obj.SetValue(locationid, propertyid, value))
             {
                 retVal = true;
             }
@@ -733,7 +733,7 @@ public partial class CTimp128VTDeviceProps : CCP2DeviceProps, INotifyPropertyCha
             {
                 retVal = base.SetRoomValue(roomlocationid, propertyid, value);
             }
-            else if ((bool)((dynamic)obj).SetRoomValue(roomlocationid, (uint)propertyid, value))
+            else if ((bool)obj.SetRoomValue(roomlocationid, propertyid, value))
             {
                 retVal = true;
             }
@@ -755,7 +755,7 @@ public partial class CTimp128VTDeviceProps : CCP2DeviceProps, INotifyPropertyCha
             {
                 retVal = base.SetStackValue(stacklocationid, propertyid, value);
             }
-            else if ((bool)((dynamic)obj).SetStackValue(stacklocationid, (uint)propertyid, value))
+            else if ((bool)obj.SetStackValue(stacklocationid, propertyid, value))
             {
                 retVal = true;
             }
@@ -981,7 +981,7 @@ public partial class CTimp128VTDeviceProps : CCP2DeviceProps, INotifyPropertyCha
                 bool match = true;
                 // Every node of the shorter path is compared, so children that differ in their own
                 // final node do not count as under the queried location.
-                for (int j = 0, k = (int)Math.Min(Microphones[i].LocationID.IDNode.Length, locationid.IDNode.Length); j < k; j++)
+                for (int j = 0, k = Math.Min(Microphones[i].LocationID.IDNode.Length, locationid.IDNode.Length); j < k; j++)
                 {
                     if (!Microphones[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
                     {
@@ -1020,7 +1020,7 @@ public partial class CTimp128VTDeviceProps : CCP2DeviceProps, INotifyPropertyCha
             else
             {
                 bool match = true;
-                for (int j = 0, k = (int)Math.Min(Outputs[i].LocationID.IDNode.Length, locationid.IDNode.Length); j < k; j++)
+                for (int j = 0, k = Math.Min(Outputs[i].LocationID.IDNode.Length, locationid.IDNode.Length); j < k; j++)
                 {
                     if (!Outputs[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
                     {
@@ -1068,7 +1068,7 @@ public partial class CTimp128VTDeviceProps : CCP2DeviceProps, INotifyPropertyCha
             else
             {
                 bool match = true;
-                for (int j = 0, k = (int)Math.Min(VirtualReferences[i].LocationID.IDNode.Length, locationid.IDNode.Length); j < k; j++)
+                for (int j = 0, k = Math.Min(VirtualReferences[i].LocationID.IDNode.Length, locationid.IDNode.Length); j < k; j++)
                 {
                     if (!VirtualReferences[i].LocationID.IDNode[j].Equals(locationid.IDNode[j]))
                     {
