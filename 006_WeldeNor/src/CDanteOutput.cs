@@ -687,14 +687,14 @@ namespace WeldeNor
          foreach (var node in rootNode.Elements())
          {
 
-            var nodename = ((XElement)node).Name.LocalName;
+            var nodename = node.Name.LocalName;
 
             if (nodename == "Channel" || nodename == "Channel_Channel")
             {
 
                // Channel data is nested as its own child element and handed to the base; if it
                // fails, the load stops right away and notifications are not switched back on.
-               ret = base.FromXml(node as XElement, "", isCopy, sendNotifications);
+               ret = base.FromXml(node, "", isCopy, sendNotifications);
 
                if (ret)
                {
@@ -714,7 +714,7 @@ namespace WeldeNor
             {
 
                // Save this off, we don't support it.
-               _UnknownNodes.Add((XElement)node);
+               _UnknownNodes.Add(node);
 
             }
 
