@@ -290,7 +290,7 @@ namespace WeldeNor
         public override CBaseObject Clone()
         {
             // The copy constructor copies the values through SetValues.
-            return new CPostGateMeter((CPostGateMeter)this);
+            return new CPostGateMeter(this);
         }
 
         public override CBaseObject? GetRoomObject(CLocationID locationid)
