@@ -513,7 +513,7 @@ namespace WeldeNor
 
             foreach (var curNode in rootNode.Elements())
             {
-                XElement tmpElement = curNode as XElement;
+                XElement tmpElement = curNode;
 
                 string name1 = tmpElement.Name.LocalName;
 
