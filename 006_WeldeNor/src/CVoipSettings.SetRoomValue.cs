@@ -341,7 +341,7 @@ namespace WeldeNor
 
                     }
                 }
-                else found = ((dynamic)propertyobject).SetRoomValue(roomlocationid, propertyid, value);
+                else found = propertyobject.SetRoomValue(roomlocationid, propertyid, value);
 
             }
             // The result is true when any case matched, or whatever the base class or the other
