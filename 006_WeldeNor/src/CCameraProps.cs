@@ -1181,8 +1181,7 @@ namespace WeldeNor
 		/// <returns>Copy of the CCameraProps object</returns>
         public override CBaseObject Clone()
         {
-            CCameraProps newCameraProps = new CCameraProps(this);
-            return newCameraProps;
+            return new CCameraProps(this);
         }
         /// <summary>
         /// Get the specific object based on the room number

@@ -530,8 +530,7 @@ public partial class CClearFilterCmd
         protected static bool IsValidSuccessStatus(bool successstatus)
         {
             // Every value is accepted.
-            bool validity = true;
-            return validity;
+            return true;
         }
 
         /// <summary>
@@ -608,8 +607,7 @@ public partial class CClearFilterCmd
         protected static bool IsValidBoomeranged(bool boomeranged)
         {
             // Every value is accepted.
-            bool validity = true;
-            return validity;
+            return true;
         }
 
     /// <summary>

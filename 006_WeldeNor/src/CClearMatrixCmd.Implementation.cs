@@ -386,8 +386,7 @@ public partial class CClearMatrixCmd
         protected static bool IsValidSuccessStatus(bool successstatus)
         {
             // Every value is accepted.
-            bool validity = true;
-            return validity;
+            return true;
         }
 
         /// <summary>
@@ -413,8 +412,7 @@ public partial class CClearMatrixCmd
         protected static bool IsValidBoomeranged(bool boomeranged)
         {
             // Every value is accepted.
-            bool validity = true;
-            return validity;
+            return true;
         }
 
     public bool LocationIDEquals(CLocationID other)

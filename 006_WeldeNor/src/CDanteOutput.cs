@@ -431,9 +431,7 @@ namespace WeldeNor
       public override CBaseObject Clone()
       {
 
-         var dst = new CDanteOutput(this);
-
-         return dst;
+         return new CDanteOutput(this);
       }
 
       // RoomFunctions

@@ -433,8 +433,7 @@ namespace WeldeNor
 		{
 			// The copy constructor copies location contents into new instances, so the clone is
 			// independent of this object.
-			CGatePresence retObj = new CGatePresence(this);
-			return retObj;
+			return new CGatePresence(this);
 		}
 
 		public override CBaseObject GetRoomObject(CLocationID locationid)

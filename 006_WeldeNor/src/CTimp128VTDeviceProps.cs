@@ -528,9 +528,7 @@ public partial class CTimp128VTDeviceProps : CCP2DeviceProps, INotifyPropertyCha
     /// </summary>
     public override bool IsValid()
     {
-        bool isValid = base.IsValid();
-
-        return isValid;
+        return base.IsValid();
     }
 
     /// <summary>
