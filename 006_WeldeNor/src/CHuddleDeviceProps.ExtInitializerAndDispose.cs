@@ -2,7 +2,7 @@ namespace WeldeNor
 {
     /// <summary>-CHuddleDeviceProps.cs-</summary>
     /// <summary>This file is a sub-file to CHuddleDeviceProps.cs.</summary>
-    /// <summary>It deals strictly with Highlevel_canned methods.</summary>
+    /// <summary>It deals strictly with the ExtInitializer and Dispose methods.</summary>
     public partial class CHuddleDeviceProps
     {
         /// <summary>
