@@ -3298,72 +3298,72 @@ public class CBMA360DanteMicrophone : CChannelBase, IChannel, INotifyPropertyCha
         if (myRef is CBMA360DanteMicrophone) {
             switch (propertyid) {
                 case 13: {
-                    this.MixerSelection = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.MixerSelection = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 17: {
-                    this.NonLinearProcessing = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.NonLinearProcessing = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 97: {
-                    this.EchoCancelMode = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.EchoCancelMode = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 266: {
-                    this.MuteColor = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.MuteColor = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 267: {
-                    this.UnmuteColor = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.UnmuteColor = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 268: {
-                    this.PoeSwitchPosition = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.PoeSwitchPosition = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 270: {
-                    this.MuteBrightness = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.MuteBrightness = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 271: {
-                    this.UnMuteBrightness = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.UnMuteBrightness = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 272: {
-                    this.MuteLedBlinkMode = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.MuteLedBlinkMode = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 274: {
-                    this.PoeSwitchError = (bool) Convert.ToBoolean(value, new System.Globalization.CultureInfo("en-US"));
+                    this.PoeSwitchError = Convert.ToBoolean(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 275: {
-                    this.PoeInjectorError = (bool) Convert.ToBoolean(value, new System.Globalization.CultureInfo("en-US"));
+                    this.PoeInjectorError = Convert.ToBoolean(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 277: {
-                    this.PoeInjectorPower = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.PoeInjectorPower = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 317: {
-                    this.CeilingHeight = (decimal) Convert.ToDecimal(value, new System.Globalization.CultureInfo("en-US"));
+                    this.CeilingHeight = Convert.ToDecimal(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 318: {
-                    this.BeamRotation = (short) Convert.ToInt16(value, new System.Globalization.CultureInfo("en-US"));
+                    this.BeamRotation = Convert.ToInt16(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
@@ -3383,97 +3383,97 @@ public class CBMA360DanteMicrophone : CChannelBase, IChannel, INotifyPropertyCha
                     break;
                 }
                 case 319: {
-                    this.MeasurementUnits = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.MeasurementUnits = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 320: {
-                    this.BuzzCut = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.BuzzCut = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 323: {
-                    this.BeamPattern = (ushort) Convert.ToUInt16(value, new System.Globalization.CultureInfo("en-US"));
+                    this.BeamPattern = Convert.ToUInt16(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 324: {
-                    this.RefGain = (short) Convert.ToInt16(value, new System.Globalization.CultureInfo("en-US"));
+                    this.RefGain = Convert.ToInt16(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 325: {
-                    this.Bridge = (bool) Convert.ToBoolean(value, new System.Globalization.CultureInfo("en-US"));
+                    this.Bridge = Convert.ToBoolean(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 333: {
-                    this.AgcAlcMode = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.AgcAlcMode = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 458: {
-                    this.HDEchoCancelEnable = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.HDEchoCancelEnable = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 485: {
-                    this.UnMuteLedBlinkMode = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.UnMuteLedBlinkMode = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 491: {
-                    this.SetHighPass = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.SetHighPass = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 492: {
-                    this.SetLowPass = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.SetLowPass = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 493: {
-                    this.SetHumFilter = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.SetHumFilter = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 494: {
-                    this.Sensitivity = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.Sensitivity = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 495: {
-                    this.HoldTime = (ushort) Convert.ToUInt16(value, new System.Globalization.CultureInfo("en-US"));
+                    this.HoldTime = Convert.ToUInt16(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 516: {
-                    this.MaxActiveBeams = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.MaxActiveBeams = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 517: {
-                    this.LastBeamOn = (bool) Convert.ToBoolean(value, new System.Globalization.CultureInfo("en-US"));
+                    this.LastBeamOn = Convert.ToBoolean(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 552: {
-                    this.CustomBeam = (bool) Convert.ToBoolean(value, new System.Globalization.CultureInfo("en-US"));
+                    this.CustomBeam = Convert.ToBoolean(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 557: {
-                    this.EnabledCustomBeams = (uint) Convert.ToUInt32(value, new System.Globalization.CultureInfo("en-US"));
+                    this.EnabledCustomBeams = Convert.ToUInt32(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 558: {
-                    this.AllocatedCustomBeams = (uint) Convert.ToUInt32(value, new System.Globalization.CultureInfo("en-US"));
+                    this.AllocatedCustomBeams = Convert.ToUInt32(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 66381: {
-                    this.OffAttenuation = (decimal) Convert.ToDecimal(value, new System.Globalization.CultureInfo("en-US"));
+                    this.OffAttenuation = Convert.ToDecimal(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
@@ -3515,72 +3515,72 @@ public class CBMA360DanteMicrophone : CChannelBase, IChannel, INotifyPropertyCha
         if (myRef is CBMA360DanteMicrophone) {
             switch (propertyid) {
                 case 13: {
-                    this.MixerSelection = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.MixerSelection = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 17: {
-                    this.NonLinearProcessing = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.NonLinearProcessing = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 97: {
-                    this.EchoCancelMode = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.EchoCancelMode = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 266: {
-                    this.MuteColor = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.MuteColor = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 267: {
-                    this.UnmuteColor = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.UnmuteColor = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 268: {
-                    this.PoeSwitchPosition = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.PoeSwitchPosition = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 270: {
-                    this.MuteBrightness = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.MuteBrightness = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 271: {
-                    this.UnMuteBrightness = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.UnMuteBrightness = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 272: {
-                    this.MuteLedBlinkMode = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.MuteLedBlinkMode = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 274: {
-                    this.PoeSwitchError = (bool) Convert.ToBoolean(value, new System.Globalization.CultureInfo("en-US"));
+                    this.PoeSwitchError = Convert.ToBoolean(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 275: {
-                    this.PoeInjectorError = (bool) Convert.ToBoolean(value, new System.Globalization.CultureInfo("en-US"));
+                    this.PoeInjectorError = Convert.ToBoolean(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 277: {
-                    this.PoeInjectorPower = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.PoeInjectorPower = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 317: {
-                    this.CeilingHeight = (decimal) Convert.ToDecimal(value, new System.Globalization.CultureInfo("en-US"));
+                    this.CeilingHeight = Convert.ToDecimal(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 318: {
-                    this.BeamRotation = (short) Convert.ToInt16(value, new System.Globalization.CultureInfo("en-US"));
+                    this.BeamRotation = Convert.ToInt16(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
@@ -3600,97 +3600,97 @@ public class CBMA360DanteMicrophone : CChannelBase, IChannel, INotifyPropertyCha
                     break;
                 }
                 case 319: {
-                    this.MeasurementUnits = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.MeasurementUnits = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 320: {
-                    this.BuzzCut = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.BuzzCut = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 323: {
-                    this.BeamPattern = (ushort) Convert.ToUInt16(value, new System.Globalization.CultureInfo("en-US"));
+                    this.BeamPattern = Convert.ToUInt16(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 324: {
-                    this.RefGain = (short) Convert.ToInt16(value, new System.Globalization.CultureInfo("en-US"));
+                    this.RefGain = Convert.ToInt16(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 325: {
-                    this.Bridge = (bool) Convert.ToBoolean(value, new System.Globalization.CultureInfo("en-US"));
+                    this.Bridge = Convert.ToBoolean(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 333: {
-                    this.AgcAlcMode = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.AgcAlcMode = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 458: {
-                    this.HDEchoCancelEnable = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.HDEchoCancelEnable = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 485: {
-                    this.UnMuteLedBlinkMode = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.UnMuteLedBlinkMode = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 491: {
-                    this.SetHighPass = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.SetHighPass = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 492: {
-                    this.SetLowPass = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.SetLowPass = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 493: {
-                    this.SetHumFilter = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.SetHumFilter = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 494: {
-                    this.Sensitivity = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.Sensitivity = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 495: {
-                    this.HoldTime = (ushort) Convert.ToUInt16(value, new System.Globalization.CultureInfo("en-US"));
+                    this.HoldTime = Convert.ToUInt16(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 516: {
-                    this.MaxActiveBeams = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.MaxActiveBeams = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 517: {
-                    this.LastBeamOn = (bool) Convert.ToBoolean(value, new System.Globalization.CultureInfo("en-US"));
+                    this.LastBeamOn = Convert.ToBoolean(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 552: {
-                    this.CustomBeam = (bool) Convert.ToBoolean(value, new System.Globalization.CultureInfo("en-US"));
+                    this.CustomBeam = Convert.ToBoolean(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 557: {
-                    this.EnabledCustomBeams = (uint) Convert.ToUInt32(value, new System.Globalization.CultureInfo("en-US"));
+                    this.EnabledCustomBeams = Convert.ToUInt32(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 558: {
-                    this.AllocatedCustomBeams = (uint) Convert.ToUInt32(value, new System.Globalization.CultureInfo("en-US"));
+                    this.AllocatedCustomBeams = Convert.ToUInt32(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 66381: {
-                    this.OffAttenuation = (decimal) Convert.ToDecimal(value, new System.Globalization.CultureInfo("en-US"));
+                    this.OffAttenuation = Convert.ToDecimal(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
@@ -3731,72 +3731,72 @@ public class CBMA360DanteMicrophone : CChannelBase, IChannel, INotifyPropertyCha
         if (myRef is CBMA360DanteMicrophone) {
             switch (propertyid) {
                 case 13: {
-                    this.MixerSelection = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.MixerSelection = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 17: {
-                    this.NonLinearProcessing = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.NonLinearProcessing = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 97: {
-                    this.EchoCancelMode = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.EchoCancelMode = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 266: {
-                    this.MuteColor = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.MuteColor = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 267: {
-                    this.UnmuteColor = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.UnmuteColor = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 268: {
-                    this.PoeSwitchPosition = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.PoeSwitchPosition = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 270: {
-                    this.MuteBrightness = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.MuteBrightness = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 271: {
-                    this.UnMuteBrightness = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.UnMuteBrightness = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 272: {
-                    this.MuteLedBlinkMode = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.MuteLedBlinkMode = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 274: {
-                    this.PoeSwitchError = (bool) Convert.ToBoolean(value, new System.Globalization.CultureInfo("en-US"));
+                    this.PoeSwitchError = Convert.ToBoolean(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 275: {
-                    this.PoeInjectorError = (bool) Convert.ToBoolean(value, new System.Globalization.CultureInfo("en-US"));
+                    this.PoeInjectorError = Convert.ToBoolean(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 277: {
-                    this.PoeInjectorPower = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.PoeInjectorPower = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 317: {
-                    this.CeilingHeight = (decimal) Convert.ToDecimal(value, new System.Globalization.CultureInfo("en-US"));
+                    this.CeilingHeight = Convert.ToDecimal(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 318: {
-                    this.BeamRotation = (short) Convert.ToInt16(value, new System.Globalization.CultureInfo("en-US"));
+                    this.BeamRotation = Convert.ToInt16(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
@@ -3816,97 +3816,97 @@ public class CBMA360DanteMicrophone : CChannelBase, IChannel, INotifyPropertyCha
                     break;
                 }
                 case 319: {
-                    this.MeasurementUnits = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.MeasurementUnits = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 320: {
-                    this.BuzzCut = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.BuzzCut = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 323: {
-                    this.BeamPattern = (ushort) Convert.ToUInt16(value, new System.Globalization.CultureInfo("en-US"));
+                    this.BeamPattern = Convert.ToUInt16(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 324: {
-                    this.RefGain = (short) Convert.ToInt16(value, new System.Globalization.CultureInfo("en-US"));
+                    this.RefGain = Convert.ToInt16(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 325: {
-                    this.Bridge = (bool) Convert.ToBoolean(value, new System.Globalization.CultureInfo("en-US"));
+                    this.Bridge = Convert.ToBoolean(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 333: {
-                    this.AgcAlcMode = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.AgcAlcMode = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 458: {
-                    this.HDEchoCancelEnable = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.HDEchoCancelEnable = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 485: {
-                    this.UnMuteLedBlinkMode = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.UnMuteLedBlinkMode = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 491: {
-                    this.SetHighPass = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.SetHighPass = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 492: {
-                    this.SetLowPass = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.SetLowPass = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 493: {
-                    this.SetHumFilter = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.SetHumFilter = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 494: {
-                    this.Sensitivity = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.Sensitivity = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 495: {
-                    this.HoldTime = (ushort) Convert.ToUInt16(value, new System.Globalization.CultureInfo("en-US"));
+                    this.HoldTime = Convert.ToUInt16(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 516: {
-                    this.MaxActiveBeams = (byte) Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
+                    this.MaxActiveBeams = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 517: {
-                    this.LastBeamOn = (bool) Convert.ToBoolean(value, new System.Globalization.CultureInfo("en-US"));
+                    this.LastBeamOn = Convert.ToBoolean(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 552: {
-                    this.CustomBeam = (bool) Convert.ToBoolean(value, new System.Globalization.CultureInfo("en-US"));
+                    this.CustomBeam = Convert.ToBoolean(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 557: {
-                    this.EnabledCustomBeams = (uint) Convert.ToUInt32(value, new System.Globalization.CultureInfo("en-US"));
+                    this.EnabledCustomBeams = Convert.ToUInt32(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 558: {
-                    this.AllocatedCustomBeams = (uint) Convert.ToUInt32(value, new System.Globalization.CultureInfo("en-US"));
+                    this.AllocatedCustomBeams = Convert.ToUInt32(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
                 case 66381: {
-                    this.OffAttenuation = (decimal) Convert.ToDecimal(value, new System.Globalization.CultureInfo("en-US"));
+                    this.OffAttenuation = Convert.ToDecimal(value, new System.Globalization.CultureInfo("en-US"));
                     result = true;
                     break;
                 }
@@ -4810,59 +4810,59 @@ public class CBMA360DanteMicrophone : CChannelBase, IChannel, INotifyPropertyCha
             {
                 case nameof(MixerSelection):
                     if (string.IsNullOrEmpty(attr.Value) || string.IsNullOrWhiteSpace(attr.Value)) break;
-                    MixerSelection = (byte) Convert.ToByte(attr.Value, new System.Globalization.CultureInfo("en-US"));
+                    MixerSelection = Convert.ToByte(attr.Value, new System.Globalization.CultureInfo("en-US"));
                     break;
                 case nameof(NonLinearProcessing):
                     if (string.IsNullOrEmpty(attr.Value) || string.IsNullOrWhiteSpace(attr.Value)) break;
-                    NonLinearProcessing = (byte) Convert.ToByte(attr.Value, new System.Globalization.CultureInfo("en-US"));
+                    NonLinearProcessing = Convert.ToByte(attr.Value, new System.Globalization.CultureInfo("en-US"));
                     break;
                 case nameof(EchoCancelMode):
                     if (string.IsNullOrEmpty(attr.Value) || string.IsNullOrWhiteSpace(attr.Value)) break;
-                    EchoCancelMode = (byte) Convert.ToByte(attr.Value, new System.Globalization.CultureInfo("en-US"));
+                    EchoCancelMode = Convert.ToByte(attr.Value, new System.Globalization.CultureInfo("en-US"));
                     break;
                 case nameof(MuteColor):
                     if (string.IsNullOrEmpty(attr.Value) || string.IsNullOrWhiteSpace(attr.Value)) break;
-                    MuteColor = (byte) Convert.ToByte(attr.Value, new System.Globalization.CultureInfo("en-US"));
+                    MuteColor = Convert.ToByte(attr.Value, new System.Globalization.CultureInfo("en-US"));
                     break;
                 case nameof(UnmuteColor):
                     if (string.IsNullOrEmpty(attr.Value) || string.IsNullOrWhiteSpace(attr.Value)) break;
-                    UnmuteColor = (byte) Convert.ToByte(attr.Value, new System.Globalization.CultureInfo("en-US"));
+                    UnmuteColor = Convert.ToByte(attr.Value, new System.Globalization.CultureInfo("en-US"));
                     break;
                 case nameof(PoeSwitchPosition):
                     if (string.IsNullOrEmpty(attr.Value) || string.IsNullOrWhiteSpace(attr.Value)) break;
-                    PoeSwitchPosition = (byte) Convert.ToByte(attr.Value, new System.Globalization.CultureInfo("en-US"));
+                    PoeSwitchPosition = Convert.ToByte(attr.Value, new System.Globalization.CultureInfo("en-US"));
                     break;
                 case nameof(MuteBrightness):
                     if (string.IsNullOrEmpty(attr.Value) || string.IsNullOrWhiteSpace(attr.Value)) break;
-                    MuteBrightness = (byte) Convert.ToByte(attr.Value, new System.Globalization.CultureInfo("en-US"));
+                    MuteBrightness = Convert.ToByte(attr.Value, new System.Globalization.CultureInfo("en-US"));
                     break;
                 case nameof(UnMuteBrightness):
                     if (string.IsNullOrEmpty(attr.Value) || string.IsNullOrWhiteSpace(attr.Value)) break;
-                    UnMuteBrightness = (byte) Convert.ToByte(attr.Value, new System.Globalization.CultureInfo("en-US"));
+                    UnMuteBrightness = Convert.ToByte(attr.Value, new System.Globalization.CultureInfo("en-US"));
                     break;
                 case nameof(MuteLedBlinkMode):
                     if (string.IsNullOrEmpty(attr.Value) || string.IsNullOrWhiteSpace(attr.Value)) break;
-                    MuteLedBlinkMode = (byte) Convert.ToByte(attr.Value, new System.Globalization.CultureInfo("en-US"));
+                    MuteLedBlinkMode = Convert.ToByte(attr.Value, new System.Globalization.CultureInfo("en-US"));
                     break;
                 case nameof(PoeSwitchError):
                     if (string.IsNullOrEmpty(attr.Value) || string.IsNullOrWhiteSpace(attr.Value)) break;
-                    PoeSwitchError = (bool) Convert.ToBoolean(attr.Value, new System.Globalization.CultureInfo("en-US"));
+                    PoeSwitchError = Convert.ToBoolean(attr.Value, new System.Globalization.CultureInfo("en-US"));
                     break;
                 case nameof(PoeInjectorError):
                     if (string.IsNullOrEmpty(attr.Value) || string.IsNullOrWhiteSpace(attr.Value)) break;
-                    PoeInjectorError = (bool) Convert.ToBoolean(attr.Value, new System.Globalization.CultureInfo("en-US"));
+                    PoeInjectorError = Convert.ToBoolean(attr.Value, new System.Globalization.CultureInfo("en-US"));
                     break;
                 case nameof(PoeInjectorPower):
                     if (string.IsNullOrEmpty(attr.Value) || string.IsNullOrWhiteSpace(attr.Value)) break;
-                    PoeInjectorPower = (byte) Convert.ToByte(attr.Value, new System.Globalization.CultureInfo("en-US"));
+                    PoeInjectorPower = Convert.ToByte(attr.Value, new System.Globalization.CultureInfo("en-US"));
                     break;
                 case nameof(CeilingHeight):
                     if (string.IsNullOrEmpty(attr.Value) || string.IsNullOrWhiteSpace(attr.Value)) break;
-                    CeilingHeight = (decimal) Convert.ToDecimal(attr.Value, new System.Globalization.CultureInfo("en-US"));
+                    CeilingHeight = Convert.ToDecimal(attr.Value, new System.Globalization.CultureInfo("en-US"));
                     break;
                 case nameof(BeamRotation):
                     if (string.IsNullOrEmpty(attr.Value) || string.IsNullOrWhiteSpace(attr.Value)) break;
-                    BeamRotation = (short) Convert.ToInt16(attr.Value, new System.Globalization.CultureInfo("en-US"));
+                    BeamRotation = Convert.ToInt16(attr.Value, new System.Globalization.CultureInfo("en-US"));
                     break;
                 case nameof(LocateTimeout):
                     if (string.IsNullOrEmpty(attr.Value) || string.IsNullOrWhiteSpace(attr.Value)) break;
@@ -4878,79 +4878,79 @@ public class CBMA360DanteMicrophone : CChannelBase, IChannel, INotifyPropertyCha
                     break;
                 case nameof(MeasurementUnits):
                     if (string.IsNullOrEmpty(attr.Value) || string.IsNullOrWhiteSpace(attr.Value)) break;
-                    MeasurementUnits = (byte) Convert.ToByte(attr.Value, new System.Globalization.CultureInfo("en-US"));
+                    MeasurementUnits = Convert.ToByte(attr.Value, new System.Globalization.CultureInfo("en-US"));
                     break;
                 case nameof(BuzzCut):
                     if (string.IsNullOrEmpty(attr.Value) || string.IsNullOrWhiteSpace(attr.Value)) break;
-                    BuzzCut = (byte) Convert.ToByte(attr.Value, new System.Globalization.CultureInfo("en-US"));
+                    BuzzCut = Convert.ToByte(attr.Value, new System.Globalization.CultureInfo("en-US"));
                     break;
                 case nameof(BeamPattern):
                     if (string.IsNullOrEmpty(attr.Value) || string.IsNullOrWhiteSpace(attr.Value)) break;
-                    BeamPattern = (ushort) Convert.ToUInt16(attr.Value, new System.Globalization.CultureInfo("en-US"));
+                    BeamPattern = Convert.ToUInt16(attr.Value, new System.Globalization.CultureInfo("en-US"));
                     break;
                 case nameof(RefGain):
                     if (string.IsNullOrEmpty(attr.Value) || string.IsNullOrWhiteSpace(attr.Value)) break;
-                    RefGain = (short) Convert.ToInt16(attr.Value, new System.Globalization.CultureInfo("en-US"));
+                    RefGain = Convert.ToInt16(attr.Value, new System.Globalization.CultureInfo("en-US"));
                     break;
                 case nameof(Bridge):
                     if (string.IsNullOrEmpty(attr.Value) || string.IsNullOrWhiteSpace(attr.Value)) break;
-                    Bridge = (bool) Convert.ToBoolean(attr.Value, new System.Globalization.CultureInfo("en-US"));
+                    Bridge = Convert.ToBoolean(attr.Value, new System.Globalization.CultureInfo("en-US"));
                     break;
                 case nameof(AgcAlcMode):
                     if (string.IsNullOrEmpty(attr.Value) || string.IsNullOrWhiteSpace(attr.Value)) break;
-                    AgcAlcMode = (byte) Convert.ToByte(attr.Value, new System.Globalization.CultureInfo("en-US"));
+                    AgcAlcMode = Convert.ToByte(attr.Value, new System.Globalization.CultureInfo("en-US"));
                     break;
                 case nameof(HDEchoCancelEnable):
                     if (string.IsNullOrEmpty(attr.Value) || string.IsNullOrWhiteSpace(attr.Value)) break;
-                    HDEchoCancelEnable = (byte) Convert.ToByte(attr.Value, new System.Globalization.CultureInfo("en-US"));
+                    HDEchoCancelEnable = Convert.ToByte(attr.Value, new System.Globalization.CultureInfo("en-US"));
                     break;
                 case nameof(UnMuteLedBlinkMode):
                     if (string.IsNullOrEmpty(attr.Value) || string.IsNullOrWhiteSpace(attr.Value)) break;
-                    UnMuteLedBlinkMode = (byte) Convert.ToByte(attr.Value, new System.Globalization.CultureInfo("en-US"));
+                    UnMuteLedBlinkMode = Convert.ToByte(attr.Value, new System.Globalization.CultureInfo("en-US"));
                     break;
                 case nameof(SetHighPass):
                     if (string.IsNullOrEmpty(attr.Value) || string.IsNullOrWhiteSpace(attr.Value)) break;
-                    SetHighPass = (byte) Convert.ToByte(attr.Value, new System.Globalization.CultureInfo("en-US"));
+                    SetHighPass = Convert.ToByte(attr.Value, new System.Globalization.CultureInfo("en-US"));
                     break;
                 case nameof(SetLowPass):
                     if (string.IsNullOrEmpty(attr.Value) || string.IsNullOrWhiteSpace(attr.Value)) break;
-                    SetLowPass = (byte) Convert.ToByte(attr.Value, new System.Globalization.CultureInfo("en-US"));
+                    SetLowPass = Convert.ToByte(attr.Value, new System.Globalization.CultureInfo("en-US"));
                     break;
                 case nameof(SetHumFilter):
                     if (string.IsNullOrEmpty(attr.Value) || string.IsNullOrWhiteSpace(attr.Value)) break;
-                    SetHumFilter = (byte) Convert.ToByte(attr.Value, new System.Globalization.CultureInfo("en-US"));
+                    SetHumFilter = Convert.ToByte(attr.Value, new System.Globalization.CultureInfo("en-US"));
                     break;
                 case nameof(Sensitivity):
                     if (string.IsNullOrEmpty(attr.Value) || string.IsNullOrWhiteSpace(attr.Value)) break;
-                    Sensitivity = (byte) Convert.ToByte(attr.Value, new System.Globalization.CultureInfo("en-US"));
+                    Sensitivity = Convert.ToByte(attr.Value, new System.Globalization.CultureInfo("en-US"));
                     break;
                 case nameof(HoldTime):
                     if (string.IsNullOrEmpty(attr.Value) || string.IsNullOrWhiteSpace(attr.Value)) break;
-                    HoldTime = (ushort) Convert.ToUInt16(attr.Value, new System.Globalization.CultureInfo("en-US"));
+                    HoldTime = Convert.ToUInt16(attr.Value, new System.Globalization.CultureInfo("en-US"));
                     break;
                 case nameof(MaxActiveBeams):
                     if (string.IsNullOrEmpty(attr.Value) || string.IsNullOrWhiteSpace(attr.Value)) break;
-                    MaxActiveBeams = (byte) Convert.ToByte(attr.Value, new System.Globalization.CultureInfo("en-US"));
+                    MaxActiveBeams = Convert.ToByte(attr.Value, new System.Globalization.CultureInfo("en-US"));
                     break;
                 case nameof(LastBeamOn):
                     if (string.IsNullOrEmpty(attr.Value) || string.IsNullOrWhiteSpace(attr.Value)) break;
-                    LastBeamOn = (bool) Convert.ToBoolean(attr.Value, new System.Globalization.CultureInfo("en-US"));
+                    LastBeamOn = Convert.ToBoolean(attr.Value, new System.Globalization.CultureInfo("en-US"));
                     break;
                 case nameof(CustomBeam):
                     if (string.IsNullOrEmpty(attr.Value) || string.IsNullOrWhiteSpace(attr.Value)) break;
-                    CustomBeam = (bool) Convert.ToBoolean(attr.Value, new System.Globalization.CultureInfo("en-US"));
+                    CustomBeam = Convert.ToBoolean(attr.Value, new System.Globalization.CultureInfo("en-US"));
                     break;
                 case nameof(EnabledCustomBeams):
                     if (string.IsNullOrEmpty(attr.Value) || string.IsNullOrWhiteSpace(attr.Value)) break;
-                    EnabledCustomBeams = (uint) Convert.ToUInt32(attr.Value, new System.Globalization.CultureInfo("en-US"));
+                    EnabledCustomBeams = Convert.ToUInt32(attr.Value, new System.Globalization.CultureInfo("en-US"));
                     break;
                 case nameof(AllocatedCustomBeams):
                     if (string.IsNullOrEmpty(attr.Value) || string.IsNullOrWhiteSpace(attr.Value)) break;
-                    AllocatedCustomBeams = (uint) Convert.ToUInt32(attr.Value, new System.Globalization.CultureInfo("en-US"));
+                    AllocatedCustomBeams = Convert.ToUInt32(attr.Value, new System.Globalization.CultureInfo("en-US"));
                     break;
                 case nameof(OffAttenuation):
                     if (string.IsNullOrEmpty(attr.Value) || string.IsNullOrWhiteSpace(attr.Value)) break;
-                    OffAttenuation = (decimal) Convert.ToDecimal(attr.Value, new System.Globalization.CultureInfo("en-US"));
+                    OffAttenuation = Convert.ToDecimal(attr.Value, new System.Globalization.CultureInfo("en-US"));
                     break;
                 case "XmlArrayIndex":
                     if (string.IsNullOrEmpty(attr.Value) || string.IsNullOrWhiteSpace(attr.Value)) break;
