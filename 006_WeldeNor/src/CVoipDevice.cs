@@ -96,12 +96,12 @@ namespace WeldeNor
                 uint tmpValue = value;
 
                 // Check for max
-                if (tmpValue > (uint)VoipModeMax)
-                    tmpValue = (uint)VoipModeMax;
+                if (tmpValue > VoipModeMax)
+                    tmpValue = VoipModeMax;
 
                 // Check for min
-                if (tmpValue < (uint)VoipModeMin)
-                    tmpValue = (uint)VoipModeMin;
+                if (tmpValue < VoipModeMin)
+                    tmpValue = VoipModeMin;
 
                 // Do not need to check decimals since decimals = 0
 
@@ -160,12 +160,12 @@ namespace WeldeNor
                 byte tmpValue = value;
 
                 // Check for max
-                if (tmpValue > (byte)VoipLanPortMax)
-                    tmpValue = (byte)VoipLanPortMax;
+                if (tmpValue > VoipLanPortMax)
+                    tmpValue = VoipLanPortMax;
 
                 // Check for min
-                if (tmpValue < (byte)VoipLanPortMin)
-                    tmpValue = (byte)VoipLanPortMin;
+                if (tmpValue < VoipLanPortMin)
+                    tmpValue = VoipLanPortMin;
 
                 // Do not need to check decimals since decimals = 0
 
@@ -424,9 +424,9 @@ namespace WeldeNor
             base.SetDefaultValues();
 
             // Assigned through the setters, so defaults are clamped and raise notifications.
-            VoipMode = (uint)VoipModeDefault;
-            VoipSipLogEnable = (bool)VoipSipLogEnableDefault;
-            VoipLanPort = (byte)VoipLanPortDefault;
+            VoipMode = VoipModeDefault;
+            VoipSipLogEnable = VoipSipLogEnableDefault;
+            VoipLanPort = VoipLanPortDefault;
 
             if (_EthernetValues[0] == null)
                 _EthernetValues[0] = new CEthernetValues();
@@ -465,9 +465,9 @@ namespace WeldeNor
             base.SetValues(newObj);
 
             // Simple variables
-            VoipMode = (uint)newObj.VoipMode;
-            VoipSipLogEnable = (bool)newObj.VoipSipLogEnable;
-            VoipLanPort = (byte)newObj.VoipLanPort;
+            VoipMode = newObj.VoipMode;
+            VoipSipLogEnable = newObj.VoipSipLogEnable;
+            VoipLanPort = newObj.VoipLanPort;
 
             // Special variables
 
@@ -690,13 +690,13 @@ namespace WeldeNor
                             // GetObject only returns a CVoipDevice when it returns this object, so
                             // reading this object's fields is correct. An unknown property id
                             // returns null here, with no base fallback unlike SetValue.
-                            ret = (uint)VoipMode;
+                            ret = VoipMode;
                             break;
                         case 341:
-                            ret = (bool)VoipSipLogEnable;
+                            ret = VoipSipLogEnable;
                             break;
                         case 340:
-                            ret = (byte)VoipLanPort;
+                            ret = VoipLanPort;
                             break;
                     }
                 }
@@ -728,13 +728,13 @@ namespace WeldeNor
                     switch (propertyid)
                     {
                         case 339:
-                            ret = (uint)VoipMode;
+                            ret = VoipMode;
                             break;
                         case 341:
-                            ret = (bool)VoipSipLogEnable;
+                            ret = VoipSipLogEnable;
                             break;
                         case 340:
-                            ret = (byte)VoipLanPort;
+                            ret = VoipLanPort;
                             break;
                     }
                 }
@@ -764,13 +764,13 @@ namespace WeldeNor
                     switch (propertyid)
                     {
                         case 339:
-                            ret = (uint)VoipMode;
+                            ret = VoipMode;
                             break;
                         case 341:
-                            ret = (bool)VoipSipLogEnable;
+                            ret = VoipSipLogEnable;
                             break;
                         case 340:
-                            ret = (byte)VoipLanPort;
+                            ret = VoipLanPort;
                             break;
                     }
                 }
@@ -805,19 +805,19 @@ namespace WeldeNor
                             // A null value converts to 0. Non-numeric text throws FormatException
                             // and negative or too large text throws OverflowException; neither is
                             // caught. In range, the setter then clamps: "7" stores 5.
-                            VoipMode = (uint)Convert.ToUInt32(value, new CultureInfo("en-US"));
+                            VoipMode = Convert.ToUInt32(value, new CultureInfo("en-US"));
                             ret = true;
                             break;
                         case 341:
                             // Convert.ToBoolean accepts "True" or "false" in any case; a numeric
                             // value is true when non-zero.
-                            VoipSipLogEnable = (bool)Convert.ToBoolean(value, new CultureInfo("en-US"));
+                            VoipSipLogEnable = Convert.ToBoolean(value, new CultureInfo("en-US"));
                             ret = true;
                             break;
                         case 340:
                             // "2" is clamped to 1 by the setter, but "256" throws
                             // OverflowException in Convert.ToByte before any clamping.
-                            VoipLanPort = (byte)Convert.ToByte(value, new CultureInfo("en-US"));
+                            VoipLanPort = Convert.ToByte(value, new CultureInfo("en-US"));
                             ret = true;
                             break;
                         default:
@@ -852,15 +852,15 @@ namespace WeldeNor
                     switch (propertyid)
                     {
                         case 339:
-                            VoipMode = (uint)Convert.ToUInt32(value, new CultureInfo("en-US"));
+                            VoipMode = Convert.ToUInt32(value, new CultureInfo("en-US"));
                             ret = true;
                             break;
                         case 341:
-                            VoipSipLogEnable = (bool)Convert.ToBoolean(value, new CultureInfo("en-US"));
+                            VoipSipLogEnable = Convert.ToBoolean(value, new CultureInfo("en-US"));
                             ret = true;
                             break;
                         case 340:
-                            VoipLanPort = (byte)Convert.ToByte(value, new CultureInfo("en-US"));
+                            VoipLanPort = Convert.ToByte(value, new CultureInfo("en-US"));
                             ret = true;
                             break;
                         default:
@@ -895,15 +895,15 @@ namespace WeldeNor
                     switch (propertyid)
                     {
                         case 339:
-                            VoipMode = (uint)Convert.ToUInt32(value, new CultureInfo("en-US"));
+                            VoipMode = Convert.ToUInt32(value, new CultureInfo("en-US"));
                             ret = true;
                             break;
                         case 341:
-                            VoipSipLogEnable = (bool)Convert.ToBoolean(value, new CultureInfo("en-US"));
+                            VoipSipLogEnable = Convert.ToBoolean(value, new CultureInfo("en-US"));
                             ret = true;
                             break;
                         case 340:
-                            VoipLanPort = (byte)Convert.ToByte(value, new CultureInfo("en-US"));
+                            VoipLanPort = Convert.ToByte(value, new CultureInfo("en-US"));
                             ret = true;
                             break;
                         default:
@@ -1401,22 +1401,22 @@ namespace WeldeNor
                         // A blank attribute leaves the current value unchanged. Badly formed text
                         // throws from Convert and is not caught here.
                         if (!string.IsNullOrEmpty(attr.Value) && !string.IsNullOrWhiteSpace(attr.Value))
-                            VoipMode = (uint)Convert.ToUInt32(attr.Value, new CultureInfo("en-US"));
+                            VoipMode = Convert.ToUInt32(attr.Value, new CultureInfo("en-US"));
                         break;
                     case "VoipSipLogEnable":
                         if (!string.IsNullOrEmpty(attr.Value) && !string.IsNullOrWhiteSpace(attr.Value))
-                            VoipSipLogEnable = (bool)Convert.ToBoolean(attr.Value, new CultureInfo("en-US"));
+                            VoipSipLogEnable = Convert.ToBoolean(attr.Value, new CultureInfo("en-US"));
                         break;
                     case "VoipLanPort":
                         if (!string.IsNullOrEmpty(attr.Value) && !string.IsNullOrWhiteSpace(attr.Value))
-                            VoipLanPort = (byte)Convert.ToByte(attr.Value, new CultureInfo("en-US"));
+                            VoipLanPort = Convert.ToByte(attr.Value, new CultureInfo("en-US"));
                         break;
 
                     // Only the root's own index is read here; each EthernetValues element reads
                     // its own below.
                     case "XmlArrayIndex":
                         if (!string.IsNullOrEmpty(attr.Value) && !string.IsNullOrWhiteSpace(attr.Value))
-                            arrayNodeIndex = (uint)Convert.ToUInt32(attr.Value, new CultureInfo("en-US"));
+                            arrayNodeIndex = Convert.ToUInt32(attr.Value, new CultureInfo("en-US"));
                         break;
 
                     // Unknown attributes
@@ -1430,7 +1430,7 @@ namespace WeldeNor
             foreach (var node in rootNode.Elements())
             {
                 // Only child elements are read; text and comment nodes are skipped.
-                var element = (XElement)node;
+                var element = node;
                 switch (element.Name.LocalName)
                 {
                     case "BaseObject":
@@ -1448,7 +1448,7 @@ namespace WeldeNor
                             // 0 or 1. A missing attribute makes .Value throw
                             // NullReferenceException, and a larger index throws
                             // IndexOutOfRangeException.
-                            arrayNodeIndex = (uint)Convert.ToUInt32(element.Attributes("XmlArrayIndex").FirstOrDefault().Value, new CultureInfo("en-US"));
+                            arrayNodeIndex = Convert.ToUInt32(element.Attributes("XmlArrayIndex").FirstOrDefault().Value, new CultureInfo("en-US"));
                             ret = this.EthernetValues[arrayNodeIndex].FromXml(element, "", isCopy, sendNotifications);
                             if (ret == false)
                                 return ret;
@@ -1521,11 +1521,11 @@ namespace WeldeNor
             bool ret = true;
 
             // Check range
-            if (voipmode < (uint)VoipModeMin || voipmode > (uint)VoipModeMax)
+            if (voipmode < VoipModeMin || voipmode > VoipModeMax)
                 ret = false;
 
             // Check decimals and increment
-            if ((double)voipmode % (double)VoipModeIncrement != (double)0 && voipmode != (uint)VoipModeMax)
+            if ((double)voipmode % (double)VoipModeIncrement != (double)0 && voipmode != VoipModeMax)
                 ret = false;
 
             return ret;
@@ -1541,8 +1541,8 @@ namespace WeldeNor
             bool ret = true;
 
             // Check range
-            if (voipsiplogenable.Equals((bool)VoipSipLogEnableMin) &&
-                voipsiplogenable.Equals((bool)VoipSipLogEnableMax))
+            if (voipsiplogenable.Equals(VoipSipLogEnableMin) &&
+                voipsiplogenable.Equals(VoipSipLogEnableMax))
                 ret = false;
 
             return ret;
@@ -1558,11 +1558,11 @@ namespace WeldeNor
             bool ret = true;
 
             // Check range
-            if (voiplanport < (byte)VoipLanPortMin || voiplanport > (byte)VoipLanPortMax)
+            if (voiplanport < VoipLanPortMin || voiplanport > VoipLanPortMax)
                 ret = false;
 
             // Check decimals and increment
-            if ((double)voiplanport % (double)VoipLanPortIncrement != (double)0 && voiplanport != (byte)VoipLanPortMax)
+            if ((double)voiplanport % (double)VoipLanPortIncrement != (double)0 && voiplanport != VoipLanPortMax)
                 ret = false;
 
             return ret;

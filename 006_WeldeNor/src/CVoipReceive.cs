@@ -150,7 +150,7 @@ namespace WeldeNor
                 if (found)
                 {
                     if (locationid.IDNode.Length > id.IDNode.Length)
-                        retObj = (CBaseObject)GetObjectFromChild(locationid);
+                        retObj = GetObjectFromChild(locationid);
                     else
                         retObj = this;
                 }
