@@ -365,7 +365,7 @@ namespace WeldeNor
                             break;
                         }
 
-                        tmpArrayIndex = (uint)Convert.ToUInt32(attribute.Value, new CultureInfo("en-US"));
+                        tmpArrayIndex = Convert.ToUInt32(attribute.Value, new CultureInfo("en-US"));
                         break;
                     default:
                         _UnknownAttributes.Add(attribute);
@@ -375,7 +375,7 @@ namespace WeldeNor
             foreach (var node in rootNode.Elements())
             {
                 // Elements() yields element nodes only, so text and comment nodes are skipped.
-                var element = (XElement)node;
+                var element = node;
                 switch (element.Name.LocalName)
                 {
                     case "GroupRoomLocationID":
@@ -401,7 +401,7 @@ namespace WeldeNor
                         var indexModifierNodes = element.Elements();
                         foreach (var indexNode in indexModifierNodes)
                         {
-                            var propertiesNode = (XElement)indexNode;
+                            var propertiesNode = indexNode;
                             var indexNodeName = propertiesNode.Name.LocalName;
                             if (indexNodeName is not ("MemberRoomLocationIDs" or "MemberRoomLocationIDs_LocationID"))
                             {
@@ -411,7 +411,7 @@ namespace WeldeNor
                             }
                             // Each child must carry XmlArrayIndex. Without it, FirstOrDefault
                             // returns null and reading Value throws.
-                            tmpArrayIndex = (uint)Convert.ToUInt32(propertiesNode.Attributes("XmlArrayIndex").FirstOrDefault().Value, new CultureInfo("en-US"));
+                            tmpArrayIndex = Convert.ToUInt32(propertiesNode.Attributes("XmlArrayIndex").FirstOrDefault().Value, new CultureInfo("en-US"));
                             // An index past the declared count fails the whole read.
                             if (tmpArrayIndex >= (uint)MemberRoomLocationIDs.Length)
                             {

@@ -282,7 +282,7 @@ namespace WeldeNor
 
                         // The index is parsed here, which checks its format, but the value is not
                         // used.
-                        var tmpArrayIndex = (uint)Convert.ToUInt32(attribute.Value, new CultureInfo("en-US"));
+                        var tmpArrayIndex = Convert.ToUInt32(attribute.Value, new CultureInfo("en-US"));
                         break;
                     default:
                         _UnknownAttributes.Add(attribute);
@@ -292,7 +292,7 @@ namespace WeldeNor
             foreach (var node in rootNode.Elements())
             {
                 // Elements() yields element nodes only, so text and comment nodes are skipped.
-                var element = (XElement)node;
+                var element = node;
                 switch (element.Name.LocalName)
                 {
                     case "Macro":

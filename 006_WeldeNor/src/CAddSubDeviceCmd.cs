@@ -490,13 +490,13 @@ namespace WeldeNor
 			#region Object Nodes
             foreach (XElement node in rootNode.Elements())
             {
-                switch (((XElement)node).Name.LocalName)
+                switch (node.Name.LocalName)
                 {
                     // starting node
                     case "":
                     case "_":
                         {
-                            success = base.FromXml(node as XElement, "", isCopy, sendNotifications);
+                            success = base.FromXml(node, "", isCopy, sendNotifications);
                             if (!success) return success;
                             break;
                         }
@@ -504,14 +504,14 @@ namespace WeldeNor
                     case "ParentLocationID":
                     case "ParentLocationID_LocationID":
                         {
-                            success = ParentLocationID.FromXml(node as XElement, "", isCopy, sendNotifications);
+                            success = ParentLocationID.FromXml(node, "", isCopy, sendNotifications);
                             if (!success) return success;
                             break;
                         }
                     case "BaseObject":
                     case "BaseObject_BaseObject":
                         {
-                            success = base.FromXml(node as XElement, "", isCopy, sendNotifications);
+                            success = base.FromXml(node, "", isCopy, sendNotifications);
                             if (!success) return success;
                             break;
                         }

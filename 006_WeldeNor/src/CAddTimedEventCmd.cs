@@ -369,13 +369,13 @@ namespace WeldeNor
 			#region Object Nodes
             foreach (XElement node in rootNode.Elements())
             {
-                switch (((XElement)node).Name.LocalName)
+                switch (node.Name.LocalName)
                 {
                     // starting node
                     case "_":
                     case "":
                         {
-                            success = base.FromXml(node as XElement, "", isCopy, sendNotifications);
+                            success = base.FromXml(node, "", isCopy, sendNotifications);
                             if (!success) return success;
                             break;
                         }
@@ -383,21 +383,21 @@ namespace WeldeNor
                     case "TimedEvent":
                     case "TimedEvent_TimedEvent":
                         {
-                            success = TimedEvent.FromXml(node as XElement, "", isCopy, sendNotifications);
+                            success = TimedEvent.FromXml(node, "", isCopy, sendNotifications);
                             if (!success) return success;
                             break;
                         }
                     case "StackLocationID":
                     case "StackLocationID_LocationID":
                         {
-                            success = StackLocationID.FromXml(node as XElement, "", isCopy, sendNotifications);
+                            success = StackLocationID.FromXml(node, "", isCopy, sendNotifications);
                             if (!success) return success;
                             break;
                         }
                     case "BaseObject":
                     case "BaseObject_BaseObject":
                         {
-                            success = base.FromXml(node as XElement, "", isCopy, sendNotifications);
+                            success = base.FromXml(node, "", isCopy, sendNotifications);
                             if (!success) return success;
                             break;
                         }

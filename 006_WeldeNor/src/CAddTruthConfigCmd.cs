@@ -370,13 +370,13 @@ namespace WeldeNor
 			#region Object Nodes
             foreach (XElement node in rootNode.Elements())
             {
-                switch (((XElement)node).Name.LocalName)
+                switch (node.Name.LocalName)
                 {
                     // starting node
                     case "_":
                     case "":
                         {
-                            success = base.FromXml(node as XElement, "", isCopy, sendNotifications);
+                            success = base.FromXml(node, "", isCopy, sendNotifications);
                             if (!success) return success;
                             break;
                         }
@@ -384,21 +384,21 @@ namespace WeldeNor
                     case "CameraRoomLocationID":
                     case "CameraRoomLocationID_LocationID":
                         {
-                            success = CameraRoomLocationID.FromXml(node as XElement, "", isCopy, sendNotifications);
+                            success = CameraRoomLocationID.FromXml(node, "", isCopy, sendNotifications);
                             if (!success) return success;
                             break;
                         }
                     case "TruthConfig":
                     case "TruthConfig_TruthConfig":
                         {
-                            success = TruthConfig.FromXml(node as XElement, "", isCopy, sendNotifications);
+                            success = TruthConfig.FromXml(node, "", isCopy, sendNotifications);
                             if (!success) return success;
                             break;
                         }
                     case "BaseObject":
                     case "BaseObject_BaseObject":
                         {
-                            success = base.FromXml(node as XElement, "", isCopy, sendNotifications);
+                            success = base.FromXml(node, "", isCopy, sendNotifications);
                             if (!success) return success;
                             break;
                         }

@@ -157,9 +157,9 @@ namespace WeldeNor
         {
             // Base defaults go first so these fields finish at the values set here.
             base.SetDefaultValues();
-            this.SuccessStatus = (bool)false;
-            this.Message = (string)"";
-            this.Boomeranged = (bool)false;
+            this.SuccessStatus = false;
+            this.Message = "";
+            this.Boomeranged = false;
             // The existing MixerBlock instance is reset in place rather than replaced, so outside
             // references to it stay live.
             this.MixerBlock.SetDefaultValues();

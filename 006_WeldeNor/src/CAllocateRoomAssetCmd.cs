@@ -225,11 +225,11 @@ namespace WeldeNor
         {
             // Base defaults go first so these fields finish at the values set here.
             base.SetDefaultValues();
-            this.Name = (string)"";
+            this.Name = "";
             this.Type = (uint)0;
-            this.SuccessStatus = (bool)false;
-            this.Message = (string)"";
-            this.Boomeranged = (bool)false;
+            this.SuccessStatus = false;
+            this.Message = "";
+            this.Boomeranged = false;
             // Reset in place, so the same RoomLocationID instance is kept.
             this.RoomLocationID.SetDefaultValues();
         }

@@ -156,9 +156,9 @@ namespace WeldeNor
         {
             // Base defaults go first so these fields finish at the values set here.
             base.SetDefaultValues();
-            this.SuccessStatus = (bool)false;
-            this.Message = (string)"";
-            this.Boomeranged = (bool)false;
+            this.SuccessStatus = false;
+            this.Message = "";
+            this.Boomeranged = false;
             // Reset in place, so the same VirtualReference instance is kept.
             this.VirtualReference.SetDefaultValues();
         }

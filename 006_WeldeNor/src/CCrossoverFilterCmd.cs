@@ -44,13 +44,13 @@ namespace WeldeNor
 				if (value != _Frequency)
 				{
 					var tempFrequency = value;
-					if (tempFrequency > (decimal)20000.000M)
+					if (tempFrequency > 20000.000M)
 					{
-						tempFrequency = (decimal)20000.000M;
+						tempFrequency = 20000.000M;
 					}
-					if (tempFrequency < (decimal)20.000M)
+					if (tempFrequency < 20.000M)
 					{
-						tempFrequency = (decimal)20.000M;
+						tempFrequency = 20.000M;
 					}
 					// The value is clamped to 20..20000 first, so only an off-step value such as
 					// 1000.005 reaches a rejection. A rejected value leaves the field unchanged.
@@ -251,13 +251,13 @@ namespace WeldeNor
 				{
 					var tempSlope = value;
 					// Clamped to 12..24 before the 0.01-step check runs.
-					if (tempSlope > (decimal)24.000M)
+					if (tempSlope > 24.000M)
 					{
-						tempSlope = (decimal)24.000M;
+						tempSlope = 24.000M;
 					}
-					if (tempSlope < (decimal)12.000M)
+					if (tempSlope < 12.000M)
 					{
-						tempSlope = (decimal)12.000M;
+						tempSlope = 12.000M;
 					}
 					if(IsValidSlope(tempSlope))
 					{
@@ -653,12 +653,12 @@ namespace WeldeNor
 		protected static bool IsValidFrequency(decimal frequency)    //Min:20;Max:20000;Interval:0.01
 		{
 			var isValid = true;
-			var frequencyValue = Convert.ToInt64((frequency) * (decimal)1e+3M);
-			if (frequencyValue < Convert.ToInt64((decimal)2e+4M) || frequencyValue > Convert.ToInt64((decimal)2e+7M))
+			var frequencyValue = Convert.ToInt64((frequency) * 1e+3M);
+			if (frequencyValue < Convert.ToInt64(2e+4M) || frequencyValue > Convert.ToInt64(2e+7M))
 			{
 				isValid = false;
 			}
-			else if ( frequencyValue % Convert.ToInt64((decimal)1e+1M) != 0 && frequency != (decimal)20000.000M)
+			else if ( frequencyValue % Convert.ToInt64(1e+1M) != 0 && frequency != 20000.000M)
 			{
 				isValid = false;
 			}
@@ -768,12 +768,12 @@ namespace WeldeNor
 		protected static bool IsValidSlope(decimal slope)    //Min:12;Max:24;Interval:0.01
 		{
 			var isValid = true;
-			var slopeValue = Convert.ToInt64((slope) * (decimal)1e+3M);
-			if (slopeValue < Convert.ToInt64((decimal)1.2e+4M) || slopeValue > Convert.ToInt64((decimal)2.4e+4M))
+			var slopeValue = Convert.ToInt64((slope) * 1e+3M);
+			if (slopeValue < Convert.ToInt64(1.2e+4M) || slopeValue > Convert.ToInt64(2.4e+4M))
 			{
 				isValid = false;
 			}
-			else if ( slopeValue % Convert.ToInt64((decimal)1e+1M) != 0 && slope != (decimal)24.000M)
+			else if ( slopeValue % Convert.ToInt64(1e+1M) != 0 && slope != 24.000M)
 			{
 				isValid = false;
 			}

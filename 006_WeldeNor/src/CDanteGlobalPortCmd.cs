@@ -287,7 +287,7 @@ namespace WeldeNor
 			bool isvalid = true;
 			// A null message or one longer than 256 characters is rejected and the previous value
 			// is kept.
-			if (message is null or { Length: < 0 or > (int)256 }) isvalid = false;
+			if (message is null or { Length: < 0 or > 256 }) isvalid = false;
 			return isvalid;
 		}
 

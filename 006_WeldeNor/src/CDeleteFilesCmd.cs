@@ -522,7 +522,7 @@ namespace WeldeNor
 
 			// Null is rejected; lengths 0 to 64 pass, so 64 characters are accepted and 65 are
 			// not.
-			if (name == null || ((uint)name.Length) < 0 || ((uint)name.Length) > ((uint)((uint)64)))
+			if (name == null || ((uint)name.Length) < 0 || ((uint)name.Length) > ((uint)64))
 			{
 				result = false;
 			}
@@ -576,7 +576,7 @@ namespace WeldeNor
 			bool result = true;
 
 			// Null is rejected; messages of up to 256 characters pass.
-			if (message == null || ((uint)message.Length) < 0 || ((uint)message.Length) > ((uint)((uint)256)))
+			if (message == null || ((uint)message.Length) < 0 || ((uint)message.Length) > ((uint)256))
 			{
 				result = false;
 			}

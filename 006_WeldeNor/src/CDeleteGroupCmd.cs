@@ -498,7 +498,7 @@ namespace WeldeNor
 			bool result = true;
 
 			// Null is rejected; messages of 0 to 256 characters pass.
-			if (message == null || ((uint)message.Length) < 0 || ((uint)message.Length) > ((uint)((uint)256)))
+			if (message == null || ((uint)message.Length) < 0 || ((uint)message.Length) > ((uint)256))
 			{
 				result = false;
 			}

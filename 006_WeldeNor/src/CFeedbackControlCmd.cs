@@ -145,8 +145,8 @@ namespace WeldeNor
                 var v_GroupID = value;
 
                 // The full uint range is valid, so these clamps never change a value.
-                if (v_GroupID > (uint)4294967295)
-                    v_GroupID = (uint)4294967295;
+                if (v_GroupID > 4294967295)
+                    v_GroupID = 4294967295;
                 if (v_GroupID < (uint)0)
                     v_GroupID = (uint)0;
 
@@ -165,8 +165,8 @@ namespace WeldeNor
 
                 var v_GroupType = value;
 
-                if (v_GroupType > (uint)4294967295)
-                    v_GroupType = (uint)4294967295;
+                if (v_GroupType > 4294967295)
+                    v_GroupType = 4294967295;
                 if (v_GroupType < (uint)0)
                     v_GroupType = (uint)0;
 
@@ -638,7 +638,7 @@ namespace WeldeNor
             bool valid = true;
 			
             // Every uint passes this check.
-            if (groupid < (uint)0 || groupid > (uint)4294967295)
+            if (groupid < (uint)0 || groupid > 4294967295)
                 valid = false;
             else if (((groupid - 0) % 1 != 0) && (groupid != 4294967295))
                 valid = false;
@@ -650,7 +650,7 @@ namespace WeldeNor
         {
             bool valid = true;
 			
-            if (grouptype < (uint)0 || grouptype > (uint)4294967295)
+            if (grouptype < (uint)0 || grouptype > 4294967295)
                 valid = false;
             else if (((grouptype - 0) % 1 != 0) && (grouptype != 4294967295))
                 valid = false;

@@ -340,9 +340,9 @@ namespace WeldeNor
         protected static bool IsValidSuccessStatus(bool successstatus)
         {
             bool returnValue = true;
-            if ((((bool)(successstatus)) == false))
+            if ((successstatus == false))
             {
-                if (((bool)(successstatus)))
+                if (successstatus)
                 {
                     returnValue = false;
                 }

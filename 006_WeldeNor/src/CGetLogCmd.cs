@@ -209,13 +209,13 @@ namespace WeldeNor
             base.SetDefaultValues();
             
             Name = "";
-            SuccessStatus = (bool)false;
+            SuccessStatus = false;
             SystemLogLength = (uint)0;
             SystemLog = Array.Empty<byte>();
             
             BinaryFilename = "";
             Message = "";
-            Boomeranged = (bool)false;
+            Boomeranged = false;
         }
 
         /// <summary>

@@ -563,7 +563,7 @@ namespace WeldeNor
 			{
 				valid = false;
 			}
-			else if(!((byte)enable % 1 == 0) && enable != ENABLE_MAX)
+			else if(!(enable % 1 == 0) && enable != ENABLE_MAX)
 			{
 				valid = false;
 			}

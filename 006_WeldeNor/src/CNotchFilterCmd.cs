@@ -145,7 +145,7 @@ namespace WeldeNor
 			{
 				if (value == this._GroupID) { return; }
 				uint correctedValue = value;
-				if (correctedValue > (uint)uint.MaxValue) { correctedValue = (uint)uint.MaxValue; }
+				if (correctedValue > uint.MaxValue) { correctedValue = uint.MaxValue; }
 				if (correctedValue < (uint)0) { correctedValue = (uint)0; }
 				if (IsValidGroupID(correctedValue) == true) { this._GroupID = correctedValue; }
 				else{ /* Fail silently */ }
@@ -161,7 +161,7 @@ namespace WeldeNor
 			{
 				if (value == this._GroupType) { return; }
 				uint correctedValue = value;
-				if (correctedValue > (uint)uint.MaxValue) { correctedValue = (uint)uint.MaxValue; }
+				if (correctedValue > uint.MaxValue) { correctedValue = uint.MaxValue; }
 				if (correctedValue < (uint)0) { correctedValue = (uint)0; }
 				if (IsValidGroupType(correctedValue) == true) { this._GroupType = correctedValue; }
 				else{ /* Fail silently */ }

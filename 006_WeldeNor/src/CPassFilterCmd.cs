@@ -186,8 +186,8 @@ namespace WeldeNor
 					return;
 
 				uint newValue = value;
-		       			if (newValue > (uint)4294967295)
-			        		newValue = (uint)4294967295;
+		       			if (newValue > 4294967295)
+			        		newValue = 4294967295;
 			       		if (newValue < (uint)0)
 			        		newValue = (uint)0;
 				if (IsValidGroupID(newValue))
@@ -207,8 +207,8 @@ namespace WeldeNor
 					return;
 
 				uint newValue = value;
-		       			if (newValue > (uint)4294967295)
-			        		newValue = (uint)4294967295;
+		       			if (newValue > 4294967295)
+			        		newValue = 4294967295;
 			       		if (newValue < (uint)0)
 			        		newValue = (uint)0;
 				if (IsValidGroupType(newValue))
@@ -609,9 +609,9 @@ namespace WeldeNor
 		protected static bool IsValidGroupID(uint groupid)
 		{
 			bool result = true;
-			if (groupid < (uint)0 || groupid > (uint)4294967295)
+			if (groupid < (uint)0 || groupid > 4294967295)
 				result = false;
-			else if(groupid % (uint)1 != (uint)0 && groupid != (uint)4294967295)
+			else if(groupid % (uint)1 != (uint)0 && groupid != 4294967295)
 				result = false;
 			return result;
 		}
@@ -619,9 +619,9 @@ namespace WeldeNor
 		protected static bool IsValidGroupType(uint grouptype)
 		{
 			bool result = true;
-			if (grouptype < (uint)0 || grouptype > (uint)4294967295)
+			if (grouptype < (uint)0 || grouptype > 4294967295)
 				result = false;
-			else if(grouptype % (uint)1 != (uint)0 && grouptype != (uint)4294967295)
+			else if(grouptype % (uint)1 != (uint)0 && grouptype != 4294967295)
 				result = false;
 			return result;
 		}

@@ -146,7 +146,7 @@ namespace WeldeNor
                     // value. Every UInt32 passes IsValidGroupID.
                     if (groupidValue > UInt32.MaxValue)
                     {
-                        groupidValue = (UInt32)(UInt32.MaxValue);
+                        groupidValue = UInt32.MaxValue;
                     }
                     if (groupidValue < 0)
                     {
@@ -178,7 +178,7 @@ namespace WeldeNor
 
                     if (grouptypeValue > UInt32.MaxValue)
                     {
-                        grouptypeValue = (UInt32)(UInt32.MaxValue);
+                        grouptypeValue = UInt32.MaxValue;
                     }
                     if (grouptypeValue < 0)
                     {
@@ -211,13 +211,13 @@ namespace WeldeNor
                     // The rate is clamped to 0..50 before validation, so an out-of-range value is
                     // stored as the nearest bound rather than rejected. For example, 60 becomes
                     // 50.
-                    if (ramprateValue > (decimal)50.000M)
+                    if (ramprateValue > 50.000M)
                     {
-                        ramprateValue = (decimal)50.000M;
+                        ramprateValue = 50.000M;
                     }
-                    if (ramprateValue < (decimal)0.000M)
+                    if (ramprateValue < 0.000M)
                     {
-                        ramprateValue = (decimal)0.000M;
+                        ramprateValue = 0.000M;
                     }
 
                     // After clamping, the value must still sit on a 0.5 step, or the old rate is
@@ -269,13 +269,13 @@ namespace WeldeNor
 
                     // The gain is clamped to -65..20 before the step check in IsValidTargetGain.
                     // For example, -80 is stored as -65, and 25 as 20.
-                    if (targetgainValue > (decimal)20.000M)
+                    if (targetgainValue > 20.000M)
                     {
-                        targetgainValue = (decimal)20.000M;
+                        targetgainValue = 20.000M;
                     }
-                    if (targetgainValue < (decimal)-65.000M)
+                    if (targetgainValue < -65.000M)
                     {
-                        targetgainValue = (decimal)-65.000M;
+                        targetgainValue = -65.000M;
                     }
 
                     // An in-range gain off the 0.5 grid is refused and the previous gain stays.
@@ -329,14 +329,14 @@ namespace WeldeNor
         {
             base.SetDefaultValues();
 
-            SuccessStatus = (Boolean)false;
+            SuccessStatus = false;
             Message = "";
             GroupName = "";
             GroupID = (UInt32)0;
             GroupType = (UInt32)0;
-            RampRate = (decimal)1.000M;
-            Boomeranged = (Boolean)false;
-            TargetGain = (decimal)0.000M;
+            RampRate = 1.000M;
+            Boomeranged = false;
+            TargetGain = 0.000M;
             RoomLocationID.SetDefaultValues();
         }
 
@@ -702,11 +702,11 @@ namespace WeldeNor
         protected static bool IsValidGroupID(UInt32 groupid)
         {
             bool status = true;
-            if ((groupid < 0) || (groupid > (UInt32)UInt32.MaxValue))
+            if ((groupid < 0) || (groupid > UInt32.MaxValue))
             {
                 status = false;
             }
-            else if ((groupid % (UInt32)1 != 0) && (groupid != (UInt32)UInt32.MaxValue))
+            else if ((groupid % (UInt32)1 != 0) && (groupid != UInt32.MaxValue))
             {
                 status = false;
             }
@@ -717,11 +717,11 @@ namespace WeldeNor
         protected static bool IsValidGroupType(UInt32 grouptype)
         {
             bool status = true;
-            if ((grouptype < 0) || (grouptype > (UInt32)UInt32.MaxValue))
+            if ((grouptype < 0) || (grouptype > UInt32.MaxValue))
             {
                 status = false;
             }
-            else if ((grouptype % (UInt32)1 != 0) && (grouptype != (UInt32)UInt32.MaxValue))
+            else if ((grouptype % (UInt32)1 != 0) && (grouptype != UInt32.MaxValue))
             {
                 status = false;
             }
@@ -735,11 +735,11 @@ namespace WeldeNor
             // Convert.ToInt64 rounds to the nearest integer, with halves going to even. For
             // example, 1.5004 × 1000 = 1500.4 becomes 1500, which passes as 1.5, yet the stored
             // value remains 1.5004.
-            if ((Convert.ToInt64(ramprate * 1000.0M) < Convert.ToInt64((decimal)0.000M)) || (Convert.ToInt64(ramprate * 1000.0M) > Convert.ToInt64((decimal)50000.000M)))
+            if ((Convert.ToInt64(ramprate * 1000.0M) < Convert.ToInt64(0.000M)) || (Convert.ToInt64(ramprate * 1000.0M) > Convert.ToInt64(50000.000M)))
             {
                 status = false;
             }
-            else if (Convert.ToInt64(ramprate * 1000.0M) % Convert.ToInt64((decimal)500.000M) != 0 && ramprate != (decimal)50.000M)
+            else if (Convert.ToInt64(ramprate * 1000.0M) % Convert.ToInt64(500.000M) != 0 && ramprate != 50.000M)
             {
                 status = false;
             }
@@ -761,11 +761,11 @@ namespace WeldeNor
         protected static bool IsValidTargetGain(decimal targetgain)
         {
             bool status = true;
-            if ((Convert.ToInt64(targetgain * 1000.0M) < Convert.ToInt64((decimal)-65000.000M)) || (Convert.ToInt64(targetgain * 1000.0M) > Convert.ToInt64((decimal)20000.000M)))
+            if ((Convert.ToInt64(targetgain * 1000.0M) < Convert.ToInt64(-65000.000M)) || (Convert.ToInt64(targetgain * 1000.0M) > Convert.ToInt64(20000.000M)))
             {
                 status = false;
             }
-            else if (Convert.ToInt64(targetgain * 1000.0M) % Convert.ToInt64((decimal)500.000M) != 0 && targetgain != (decimal)20.000M)
+            else if (Convert.ToInt64(targetgain * 1000.0M) % Convert.ToInt64(500.000M) != 0 && targetgain != 20.000M)
             {
                 status = false;
             }

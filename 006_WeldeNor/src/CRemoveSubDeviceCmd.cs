@@ -140,9 +140,9 @@ namespace WeldeNor
         {
             base.SetDefaultValues();
 
-            SuccessStatus = (Boolean)false;
+            SuccessStatus = false;
             Message = "";
-            Boomeranged = (Boolean)false;
+            Boomeranged = false;
             LocationID.SetDefaultValues();
         }
 

@@ -465,9 +465,9 @@ namespace WeldeNor
         protected static bool IsValidQuery(bool query)
         {
             bool returnValue = true;
-            if ((((bool)(query)) == false))
+            if ((query == false))
             {
-                if (((bool)(query)))
+                if (query)
                 {
                     returnValue = false;
                 }
@@ -477,9 +477,9 @@ namespace WeldeNor
         protected static bool IsValidSuccessStatus(bool successstatus)
         {
             bool returnValue = true;
-            if ((((bool)(successstatus)) == false))
+            if ((successstatus == false))
             {
-                if (((bool)(successstatus)))
+                if (successstatus)
                 {
                     returnValue = false;
                 }

@@ -356,7 +356,7 @@ namespace WeldeNor
             foreach (var node in rootNode.Elements())
             {
                 // Only child elements are read; text and comment nodes are skipped.
-                var subNode = (XElement)node;
+                var subNode = node;
                 switch (subNode.Name.LocalName)
                 {
                     case "":
@@ -382,7 +382,7 @@ namespace WeldeNor
                                 Commands = new CCommand[_CommandsCount];
                             foreach (var element in subNode.Elements())
                             {
-                                var node1 = (XElement)element;
+                                var node1 = element;
                                 switch (node1.Name.LocalName)
                                 {
                                     case "Commands":

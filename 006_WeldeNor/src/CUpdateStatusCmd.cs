@@ -318,22 +318,22 @@ namespace WeldeNor
 			foreach (var item in rootNode.Elements())
 			{
 				string subname;
-				subname = ((XElement)item).Name.LocalName;
+				subname = item.Name.LocalName;
 				switch (subname)
 				{
 					// Nodes with no name, or named "_", hold base-class data and are passed to the
 					// base.
-					case "": case "_" : bRetVal = base.FromXml((XElement)item, "", isCopy, sendNotifications); if (!bRetVal) return bRetVal; break; // nameless inheritance nodes
+					case "": case "_" : bRetVal = base.FromXml(item, "", isCopy, sendNotifications); if (!bRetVal) return bRetVal; break; // nameless inheritance nodes
 					case "LocationID": case "LocationID_LocationID":  
 						// In copy mode the child object is not read and keeps its current
 						// contents.
 						if(isCopy) break; //Do not copy any child objects
 						// Allows the propertyname and class name to be the same if the property name "matches" the property data type. 
-						bRetVal = LocationID.FromXml((XElement)item, "", isCopy, sendNotifications);
+						bRetVal = LocationID.FromXml(item, "", isCopy, sendNotifications);
 						if (!bRetVal) return bRetVal; 
 						break;
 					case "BaseObject": case "BaseObject_BaseObject": 
-						 bRetVal = base.FromXml((XElement)item, "", isCopy, sendNotifications); 
+						 bRetVal = base.FromXml(item, "", isCopy, sendNotifications); 
 						if (!bRetVal) return bRetVal; 
 						break;
 					// Unrecognised child nodes are kept and written back out by ToXml.

@@ -45,7 +45,7 @@ namespace WeldeNor
             {
                 if (value != _SuccessStatus)
                 {
-                    bool val = (bool)value;
+                    bool val = value;
                     if (IsValidSuccessStatus(val))
                     {
                         _SuccessStatus = val;
@@ -67,7 +67,7 @@ namespace WeldeNor
             {
                 if (value != _Message)
                 {
-                    string val = (string)value;
+                    string val = value;
                     if (IsValidMessage(val))
                     {
                         _Message = val;
@@ -87,7 +87,7 @@ namespace WeldeNor
             {
                 if (value != _Boomeranged)
                 {
-                    bool val = (bool)value;
+                    bool val = value;
                     if (IsValidBoomeranged(val))
                     {
                         _Boomeranged = val;
@@ -106,9 +106,9 @@ namespace WeldeNor
         public override void SetDefaultValues()
         {
             base.SetDefaultValues();
-            SuccessStatus = (bool)false;
+            SuccessStatus = false;
             Message = "";
-            Boomeranged = (bool)false;
+            Boomeranged = false;
             VTable.SetDefaultValues();
         }
 
@@ -259,25 +259,25 @@ namespace WeldeNor
 
             foreach (var node in rootNode.Elements())
             {
-                switch ((node as XElement).Name.LocalName)
+                switch (node.Name.LocalName)
                 {
                     case "": case "_":
-                        retVal = base.FromXml(node as XElement, "", isCopy, sendNotifications);
+                        retVal = base.FromXml(node, "", isCopy, sendNotifications);
                         if (!retVal) { return retVal; }
                         break;
                     // Both the bare and the prefixed element name are read as the value table.
                     case "VTable":
                     case "VTable_VTable":
-                        retVal = VTable.FromXml(node as XElement, "", isCopy, sendNotifications); 
+                        retVal = VTable.FromXml(node, "", isCopy, sendNotifications); 
                         if (!retVal) { return retVal; }
                         break;
                     case "BaseObject":
                     case "BaseObject_BaseObject":
-                        retVal = base.FromXml(node as XElement, "", isCopy, sendNotifications); 
+                        retVal = base.FromXml(node, "", isCopy, sendNotifications); 
                         if (!retVal) { return retVal; }
                         break;
 
-                    default: _UnknownNodes.Add(node as XElement); break;
+                    default: _UnknownNodes.Add(node); break;
                 }
             }
 

@@ -299,7 +299,7 @@ namespace WeldeNor
 
             foreach ( var childNode in rootNode.Elements()) {
                 // Only child elements are read; text and comment nodes are skipped.
-                XElement element = (XElement) childNode;
+                XElement element = childNode;
                 switch (element.Name.LocalName) {
                     // An empty or "_" element name is also treated as base-object data.
                     case "":
