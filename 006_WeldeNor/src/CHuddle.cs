@@ -18,7 +18,7 @@ namespace WeldeNor
 		{
 			get
 			{
-				return _HuddleDeviceProps as CHuddleDeviceProps;
+				return _HuddleDeviceProps;
 			}
 			set
 			{

@@ -31,35 +31,35 @@ namespace WeldeNor
         private CKBMA2DeviceProps _KBMA2DeviceProps = new();
         public CKBMA2DeviceProps KBMA2DeviceProps
         {
-            get { return this._KBMA2DeviceProps as CKBMA2DeviceProps; }
+            get { return this._KBMA2DeviceProps; }
             set { this._KBMA2DeviceProps = value; }
         }
 
         private CKUSBExpanderDeviceProps _KUSBExpanderDeviceProps = new();
         public CKUSBExpanderDeviceProps KUSBExpanderDeviceProps
         {
-            get { return this._KUSBExpanderDeviceProps as CKUSBExpanderDeviceProps; }
+            get { return this._KUSBExpanderDeviceProps; }
             set { this._KUSBExpanderDeviceProps = value; }
         }
 
         private CCTKBeamForm2DeviceProps _CTKBeamForm2DeviceProps = new();
         public CCTKBeamForm2DeviceProps CTKBeamForm2DeviceProps
         {
-            get { return this._CTKBeamForm2DeviceProps as CCTKBeamForm2DeviceProps; }
+            get { return this._CTKBeamForm2DeviceProps; }
             set { this._CTKBeamForm2DeviceProps = value; }
         }
 
         private CKBluetoothDeviceProps _KBluetoothDeviceProps = new();
         public CKBluetoothDeviceProps KBluetoothDeviceProps
         {
-            get { return this._KBluetoothDeviceProps as CKBluetoothDeviceProps; }
+            get { return this._KBluetoothDeviceProps; }
             set { this._KBluetoothDeviceProps = value; }
         }
 
         private CKanabDeviceProps _KanabDeviceProps = new();
         public CKanabDeviceProps KanabDeviceProps
         {
-            get { return this._KanabDeviceProps as CKanabDeviceProps; }
+            get { return this._KanabDeviceProps; }
             set { this._KanabDeviceProps = value; }
         }
 

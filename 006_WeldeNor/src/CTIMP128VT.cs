@@ -23,7 +23,7 @@ public class CTimp128VT : ITimpDevice
     /// </summary>
     public CTimp128VTDeviceProps Timp128VTDeviceProps
     {
-        get { return _Timp128VTDeviceProps as CTimp128VTDeviceProps; }
+        get { return _Timp128VTDeviceProps; }
         set { _Timp128VTDeviceProps = value; }
     }
 

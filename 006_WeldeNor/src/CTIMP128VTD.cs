@@ -21,7 +21,7 @@ namespace WeldeNor
         /// </summary>
         public CTimp128VTDDeviceProps Timp128VTDDeviceProps
         {
-            get { return _Timp128VTDDeviceProps as CTimp128VTDDeviceProps; }
+            get { return _Timp128VTDDeviceProps; }
             set { _Timp128VTDDeviceProps = value; }
         }
 

@@ -15,7 +15,7 @@ namespace WeldeNor
         CTimp120DeviceProps _Timp120DeviceProps = new CTimp120DeviceProps();
         public CTimp120DeviceProps Timp120DeviceProps
         {
-            get { return _Timp120DeviceProps as CTimp120DeviceProps; }
+            get { return _Timp120DeviceProps; }
             set { _Timp120DeviceProps = value; }
         }
 

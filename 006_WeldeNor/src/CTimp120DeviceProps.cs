@@ -736,11 +736,11 @@ namespace WeldeNor
             foreach (var node in rootNode.Elements())
             {
                 // Only child elements are read; text and comment nodes are skipped.
-                switch (((XElement)node).Name.LocalName)
+                switch (node.Name.LocalName)
                 {
                     case "CP2DeviceProps":
                     case "CP2DeviceProps_CP2DeviceProps":
-                        result = base.FromXml((XElement)node, "", isCopy, sendNotifications);
+                        result = base.FromXml(node, "", isCopy, sendNotifications);
 
                         if (result == false)
                             return result;
@@ -752,9 +752,9 @@ namespace WeldeNor
                         // A microphone element without an XmlArrayIndex attribute throws a
                         // NullReferenceException, and an index of 12 or more throws
                         // IndexOutOfRangeException. A repeated index overwrites the earlier slot.
-                        index = Convert.ToUInt32(((XElement)node).Attributes("XmlArrayIndex").FirstOrDefault().Value, new CultureInfo("en-US"));
+                        index = Convert.ToUInt32(node.Attributes("XmlArrayIndex").FirstOrDefault().Value, new CultureInfo("en-US"));
 
-                        result = Microphones[index].FromXml((XElement)node, "", isCopy, sendNotifications);
+                        result = Microphones[index].FromXml(node, "", isCopy, sendNotifications);
 
                         if (result == false)
                             return result;
@@ -762,7 +762,7 @@ namespace WeldeNor
                         break;
 
                     default:
-                        _UnknownNodes.Add((XElement)node);
+                        _UnknownNodes.Add(node);
                         break;
                 }
             }

@@ -1059,13 +1059,13 @@ if (VirtualReferences[27] != null) { if (!VirtualReferences[27].ToXml(ref timp12
             }
             foreach (var node in rootNode.Elements())
             {
-                switch (((XElement)node).Name.LocalName)
+                switch (node.Name.LocalName)
                 {
 					// Both the short and the prefixed element names are accepted, matching the
 					// names ToXml produces.
 					case "CP2DeviceProps":
                     case "CP2DeviceProps_CP2DeviceProps":
-                        retVal = base.FromXml((XElement)node, "", isCopy, sendNotifications);
+                        retVal = base.FromXml(node, "", isCopy, sendNotifications);
                         if (!retVal){return retVal;}
                         break;
 					case "Microphones":
@@ -1074,24 +1074,24 @@ if (VirtualReferences[27] != null) { if (!VirtualReferences[27].ToXml(ref timp12
 						// any index read from the root attribute. A missing, non-numeric or
 						// out-of-range index fails the whole load, so a slot is never guessed. For
 						// example, "11" fills the last microphone and "12" fails.
-						if (!TryGetArrayIndex((XElement)node, Microphones.Length, out arrayIndex)) { return false; }
-						retVal = Microphones[arrayIndex].FromXml((XElement)node, "", isCopy, sendNotifications);
+						if (!TryGetArrayIndex(node, Microphones.Length, out arrayIndex)) { return false; }
+						retVal = Microphones[arrayIndex].FromXml(node, "", isCopy, sendNotifications);
                         if (!retVal){return retVal;}
                         break;
 					case "Outputs_Output":
 					case "Outputs":
-						if (!TryGetArrayIndex((XElement)node, Outputs.Length, out arrayIndex)) { return false; }
-						retVal = Outputs[arrayIndex].FromXml((XElement)node, "", isCopy, sendNotifications);
+						if (!TryGetArrayIndex(node, Outputs.Length, out arrayIndex)) { return false; }
+						retVal = Outputs[arrayIndex].FromXml(node, "", isCopy, sendNotifications);
                         if (!retVal){return retVal;}
                         break;
 					case "VirtualReferences":
                     case "VirtualReferences_VirtualReference":
-						if (!TryGetArrayIndex((XElement)node, VirtualReferences.Length, out arrayIndex)) { return false; }
-						retVal = VirtualReferences[arrayIndex].FromXml((XElement)node, "", isCopy, sendNotifications);
+						if (!TryGetArrayIndex(node, VirtualReferences.Length, out arrayIndex)) { return false; }
+						retVal = VirtualReferences[arrayIndex].FromXml(node, "", isCopy, sendNotifications);
                         if (!retVal){return retVal;}
                         break;
                     default:
-                        _UnknownNodes.Add((XElement)node);
+                        _UnknownNodes.Add(node);
                         break;
                 }
             }

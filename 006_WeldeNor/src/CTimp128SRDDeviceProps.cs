@@ -1801,7 +1801,7 @@ namespace WeldeNor
             foreach (var node in rootNode.Elements())
             {
                 // Only child elements are read; text and comment nodes are skipped.
-                XElement elem = (XElement)node;
+                XElement elem = node;
                 // Both the bare collection name and the "collection_item" form are accepted, so
                 // files written with either naming style load into the same arrays.
                 switch (elem.Name.LocalName)

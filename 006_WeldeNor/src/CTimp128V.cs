@@ -10,7 +10,7 @@ namespace WeldeNor
 		{
 			get
 			{
-				return _Timp128VDeviceProps as CTimp128VDeviceProps;
+				return _Timp128VDeviceProps;
 			}
 			set
 			{

@@ -10,7 +10,7 @@ namespace WeldeNor
 		{
 			get
 			{
-				return _Timp128VDDeviceProps as CTimp128VDDeviceProps;
+				return _Timp128VDDeviceProps;
 			}
 			set
 			{

@@ -20,7 +20,7 @@ namespace WeldeNor
         {
             get
             {
-                return _Timp48TDeviceProps as CTimp48TDeviceProps;
+                return _Timp48TDeviceProps;
 
             }
             set

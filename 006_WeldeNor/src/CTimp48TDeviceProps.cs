@@ -1538,14 +1538,14 @@ namespace WeldeNor
             foreach (var node in rootNode.Elements())
             {
                 // Only child elements are read; text and comment nodes are skipped.
-                switch (((XElement)node).Name.LocalName)
+                switch (node.Name.LocalName)
                 {
                     // Both the plain and the prefixed element names are accepted for the base
                     // part.
                     case "CP2DeviceProps":
                     case "CP2DeviceProps_CP2DeviceProps":
                         {
-                            retVal = base.FromXml((XElement)node, "", isCopy, sendNotifications);
+                            retVal = base.FromXml(node, "", isCopy, sendNotifications);
                             if (retVal == false)
                                 return retVal;
                         }
@@ -1557,8 +1557,8 @@ namespace WeldeNor
                             // picks the slot, so XmlArrayIndex="2" loads into Microphones[2]. The
                             // value must be 0 to 3 for microphones, 0 to 7 for outputs, 0 to 1 for
                             // speaker outputs and 0 to 27 for virtual references.
-                            index = Convert.ToUInt32(((XElement)node).Attributes("XmlArrayIndex").FirstOrDefault().Value, new CultureInfo("en-US"));
-                            retVal = Microphones[index].FromXml((XElement)node, "", isCopy, sendNotifications);
+                            index = Convert.ToUInt32(node.Attributes("XmlArrayIndex").FirstOrDefault().Value, new CultureInfo("en-US"));
+                            retVal = Microphones[index].FromXml(node, "", isCopy, sendNotifications);
                             if (retVal == false)
                                 return retVal;
                         }
@@ -1566,8 +1566,8 @@ namespace WeldeNor
                     case "Outputs_Output":
                     case "Outputs":
                         {
-                            index = Convert.ToUInt32(((XElement)node).Attributes("XmlArrayIndex").FirstOrDefault().Value, new CultureInfo("en-US"));
-                            retVal = Outputs[index].FromXml((XElement)node, "", isCopy, sendNotifications);
+                            index = Convert.ToUInt32(node.Attributes("XmlArrayIndex").FirstOrDefault().Value, new CultureInfo("en-US"));
+                            retVal = Outputs[index].FromXml(node, "", isCopy, sendNotifications);
                             if (retVal == false)
                                 return retVal;
                         }
@@ -1575,8 +1575,8 @@ namespace WeldeNor
                     case "SpeakerOutputs":
                     case "SpeakerOutputs_SpeakerOutput":
                         {
-                            index = Convert.ToUInt32(((XElement)node).Attributes("XmlArrayIndex").FirstOrDefault().Value, new CultureInfo("en-US"));
-                            retVal = SpeakerOutputs[index].FromXml((XElement)node, "", isCopy, sendNotifications);
+                            index = Convert.ToUInt32(node.Attributes("XmlArrayIndex").FirstOrDefault().Value, new CultureInfo("en-US"));
+                            retVal = SpeakerOutputs[index].FromXml(node, "", isCopy, sendNotifications);
                             if (retVal == false)
                                 return retVal;
                         }
@@ -1585,7 +1585,7 @@ namespace WeldeNor
                     case "TelcoProps_TelcoProps":
                         {
                             // TelcoProps is loaded in place, so its object identity is kept.
-                            retVal = TelcoProps.FromXml((XElement)node, "", isCopy, sendNotifications);
+                            retVal = TelcoProps.FromXml(node, "", isCopy, sendNotifications);
                             if (retVal == false)
                                 return retVal;
                         }
@@ -1593,15 +1593,15 @@ namespace WeldeNor
                     case "VirtualReferences":
                     case "VirtualReferences_VirtualReference":
                         {
-                            index = Convert.ToUInt32(((XElement)node).Attributes("XmlArrayIndex").FirstOrDefault().Value, new CultureInfo("en-US"));
-                            retVal = VirtualReferences[index].FromXml((XElement)node, "", isCopy, sendNotifications);
+                            index = Convert.ToUInt32(node.Attributes("XmlArrayIndex").FirstOrDefault().Value, new CultureInfo("en-US"));
+                            retVal = VirtualReferences[index].FromXml(node, "", isCopy, sendNotifications);
                             if (retVal == false)
                                 return retVal;
                         }
                         break;
                     default:
                         // The element is kept by reference and written back unchanged by ToXml.
-                        _UnknownNodes.Add((XElement)node);
+                        _UnknownNodes.Add(node);
                         break;
                 }
             }

@@ -10,7 +10,7 @@ namespace WeldeNor
 		{
 			get
 			{
-				return _Timp48VDeviceProps as CTimp48VDeviceProps;
+				return _Timp48VDeviceProps;
 			}
 			set
 			{

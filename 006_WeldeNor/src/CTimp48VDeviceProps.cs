@@ -588,7 +588,7 @@ namespace WeldeNor
                 if (obj is CTimp48VDeviceProps)
                     retVal = base.GetValue(locationid, propertyid);
                 else
-                    retVal = ((dynamic)obj).GetValue(locationid, (uint)propertyid);
+                    retVal = ((dynamic)obj).GetValue(locationid, propertyid);
             }
             return retVal;
         }
@@ -607,7 +607,7 @@ namespace WeldeNor
                 if (obj is CTimp48VDeviceProps)
                     retVal = base.GetRoomValue(roomlocationid, propertyid);
                 else
-                    retVal = ((dynamic)obj).GetRoomValue(roomlocationid, (uint)propertyid);
+                    retVal = ((dynamic)obj).GetRoomValue(roomlocationid, propertyid);
             }
             return retVal;
         }
@@ -624,7 +624,7 @@ namespace WeldeNor
                 if (obj is CTimp48VDeviceProps)
                     retVal = base.GetStackValue(stacklocationid, propertyid);
                 else
-                    retVal = ((dynamic)obj).GetStackValue(stacklocationid, (uint)propertyid);
+                    retVal = ((dynamic)obj).GetStackValue(stacklocationid, propertyid);
             }
             return retVal;
         }
@@ -639,7 +639,7 @@ namespace WeldeNor
                 if (obj is CTimp48VDeviceProps)
                     retVal = base.SetValue(locationid, propertyid, value);
                 else
-                    retVal = ((dynamic)obj).SetValue(locationid, (uint)propertyid, value);
+                    retVal = ((dynamic)obj).SetValue(locationid, propertyid, value);
             }
             return retVal;
         }
@@ -656,7 +656,7 @@ namespace WeldeNor
                 if (obj is CTimp48VDeviceProps)
                     retVal = base.SetRoomValue(roomlocationid, propertyid, value);
                 else
-                    retVal = ((dynamic)obj).SetRoomValue(roomlocationid, (uint)propertyid, value);
+                    retVal = ((dynamic)obj).SetRoomValue(roomlocationid, propertyid, value);
             }
             return retVal;
         }
@@ -672,7 +672,7 @@ namespace WeldeNor
                 if (obj is CTimp48VDeviceProps)
                     retVal = base.SetStackValue(stacklocationid, propertyid, value);
                 else
-                    retVal = ((dynamic)obj).SetStackValue(stacklocationid, (uint)propertyid, value);
+                    retVal = ((dynamic)obj).SetStackValue(stacklocationid, propertyid, value);
             }
             return retVal;
 		}

@@ -16,7 +16,7 @@ namespace WeldeNor
         }
         public CTimp48VTDeviceProps Timp48VTDeviceProps
         {
-            get { return _Timp48VTDeviceProps as CTimp48VTDeviceProps; }
+            get { return _Timp48VTDeviceProps; }
             set { _Timp48VTDeviceProps = value; }
         }
 

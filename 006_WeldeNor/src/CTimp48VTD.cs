@@ -15,7 +15,7 @@ namespace WeldeNor
         }
         public CTimp48VTDDeviceProps Timp48VTDDeviceProps
         {
-            get { return _Timp48VTDDeviceProps as CTimp48VTDDeviceProps; }
+            get { return _Timp48VTDDeviceProps; }
             set { _Timp48VTDDeviceProps = value; }
         }
         /// <summary>

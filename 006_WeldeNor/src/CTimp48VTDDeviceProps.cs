@@ -1641,14 +1641,14 @@ namespace WeldeNor
             foreach (var node in rootNode.Elements())
             {
                 // Only child elements are read; text and comment nodes are skipped.
-                switch ((node as XElement).Name.LocalName)
+                switch (node.Name.LocalName)
                 {
                     #region fromxml
                     // Both the plain and the prefixed element name are accepted for the base part.
                     case ("CP2DeviceProps"):
                     case ("CP2DeviceProps_CP2DeviceProps"):
                         {
-                            fRetVal = base.FromXml(node as XElement, "", isCopy, sendNotifications);
+                            fRetVal = base.FromXml(node, "", isCopy, sendNotifications);
                             if (!fRetVal) return fRetVal;
                             break;
                         }
@@ -1660,8 +1660,8 @@ namespace WeldeNor
                             // a number below the array length, 4 here, or the indexing throws
                             // IndexOutOfRangeException. The value is read into the slot that
                             // already exists, so element order in the file does not matter.
-                            index = Convert.ToUInt32((node as XElement).Attributes("XmlArrayIndex").FirstOrDefault().Value, System.Globalization.CultureInfo.CreateSpecificCulture("en-US"));
-                            fRetVal = Microphones[index].FromXml(node as XElement, "", isCopy, sendNotifications);
+                            index = Convert.ToUInt32(node.Attributes("XmlArrayIndex").FirstOrDefault().Value, System.Globalization.CultureInfo.CreateSpecificCulture("en-US"));
+                            fRetVal = Microphones[index].FromXml(node, "", isCopy, sendNotifications);
                             if (!fRetVal) return fRetVal;
                             break;
                         }
@@ -1669,8 +1669,8 @@ namespace WeldeNor
                     case ("Outputs_Output"):
                         {
                             // Same rules as microphones, with a valid index range of 0 to 7.
-                            index = Convert.ToUInt32((node as XElement).Attributes("XmlArrayIndex").FirstOrDefault().Value, System.Globalization.CultureInfo.CreateSpecificCulture("en-US"));
-                            fRetVal = Outputs[index].FromXml(node as XElement, "", isCopy, sendNotifications);
+                            index = Convert.ToUInt32(node.Attributes("XmlArrayIndex").FirstOrDefault().Value, System.Globalization.CultureInfo.CreateSpecificCulture("en-US"));
+                            fRetVal = Outputs[index].FromXml(node, "", isCopy, sendNotifications);
                             if (!fRetVal) return fRetVal;
                             break;
                         }
@@ -1678,8 +1678,8 @@ namespace WeldeNor
                     case ("SpeakerOutputs_SpeakerOutput"):
                         {
                             // Same rules, with a valid index range of 0 to 1.
-                            index = Convert.ToUInt32((node as XElement).Attributes("XmlArrayIndex").FirstOrDefault().Value, System.Globalization.CultureInfo.CreateSpecificCulture("en-US"));
-                            fRetVal = SpeakerOutputs[index].FromXml(node as XElement, "", isCopy, sendNotifications);
+                            index = Convert.ToUInt32(node.Attributes("XmlArrayIndex").FirstOrDefault().Value, System.Globalization.CultureInfo.CreateSpecificCulture("en-US"));
+                            fRetVal = SpeakerOutputs[index].FromXml(node, "", isCopy, sendNotifications);
                             if (!fRetVal) return fRetVal;
                             break;
                         }
@@ -1688,7 +1688,7 @@ namespace WeldeNor
                         {
                             // TelcoProps has no index attribute and is read into the existing
                             // instance.
-                            fRetVal = TelcoProps.FromXml(node as XElement, "", isCopy, sendNotifications);
+                            fRetVal = TelcoProps.FromXml(node, "", isCopy, sendNotifications);
                             if (!fRetVal) return fRetVal;
                             break;
                         }
@@ -1696,8 +1696,8 @@ namespace WeldeNor
                     case ("VirtualReferences_VirtualReference"):
                         {
                             // Same rules, with a valid index range of 0 to 27.
-                            index = Convert.ToUInt32((node as XElement).Attributes("XmlArrayIndex").FirstOrDefault().Value, System.Globalization.CultureInfo.CreateSpecificCulture("en-US"));
-                            fRetVal = VirtualReferences[index].FromXml(node as XElement, "", isCopy, sendNotifications);
+                            index = Convert.ToUInt32(node.Attributes("XmlArrayIndex").FirstOrDefault().Value, System.Globalization.CultureInfo.CreateSpecificCulture("en-US"));
+                            fRetVal = VirtualReferences[index].FromXml(node, "", isCopy, sendNotifications);
                             if (!fRetVal) return fRetVal;
                             break;
                         }
@@ -1705,7 +1705,7 @@ namespace WeldeNor
                     #endregion
                     default:
                         // Unrecognised elements are kept and written back by ToXml.
-                        _UnknownNodes.Add(node as XElement);
+                        _UnknownNodes.Add(node);
                         break;
                 }
             }

@@ -17,7 +17,7 @@ namespace WeldeNor
         /// <summary>
         /// Assigning a new property set does not rebuild its location identifier.
         /// </summary>
-        public CTimp128DeviceProps Timp128DeviceProps { get { return _Timp128DeviceProps as CTimp128DeviceProps;  } set { _Timp128DeviceProps = value; } }
+        public CTimp128DeviceProps Timp128DeviceProps { get { return _Timp128DeviceProps;  } set { _Timp128DeviceProps = value; } }
         public void SetLocationID(ref object obj)
         {
 	        CIDNode cIDNode = new CIDNode();
@@ -48,7 +48,7 @@ namespace WeldeNor
             object obj = _Timp128DDeviceProps as object;
             SetLocationID(ref obj);
         }
-        public CTimp128DDeviceProps Timp128DDeviceProps { get { return _Timp128DDeviceProps as CTimp128DDeviceProps; } set { _Timp128DDeviceProps = value; } }
+        public CTimp128DDeviceProps Timp128DDeviceProps { get { return _Timp128DDeviceProps; } set { _Timp128DDeviceProps = value; } }
         public void SetLocationID(ref object obj)
         {
 	        CIDNode cIDNode = new CIDNode();

@@ -341,7 +341,7 @@ namespace WeldeNor
             SetLocationID(ref props);
         }
         #region PROPERTIES
-        public CZalviroDeviceProps ZalviroDeviceProps { get { return _ZalviroDeviceProps as CZalviroDeviceProps; } set { _ZalviroDeviceProps = value; } }
+        public CZalviroDeviceProps ZalviroDeviceProps { get { return _ZalviroDeviceProps; } set { _ZalviroDeviceProps = value; } }
         #endregion
         #region FUNCTIONS
         public void SetLocationID(ref object obj)

@@ -16,7 +16,7 @@ namespace WeldeNor
             SetLocationID(ref obj);
         }
 
-        public CTimp128SRDeviceProps Timp128SRDeviceProps { get { return _Timp128SRDeviceProps as CTimp128SRDeviceProps; } set { _Timp128SRDeviceProps = value; } }
+        public CTimp128SRDeviceProps Timp128SRDeviceProps { get { return _Timp128SRDeviceProps; } set { _Timp128SRDeviceProps = value; } }
 
         public void SetLocationID(ref object obj) 
         {
@@ -49,7 +49,7 @@ namespace WeldeNor
             SetLocationID(ref obj);
         }
 
-        public CTimp128SRDDeviceProps Timp128SRDDeviceProps { get { return _Timp128SRDDeviceProps as CTimp128SRDDeviceProps; } set { _Timp128SRDDeviceProps = value; } }
+        public CTimp128SRDDeviceProps Timp128SRDDeviceProps { get { return _Timp128SRDDeviceProps; } set { _Timp128SRDDeviceProps = value; } }
 
         public void SetLocationID(ref object obj)
         {

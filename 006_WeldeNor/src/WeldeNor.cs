@@ -15,7 +15,7 @@ namespace WeldeNor
 
         public CTimp128TDeviceProps Timp128TDeviceProps
         {
-            get { return _Timp128TDeviceProps as CTimp128TDeviceProps; }
+            get { return _Timp128TDeviceProps; }
             set { _Timp128TDeviceProps = value; }
         }
 
@@ -51,7 +51,7 @@ namespace WeldeNor
 
         public CTimp128TDDeviceProps Timp128TDDeviceProps
         {
-            get { return _Timp128TDDeviceProps as CTimp128TDDeviceProps; }
+            get { return _Timp128TDDeviceProps; }
             set { _Timp128TDDeviceProps = value; }
         }
 
