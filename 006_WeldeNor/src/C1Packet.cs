@@ -112,7 +112,7 @@ namespace WeldeNor
                     if (data.Length == 1)
                         obj = (short)data[0];
                     else if (data.Length == 4)
-                        obj = (short)BitConverter.ToInt16(data, 0);
+                        obj = BitConverter.ToInt16(data, 0);
                     else
                         obj = BitConverter.ToInt16(data, 0);
                     break;
@@ -120,7 +120,7 @@ namespace WeldeNor
                     if (data.Length == 1)
                         obj = (int)data[0];
                     else if (data.Length == 4)
-                        obj = (int)BitConverter.ToInt32(data, 0);
+                        obj = BitConverter.ToInt32(data, 0);
                     else
                         obj = BitConverter.ToInt32(data, 0);
                     break;
@@ -136,7 +136,7 @@ namespace WeldeNor
                     if (data.Length == 1)
                         obj = (ushort)data[0];
                     else if (data.Length == 4)
-                        obj = (ushort)BitConverter.ToUInt16(data, 0);
+                        obj = BitConverter.ToUInt16(data, 0);
                     else
                         obj = BitConverter.ToUInt16(data, 0);
                     break;
@@ -144,7 +144,7 @@ namespace WeldeNor
                     if (data.Length == 1)
                         obj = (uint)data[0];
                     else if (data.Length == 4)
-                        obj = (uint)BitConverter.ToUInt32(data, 0);
+                        obj = BitConverter.ToUInt32(data, 0);
                     else
                         obj = BitConverter.ToUInt32(data, 0);
                     break;

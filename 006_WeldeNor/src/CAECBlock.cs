@@ -84,7 +84,7 @@ namespace WeldeNor {
                 if (val < 0)
                     val = 0;
 
-                if (IsValidNonLinearProcessing((byte)val))
+                if (IsValidNonLinearProcessing(val))
                     _NonLinearProcessing = val;
                 OnPropertyChanged("NonLinearProcessing");
             }
@@ -129,7 +129,7 @@ namespace WeldeNor {
                 if (val < 0)
                     val = 0;
 
-                if (IsValidEchoCancelEnable((byte)val))
+                if (IsValidEchoCancelEnable(val))
                     _EchoCancelEnable = val;
                 OnPropertyChanged("EchoCancelEnable");
             }
@@ -172,7 +172,7 @@ namespace WeldeNor {
                 if (val < -12)
                     val = -12;
 
-                if (IsValidRefGain((short)val))
+                if (IsValidRefGain(val))
                     _RefGain = val;
                 OnPropertyChanged("RefGain");
             }
@@ -208,7 +208,7 @@ namespace WeldeNor {
                 if (value == _PushToTalkEnable) { return; }
 
                 var val = value;
-                if (IsValidPushToTalkEnable((bool)val))
+                if (IsValidPushToTalkEnable(val))
                     _PushToTalkEnable = val;
                 OnPropertyChanged("PushToTalkEnable");
             }
@@ -254,7 +254,7 @@ namespace WeldeNor {
 
                 // The change notification below fires even when validation rejects the value and
                 // the field stays the same.
-                if (IsValidPushToTalkThreshold((decimal)val))
+                if (IsValidPushToTalkThreshold(val))
                     _PushToTalkThreshold = val;
                 OnPropertyChanged("PushToTalkThreshold");
             }
@@ -298,7 +298,7 @@ namespace WeldeNor {
                 if (val < 0)
                     val = 0;
 
-                if (IsValidAgcAlcMode((byte)val))
+                if (IsValidAgcAlcMode(val))
                     _AgcAlcMode = val;
                 OnPropertyChanged("AgcAlcMode");
             }
@@ -334,7 +334,7 @@ namespace WeldeNor {
                 if (value == _PAAdaptiveModeEnable) { return; }
 
                 var val = value;
-                if (IsValidPAAdaptiveModeEnable((bool)val))
+                if (IsValidPAAdaptiveModeEnable(val))
                     _PAAdaptiveModeEnable = val;
                 OnPropertyChanged("PAAdaptiveModeEnable");
             }

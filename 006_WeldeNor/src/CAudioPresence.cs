@@ -139,7 +139,7 @@ namespace WeldeNor{
 		/// <summary>
 		/// true if read only, false if can be changed.
 		/// </summary>
-		public  static bool PresenceValueReadOnly { get { return ((bool) false);}}
+		public  static bool PresenceValueReadOnly { get { return false;}}
 		/// <summary>
 		/// array size of the PresenceValue.
 		/// </summary>
@@ -147,7 +147,7 @@ namespace WeldeNor{
 		/// <summary>
 		/// description of the PresenceValue.
 		/// </summary>
-		public  static string PresenceValueDescription { get { return (string) ("PresenceValue will hold the value of presence. 0 = no audio present; 1 = audio present; 2 = audio is clipping.");}}
+		public  static string PresenceValueDescription { get { return "PresenceValue will hold the value of presence. 0 = no audio present; 1 = audio present; 2 = audio is clipping.";}}
 		/// <summary>
 		/// value of the property id of the variable PresenceValue.
 		/// </summary>

@@ -655,7 +655,7 @@ public class CAuxTransmit : CChannel, IOutput
 
         foreach (var currentNode in rootNode.Elements())
         {
-            var element = (XElement)currentNode;
+            var element = currentNode;
             switch (element.Name.LocalName)
             {
                 // Both the bare and the name-prefixed element forms are accepted.

@@ -90,12 +90,12 @@ namespace WeldeNor
                     
                     if (propTmp > MuteMax)
                     {
-                        propTmp = (byte)MuteMax;
+                        propTmp = MuteMax;
                     }
                     
                     if (propTmp < MuteMin)
                     {
-                        propTmp = (byte)MuteMin;
+                        propTmp = MuteMin;
                     }
 
                     // With an increment of 1, every clamped byte passes this check. It can only
@@ -125,12 +125,12 @@ namespace WeldeNor
                     
                     if (propTmp > TalkerHeightMax)
                     {
-                        propTmp = (byte)TalkerHeightMax;
+                        propTmp = TalkerHeightMax;
                     }
                     
                     if (propTmp < TalkerHeightMin)
                     {
-                        propTmp = (byte)TalkerHeightMin;
+                        propTmp = TalkerHeightMin;
                     }
 
                     if (IsValidTalkerHeight(propTmp))
@@ -155,12 +155,12 @@ namespace WeldeNor
                     
                     if (propTmp > BeamWidthMax)
                     {
-                        propTmp = (byte)BeamWidthMax;
+                        propTmp = BeamWidthMax;
                     }
                     
                     if (propTmp < BeamWidthMin)
                     {
-                        propTmp = (byte)BeamWidthMin;
+                        propTmp = BeamWidthMin;
                     }
 
                     if (IsValidBeamWidth(propTmp))
@@ -185,12 +185,12 @@ namespace WeldeNor
                     
                     if (propTmp > EnableMax)
                     {
-                        propTmp = (byte)EnableMax;
+                        propTmp = EnableMax;
                     }
                     
                     if (propTmp < EnableMin)
                     {
-                        propTmp = (byte)EnableMin;
+                        propTmp = EnableMin;
                     }
 
                     if (IsValidEnable(propTmp))
@@ -651,10 +651,10 @@ namespace WeldeNor
         public override void SetDefaultValues()
         {
             base.SetDefaultValues();
-            Mute = (byte)MuteDefault;
-            TalkerHeight = (byte)TalkerHeightDefault;
-            BeamWidth = (byte)BeamWidthDefault;
-            Enable = (byte)EnableDefault;
+            Mute = MuteDefault;
+            TalkerHeight = TalkerHeightDefault;
+            BeamWidth = BeamWidthDefault;
+            Enable = EnableDefault;
             IsActiveLive = IsActiveLiveDefault;
             X = XDefault;
             Y = YDefault;

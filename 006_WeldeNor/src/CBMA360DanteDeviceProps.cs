@@ -1665,7 +1665,7 @@ public class CBMA360DanteDeviceProps : CBaseObject, INotifyPropertyChanged, IDev
         foreach (var node in rootNode.Elements())
         {
             // Elements() yields element nodes only, so text and comment nodes are skipped.
-            var xnode = (XElement)node;
+            var xnode = node;
             switch (xnode.Name.LocalName)
             {
                 case "BaseObject":

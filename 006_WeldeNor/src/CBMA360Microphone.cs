@@ -1949,7 +1949,7 @@ namespace WeldeNor
         /// </summary>
         public static bool PoeSwitchErrorMin => _PoeSwitchErrorMin;
 
-        private static readonly bool _PoeSwitchErrorDefault = (bool)false;
+        private static readonly bool _PoeSwitchErrorDefault = false;
         /// <summary>
         /// Default value for the property "PoeSwitchError"
         /// </summary>
@@ -2008,7 +2008,7 @@ namespace WeldeNor
         /// </summary>
         public static bool PoeInjectorErrorMin => _PoeInjectorErrorMin;
 
-        private static readonly bool _PoeInjectorErrorDefault = (bool)false;
+        private static readonly bool _PoeInjectorErrorDefault = false;
         /// <summary>
         /// Default value for the property "PoeInjectorError"
         /// </summary>
@@ -2491,7 +2491,7 @@ namespace WeldeNor
         /// </summary>
         public static bool BridgeMin => _BridgeMin;
 
-        private static readonly bool _BridgeDefault = (bool)false;
+        private static readonly bool _BridgeDefault = false;
         /// <summary>
         /// Default value for the property "Bridge"
         /// </summary>
@@ -3087,7 +3087,7 @@ namespace WeldeNor
         /// <summary>
         /// LastBeamOn is the only bool setting here that defaults to true, so a reset turns it on.
         /// </summary>
-        private static readonly bool _LastBeamOnDefault = (bool)true;
+        private static readonly bool _LastBeamOnDefault = true;
         /// <summary>
         /// Default value for the property "LastBeamOn"
         /// </summary>
@@ -3146,7 +3146,7 @@ namespace WeldeNor
         /// </summary>
         public static bool CustomBeamMin => _CustomBeamMin;
 
-        private static readonly bool _CustomBeamDefault = (bool)false;
+        private static readonly bool _CustomBeamDefault = false;
         /// <summary>
         /// Default value for the property "CustomBeam"
         /// </summary>
@@ -3193,7 +3193,7 @@ namespace WeldeNor
         /// </summary>
         public static uint CustomBeamPropertyID => _CustomBeamPropertyID;
 
-        private static readonly uint _EnabledCustomBeamsMax = (uint)UInt32.MaxValue;
+        private static readonly uint _EnabledCustomBeamsMax = UInt32.MaxValue;
         /// <summary>
         /// Maximum value for the property "EnabledCustomBeams"
         /// </summary>
@@ -3256,7 +3256,7 @@ namespace WeldeNor
         /// </summary>
         public static uint EnabledCustomBeamsPropertyID => _EnabledCustomBeamsPropertyID;
 
-        private static readonly uint _AllocatedCustomBeamsMax = (uint)UInt32.MaxValue;
+        private static readonly uint _AllocatedCustomBeamsMax = UInt32.MaxValue;
         /// <summary>
         /// Maximum value for the property "AllocatedCustomBeams"
         /// </summary>

@@ -623,13 +623,13 @@ namespace WeldeNor
                             // Convert.ToByte throws FormatException for non-numeric text and
                             // OverflowException above 255. A parsed value above 2 is then clamped
                             // by the setter.
-                            Polarity = (byte)Convert.ToByte(value, new CultureInfo("en-US"));
+                            Polarity = Convert.ToByte(value, new CultureInfo("en-US"));
                             ret = true;
                             break;
                         case (uint)Constants.OpCode.ProcBMACTHSpeakerOutputReferenceUsed:
                             // Convert.ToBoolean with text accepts only "True" or "False", ignoring
                             // case. Numbers convert as non-zero is true.
-                            ReferenceUsed = (bool)Convert.ToBoolean(value, new CultureInfo("en-US"));
+                            ReferenceUsed = Convert.ToBoolean(value, new CultureInfo("en-US"));
                             ret = true;
                             break;
                         default:
@@ -654,11 +654,11 @@ namespace WeldeNor
                     switch (propertyid)
                     {
                         case (uint)Constants.OpCode.ProcBMACTHSpeakerOutputPolarity:
-                            Polarity = (byte)Convert.ToByte(value, new CultureInfo("en-US"));
+                            Polarity = Convert.ToByte(value, new CultureInfo("en-US"));
                             ret = true;
                             break;
                         case (uint)Constants.OpCode.ProcBMACTHSpeakerOutputReferenceUsed:
-                            ReferenceUsed = (bool)Convert.ToBoolean(value, new CultureInfo("en-US"));
+                            ReferenceUsed = Convert.ToBoolean(value, new CultureInfo("en-US"));
                             ret = true;
                             break;
                         default:
@@ -683,11 +683,11 @@ namespace WeldeNor
                     switch (propertyid)
                     {
                         case (uint)Constants.OpCode.ProcBMACTHSpeakerOutputPolarity:
-                            Polarity = (byte)Convert.ToByte(value, new CultureInfo("en-US"));
+                            Polarity = Convert.ToByte(value, new CultureInfo("en-US"));
                             ret = true;
                             break;
                         case (uint)Constants.OpCode.ProcBMACTHSpeakerOutputReferenceUsed:
-                            ReferenceUsed = (bool)Convert.ToBoolean(value, new CultureInfo("en-US"));
+                            ReferenceUsed = Convert.ToBoolean(value, new CultureInfo("en-US"));
                             ret = true;
                             break;
                         default:

@@ -152,7 +152,7 @@ namespace WeldeNor
 
         public virtual void SetValues(CBaseObject obj)
         {
-            CBaseObject other = obj as CBaseObject;
+            CBaseObject other = obj;
 
             if (other == null)
             {
@@ -547,7 +547,7 @@ namespace WeldeNor
             {
                 // The element is named "BaseObject", or for example "Alarm_BaseObject" when name
                 // is "Alarm".
-                XElement xmlnode = new XElement((string.IsNullOrEmpty(name)) ? ((string)"BaseObject") : (name + "_" + "BaseObject"));
+                XElement xmlnode = new XElement((string.IsNullOrEmpty(name)) ? "BaseObject" : (name + "_" + "BaseObject"));
 
                 // index is the element's position when it is written as part of an array.
                 xmlnode.SetAttributeValue("XmlArrayIndex", index);

@@ -24,7 +24,7 @@ namespace WeldeNor
 			set {
 				// Equal values return before any notification is raised.
 				if(value == _IsEnabled) return;
-				bool val = (bool)value;
+				bool val = value;
 				if(IsValidIsEnabled(val)) 
 				{
 					_IsEnabled = val;
@@ -38,7 +38,7 @@ namespace WeldeNor
 			get { return _Name; }
 			set {
 				if(value == _Name) return;
-				string val = (string)value;
+				string val = value;
 				// A null name, or one longer than NameMax (64) characters, is not stored, but
 				// PropertyChanged is still raised.
 				if(IsValidName(val)) 
@@ -53,7 +53,7 @@ namespace WeldeNor
 			get { return _HexString; }
 			set {
 				if(value == _HexString) return;
-				string val = (string)value;
+				string val = value;
 				// A null string, or one longer than HexStringMax (8192) characters, is not stored,
 				// but PropertyChanged is still raised.
 				if(IsValidHexString(val)) 

@@ -674,7 +674,7 @@ namespace WeldeNor
 
             // This class's GetRoomObject always returns null. Unless a subclass overrides it, the
             // room lookup yields null here.
-            CBaseObject obj = (CBaseObject)GetRoomObject(roomlocationid);
+            CBaseObject obj = GetRoomObject(roomlocationid);
             if (obj != null)
             {
                 if (obj is CCertificate)
@@ -711,7 +711,7 @@ namespace WeldeNor
 
             // GetStackObject returns this object only when StackLocationID equals the given ID.
             // Otherwise the result is null.
-            CBaseObject obj = (CBaseObject)GetStackObject(stacklocationid);
+            CBaseObject obj = GetStackObject(stacklocationid);
             if (obj != null)
             {
                 if (obj is CCertificate)
@@ -797,7 +797,7 @@ namespace WeldeNor
         {
             bool retVal = false;
             //set a value to the found location.
-            CBaseObject obj = (CBaseObject)GetRoomObject(roomlocationid);
+            CBaseObject obj = GetRoomObject(roomlocationid);
 
             // GetRoomObject returns null on this class, so this returns false unless a subclass
             // overrides GetRoomObject.
@@ -840,7 +840,7 @@ namespace WeldeNor
         {
             bool retVal = false;
             //set a value to the found location.
-            CBaseObject obj = (CBaseObject)GetStackObject(stacklocationid);
+            CBaseObject obj = GetStackObject(stacklocationid);
 
             if (obj != null)
             {

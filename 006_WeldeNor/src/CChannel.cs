@@ -670,13 +670,13 @@ namespace WeldeNor
             //Nodes
             foreach (var node in rootNode.Elements())
             {
-                switch (((XElement)node).Name.LocalName)
+                switch (node.Name.LocalName)
                 {
                     case "ChannelBase":
                     case "ChannelBase_ChannelBase":
                         // The base state is read from a child element, under either the plain or
                         // the prefixed name.
-                        success = base.FromXml(((XElement)node), isCopy: isCopy, sendNotifications: sendNotifications);
+                        success = base.FromXml(node, isCopy: isCopy, sendNotifications: sendNotifications);
                         if (!success)
                         {
                             if (!sendNotifications)
@@ -685,7 +685,7 @@ namespace WeldeNor
                         }
                         break;
                     default:
-                        this._UnknownNodes.Add(((XElement)node));
+                        this._UnknownNodes.Add(node);
                         break;
                 }
             }

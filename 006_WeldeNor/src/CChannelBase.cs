@@ -260,7 +260,7 @@ namespace WeldeNor {
         
         public static decimal GainIncrement {
             get {
-                return ((decimal)(0.500M));
+                return 0.500M;
             }
         }
         
@@ -1208,8 +1208,8 @@ namespace WeldeNor {
             // The comparison works in thousandths so that integer modulo can test the 0.5 dB step.
             // Example: -12.5 gives -12500, which is a multiple of 500 and so valid; 0.3 gives 300,
             // which is not.
-            if (((Convert.ToInt64((gain * 1000)) < Convert.ToInt64(((decimal)(-65000.000M)))) 
-                        || (Convert.ToInt64((gain * 1000)) > Convert.ToInt64(((decimal)(20000.000M)))))) {
+            if (((Convert.ToInt64((gain * 1000)) < Convert.ToInt64((-65000.000M))) 
+                        || (Convert.ToInt64((gain * 1000)) > Convert.ToInt64(20000.000M)))) {
                 isValid = false;
             }
             else if (((Convert.ToInt64((gain * 1000)) % (500)) != 0) 

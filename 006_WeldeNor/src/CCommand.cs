@@ -75,7 +75,7 @@ namespace WeldeNor
 				// Assigning the value already held does nothing and raises no notification.
 				if (value != _XmlString)
 				{
-					string newValue = (string)value;
+					string newValue = value;
 					// Values that are null or longer than XmlStringMax (8192) are dropped and the
 					// old text is kept, but PropertyChanged is still raised for the rejected
 					// value.

@@ -915,7 +915,7 @@ namespace WeldeNor
 			foreach(var node in rootNode.Elements())
 			{
 				// Elements() yields element nodes only, so text and comment nodes are skipped.
-				var element = (XElement) node;
+				var element = node;
 				switch (element.Name.LocalName)
 				{
 				
@@ -942,7 +942,7 @@ namespace WeldeNor
 							Array.Resize(ref this._FVDimensions, (int)_FVDimensionsCount);
 							foreach(var FVDimensionsNode in element.Elements())
 							{
-								var FVDimensionsElement = (XElement) FVDimensionsNode;
+								var FVDimensionsElement = FVDimensionsNode;
 								switch(FVDimensionsElement.Name.LocalName)
 								{
 									case "FVDimensions":

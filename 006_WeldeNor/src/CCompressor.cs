@@ -641,7 +641,7 @@ namespace WeldeNor
         }
         public static decimal DelayTimeDefault
         {
-            get { return (decimal)0M; }
+            get { return 0M; }
         }
         public static decimal DelayTimeIncrement
         {
@@ -1809,7 +1809,7 @@ namespace WeldeNor
             {
                 isValid = false;
             } else {
-				if (((int)threshold- -60) % 1 != 0 && (decimal)threshold != (decimal)20.000)
+				if (((int)threshold- -60) % 1 != 0 && threshold != (decimal)20.000)
 				{
                 isValid = false;
 				}
@@ -1854,7 +1854,7 @@ namespace WeldeNor
             {
                 isValid = false;
             } else {
-				if ((int)delaytime % 1 != 0 && (decimal)delaytime != (decimal)20.000)
+				if ((int)delaytime % 1 != 0 && delaytime != (decimal)20.000)
 				{
                 isValid = false;
 				}

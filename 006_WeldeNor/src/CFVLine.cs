@@ -1289,18 +1289,18 @@ namespace WeldeNor
             foreach (var xel in rootElements)
             {
                 // Only child elements are read; text and comment nodes are skipped.
-                switch (((XElement)xel).Name.LocalName)
+                switch (xel.Name.LocalName)
                 {
                     // Both the prefixed name written by ToXml and the bare name are accepted for
                     // each child.
                     case "BaseObject_BaseObject":
                     case "BaseObject":
-                        retBool = base.FromXml((XElement)xel, "", isCopy, sendNotifications);
+                        retBool = base.FromXml(xel, "", isCopy, sendNotifications);
                         if (!retBool) { return retBool; }
                         break;
                     case "FVDimensions_FVDimension":
                     case "FVDimensions":
-                        var FVDimensionsElements = ((XElement)xel).Elements();
+                        var FVDimensionsElements = xel.Elements();
                         int FVDimensionsNodeCount = FVDimensionsElements.Count();
                         // The count attribute can claim more entries than the file holds, so it is
                         // capped at the number of child elements. For example, _FVDimensionsCount="5"
@@ -1314,14 +1314,14 @@ namespace WeldeNor
 
                         foreach (var item in FVDimensionsElements)
                         {
-                            switch (((XElement)item).Name.LocalName)
+                            switch (item.Name.LocalName)
                             {
                                 case "FVDimensions_FVDimension":
                                 case "FVDimensions":
                                     // Each child element must carry an XmlArrayIndex attribute. It
                                     // decides the slot, so the children can appear in any order in
                                     // the file.
-                                    index = Convert.ToUInt32(((XElement)item).Attributes("XmlArrayIndex").FirstOrDefault().Value, new System.Globalization.CultureInfo("en-US"));
+                                    index = Convert.ToUInt32(item.Attributes("XmlArrayIndex").FirstOrDefault().Value, new System.Globalization.CultureInfo("en-US"));
                                     // An index outside the array stops the whole load with false.
                                     // Anything read before this point stays applied.
                                     if (index >= FVDimensions.Length) { return false; }
@@ -1329,14 +1329,14 @@ namespace WeldeNor
                                     {
                                         FVDimensions[index] = new CFVDimension();
                                     }
-                                    retBool = FVDimensions[index].FromXml((XElement)item, "", isCopy, sendNotifications);
+                                    retBool = FVDimensions[index].FromXml(item, "", isCopy, sendNotifications);
                                     if (!retBool) { return retBool; }
                                     break;
                                 default:
                                     // A stray element inside the FVDimensions container is stored
                                     // whole, container and all, as an unknown node. ToXml writes
                                     // it back after the known content.
-                                    _UnknownNodes.Add(((XElement)xel));
+                                    _UnknownNodes.Add(xel);
                                     break;
                             }
                         }
@@ -1344,22 +1344,22 @@ namespace WeldeNor
 
                     case "LeftRoomLocationID_LocationID":
                     case "LeftRoomLocationID":
-                        retBool = LeftRoomLocationID.FromXml((XElement)xel, "", isCopy, sendNotifications);
+                        retBool = LeftRoomLocationID.FromXml(xel, "", isCopy, sendNotifications);
                         if (!retBool) { return retBool; }
                         break;
                     case "LeftParentRoomLocationID":
                     case "LeftParentRoomLocationID_LocationID":
-                        retBool = LeftParentRoomLocationID.FromXml((XElement)xel, "", isCopy, sendNotifications);
+                        retBool = LeftParentRoomLocationID.FromXml(xel, "", isCopy, sendNotifications);
                         if (!retBool) { return retBool; }
                         break;
                     case "RightRoomLocationID":
                     case "RightRoomLocationID_LocationID":
-                        retBool = RightRoomLocationID.FromXml((XElement)xel, "", isCopy, sendNotifications);
+                        retBool = RightRoomLocationID.FromXml(xel, "", isCopy, sendNotifications);
                         if (!retBool) { return retBool; }
                         break;
                     case "RightParentRoomLocationID":
                     case "RightParentRoomLocationID_LocationID":
-                        retBool = RightParentRoomLocationID.FromXml((XElement)xel, "", isCopy, sendNotifications);
+                        retBool = RightParentRoomLocationID.FromXml(xel, "", isCopy, sendNotifications);
                         if (!retBool) { return retBool; }
                         break;
                     case "RoomLocationID":
@@ -1369,12 +1369,12 @@ namespace WeldeNor
                         // room tree.
                         if (isCopy) { break; }
 
-                        retBool = RoomLocationID.FromXml((XElement)xel, "", isCopy, sendNotifications);
+                        retBool = RoomLocationID.FromXml(xel, "", isCopy, sendNotifications);
                         if (!retBool) { return retBool; }
                         break;
                     case "FVLineElbows_FVLineElbow":
                     case "FVLineElbows":
-                        var FVLineElbowsElements = ((XElement)xel).Elements();
+                        var FVLineElbowsElements = xel.Elements();
                         int FVLineElbowsNodeCount = FVLineElbowsElements.Count();
                         // Same cap as for dimensions: the declared elbow count never exceeds the
                         // number of child elements present.
@@ -1386,13 +1386,13 @@ namespace WeldeNor
 
                         foreach (var item in FVLineElbowsElements)
                         {
-                            switch (((XElement)item).Name.LocalName)
+                            switch (item.Name.LocalName)
                             {
                                 case "FVLineElbows_FVLineElbow":
                                 case "FVLineElbows":
                                     // XmlArrayIndex picks the elbow slot. The attribute must be
                                     // present on every elbow element.
-                                    index = Convert.ToUInt32(((XElement)item).Attributes("XmlArrayIndex").FirstOrDefault().Value, new System.Globalization.CultureInfo("en-US"));
+                                    index = Convert.ToUInt32(item.Attributes("XmlArrayIndex").FirstOrDefault().Value, new System.Globalization.CultureInfo("en-US"));
                                     // An out-of-range elbow index aborts the load with false. It
                                     // does not skip the element.
                                     if (index >= FVLineElbows.Length) { return false; }
@@ -1400,18 +1400,18 @@ namespace WeldeNor
                                     {
                                         FVLineElbows[index] = new CFVLineElbow();
                                     }
-                                    retBool = FVLineElbows[index].FromXml((XElement)item, "", isCopy, sendNotifications);
+                                    retBool = FVLineElbows[index].FromXml(item, "", isCopy, sendNotifications);
                                     if (!retBool) { return retBool; }
                                     break;
                                 default:
-                                    _UnknownNodes.Add(((XElement)xel));
+                                    _UnknownNodes.Add(xel);
                                     break;
                             }
                         }
                         break;
 
                     default:
-                        _UnknownNodes.Add(((XElement)xel));
+                        _UnknownNodes.Add(xel);
                         break;
                 }
             }

@@ -1194,11 +1194,11 @@ namespace WeldeNor
 			foreach (var node in rootNode.Elements())
 			{
 				// Only child elements are read; text and comment nodes are skipped.
-				switch ((node as XElement).Name.LocalName)
+				switch (node.Name.LocalName)
 				{
 					case "BaseObject":
 					case "BaseObject_BaseObject":
-						success = base.FromXml(node as XElement, "", isCopy, sendNotifications);
+						success = base.FromXml(node, "", isCopy, sendNotifications);
 						if (!success)
 						{
 							return success;
@@ -1213,7 +1213,7 @@ namespace WeldeNor
 							break;
 						}
 
-						success = LocationID.FromXml(node as XElement, "", isCopy, sendNotifications);
+						success = LocationID.FromXml(node, "", isCopy, sendNotifications);
 						if (!success)
 						{
 							return success;
@@ -1226,7 +1226,7 @@ namespace WeldeNor
 							break;
 						}
 
-						success = RoomLocationID.FromXml(node as XElement, "", isCopy, sendNotifications);
+						success = RoomLocationID.FromXml(node, "", isCopy, sendNotifications);
 						if (!success)
 						{
 							return success;
@@ -1235,7 +1235,7 @@ namespace WeldeNor
 
 					default:
 						// Unrecognised child elements are kept and re-added by ToXml.
-						_UnknownNodes.Add(node as XElement);
+						_UnknownNodes.Add(node);
 						break;
 				}
 			}

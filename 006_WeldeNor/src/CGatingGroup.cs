@@ -1356,11 +1356,11 @@ namespace WeldeNor
 
             foreach (var element in rootNode.Elements())
             {
-                switch (((XElement)element).Name.LocalName)
+                switch (element.Name.LocalName)
                 {
                     case "BaseObject":
                     case "BaseObject_BaseObject":
-                        doWork = base.FromXml(((XElement)element), "", isCopy, sendNotifications);
+                        doWork = base.FromXml(element, "", isCopy, sendNotifications);
                         if (doWork == false)
                             return doWork;
                         break;
@@ -1370,7 +1370,7 @@ namespace WeldeNor
                         // child elements. For example, a count of 3 with only 2 child elements
                         // gives a length of 2, so an item tagged XmlArrayIndex 2 makes the whole
                         // load return false.
-                        uint fvDimensionsCount = Math.Min(_FVDimensionsCount, (uint)((XElement)element).Elements().Count());
+                        uint fvDimensionsCount = Math.Min(_FVDimensionsCount, (uint)element.Elements().Count());
                         // The array is replaced only when its length changes. Otherwise the
                         // existing CFVDimension instances are kept and loaded in place, since null
                         // slots are filled just below.
@@ -1378,9 +1378,9 @@ namespace WeldeNor
                         {
                             FVDimensions = new CFVDimension[fvDimensionsCount];
                         }
-                        foreach (var item in ((XElement)element).Elements())
+                        foreach (var item in element.Elements())
                         {
-                            switch (((XElement)item).Name.LocalName)
+                            switch (item.Name.LocalName)
                             {
                                 case "FVDimensions":
                                 case "FVDimensions_FVDimension":
@@ -1388,16 +1388,16 @@ namespace WeldeNor
                                     // its position in the document. This lets the null slots that
                                     // ToXml skipped leave gaps at the right indices. An item
                                     // without that attribute fails on FirstOrDefault().Value.
-                                    xmlArrayIndex = Convert.ToUInt32(((XElement)item).Attributes("XmlArrayIndex").FirstOrDefault().Value, new CultureInfo("en-US"));
+                                    xmlArrayIndex = Convert.ToUInt32(item.Attributes("XmlArrayIndex").FirstOrDefault().Value, new CultureInfo("en-US"));
                                     if (xmlArrayIndex >= FVDimensions.Length)
                                         return false;
                                     if (FVDimensions[xmlArrayIndex] == null) FVDimensions[xmlArrayIndex] = new CFVDimension();
-                                    doWork = FVDimensions[xmlArrayIndex].FromXml(((XElement)item), "", isCopy, sendNotifications);
+                                    doWork = FVDimensions[xmlArrayIndex].FromXml(item, "", isCopy, sendNotifications);
                                     if (doWork == false)
                                         return doWork;
                                     break;
                                 default:
-                                    _UnknownNodes.Add((XElement)element);
+                                    _UnknownNodes.Add(element);
                                     break;
                             }
                         }
@@ -1407,13 +1407,13 @@ namespace WeldeNor
                         // When loading a copy, the room path of this object is kept, so the copy
                         // stays at its current place in the room tree.
                         if (isCopy == true) continue;
-                        doWork = RoomLocationID.FromXml(((XElement)element), "", isCopy, sendNotifications);
+                        doWork = RoomLocationID.FromXml(element, "", isCopy, sendNotifications);
                         if (doWork == false)
                             return doWork;
                         break;
                     case "StackLocationID":
                     case "StackLocationID_LocationID":
-                        doWork = StackLocationID.FromXml(((XElement)element), "", isCopy, sendNotifications);
+                        doWork = StackLocationID.FromXml(element, "", isCopy, sendNotifications);
                         if (doWork == false)
                             return doWork;
                         break;
@@ -1421,42 +1421,42 @@ namespace WeldeNor
                     case "MicLocationIDs_LocationID":
                         // Same sizing rule as the FVDimensions list: the smaller of
                         // _MicLocationIDsCount and the number of child elements.
-                        uint micLocationIDsCount = Math.Min(_MicLocationIDsCount, (uint)((XElement)element).Elements().Count());
+                        uint micLocationIDsCount = Math.Min(_MicLocationIDsCount, (uint)element.Elements().Count());
                         if (MicLocationIDs.Length != micLocationIDsCount)
                         {
                             MicLocationIDs = new CLocationID[micLocationIDsCount];
                         }
-                        foreach (var item in ((XElement)element).Elements())
+                        foreach (var item in element.Elements())
                         {
-                            switch (((XElement)item).Name.LocalName)
+                            switch (item.Name.LocalName)
                             {
                                 case "MicLocationIDs":
                                 case "MicLocationIDs_LocationID":
                                     // Mic location IDs are placed by their saved XmlArrayIndex. An
                                     // index at or past the sized length makes the load return
                                     // false.
-                                    xmlArrayIndex = Convert.ToUInt32(((XElement)item).Attributes("XmlArrayIndex").FirstOrDefault().Value, new CultureInfo("en-US"));
+                                    xmlArrayIndex = Convert.ToUInt32(item.Attributes("XmlArrayIndex").FirstOrDefault().Value, new CultureInfo("en-US"));
                                     if (xmlArrayIndex >= MicLocationIDs.Length)
                                         return false;
                                     if (MicLocationIDs[xmlArrayIndex] == null) MicLocationIDs[xmlArrayIndex] = new CLocationID();
-                                    doWork = MicLocationIDs[xmlArrayIndex].FromXml(((XElement)item), "", isCopy, sendNotifications);
+                                    doWork = MicLocationIDs[xmlArrayIndex].FromXml(item, "", isCopy, sendNotifications);
                                     if (doWork == false)
                                         return doWork;
                                     break;
                                 default:
-                                    _UnknownNodes.Add((XElement)element);
+                                    _UnknownNodes.Add(element);
                                     break;
                             }
                         }
                         break;
                     case "LastMicRoomLocationID":
                     case "LastMicRoomLocationID_LocationID":
-                        doWork = LastMicRoomLocationID.FromXml(((XElement)element), "", isCopy, sendNotifications);
+                        doWork = LastMicRoomLocationID.FromXml(element, "", isCopy, sendNotifications);
                         if (doWork == false)
                             return doWork;
                         break;
                     default:
-                        _UnknownNodes.Add((XElement)element);
+                        _UnknownNodes.Add(element);
                         break;
                 }
             }

@@ -852,11 +852,11 @@ namespace WeldeNor
             }
             foreach (var node in rootNode.Elements())
             {
-                switch ((node as XElement).Name.LocalName)
+                switch (node.Name.LocalName)
                 {
                     case "BaseObject":
             case "BaseObject_BaseObject":
-                        ret = base.FromXml(node as XElement, sendNotifications:sendNotifications, isCopy: isCopy);
+                        ret = base.FromXml(node, sendNotifications:sendNotifications, isCopy: isCopy);
                         if (!ret)
                             return ret;
                         break;
@@ -866,7 +866,7 @@ namespace WeldeNor
                         // position in the tree.
                         if (isCopy)
                             break;
-                        ret = this.LocationID.FromXml(node as XElement, sendNotifications:sendNotifications, isCopy: isCopy);
+                        ret = this.LocationID.FromXml(node, sendNotifications:sendNotifications, isCopy: isCopy);
                         if (!ret)
                             return ret;
                         break;
@@ -874,7 +874,7 @@ namespace WeldeNor
             case "RoomLocationID_LocationID":
                         if (isCopy)
                             break;
-                        ret = this.RoomLocationID.FromXml(node as XElement, sendNotifications:sendNotifications, isCopy: isCopy);
+                        ret = this.RoomLocationID.FromXml(node, sendNotifications:sendNotifications, isCopy: isCopy);
                         if (!ret)
                             return ret;
                         break;
@@ -883,13 +883,13 @@ namespace WeldeNor
                         // Each band element carries its own XmlArrayIndex, which picks the
                         // existing slot to load into. Bands may therefore appear in any order, and
                         // the instances already in the array are reused rather than replaced.
-                        index = Convert.ToUInt32((node as XElement).Attributes("XmlArrayIndex").FirstOrDefault().Value, new System.Globalization.CultureInfo("en-US", true));
-                        ret = EQBand[index].FromXml(node as XElement, sendNotifications:sendNotifications, isCopy: isCopy);
+                        index = Convert.ToUInt32(node.Attributes("XmlArrayIndex").FirstOrDefault().Value, new System.Globalization.CultureInfo("en-US", true));
+                        ret = EQBand[index].FromXml(node, sendNotifications:sendNotifications, isCopy: isCopy);
                         if (!ret)
                             return ret;
                         break;
                     default:
-                        _UnknownNodes.Add(node as XElement);
+                        _UnknownNodes.Add(node);
                         break;
                 }
             }

@@ -2470,7 +2470,7 @@ namespace WeldeNor
             {
 
                 // Only child elements are read; text and comment nodes are skipped.
-                var element = (XElement)node;
+                var element = node;
 
                 switch (element.Name.LocalName)
 
@@ -2509,7 +2509,7 @@ namespace WeldeNor
 
                         {
 
-                            var newElem = (XElement)elem;
+                            var newElem = elem;
 
                             switch (newElem.Name.LocalName)
 
@@ -2586,7 +2586,7 @@ namespace WeldeNor
 
                         {
 
-                            var newElem = (XElement)elem;
+                            var newElem = elem;
 
                             switch (newElem.Name.LocalName)
 
@@ -2640,7 +2640,7 @@ namespace WeldeNor
 
                         {
 
-                            var newElem = (XElement)elem;
+                            var newElem = elem;
 
                             switch (newElem.Name.LocalName)
 

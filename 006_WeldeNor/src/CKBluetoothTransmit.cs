@@ -603,24 +603,24 @@ namespace WeldeNor
             foreach (var child in rootNode.Elements())
             {
                 // Only child elements are read; text and comment nodes are skipped.
-                switch (((XElement)child).Name.LocalName)
+                switch (child.Name.LocalName)
                 {
                     case "ChannelBase":
                     case "ChannelBase_ChannelBase":
-                        retVal = base.FromXml((XElement)child, "", isCopy, sendNotifications);
+                        retVal = base.FromXml(child, "", isCopy, sendNotifications);
                         if (!retVal) return retVal;
                         break;
 
                     case "PostGainMeter":
                     case "PostGainMeter_PostGainMeter":
-                        retVal = PostGainMeter.FromXml((XElement)child, "", isCopy, sendNotifications);
+                        retVal = PostGainMeter.FromXml(child, "", isCopy, sendNotifications);
                         if (!retVal) return retVal;
                         break;
 
                     // Elements this class does not recognise are kept and written back by ToXml,
                     // so loading and then saving preserves them.
                     default:
-                        _UnknownNodes.Add((XElement)child);
+                        _UnknownNodes.Add(child);
                         break;
                 }
             }

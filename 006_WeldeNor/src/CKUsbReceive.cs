@@ -582,13 +582,13 @@ namespace WeldeNor
             }
             foreach (var node in rootNode.Elements())
             {
-                switch ((node as XElement)?.Name.LocalName)
+                switch (node?.Name.LocalName)
                 {
                     // Both the plain name and the "<name>_<name>" form are accepted for each known
                     // child, matching the names ToXml can produce.
                     case "ChannelBase":
                     case "ChannelBase_ChannelBase":
-                        status = base.FromXml((XElement)node, "", isCopy, sendNotifications);
+                        status = base.FromXml(node, "", isCopy, sendNotifications);
                         if (status == false)
                         {
                             return status;
@@ -596,7 +596,7 @@ namespace WeldeNor
                         break;
                     case "PreGainMeter":
                     case "PreGainMeter_PreGainMeter":
-                        status = PreGainMeter.FromXml((XElement)node, "", isCopy, sendNotifications);
+                        status = PreGainMeter.FromXml(node, "", isCopy, sendNotifications);
                         if (status == false)
                         {
                             return status;
@@ -604,7 +604,7 @@ namespace WeldeNor
                         break;
                     case "PostGainMeter":
                     case "PostGainMeter_PostGainMeter":
-                        status = PostGainMeter.FromXml((XElement)node, "", isCopy, sendNotifications);
+                        status = PostGainMeter.FromXml(node, "", isCopy, sendNotifications);
                         if (status == false)
                         {
                             return status;

@@ -545,22 +545,22 @@ namespace WeldeNor
             foreach (var node in rootNode.Elements())
             {
                 // Only child elements are read; text and comment nodes are skipped.
-                switch (((XElement)node).Name.LocalName)
+                switch (node.Name.LocalName)
                 {
                     case "ChannelBase":
                     case "ChannelBase_ChannelBase":
-                        fromXmlRead = base.FromXml((XElement)node, "", isCopy, sendNotifications);
+                        fromXmlRead = base.FromXml(node, "", isCopy, sendNotifications);
                         // A failed child load stops the loop straight away. Children after it are
                         // not read, and the ones read before it stay applied.
                         if (!fromXmlRead) return fromXmlRead;
                         break;
                     case $"{nameof(PostGainMeter)}":
                     case $"{nameof(PostGainMeter)}_{nameof(PostGainMeter)}":
-                        fromXmlRead = PostGainMeter.FromXml((XElement)node, "", isCopy, sendNotifications);
+                        fromXmlRead = PostGainMeter.FromXml(node, "", isCopy, sendNotifications);
                         if (!fromXmlRead) return fromXmlRead;
                         break;
                     default:
-                        _UnknownNodes.Add((XElement)node);
+                        _UnknownNodes.Add(node);
                         break;
                 }
             }

@@ -1629,7 +1629,7 @@ namespace WeldeNor
             foreach (var element in rootNode.Elements())
             {
                 // Only child elements are read; text and comment nodes are skipped.
-                XElement subNode = (XElement)element;
+                XElement subNode = element;
                 switch (subNode.Name.LocalName)
                 {
                     case "BaseObject":
@@ -1677,7 +1677,7 @@ namespace WeldeNor
                         }
                         foreach (var subElement in subNode.Elements())
                         {
-                            XElement subSubNode = (XElement)subElement;
+                            XElement subSubNode = subElement;
                             switch (subSubNode.Name.LocalName)
                             {
                                 case "PhysicalRooms":
@@ -1761,7 +1761,7 @@ namespace WeldeNor
                         }
                         foreach (var subElement in subNode.Elements())
                         {
-                            XElement subSubNode = (XElement)subElement;
+                            XElement subSubNode = subElement;
                             switch (subSubNode.Name.LocalName)
                             {
                                 case "ProjectNote":
@@ -1798,7 +1798,7 @@ namespace WeldeNor
                         }
                         foreach (var subElement in subNode.Elements())
                         {
-                            XElement subSubNode = (XElement)subElement;
+                            XElement subSubNode = subElement;
                             switch (subSubNode.Name.LocalName)
                             {
                                 case "UserDefinedProjectProperty":

@@ -448,7 +448,7 @@ namespace WeldeNor
             _UnknownNodes.Clear(); // Clear previous state.
             foreach (XAttribute attr in rootNode.Attributes())
             {
-                if (attr.Name.LocalName == (string)"XmlArrayIndex") { if (!String.IsNullOrEmpty(attr.Value) && (!String.IsNullOrWhiteSpace(attr.Value))) { Convert.ToUInt32(attr.Value, (System.IFormatProvider)new System.Globalization.CultureInfo("en-US")); } continue; } //Get the Index of the Array instance
+                if (attr.Name.LocalName == "XmlArrayIndex") { if (!String.IsNullOrEmpty(attr.Value) && (!String.IsNullOrWhiteSpace(attr.Value))) { Convert.ToUInt32(attr.Value, (System.IFormatProvider)new System.Globalization.CultureInfo("en-US")); } continue; } //Get the Index of the Array instance
 
                 // Every attribute except the array index is kept for writing back.
                 _UnknownAttributes.Add(attr); // Preserve unknown attributes for future saving

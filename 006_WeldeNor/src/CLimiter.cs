@@ -1065,11 +1065,11 @@ namespace WeldeNor
             foreach (var node in rootNode.Elements())
             {
                 // Only child elements are read; text and comment nodes are skipped.
-                switch (((XElement)node).Name.LocalName)
+                switch (node.Name.LocalName)
                 {
                     case "BaseObject":
                     case "BaseObject_BaseObject":
-                        returnValue = base.FromXml((XElement)node, "", isCopy, sendNotifications);
+                        returnValue = base.FromXml(node, "", isCopy, sendNotifications);
                         if (!returnValue)
                         {
                             return returnValue;
@@ -1083,7 +1083,7 @@ namespace WeldeNor
                         {
                             break;
                         }
-                        returnValue = LocationID.FromXml((XElement)node, "", isCopy, sendNotifications);
+                        returnValue = LocationID.FromXml(node, "", isCopy, sendNotifications);
                         if (!returnValue)
                         {
                             return returnValue;
@@ -1095,7 +1095,7 @@ namespace WeldeNor
                         {
                             break;
                         }
-                        returnValue = RoomLocationID.FromXml((XElement)node, "", isCopy, sendNotifications);
+                        returnValue = RoomLocationID.FromXml(node, "", isCopy, sendNotifications);
                         if (!returnValue)
                         {
                             return returnValue;

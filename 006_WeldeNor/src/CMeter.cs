@@ -470,7 +470,7 @@ namespace WeldeNor
                         // number is outside the byte range. After parsing, the value goes through
                         // the clamping setter.
                         case 150: MeterType = Convert.ToByte(value, new CultureInfo("en-US")); valueSet = true; break;
-                        case 191: Level = (decimal)Convert.ToDecimal(value, new CultureInfo("en-US")); valueSet = true; break;
+                        case 191: Level = Convert.ToDecimal(value, new CultureInfo("en-US")); valueSet = true; break;
                         // An id not handled here is passed to the base class, so shared properties
                         // can still be set by id.
                         default: { valueSet = base.SetValue(locationid, propertyid, value); } break;
@@ -497,7 +497,7 @@ namespace WeldeNor
                     switch (propertyid)
                     {
                         case 150: MeterType = Convert.ToByte(value, new CultureInfo("en-US")); valueSet = true; break;
-                        case 191: Level = (decimal)Convert.ToDecimal(value, new CultureInfo("en-US")); valueSet = true; break;
+                        case 191: Level = Convert.ToDecimal(value, new CultureInfo("en-US")); valueSet = true; break;
                         default: { valueSet = base.SetRoomValue(roomlocationid, propertyid, value); } break;
                     }
                 }
@@ -522,7 +522,7 @@ namespace WeldeNor
                     switch (propertyid)
                     {
                         case 150: MeterType = Convert.ToByte(value, new CultureInfo("en-US")); valueSet = true; break;
-                        case 191: Level = (decimal)Convert.ToDecimal(value, new CultureInfo("en-US")); valueSet = true; break;
+                        case 191: Level = Convert.ToDecimal(value, new CultureInfo("en-US")); valueSet = true; break;
                         default: { valueSet = base.SetStackValue(stacklocationid, propertyid, value); } break;
                     }
                 }

@@ -1673,7 +1673,7 @@ namespace WeldeNor
             }
             else if (addNode)
             {
-                temp = nodes.Append(LocationID.IDNode[(int)(LocationID.IDNode.Length - 1)]).ToArray();
+                temp = nodes.Append(LocationID.IDNode[(LocationID.IDNode.Length - 1)]).ToArray();
             }
 
             // The computed path already contains this object's part, so the base call must not add

@@ -100,7 +100,7 @@ namespace WeldeNor
                 // notification.
                 if (value != _Name)
                 {
-                    string val = (string)value;
+                    string val = value;
                     // A null name, or one longer than 64 characters, is dropped and the old name
                     // kept, but the notification below is still raised. The empty string is
                     // accepted because NameMin is 0.

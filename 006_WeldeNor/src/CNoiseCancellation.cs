@@ -557,7 +557,7 @@ namespace WeldeNor
 			}
 			else
 			{
-			    CBaseObject child = GetObject(locationid) as CBaseObject;
+			    CBaseObject child = GetObject(locationid);
 			    if (child != null)
 			    {
 				    child.SetValues(obj);
@@ -587,7 +587,7 @@ namespace WeldeNor
 			}
 			else
 			{
-			    CBaseObject child = GetRoomObject(roomlocationid) as CBaseObject;
+			    CBaseObject child = GetRoomObject(roomlocationid);
 			    if (child != null)
 			    {
 				    child.SetValues(obj);
@@ -743,11 +743,11 @@ namespace WeldeNor
 							// fractional numbers to even, so 7.5 and 8.5 both become 8. "300"
 							// throws OverflowException and "abc" throws FormatException before the
 							// setter runs. A parsed value is then clamped, so "40" stores 25.
-							NoiseCancellationLevel = (byte)Convert.ToByte(value, new CultureInfo("en-US"));
+							NoiseCancellationLevel = Convert.ToByte(value, new CultureInfo("en-US"));
 							set = true;
 						    break;
 						case 66349:
-							Enable = (byte)Convert.ToByte(value, new CultureInfo("en-US"));
+							Enable = Convert.ToByte(value, new CultureInfo("en-US"));
 							set = true;
 						    break;
 						default:
@@ -789,11 +789,11 @@ namespace WeldeNor
 					switch (propertyid)
 					{						
 						case 18:
-							NoiseCancellationLevel = (byte)Convert.ToByte(value, new CultureInfo("en-US"));
+							NoiseCancellationLevel = Convert.ToByte(value, new CultureInfo("en-US"));
 							set = true;
 						    break;
 						case 66349:
-							Enable = (byte)Convert.ToByte(value, new CultureInfo("en-US"));
+							Enable = Convert.ToByte(value, new CultureInfo("en-US"));
 							set = true;
 						    break;
 						default:
@@ -833,11 +833,11 @@ namespace WeldeNor
 					switch (propertyid)
 					{						
 						case 18:
-							NoiseCancellationLevel = (byte)Convert.ToByte(value, new CultureInfo("en-US"));
+							NoiseCancellationLevel = Convert.ToByte(value, new CultureInfo("en-US"));
 							set = true;
 						    break;
 						case 66349:
-							Enable = (byte)Convert.ToByte(value, new CultureInfo("en-US"));
+							Enable = Convert.ToByte(value, new CultureInfo("en-US"));
 							set = true;
 						    break;
 						default:
@@ -1149,14 +1149,14 @@ namespace WeldeNor
 						// Parse errors are not caught here and reach the caller, with attributes
 						// read before them already applied. Parsed values go through the setter,
 						// so "3" becomes 6 and "40" becomes 25.
-						NoiseCancellationLevel = (byte)Convert.ToByte(attrVal, new CultureInfo("en-US"));
+						NoiseCancellationLevel = Convert.ToByte(attrVal, new CultureInfo("en-US"));
 						break;
 					case "Enable":
 						attrVal = attr.Value;
 						// We allow empty strings, so don't make a big deal if we find one
 						if (string.IsNullOrEmpty(attrVal) || string.IsNullOrWhiteSpace(attrVal))
 							break;
-						Enable = (byte)Convert.ToByte(attrVal, new CultureInfo("en-US"));
+						Enable = Convert.ToByte(attrVal, new CultureInfo("en-US"));
 						break;
 					case "XmlArrayIndex":
 						attrVal = attr.Value;

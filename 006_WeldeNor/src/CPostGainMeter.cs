@@ -601,7 +601,7 @@ namespace WeldeNor
 			foreach(var el in nodes)
 			{
 				// Only child elements are read; text and comment nodes are skipped.
-				var ele = (XElement)el;
+				var ele = el;
 				switch(ele.Name.LocalName)
 				{
 					// Both element names are handed to the base reader with an empty name, so

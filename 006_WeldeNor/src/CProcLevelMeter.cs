@@ -510,13 +510,13 @@ namespace WeldeNor
             foreach (var _node in rootNode.Elements())
             {
                 // Only child elements are read; text and comment nodes are skipped.
-                string nodeName = ((XElement)_node).Name.LocalName;
+                string nodeName = _node.Name.LocalName;
                 // The meter base data can come under either name, because CMeter may have been
                 // written with or without a name prefix. Any other child element is kept as an
                 // unknown node.
                 if (nodeName == "Meter" || nodeName == "Meter_Meter")
                 {
-                    success = base.FromXml((XElement)_node, "", isCopy, sendNotifications);
+                    success = base.FromXml(_node, "", isCopy, sendNotifications);
                     // If the base fails to read its data, FromXml stops at once. Children after
                     // the failing one are then neither read nor kept.
                     if (!success)
@@ -526,7 +526,7 @@ namespace WeldeNor
                 }
                 else
                 {
-                    _UnknownNodes.Add((XElement)_node);
+                    _UnknownNodes.Add(_node);
                 }
             }
 

@@ -64,7 +64,7 @@ namespace WeldeNor
                 // Assigning the current value again returns here, so no change notification is
                 // sent.
                 if (value == _Date) return;
-                string tmp = (string)value;
+                string tmp = value;
 
                 // An invalid value, such as null or a string over 50 characters, is dropped and
                 // the old date stays. The change notification below is still raised.
@@ -82,7 +82,7 @@ namespace WeldeNor
             set
             {
                 if (value == _Author) return;
-                string tmp = (string)value;
+                string tmp = value;
 
                 // A rejected author still raises the notification, and the stored value is
                 // unchanged.
@@ -100,7 +100,7 @@ namespace WeldeNor
             set
             {
                 if (value == _Note) return;
-                string tmp = (string)value;
+                string tmp = value;
 
                 // A rejected note still raises the notification, and the stored value is
                 // unchanged.

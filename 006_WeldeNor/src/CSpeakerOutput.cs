@@ -1674,7 +1674,7 @@ namespace WeldeNor
             foreach (var node in rootNode.Elements())
             {
                 // Only child elements are read; text and comment nodes are skipped.
-                var element = (XElement)node;
+                var element = node;
                 switch (element.Name.LocalName)
                 {
                     case "Channel_Channel":

@@ -2355,7 +2355,7 @@ public class CStackSettings : CBaseObject, INotifyPropertyChanged, IStackSetting
 
         foreach (var el in rootNode.Elements())
         {
-            var node = (XElement)el;
+            var node = el;
             switch (node.Name.LocalName)
             {
                 case "GatingGroups":
@@ -2399,7 +2399,7 @@ public class CStackSettings : CBaseObject, INotifyPropertyChanged, IStackSetting
 
                     foreach (var el2 in node.Elements())
                     {
-                        var node2 = (XElement)el2;
+                        var node2 = el2;
                         switch (node2.Name.LocalName)
                         {
                             case "TimedEvents":

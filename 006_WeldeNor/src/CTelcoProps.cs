@@ -2698,12 +2698,12 @@ namespace WeldeNor
             // doubled names are accepted, matching either way of naming the element.
             foreach (var element in rootNode.Elements())
             {
-                switch (((XElement)element).Name.LocalName)
+                switch (element.Name.LocalName)
                 {
 
                         case "BaseObject":
                         case "BaseObject_BaseObject":
-                        bret = base.FromXml((XElement)element, "", isCopy, sendNotifications);
+                        bret = base.FromXml(element, "", isCopy, sendNotifications);
                         if (!bret)
                         {
                             if (!sendNotifications)
@@ -2714,7 +2714,7 @@ namespace WeldeNor
 
                         case "TelcoReceive":
                         case "TelcoReceive_TelcoReceive":
-                        bret = _TelcoReceive.FromXml((XElement)element, "", isCopy, sendNotifications);
+                        bret = _TelcoReceive.FromXml(element, "", isCopy, sendNotifications);
                         if (!bret)
                         {
                             if (!sendNotifications)
@@ -2725,7 +2725,7 @@ namespace WeldeNor
 
                         case "TelcoTransmit":
                         case "TelcoTransmit_TelcoTransmit":
-                        bret = _TelcoTransmit.FromXml((XElement)element, "", isCopy, sendNotifications);
+                        bret = _TelcoTransmit.FromXml(element, "", isCopy, sendNotifications);
                         if (!bret)
                         {
                             if (!sendNotifications)
@@ -2741,7 +2741,7 @@ namespace WeldeNor
                         {
                             break;
                         }
-                        bret = _LocationID.FromXml((XElement)element, "", isCopy, sendNotifications);
+                        bret = _LocationID.FromXml(element, "", isCopy, sendNotifications);
                         if (!bret)
                         {
                             if (!sendNotifications)
@@ -2751,7 +2751,7 @@ namespace WeldeNor
                         break;
 
                     default:
-                        _UnknownNodes.Add((XElement)element);
+                        _UnknownNodes.Add(element);
                         break;
                 }
             }

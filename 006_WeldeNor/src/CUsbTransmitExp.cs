@@ -529,7 +529,7 @@ return retval;
 
 			foreach (var element in rootNode.Elements())
 			{
-                XElement node = element as XElement;
+                XElement node = element;
 
                 string name2 = node.Name.LocalName;
 

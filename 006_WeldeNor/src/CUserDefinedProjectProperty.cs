@@ -850,7 +850,7 @@ protected static bool IsValidPropertyValue(string propertyvalue)
 					// names child elements.
 					case ("BaseObject"):
 					case ("BaseObject_BaseObject"):
-						bRC = base.FromXml((XElement) xNode, "", isCopy, sendNotifications);
+						bRC = base.FromXml(xNode, "", isCopy, sendNotifications);
 						if (!bRC)
 						{
 							return bRC;
@@ -858,7 +858,7 @@ protected static bool IsValidPropertyValue(string propertyvalue)
 						break;
 					case ("StackLocationID"):
 					case ("StackLocationID_LocationID"):
-						bRC = this.StackLocationID.FromXml((XElement) xNode, "", isCopy, sendNotifications);
+						bRC = this.StackLocationID.FromXml(xNode, "", isCopy, sendNotifications);
 						if (!bRC)
 						{
 							return bRC;
@@ -898,7 +898,7 @@ public override void ClearExtraNodes()
 
 public bool StackLocationIDEquals(CLocationID other)
 {
-	return ((bool)this.StackLocationID.Equals(other));
+	return this.StackLocationID.Equals(other);
 }
 
 		protected override CBaseObject GetObjectFromChild(CLocationID locationid)

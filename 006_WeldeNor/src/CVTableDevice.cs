@@ -3672,7 +3672,7 @@ namespace WeldeNor
 			foreach (var node in rootNode.Elements())
 			{
 				// Only child elements are read; text and comment nodes are skipped.
-				var element = (System.Xml.Linq.XElement) node;
+				var element = node;
 				switch (element.Name.LocalName)
 				{
 				case "BaseObject":
@@ -3707,7 +3707,7 @@ namespace WeldeNor
 					}
 					foreach(var childNode in element.Elements())
 					{
-						var childElement = (System.Xml.Linq.XElement) childNode;
+						var childElement = childNode;
 						if (childElement.Name.LocalName == "VTablePlink" ||
 								childElement.Name.LocalName == "VTablePlink_VTablePlink")
 						{

@@ -274,7 +274,7 @@ namespace WeldeNor
                     return;
                 }
 
-                string newVal = (string)value;
+                string newVal = value;
                 // An invalid value, such as null or a name over 64 characters, keeps the old
                 // value. PropertyChanged is still raised, so listeners should read the property
                 // back instead of assuming the new value was stored.
@@ -393,7 +393,7 @@ namespace WeldeNor
                     return;
                 }
 
-                string newVal = (string)value;
+                string newVal = value;
                 if (IsValidSerialNumber(newVal))
                 {
                     _SerialNumber = newVal;
@@ -515,7 +515,7 @@ namespace WeldeNor
                     return;
                 }
 
-                uint newVal = (uint)value;
+                uint newVal = value;
                 // Out-of-range values are clamped instead of rejected, so 700000 is stored as
                 // 655350.
                 if (newVal > CVTablePlink.TypeMax)
@@ -639,7 +639,7 @@ namespace WeldeNor
                     return;
                 }
 
-                string newVal = (string)value;
+                string newVal = value;
                 if (IsValidVersion(newVal))
                 {
                     _Version = newVal;
@@ -753,7 +753,7 @@ namespace WeldeNor
                     return;
                 }
 
-                string newVal = (string)value;
+                string newVal = value;
                 if (IsValidFamilyID(newVal))
                 {
                     _FamilyID = newVal;
@@ -873,7 +873,7 @@ namespace WeldeNor
                     return;
                 }
 
-                byte newVal = (byte)value;
+                byte newVal = value;
                 // A byte can hold 0 to 255, so only 33 to 255 are clamped, and those become 32.
                 if (newVal > CVTablePlink.PLinkOrderMax)
                 {
@@ -1705,7 +1705,7 @@ namespace WeldeNor
                                 break;
                             }
 
-                            Name = (string)Convert.ToString(xatt.Value, System.Globalization.CultureInfo.CreateSpecificCulture("en-US"));
+                            Name = Convert.ToString(xatt.Value, System.Globalization.CultureInfo.CreateSpecificCulture("en-US"));
                             
                             break;
                         }
@@ -1718,7 +1718,7 @@ namespace WeldeNor
                                 break;
                             }
 
-                            SerialNumber = (string)Convert.ToString(xatt.Value, System.Globalization.CultureInfo.CreateSpecificCulture("en-US"));
+                            SerialNumber = Convert.ToString(xatt.Value, System.Globalization.CultureInfo.CreateSpecificCulture("en-US"));
                             
                             break;
                         }
@@ -1731,7 +1731,7 @@ namespace WeldeNor
 
                             // Values above 655350 are clamped by the setter. A negative or
                             // non-numeric text throws an exception from Convert.ToUInt32.
-                            Type = (uint)Convert.ToUInt32(xatt.Value, System.Globalization.CultureInfo.CreateSpecificCulture("en-US"));
+                            Type = Convert.ToUInt32(xatt.Value, System.Globalization.CultureInfo.CreateSpecificCulture("en-US"));
                             
                             break;
                         }
@@ -1742,7 +1742,7 @@ namespace WeldeNor
                                 break;
                             }
 
-                            Version = (string)Convert.ToString(xatt.Value, System.Globalization.CultureInfo.CreateSpecificCulture("en-US"));
+                            Version = Convert.ToString(xatt.Value, System.Globalization.CultureInfo.CreateSpecificCulture("en-US"));
                             
                             break;
                         }
@@ -1753,7 +1753,7 @@ namespace WeldeNor
                                 break;
                             }
 
-                            FamilyID = (string)Convert.ToString(xatt.Value, System.Globalization.CultureInfo.CreateSpecificCulture("en-US"));
+                            FamilyID = Convert.ToString(xatt.Value, System.Globalization.CultureInfo.CreateSpecificCulture("en-US"));
                             
                             break;
                         }
@@ -1767,7 +1767,7 @@ namespace WeldeNor
                             // The value goes through the setter, so "40" is stored as 32. A value
                             // above 255 or a non-numeric text throws an exception from
                             // Convert.ToByte, and that exception is not caught here.
-                            PLinkOrder = (byte)Convert.ToByte(xatt.Value, System.Globalization.CultureInfo.CreateSpecificCulture("en-US"));
+                            PLinkOrder = Convert.ToByte(xatt.Value, System.Globalization.CultureInfo.CreateSpecificCulture("en-US"));
                             
                             break;
                         }
@@ -1780,7 +1780,7 @@ namespace WeldeNor
                                 break;
                             }
 
-                            uint temp = (uint)Convert.ToUInt32(xatt.Value, System.Globalization.CultureInfo.CreateSpecificCulture("en-US"));
+                            uint temp = Convert.ToUInt32(xatt.Value, System.Globalization.CultureInfo.CreateSpecificCulture("en-US"));
                             
                             break;
                         }

@@ -33,7 +33,7 @@ namespace WeldeNor {
                 this() {
             // The XElement constructor calls ToXml, which writes this freshly defaulted object
             // into rootNode as a new child. It does not read anything from the element.
-            this.ToXml(ref rootNode, name, ((Int32)(0)));
+            this.ToXml(ref rootNode, name, 0);
         }
 
         public override Constants.EDataType DataType {
@@ -305,7 +305,7 @@ namespace WeldeNor {
             }
             if (addNode) {
                 CIDNode Node = new CIDNode() { ObjectID = this.ObjectIndex, Type = (uint)Constants.EDataType.ZalviroDelay };
-                CIDNode[] Nodes = new CIDNode[((Int32)((nodes.Length + 1)))];
+                CIDNode[] Nodes = new CIDNode[(nodes.Length + 1)];
                 for (Int32 i = 0; (i < nodes.Length); i = (i + 1)) {
                     Nodes[i] = nodes[i];
                 }
@@ -694,7 +694,7 @@ namespace WeldeNor {
                 Node.SetAttributeValue("XmlArrayIndex", index);
                 // The base writes into the new node first. If it fails, the method returns false
                 // before anything is added to rootNode.
-                IsValidNode = base.ToXml(ref Node, "", ((Int32)(0)));
+                IsValidNode = base.ToXml(ref Node, "", 0);
                 if ((IsValidNode == false)) return IsValidNode;
                 Node.SetAttributeValue("Enable", this.Enable);
                 Node.SetAttributeValue("DelayTime", this.DelayTime);
@@ -704,11 +704,11 @@ namespace WeldeNor {
                     Node.SetAttributeValue(attr.Name, attr.Value);
                 }
                 if ((this.LocationID != null)) {
-                    IsValidNode = this.LocationID.ToXml(ref Node, "LocationID", ((Int32)(0)));
+                    IsValidNode = this.LocationID.ToXml(ref Node, "LocationID", 0);
                     if ((IsValidNode == false)) return IsValidNode;
                 }
                 if ((this.RoomLocationID != null)) {
-                    IsValidNode = this.RoomLocationID.ToXml(ref Node, "RoomLocationID", ((Int32)(0)));
+                    IsValidNode = this.RoomLocationID.ToXml(ref Node, "RoomLocationID", 0);
                     if ((IsValidNode == false)) return IsValidNode;
                 }
                 foreach (XElement node in this._UnknownNodes) {

@@ -348,7 +348,7 @@ namespace WeldeNor
       /// <summary>
       /// FixedStateDefault is the default value of the FixedState type.
       /// </summary>
-      public static bool FixedStateDefault => (bool)false;
+      public static bool FixedStateDefault => false;
 
       /// <summary>
       /// FixedStateIncrement is the increment value of the FixedState type.
@@ -393,7 +393,7 @@ namespace WeldeNor
       /// <summary>
       /// DividerOpenOnHighDefault is the default value of the DividerOpenOnHigh type.
       /// </summary>
-      public static bool DividerOpenOnHighDefault => (bool)false;
+      public static bool DividerOpenOnHighDefault => false;
 
       /// <summary>
       /// DividerOpenOnHighIncrement is the increment value of the DividerOpenOnHigh type.
@@ -438,7 +438,7 @@ namespace WeldeNor
       /// <summary>
       /// DefaultClosedDefault is the default value of the DefaultClosed type.
       /// </summary>
-      public static bool DefaultClosedDefault => (bool)false;
+      public static bool DefaultClosedDefault => false;
 
       /// <summary>
       /// DefaultClosedIncrement is the increment value of the DefaultClosed type.
@@ -481,9 +481,9 @@ namespace WeldeNor
          base.SetDefaultValues();
 
          Name = "";
-         FixedState = (bool)false;
-         DividerOpenOnHigh = (bool)false;
-         DefaultClosed = (bool)false;
+         FixedState = false;
+         DividerOpenOnHigh = false;
+         DefaultClosed = false;
          _FVDimensionsCount = 0;
          // The array has zero length, so the loop below does not run and no defaults are created.
          FVDimensions = new CFVDimension[_FVDimensionsCount];
