@@ -312,7 +312,7 @@ namespace WeldeNor
 				//Search objects
 				if (obj is CCommand)
 				{
-					if (propertyid == 487)
+					if (propertyid == XmlStringPropertyID)
 					{
 						retVal = XmlString;
 					}
@@ -342,7 +342,7 @@ namespace WeldeNor
 				//Search objects
 				if (obj is CCommand)
 				{
-					if (propertyid == 487)
+					if (propertyid == XmlStringPropertyID)
 					{
 						retVal = XmlString;
 					}
@@ -371,7 +371,7 @@ namespace WeldeNor
 				//Search objects
 				if (obj is CCommand)
 				{
-					if (propertyid == 487)
+					if (propertyid == XmlStringPropertyID)
 					{
 						retVal = XmlString;
 					}
@@ -402,7 +402,7 @@ namespace WeldeNor
 				//Search objects
 				if (obj is CCommand)
 				{
-					if (propertyid == 487)
+					if (propertyid == XmlStringPropertyID)
 					{
 						// A null value is converted to an empty string, and text longer than 8192
 						// characters is dropped by the setter even though true is still returned.
@@ -443,7 +443,7 @@ namespace WeldeNor
 				//Search objects
 				if (obj is CCommand)
 				{
-					if (propertyid == 487)
+					if (propertyid == XmlStringPropertyID)
 					{
 						XmlString = Convert.ToString(value, new System.Globalization.CultureInfo("en-US"));
 						ret = true;
@@ -480,7 +480,7 @@ namespace WeldeNor
 				//Search objects
 				if (obj is CCommand)
 				{
-					if (propertyid == 487)
+					if (propertyid == XmlStringPropertyID)
 					{
 						XmlString = Convert.ToString(value, new System.Globalization.CultureInfo("en-US"));
 						ret = true;

@@ -388,7 +388,7 @@ namespace WeldeNor {
                 if ((tempObject is CFeedbackNotch)) {
                     // Only property 220 is answered at this level; any other id on this object
                     // yields null.
-                    if ((propertyid == 220U)) {
+                    if ((propertyid == FixedNodePropertyID)) {
                         ret = this.FixedNode;
                     }
                 }
@@ -404,7 +404,7 @@ namespace WeldeNor {
             dynamic tempObject = this.GetRoomObject(roomlocationid);
             if ((tempObject != null)) {
                 if ((tempObject is CFeedbackNotch)) {
-                    if ((propertyid == 220U)) {
+                    if ((propertyid == FixedNodePropertyID)) {
                         ret = this.FixedNode;
                     }
                 }
@@ -420,7 +420,7 @@ namespace WeldeNor {
             dynamic tempObject = this.GetStackObject(stacklocationid);
             if ((tempObject != null)) {
                 if ((tempObject is CFeedbackNotch)) {
-                    if ((propertyid == 220U)) {
+                    if ((propertyid == FixedNodePropertyID)) {
                         ret = this.FixedNode;
                     }
                 }
@@ -443,7 +443,7 @@ namespace WeldeNor {
             dynamic tempObject = this.GetObject(locationid);
             if ((tempObject != null)) {
                 if ((tempObject is CFeedbackNotch)) {
-                    if ((propertyid == 220U)) {
+                    if ((propertyid == FixedNodePropertyID)) {
                         // A fixed en-US culture keeps parsing independent of the thread culture.
                         // Strings must read "True" or "False" in any case, otherwise Convert
                         // throws FormatException.
@@ -467,7 +467,7 @@ namespace WeldeNor {
             dynamic tempObject = this.GetRoomObject(roomlocationid);
             if ((tempObject != null)) {
                 if ((tempObject is CFeedbackNotch)) {
-                    if ((propertyid == 220U)) {
+                    if ((propertyid == FixedNodePropertyID)) {
                         this.FixedNode = Convert.ToBoolean(value, new System.Globalization.CultureInfo("en-US"));
                         ret = true;
                     }
@@ -487,7 +487,7 @@ namespace WeldeNor {
             dynamic tempObject = this.GetStackObject(stacklocationid);
             if ((tempObject != null)) {
                 if ((tempObject is CFeedbackNotch)) {
-                    if ((propertyid == 220U)) {
+                    if ((propertyid == FixedNodePropertyID)) {
                         this.FixedNode = Convert.ToBoolean(value, new System.Globalization.CultureInfo("en-US"));
                         ret = true;
                     }

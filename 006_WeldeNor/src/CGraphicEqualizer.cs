@@ -384,7 +384,7 @@ namespace WeldeNor
                 // Any other id gives null.
                 if (obj is CGraphicEqualizer)
                 {
-                    if (propertyid == 188)
+                    if (propertyid == EqEnablePropertyID)
                         value = this.EqEnable;
                 }
                 else
@@ -400,7 +400,7 @@ namespace WeldeNor
             {
                 if (obj is CGraphicEqualizer)
                 {
-                    if (propertyid == 188)
+                    if (propertyid == EqEnablePropertyID)
                         value = this.EqEnable;
                 }
                 else
@@ -416,7 +416,7 @@ namespace WeldeNor
             {
                 if (obj is CGraphicEqualizer)
                 {
-                    if (propertyid == 188)
+                    if (propertyid == EqEnablePropertyID)
                         value = this.EqEnable;
                 }
                 else
@@ -432,7 +432,7 @@ namespace WeldeNor
             {
                 if (obj is CGraphicEqualizer)
                 {
-                    if (propertyid == 188)
+                    if (propertyid == EqEnablePropertyID)
                     {
                         // The value is parsed with en-US rules, so the string "1" or a number both
                         // convert. Values above 2 are then clamped by the setter, and values
@@ -456,7 +456,7 @@ namespace WeldeNor
             {
                 if (obj is CGraphicEqualizer)
                 {
-                    if (propertyid == 188)
+                    if (propertyid == EqEnablePropertyID)
                     {
                         EqEnable = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US", true));
                         ret = true;
@@ -477,7 +477,7 @@ namespace WeldeNor
             {
                 if (obj is CGraphicEqualizer)
                 {
-                    if (propertyid == 188)
+                    if (propertyid == EqEnablePropertyID)
                     {
                         EqEnable = Convert.ToByte(value, new System.Globalization.CultureInfo("en-US", true));
                         ret = true;

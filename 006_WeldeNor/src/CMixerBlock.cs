@@ -506,7 +506,7 @@ namespace WeldeNor
             {
                 if (obj is CMixerBlock)
                 {
-                    if (propertyid == 0)
+                    if (propertyid == NamePropertyID)
                     {
                         val = Name;
                     }
@@ -527,7 +527,7 @@ namespace WeldeNor
             {
                 if (obj is CMixerBlock)
                 {
-                    if (propertyid == 0)
+                    if (propertyid == NamePropertyID)
                     {
                         val = Name;
                     }
@@ -548,7 +548,7 @@ namespace WeldeNor
             {
                 if (obj is CMixerBlock)
                 {
-                    if (propertyid == 0)
+                    if (propertyid == NamePropertyID)
                     {
                         val = Name;
                     }
@@ -569,7 +569,7 @@ namespace WeldeNor
             {
                 if (obj is CMixerBlock)
                 {
-                    if (propertyid == 0)
+                    if (propertyid == NamePropertyID)
                     {
                         // The en-US culture fixes how non-string values are turned into text, so
                         // the result does not depend on the current thread culture.
@@ -598,7 +598,7 @@ namespace WeldeNor
             {
                 if (obj is CMixerBlock)
                 {
-                    if (propertyid == 0)
+                    if (propertyid == NamePropertyID)
                     {
                         Name = Convert.ToString(value, (new CultureInfo("en-US")));
                         success = true;
@@ -624,7 +624,7 @@ namespace WeldeNor
             {
                 if (obj is CMixerBlock)
                 {
-                    if (propertyid == 0)
+                    if (propertyid == NamePropertyID)
                     {
                         Name = Convert.ToString(value, (new CultureInfo("en-US")));
                         success = true;

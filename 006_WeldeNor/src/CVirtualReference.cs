@@ -404,7 +404,7 @@ namespace WeldeNor
             {
                 if (tmp is CVirtualReference)
                 {
-                    if (propertyid == 0)
+                    if (propertyid == NamePropertyID)
                         val = Name;
 
                 }
@@ -424,7 +424,7 @@ namespace WeldeNor
             {
                 if (tmp is CVirtualReference)
                 {
-                    if (propertyid == 0)
+                    if (propertyid == NamePropertyID)
                         val = Name;
                 }
                 else
@@ -444,7 +444,7 @@ namespace WeldeNor
             {
                 if (tmp is CVirtualReference)
                 {
-                    if (propertyid == 0)
+                    if (propertyid == NamePropertyID)
                         val = Name;
                 }
                 else
@@ -463,7 +463,7 @@ namespace WeldeNor
             {
                 if (tmp is CVirtualReference)
                 {
-                    if (propertyid == 0)
+                    if (propertyid == NamePropertyID)
                     {
                         Name = Convert.ToString(value, new CultureInfo("en-US")); set = true;
                     }
@@ -487,7 +487,7 @@ namespace WeldeNor
             {
                 if (tmp is CVirtualReference)
                 {
-                    if (propertyid == 0)
+                    if (propertyid == NamePropertyID)
                     {
                         Name = Convert.ToString(value, new CultureInfo("en-US")); set = true;
                     }
@@ -511,7 +511,7 @@ namespace WeldeNor
             {
                 if (tmp is CVirtualReference)
                 {
-                    if (propertyid == 0)
+                    if (propertyid == NamePropertyID)
                     {
                         Name = Convert.ToString(value, new CultureInfo("en-US")); set = true;
                     }
