@@ -614,7 +614,7 @@ namespace WeldeNor {
                 // ### Macro Zone: ObjectDefinitions_General_ObjectType START ###
                 var node = new CIDNode {
                     ObjectID = ObjectIndex,
-                    Type = 1078
+                    Type = (uint)Constants.EDataType.AECBlock
                 };
                 // ### Macro Zone: ObjectDefinitions_General_ObjectType END ###
                 var newNodes = new CIDNode[nodes.Length + 1];

@@ -92,7 +92,7 @@ public class CAuxReceive : CChannel, INotifyPropertyChanged, IInput
             var newNode = new CIDNode
             {
                 ObjectID = ObjectIndex,
-                Type = 1038u
+                Type = (uint)Constants.EDataType.AuxReceive
             };
 
             // Copy the parent path and append this channel's node. A parent path of two nodes

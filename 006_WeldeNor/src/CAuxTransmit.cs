@@ -172,7 +172,7 @@ public class CAuxTransmit : CChannel, IOutput
             var idNode = new CIDNode
             {
                 ObjectID = ObjectIndex,
-                Type = 1039
+                Type = (uint)Constants.EDataType.AuxTransmit
             };
 
             var idNodes = new CIDNode[nodes.Length + 1];

@@ -100,7 +100,7 @@ namespace WeldeNor
                 // Children get the extended path. With a parent path of two nodes, this object's
                 // path has three and the meter's has four, because the meter is called with
                 // addNode true and appends its own node.
-                CIDNode nd = new CIDNode { ObjectID = ObjectIndex, Type = 1088 };
+                CIDNode nd = new CIDNode { ObjectID = ObjectIndex, Type = (uint)Constants.EDataType.BMA360DAECReference };
                 CIDNode[] newnodes = new CIDNode[nodes.Length + 1];
                 for (int i = 0; i < nodes.Length; i++)
                     newnodes[i] = nodes[i];

@@ -23,7 +23,7 @@ namespace WeldeNor
         {
             CIDNode node = new CIDNode();
             node.ObjectID = BMA360DanteDeviceProps.ObjectID;
-            node.Type = 60024u;
+            node.Type = (uint)Constants.EDataType.BMA360Dante;
             CIDNode[] nodes = new CIDNode[1] { node };
             BMA360DanteDeviceProps.LocationID.IDNode = nodes;
             // The constructor passes the same props object, so the node array is both stored on

@@ -2618,7 +2618,7 @@ public class CBMA360DanteMicrophone : CChannelBase, IChannel, INotifyPropertyCha
         if (addNode) {
             var n = new CIDNode();
             n.ObjectID = ObjectIndex;
-            n.Type = 1164;
+            n.Type = (uint)Constants.EDataType.BMA360DanteMicrophone;
             // A new array is built so the caller's nodes array is never modified.
             var re = new CIDNode[nodes.Length + 1];
             for (int i = 0; i < nodes.Length; ++i) {

@@ -276,7 +276,7 @@ namespace WeldeNor
                 CIDNode node = new()
                 {
                     ObjectID = this.ObjectIndex,
-                    Type = 1167
+                    Type = (uint)Constants.EDataType.BMA360DanteSpeakerOutput
                 };
 
                 CIDNode[] newnodes = new CIDNode[nodes.Length + 1];

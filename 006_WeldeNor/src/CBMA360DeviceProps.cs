@@ -715,7 +715,7 @@ public class CBMA360DeviceProps : CBaseObject, INotifyPropertyChanged, IPlinkDev
             CIDNode tempnode = new CIDNode
             {
                 ObjectID = ObjectIndex,
-                Type = 1177u
+                Type = (uint)Constants.EDataType.BMA360DeviceProps
             };
             // A parent path of n nodes gives a path of n+1 nodes. Parent [p0, p1] becomes [p0, p1,
             // own].

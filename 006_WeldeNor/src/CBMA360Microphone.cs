@@ -3675,7 +3675,7 @@ namespace WeldeNor
                 // The node added for this object carries ObjectIndex as its ObjectID and the fixed
                 // Type value 1176 used by this class.
                 thisID.ObjectID = ObjectIndex;
-                thisID.Type = 1176;
+                thisID.Type = (uint)Constants.EDataType.BMA360Microphone;
                 // The new array is one longer than the parent chain, and the caller's array is
                 // left unchanged. A parent chain of two nodes gives this object three.
                 CIDNode[] newnodes = new CIDNode[nodes.Length + 1];

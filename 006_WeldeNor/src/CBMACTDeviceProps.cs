@@ -392,7 +392,7 @@ ExtInitializer();
                 // This object's node (ObjectIndex, type 1162) is appended to the parent path. A
                 // 2-node parent path gives this object a 3-node path, and that path is handed to
                 // the microphone and both speakers.
-                CIDNode childnode = new CIDNode() { ObjectID = ObjectIndex, Type = 1162 };
+                CIDNode childnode = new CIDNode() { ObjectID = ObjectIndex, Type = (uint)Constants.EDataType.BMACTDeviceProps };
                 CIDNode[] tmp = new CIDNode[nodes.Length + 1];
                 for (int i = 0; i < nodes.Length; i++)
                 {

@@ -455,7 +455,7 @@ namespace WeldeNor
                 var d = new CIDNode
                 {
                     ObjectID = ObjectIndex,
-                    Type = 1050
+                    Type = (uint)Constants.EDataType.BMACTHDeviceProps
                 };
                 CIDNode[] temp = new CIDNode[nodes.Length + 1];
                 for (int i = 0; i < nodes.Length; i++)

@@ -4176,7 +4176,7 @@ namespace WeldeNor
             {
                 // Type 1049 is the node type this class adds for itself. ObjectIndex is its ID
                 // within the parent.
-                var node = new CIDNode() { ObjectID = ObjectIndex, Type = 1049 };
+                var node = new CIDNode() { ObjectID = ObjectIndex, Type = (uint)Constants.EDataType.BMACTHMicrophone };
                 // The caller's path is copied and one node is appended, so the passed array is
                 // never changed. For example, a parent path of 2 nodes gives this object a path of
                 // 3.

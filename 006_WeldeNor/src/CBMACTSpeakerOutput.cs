@@ -338,7 +338,7 @@ namespace WeldeNor
                 {
                     // This appends this output's own node, with type 1163 and its ObjectIndex, to
                     // the parent path. Children then receive the extended path, one node deeper.
-                    CIDNode node = new CIDNode() { ObjectID = ObjectIndex, Type = 1163 };
+                    CIDNode node = new CIDNode() { ObjectID = ObjectIndex, Type = (uint)Constants.EDataType.BMACTSpeakerOutput };
                     CIDNode[] idNodes = new CIDNode[nodes.Length + 1];
                     for (int i = 0; i < nodes.Length; i++)
                         idNodes[i] = nodes[i];

@@ -141,7 +141,7 @@ namespace WeldeNor
                 idNode.ObjectID = ObjectIndex;
                 // The appended node pairs this object's index with a fixed type code. GetObject
                 // and ToString later read it back from LocationID.
-                idNode.Type = 1149;
+                idNode.Type = (uint)Constants.EDataType.BluetoothReceive;
 
                 // Create special array for the Postgagin Meter
                 CIDNode[] newNodes = new CIDNode[nodes.Length + 1];

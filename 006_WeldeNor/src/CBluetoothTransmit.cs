@@ -115,7 +115,7 @@ public class CBluetoothTransmit : CChannel, IChannel, INotifyPropertyChanged, IO
 
 		if (addNode)
 		{
-			var timenode = new CIDNode { ObjectID = ObjectIndex, Type = 1150 };
+			var timenode = new CIDNode { ObjectID = ObjectIndex, Type = (uint)Constants.EDataType.BluetoothTransmit };
 			var newnodes = new CIDNode[nodes.Length + 1];
 
 			for (int i = 0; i < nodes.Length; i++)

@@ -739,7 +739,7 @@ namespace WeldeNor
             // checked for null.
             if (addNode)
             {
-                CIDNode nodeX = new CIDNode() { ObjectID = ObjectIndex, Type = 1104u };
+                CIDNode nodeX = new CIDNode() { ObjectID = ObjectIndex, Type = (uint)Constants.EDataType.CP2DeviceProps };
                 CIDNode[] nodesX = new CIDNode[nodes.Length + 1];
 
                 for (int i = 0; i < nodes.Length; i++)

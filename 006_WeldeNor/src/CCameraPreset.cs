@@ -194,7 +194,7 @@ namespace WeldeNor
 				CIDNode node = new CIDNode
 				{
 					ObjectID = ObjectIndex,
-					Type = 1202,
+					Type = (uint)Constants.EDataType.CameraPreset,
 				};
 				var tempnodes = new CIDNode[nodes.Length  + 1];
 				for (int i = 0; i < nodes.Length; i++)

@@ -216,7 +216,7 @@ namespace WeldeNor
                 node.ObjectID = this.ObjectIndex;
                 // Type 1001 marks this node as a channel in the location path, paired with this
                 // object's index.
-                node.Type = 1001;
+                node.Type = (uint)Constants.EDataType.Channel;
 
                 CIDNode[] newNodes = new CIDNode[nodes.Length + 1];
 

@@ -491,7 +491,7 @@ namespace WeldeNor {
                     tempNodes[i] = nodes[i];
                 }
                 node.ObjectID = this.ObjectIndex;
-                node.Type = 1002;
+                node.Type = (uint)Constants.EDataType.ChannelBase;
                 tempNodes[(tempNodes.Length - 1)] = node;
                 this.LocationID.IDNode = tempNodes;
             }

@@ -777,7 +777,7 @@ namespace WeldeNor
                 // the caller's array untouched. For example, parent [P1,P2] becomes [P1,P2,self].
                 var node = new CIDNode();
                 node.ObjectID = ObjectIndex;
-                node.Type = 1011;
+                node.Type = (uint)Constants.EDataType.Compressor;
 
                 var newNodes = new CIDNode[nodes.Length + 1];
                 for (int i = 0; i < nodes.Length; i++)

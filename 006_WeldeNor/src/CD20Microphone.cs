@@ -194,7 +194,7 @@ namespace WeldeNor
             {
                 CIDNode tmpNode = new CIDNode();
                 tmpNode.ObjectID = ObjectIndex;
-                tmpNode.Type = 1137u;
+                tmpNode.Type = (uint)Constants.EDataType.D20Microphone;
                 // Builds a new array one longer than the parent path and appends this object's
                 // node last. The caller's array is not modified. A path of 3 parent nodes gives 4
                 // nodes here.

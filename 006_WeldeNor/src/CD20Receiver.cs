@@ -1266,7 +1266,7 @@ namespace WeldeNor
                 CIDNode node = new CIDNode()
                 {
                     ObjectID = ObjectIndex,
-                    Type = 1063u
+                    Type = (uint)Constants.EDataType.D20Receiver
                 };
 
                 // A new array is built, so the caller's array is never modified. With an empty

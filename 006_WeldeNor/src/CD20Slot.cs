@@ -498,7 +498,7 @@ namespace WeldeNor
 			{
 				// This slot's own node uses ObjectIndex and type 1023 and is appended after the
 				// parent path. For example, 3 parent nodes give a 4-node LocationID.
-				CIDNode mynode = new CIDNode() { ObjectID = this.ObjectIndex, Type = 1023u };
+				CIDNode mynode = new CIDNode() { ObjectID = this.ObjectIndex, Type = (uint)Constants.EDataType.D20Slot };
 				CIDNode[] newnodes = new CIDNode[nodes.Length + 1];
 				for (int i = 0; i < nodes.Length; i++)
 					newnodes[i] = nodes[i];

@@ -1439,7 +1439,7 @@ namespace WeldeNor {
             {
                 CIDNode node = new CIDNode() { 
                    ObjectID = this.ObjectIndex, 
-                   Type = 1140 
+                   Type = (uint)Constants.EDataType.D20Transmitter 
                 };
 
                 // The new array is one longer than the parent path, so the parent nodes keep their

@@ -151,7 +151,7 @@ namespace WeldeNor
             var node = new CIDNode
             {
                ObjectID = ObjectIndex,
-               Type = 1096
+               Type = (uint)Constants.EDataType.DanteOutput
             };
 
             var newnodes = new CIDNode[nodes.Length + 1];

@@ -1140,7 +1140,7 @@ namespace WeldeNor
                 // This object's own node is built from ObjectIndex, so ObjectIndex must be set
                 // before the path is assigned. Example: nodes [P,Q] become a new array [P,Q,self];
                 // the caller's array is left unchanged, but its node instances are shared.
-                var tempNode = new CIDNode() { ObjectID = ObjectIndex, Type = 1094 };
+                var tempNode = new CIDNode() { ObjectID = ObjectIndex, Type = (uint)Constants.EDataType.DanteProps };
 
                 var newNodes = new CIDNode[nodes.Length + 1];
                 for (var cnt = 0; cnt < nodes.Length; cnt++)

@@ -528,7 +528,7 @@ namespace WeldeNor
                 // The new last node identifies this block by ObjectIndex with type 1025, the Delay
                 // object type. With two parent nodes the result has three: both parents, then this
                 // node.
-                CIDNode newnode = new CIDNode() { ObjectID = ObjectIndex, Type = 1025 };
+                CIDNode newnode = new CIDNode() { ObjectID = ObjectIndex, Type = (uint)Constants.EDataType.Delay };
                 // A new array is built, so the caller's nodes array is not modified.
                 CIDNode[] temp = new CIDNode[nodes.Length + 1];
                 for(int i = 0; i < nodes.Length; i++)

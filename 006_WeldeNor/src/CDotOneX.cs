@@ -1349,7 +1349,7 @@ namespace WeldeNor
 			{
 				// Appends this object's node (ObjectIndex, type 1201) to a copy of the parent
 				// path. For example, a path of 2 nodes gives a 3-node StackLocationID.
-				CIDNode newNode = new CIDNode { ObjectID = ObjectIndex, Type = 1201 };
+				CIDNode newNode = new CIDNode { ObjectID = ObjectIndex, Type = (uint)Constants.EDataType.DotOneX };
 				CIDNode[] newNodes = new CIDNode[nodes.Length + 1];
 
 				for (int i = 0; i < nodes.Length; i++)

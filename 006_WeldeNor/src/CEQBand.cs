@@ -193,7 +193,7 @@ namespace WeldeNor
                 var objNode = new CIDNode
                 {
                     ObjectID = ObjectIndex,
-                    Type = 1098
+                    Type = (uint)Constants.EDataType.EQBand
                 };
                 var newNodes = new CIDNode[nodes.Length + 1];
                 for (var i = 0; i < nodes.Length; i++)

@@ -72,7 +72,7 @@ namespace WeldeNor
 
             if(addNode)
             {
-                CIDNode _curNode = new CIDNode() { ObjectID = ObjectIndex, Type = 1188u };
+                CIDNode _curNode = new CIDNode() { ObjectID = ObjectIndex, Type = (uint)Constants.EDataType.ERLEMeter };
 
                 CIDNode[] destination = new CIDNode[nodes.Length + 1];
 

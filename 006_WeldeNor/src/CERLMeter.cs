@@ -62,7 +62,7 @@ namespace WeldeNor
 
             if (addNode)
             {
-                CIDNode addnode = new() { ObjectID = ObjectIndex, Type = 1187 };
+                CIDNode addnode = new() { ObjectID = ObjectIndex, Type = (uint)Constants.EDataType.ERLMeter };
                 CIDNode[] newnodes = new CIDNode[nodes.Length + 1];
                 for (int j = 0; j < nodes.Length; j++)
                 {

@@ -463,7 +463,7 @@ namespace WeldeNor
 				// of 3 nodes with this object's node last.
 				CIDNode idnodeForThisValue = new CIDNode();
 					idnodeForThisValue.ObjectID = ObjectIndex;
-					idnodeForThisValue.Type = 1014;
+					idnodeForThisValue.Type = (uint)Constants.EDataType.EthernetValues;
 				CIDNode[] nextNodes = new CIDNode[nodes.Length + 1];
 				
 				for (int i = 0; i < nodes.Length; i++) 

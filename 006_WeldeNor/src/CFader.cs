@@ -113,7 +113,7 @@ namespace WeldeNor
 			{
 				// Each fader appends a node of type 1013 with its ObjectIndex; for a parent path
 				// of length 2, the fader's path has length 3.
-				CIDNode node = new CIDNode { ObjectID = ObjectIndex, Type = 1013 };
+				CIDNode node = new CIDNode { ObjectID = ObjectIndex, Type = (uint)Constants.EDataType.Fader };
 				CIDNode[] newNodes = new CIDNode[nodes.Length + 1];
 				for (int loop = 0; loop < nodes.Length; loop++)
 					newNodes[loop] = nodes[loop];

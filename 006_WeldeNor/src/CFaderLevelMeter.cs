@@ -87,7 +87,7 @@ namespace WeldeNor
             {
                 // The node appended for this meter carries its ObjectIndex and the fixed type
                 // 1194, so the location id is the parent's nodes plus exactly one more.
-                var newnode = new CIDNode { ObjectID = ObjectIndex, Type = 1194 };
+                var newnode = new CIDNode { ObjectID = ObjectIndex, Type = (uint)Constants.EDataType.FaderLevelMeter };
                 // Copies into a new array one longer, so the caller's array is never altered; for
                 // three parent nodes the result has four, the last being this meter.
                 var nnodes = new CIDNode[nodes.Length + 1];

@@ -291,7 +291,7 @@ namespace WeldeNor {
             if ((addNode == true)) {
                 CIDNode tempNode = new CIDNode();
                 tempNode.ObjectID = this.ObjectIndex;
-                tempNode.Type = 1133U;
+                tempNode.Type = (uint)Constants.EDataType.FeedbackNotch;
                 CIDNode[] tempArray = new CIDNode[(nodes.Length + 1)];
                 for (int i = 0; (i < nodes.Length); i = (i + 1)) {
                     tempArray[i] = nodes[i];

@@ -422,7 +422,7 @@ namespace WeldeNor
 				var filterNode = new CIDNode
 				{
 					ObjectID = ObjectIndex,
-					Type = 1010
+					Type = (uint)Constants.EDataType.Filter
 				};
 
 				// The new path is the given nodes plus one node for this filter at the end, with

@@ -332,7 +332,7 @@ namespace WeldeNor
             {
                 CIDNode temp = new CIDNode();
                 temp.ObjectID = this.ObjectIndex;
-                temp.Type = 1079;
+                temp.Type = (uint)Constants.EDataType.GPIOPin;
 
                 // A new array one longer than the input is built, so the caller's array is not
                 // modified. Input [A,B] gives [A,B,this].

@@ -103,7 +103,7 @@ namespace WeldeNor
             {
                 // The new node is this input's own entry in the path, so its type tag must stay
                 // 1075 for lookups that compare nodes with Equals to match it.
-                CIDNode objNode = new CIDNode() { ObjectID = ObjectIndex, Type = 1075u };
+                CIDNode objNode = new CIDNode() { ObjectID = ObjectIndex, Type = (uint)Constants.EDataType.HDMIInput };
                 CIDNode[] idNode = new CIDNode[nodes.Length + 1];
                 for (int i = 0; i < nodes.Length; i++)
                     idNode[i] = nodes[i];

@@ -229,7 +229,7 @@ namespace WeldeNor
         var tempnode = new CIDNode
         {
           ObjectID = ObjectIndex,
-          Type = 1076
+          Type = (uint)Constants.EDataType.HDMIOutput
         };
         var newNodes = new CIDNode[nodes.Length + 1];
         for (int i = 0; i < nodes.Length; i++) newNodes[i] = nodes[i];

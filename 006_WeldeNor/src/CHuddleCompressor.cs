@@ -520,7 +520,7 @@ namespace WeldeNor
                 CIDNode thisnode = new CIDNode()
                 {
                     ObjectID = this.ObjectIndex,
-                    Type = 1048
+                    Type = (uint)Constants.EDataType.HuddleCompressor
                 };
 
                 // The array is rebuilt one element longer. For example, a parent path of 2 nodes

@@ -1938,7 +1938,7 @@ namespace WeldeNor
                 // Each step in a location path is an (ObjectID, Type) pair. Type 1040 marks this
                 // class, and ObjectID is this object's index among its siblings. For example,
                 // parent nodes [P0,P1] become [P0,P1,(ObjectIndex,1040)].
-                node.Type = 1040;
+                node.Type = (uint)Constants.EDataType.HuddleMicrophone;
                 CIDNode[] newNodes = new CIDNode[nodes.Length + 1];
                 for (int i = 0; i < nodes.Length; i++)
                     newNodes[i] = nodes[i];

@@ -380,7 +380,7 @@ namespace WeldeNor
 			{
 				CIDNode i = new CIDNode();
 				i.ObjectID = ObjectIndex;
-				i.Type = 1041;
+				i.Type = (uint)Constants.EDataType.HuddleOutput;
 				// A new array is built, so the caller's array is never modified.
 				CIDNode[] idnodes = new CIDNode[nodes.Length + 1];
 				for (int j = 0; j < nodes.Length; j++)

@@ -325,7 +325,7 @@ namespace WeldeNor
                 var node = new CIDNode
                 {
                     ObjectID = ObjectIndex,
-                    Type = 1047
+                    Type = (uint)Constants.EDataType.HuddleProcBlock
                 };
                 // The location path is the parent path plus one node for this block, built from
                 // its ObjectIndex and a fixed type.

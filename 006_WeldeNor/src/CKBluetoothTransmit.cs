@@ -126,7 +126,7 @@ namespace WeldeNor
                 CIDNode node = new CIDNode()
                 {
                     ObjectID = ObjectIndex,
-                    Type = 1156
+                    Type = (uint)Constants.EDataType.KBluetoothTransmit
                 };
 
                 var locNodes = new CIDNode[nodes.Length + 1];

@@ -442,7 +442,7 @@ namespace WeldeNor
         // This object's own node uses its ObjectIndex and type 1135. Given a parent path of length
         // 2, LocationID.IDNode becomes 3 nodes long.
         newNode.ObjectID = ObjectIndex;
-        newNode.Type = 1135;
+        newNode.Type = (uint)Constants.EDataType.KUSBExpanderDeviceProps;
         var newnodes = new CIDNode[nodes.Length + 1];
         for(int j = 0; j < nodes.Length; j++)
         {
@@ -786,7 +786,7 @@ namespace WeldeNor
         // Built in the same way as in SetLocationNodes, but the result goes into
         // StackLocationID.IDNode.
         newNode.ObjectID = ObjectIndex;
-        newNode.Type = 1135;
+        newNode.Type = (uint)Constants.EDataType.KUSBExpanderDeviceProps;
         var newnodes = new CIDNode[nodes.Length + 1];
         for(int j = 0; j < nodes.Length; j++)
         {

@@ -77,7 +77,7 @@ namespace WeldeNor
             // Throws if KanabDeviceProps has been set to null.
             CIDNode expanderIDNode = new();
             expanderIDNode.ObjectID = this.KanabDeviceProps.ObjectID;
-            expanderIDNode.Type = 60004u;
+            expanderIDNode.Type = (uint)Constants.EDataType.Kanab;
             CIDNode[] idNodeSet = new CIDNode[1];
             idNodeSet[0] = expanderIDNode;
             this.KanabDeviceProps.LocationID.IDNode = idNodeSet;

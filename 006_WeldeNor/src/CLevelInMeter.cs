@@ -133,7 +133,7 @@ namespace WeldeNor
                 var idNodes = new CIDNode
                 {
                     ObjectID = ObjectIndex,
-                    Type = 1191
+                    Type = (uint)Constants.EDataType.LevelInMeter
                 };
 
 

@@ -486,7 +486,7 @@ namespace WeldeNor
                 var node = new CIDNode()
                 {
                     ObjectID = ObjectIndex,
-                    Type = 1028
+                    Type = (uint)Constants.EDataType.Limiter
                 };
                 var newNetworkID = new CIDNode[nodes.Length + 1];
                 for (int i = 0; i < nodes.Length; i++)

@@ -258,7 +258,7 @@ namespace WeldeNor
                 CIDNode idNodeObj = new CIDNode
                 {
                     ObjectID = ObjectIndex,
-                    Type = 1060
+                    Type = (uint)Constants.EDataType.Meter
                 };
 
                 // The new array keeps the incoming nodes in order and adds one node for this meter

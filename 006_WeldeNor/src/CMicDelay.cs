@@ -375,7 +375,7 @@ namespace WeldeNor
             {
                 CIDNode thisNode = new CIDNode();
                 thisNode.ObjectID = this.ObjectIndex;
-                thisNode.Type = 1165;
+                thisNode.Type = (uint)Constants.EDataType.MicDelay;
 
                 // A new array is built, so the caller's array is never modified.
                 CIDNode[] tempNodes = new CIDNode[nodes.Length + 1];

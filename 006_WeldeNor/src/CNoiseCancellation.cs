@@ -473,7 +473,7 @@ namespace WeldeNor
 			{
 				CIDNode node = new CIDNode();
 				node.ObjectID = ObjectIndex;
-				node.Type = 1036;
+				node.Type = (uint)Constants.EDataType.NoiseCancellation;
 				
 				// Builds a new array one longer than nodes, so the caller's array is not modified.
 				// Three parent nodes give a four-node path whose last node is this object.

@@ -547,7 +547,7 @@ namespace WeldeNor
                 idnode.ObjectID = ObjectIndex;
                 // 1017 is the node type for an output within the location path. Child filter,
                 // compressor and other blocks append their own node after this one.
-                idnode.Type = 1017;
+                idnode.Type = (uint)Constants.EDataType.Output;
                 // The path is extended by copying into an array one element longer. For example, a
                 // parent path [n0,n1] becomes [n0,n1,this].
                 CIDNode[] idNodes = new CIDNode[nodes.Length + 1];

@@ -151,7 +151,7 @@ namespace WeldeNor
 				CIDNode node = new CIDNode() 
 				{ 
 					ObjectID = ObjectIndex, 
-					Type = 1185 
+					Type = (uint)Constants.EDataType.PostGainMeter 
 				};
 
 				// The array is one longer than the parent path: with 3 parent nodes, this meter's

@@ -108,7 +108,7 @@ namespace WeldeNor
                 // Node type 1189 marks this meter within the location path; the new node is
                 // appended after the parent nodes, so a parent path of length 3 gives a path of
                 // length 4.
-                CIDNode node = new CIDNode(){ObjectID = ObjectIndex, Type = 1189};
+                CIDNode node = new CIDNode(){ObjectID = ObjectIndex, Type = (uint)Constants.EDataType.PostGateMeter};
                 CIDNode[] nodesNew = new CIDNode[nodes.Length + 1];
                 for (int i = 0; i < nodes.Length; i++)
                 {

@@ -119,7 +119,7 @@ namespace WeldeNor
                 CIDNode node = new()
                 {
                     ObjectID = ObjectIndex,
-                    Type = 1190u
+                    Type = (uint)Constants.EDataType.PostLimiterMeter
                 };
 
                 // The parent path is copied into a longer array rather than changed in place, so

@@ -104,7 +104,7 @@ namespace WeldeNor
          {
             // The meter's own node always goes at the end of the path. It takes ObjectIndex, so
             // that must already hold the final value.
-            CIDNode postProcessMeterNode = new CIDNode() { ObjectID = this.ObjectIndex, Type = 1186 };
+            CIDNode postProcessMeterNode = new CIDNode() { ObjectID = this.ObjectIndex, Type = (uint)Constants.EDataType.PostProcessMeter };
             // This builds a new array one longer than the input, so the caller's array is never
             // changed. An empty input gives a path made of only this meter's node.
             CIDNode[] tempArray = new CIDNode[nodes.Length + 1];

@@ -122,7 +122,7 @@ namespace WeldeNor
                 objectIDNode.ObjectID = ObjectIndex;
                 // This type code goes into the node that identifies this meter within a location
                 // id, so location ids built from it depend on this value staying fixed.
-                objectIDNode.Type = 1184u;
+                objectIDNode.Type = (uint)Constants.EDataType.PreGainMeter;
 
                 //Create new node array
                 var newNodes = new CIDNode[nodes.Length + 1];

@@ -140,7 +140,7 @@ namespace WeldeNor
             {
                 // Type 1195 marks this object's node in the location path. Its ObjectID is this
                 // object's ObjectIndex.
-                CIDNode ObjectNode = new() { ObjectID = this.ObjectIndex, Type = 1195 };
+                CIDNode ObjectNode = new() { ObjectID = this.ObjectIndex, Type = (uint)Constants.EDataType.ProcLevelMeter };
 
                 //Add ObjectNodes to the existing node list first
 

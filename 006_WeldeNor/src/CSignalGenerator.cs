@@ -381,7 +381,7 @@ namespace WeldeNor
                 return;
             if (addNode)
             {
-                CIDNode node = new CIDNode()  { ObjectID = ObjectIndex, Type = 1020 };
+                CIDNode node = new CIDNode()  { ObjectID = ObjectIndex, Type = (uint)Constants.EDataType.SignalGenerator };
                 CIDNode[] newNodes = new CIDNode[nodes.Length + 1];
                 for (int i = 0; i < nodes.Length; ++i)
                     newNodes[i] = nodes[i];

@@ -611,7 +611,7 @@ namespace WeldeNor
                 CIDNode node = new()
                 {
                     ObjectID = ObjectIndex,
-                    Type = 1027
+                    Type = (uint)Constants.EDataType.SpeakerOutput
                 };
                 // A new array is built rather than resizing the caller's array, so the nodes
                 // passed in are never modified.

@@ -32,7 +32,7 @@ public class CTimp128VT : ITimpDevice
         CIDNode idn = new CIDNode();
         idn.ObjectID = Timp128VTDeviceProps.ObjectID;
         // Type code that tags this model's location node; the other model uses its own code.
-        idn.Type = 60018;
+        idn.Type = (uint)Constants.EDataType.Timp128VT;
         CIDNode[] idns = { idn };
         Timp128VTDeviceProps.LocationID.IDNode = idns;
 

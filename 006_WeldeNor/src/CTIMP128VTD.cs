@@ -30,7 +30,7 @@ namespace WeldeNor
             CIDNode idn = new CIDNode();
             idn.ObjectID = Timp128VTDDeviceProps.ObjectID;
             // Type code for the IEC 61588 edition, kept apart from the plain model's code.
-            idn.Type = 60019;
+            idn.Type = (uint)Constants.EDataType.Timp128VTD;
             CIDNode[] idns = { idn };
             // Replaces any earlier nodes, leaving exactly one.
             Timp128VTDDeviceProps.LocationID.IDNode = idns;

@@ -1513,7 +1513,7 @@ namespace WeldeNor
             if (addNode)
             {
                 // The node pairs this object's index with a fixed type value.
-                CIDNode node = new CIDNode() { ObjectID = ObjectIndex, Type = 1115u };
+                CIDNode node = new CIDNode() { ObjectID = ObjectIndex, Type = (uint)Constants.EDataType.TelcoProps };
                 CIDNode[] newnodes = new CIDNode[nodes.Length + 1];
                 for (int i = 0; i < nodes.Length; i++)
                 {

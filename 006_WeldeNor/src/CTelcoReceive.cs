@@ -793,7 +793,7 @@ namespace WeldeNor
             // base and the children are refreshed from it.
             if (addNode)
             {
-                CIDNode tempMyObjectNode = new() { ObjectID = ObjectIndex, Type = 1006u };
+                CIDNode tempMyObjectNode = new() { ObjectID = ObjectIndex, Type = (uint)Constants.EDataType.TelcoReceive };
                 CIDNode[] idNodes = new CIDNode[nodes.Length + 1];
                 for (int i = 0; i < nodes.Length; i++)
                 {

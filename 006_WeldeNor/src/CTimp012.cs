@@ -35,7 +35,7 @@ namespace WeldeNor
             // one-node array.
             CIDNode node = new CIDNode();
             node.ObjectID = this.Timp012DeviceProps.ObjectID;
-            node.Type = 60015;
+            node.Type = (uint)Constants.EDataType.Timp012;
             CIDNode[] nodes = new CIDNode[] { node };
             this.Timp012DeviceProps.LocationID.IDNode = nodes;
             // Objects of any other type get no SetLocationNodes call.

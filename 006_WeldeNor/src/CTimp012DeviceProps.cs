@@ -456,7 +456,7 @@ namespace WeldeNor
 				CIDNode timp012node = new CIDNode()
 				{
 					ObjectID = ObjectIndex,
-					Type = 1106
+					Type = (uint)Constants.EDataType.Timp012DeviceProps
 				};
 				// The new path is the caller's nodes plus one node for this object, keyed by
 				// ObjectIndex. With three parent nodes, this object gets four. Building a copy

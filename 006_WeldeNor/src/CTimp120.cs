@@ -23,7 +23,7 @@ namespace WeldeNor
         {
             CIDNode _LocationIDNode = new CIDNode();
             _LocationIDNode.ObjectID = Timp120DeviceProps.ObjectID;
-            _LocationIDNode.Type = 60010;
+            _LocationIDNode.Type = (uint)Constants.EDataType.Timp120;
             Timp120DeviceProps.LocationID.IDNode = new CIDNode[] { _LocationIDNode };
             // Runs once; if obj is not CTimp120DeviceProps, the nodes stay only on this device's
             // own LocationID.

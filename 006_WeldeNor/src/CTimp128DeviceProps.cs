@@ -612,7 +612,7 @@ public class CTimp128DeviceProps : CCP2DeviceProps, INotifyPropertyChanged
             var node = new CIDNode
             {
                 ObjectID = ObjectIndex,
-                Type = 1107
+                Type = (uint)Constants.EDataType.Timp128DeviceProps
             };
             var newNodes = new CIDNode[nodes.Length + 1];
             for (var i = 0; i < nodes.Length; i++)

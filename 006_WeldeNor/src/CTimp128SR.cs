@@ -24,7 +24,7 @@ namespace WeldeNor
             node.ObjectID = Timp128SRDeviceProps.ObjectID;
             // Device-type code for the 128SR; the 128SRD uses 60013, so the two models give
             // different location ids even for equal object ids.
-            node.Type= 60012u;
+            node.Type= (uint)Constants.EDataType.Timp128SR;
             CIDNode[] tIDNode = new CIDNode[] { node };
             // The same one-node array is stored here and passed to SetLocationNodes below, so both
             // share one instance.
@@ -55,7 +55,7 @@ namespace WeldeNor
         {
             CIDNode node = new CIDNode();
             node.ObjectID = Timp128SRDDeviceProps.ObjectID;
-            node.Type = 60013u;
+            node.Type = (uint)Constants.EDataType.Timp128SRD;
             CIDNode[] tIDNode = new CIDNode[] { node };
             Timp128SRDDeviceProps.LocationID.IDNode = tIDNode;
             CTimp128SRDDeviceProps tDeviceProp = obj as CTimp128SRDDeviceProps;

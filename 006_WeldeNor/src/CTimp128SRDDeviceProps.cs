@@ -740,7 +740,7 @@ namespace WeldeNor
                 CIDNode node = new CIDNode()
                 {
                     ObjectID = ObjectIndex,
-                    Type = 1122
+                    Type = (uint)Constants.EDataType.Timp128SRDDeviceProps
                 };
 
                 // Create a new buffer for our new set of IDNodes to accomodate our own.

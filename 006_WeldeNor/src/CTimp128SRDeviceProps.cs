@@ -618,7 +618,7 @@ public class CTimp128SRDeviceProps : CCP2DeviceProps, INotifyPropertyChanged
             var node = new CIDNode
             {
                 ObjectID = ObjectIndex,
-                Type = 1121
+                Type = (uint)Constants.EDataType.Timp128SRDeviceProps
             };
             // Copies the path into a new array one element longer. For example, a parent path of 2
             // nodes gives this device a 3-node path with its own node last.

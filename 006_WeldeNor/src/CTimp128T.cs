@@ -26,7 +26,7 @@ namespace WeldeNor
             nodeSelf.ObjectID = Timp128TDeviceProps.ObjectID;
             // Type code for this device kind; the location node pairs it with the property set's
             // ObjectID.
-            nodeSelf.Type = 60003u;
+            nodeSelf.Type = (uint)Constants.EDataType.Timp128T;
             CIDNode[] idNodes = {nodeSelf};
             Timp128TDeviceProps.LocationID.IDNode = idNodes;
 
@@ -61,7 +61,7 @@ namespace WeldeNor
             CIDNode nodeSelf = new CIDNode();
             nodeSelf.ObjectID = Timp128TDDeviceProps.ObjectID;
             // Type code for this device kind, differing from CTimp128T's 60003.
-            nodeSelf.Type = 60007u;
+            nodeSelf.Type = (uint)Constants.EDataType.Timp128TD;
             CIDNode[] idNodes = {nodeSelf};
             Timp128TDDeviceProps.LocationID.IDNode = idNodes;
 

@@ -599,7 +599,7 @@ namespace WeldeNor
             {
                 // This object's own node uses type 1132 and takes ObjectIndex as its ID, and it is
                 // appended to the end of the parent path.
-                CIDNode widnode = new CIDNode() { ObjectID = ObjectIndex, Type = 1132 };
+                CIDNode widnode = new CIDNode() { ObjectID = ObjectIndex, Type = (uint)Constants.EDataType.Timp128TDDeviceProps };
                 CIDNode[] worknds = new CIDNode[nodes.Length + 1];
                 for (int i = 0; i < nodes.Length; i++)
                 {

@@ -616,7 +616,7 @@ namespace WeldeNor
             if(addNode) 
             {
                 // The node for this object uses ObjectIndex as its ID and a fixed type value.
-                CIDNode idnode = new CIDNode{ObjectID = ObjectIndex, Type = 1114};
+                CIDNode idnode = new CIDNode{ObjectID = ObjectIndex, Type = (uint)Constants.EDataType.Timp128VDeviceProps};
                 // The parent's path gets one node longer. For a parent path of 2 nodes, idnodes
                 // holds 3 nodes and the last one stands for this object.
                 CIDNode[] idnodes = new CIDNode[nodes.Length + 1];

@@ -376,7 +376,7 @@ namespace WeldeNor
             {
                 // This object's own path node is built from ObjectIndex with type 1120. Parent
                 // path [A,B] becomes [A,B,N].
-                CIDNode newnode = new CIDNode() { ObjectID = ObjectIndex, Type = 1120 };
+                CIDNode newnode = new CIDNode() { ObjectID = ObjectIndex, Type = (uint)Constants.EDataType.Timp128VTDDeviceProps };
                 CIDNode[] newNodes = new CIDNode[nodes.Length + 1];
                 for (int i = 0; i < nodes.Length; i++)
                 {

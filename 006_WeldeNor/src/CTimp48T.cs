@@ -32,7 +32,7 @@ namespace WeldeNor
         {
             CIDNode nodes = new CIDNode();
             nodes.ObjectID = Timp48TDeviceProps.ObjectID;
-            nodes.Type = 60011u;
+            nodes.Type = (uint)Constants.EDataType.Timp48T;
             CIDNode[] tmp = new CIDNode[] { nodes };
             Timp48TDeviceProps.LocationID.IDNode = tmp;
             // When obj is not a CTimp48TDeviceProps, the location path is still set but

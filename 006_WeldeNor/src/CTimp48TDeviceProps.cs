@@ -498,7 +498,7 @@ namespace WeldeNor
                 CIDNode idNode = new CIDNode()
                 {
                     ObjectID = this.ObjectIndex,
-                    Type = 1126u,
+                    Type = (uint)Constants.EDataType.Timp48TDeviceProps,
                 };
                 // A new array is built instead of modifying nodes, so the caller's array is never
                 // changed.

@@ -30,7 +30,7 @@ namespace WeldeNor
 		{
 			CIDNode node = new CIDNode();
 			node.ObjectID = Timp48VDeviceProps.ObjectID;
-			node.Type = 60014u;
+			node.Type = (uint)Constants.EDataType.Timp48V;
 			CIDNode[] nodes = (Timp48VDeviceProps.LocationID.IDNode = new CIDNode[1]
 			{
 				node

@@ -29,7 +29,7 @@ namespace WeldeNor
             CIDNode node = new CIDNode();
             node.ObjectID = Timp48VTDeviceProps.ObjectID;
             // Fixed type code for this device kind; the sibling device uses a different code.
-            node.Type = 60020u;
+            node.Type = (uint)Constants.EDataType.Timp48VT;
             CIDNode[] nodes = new CIDNode[1];
             nodes[0] = node;
             Timp48VTDeviceProps.LocationID.IDNode = nodes;

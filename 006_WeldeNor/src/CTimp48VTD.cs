@@ -26,7 +26,7 @@ namespace WeldeNor
         {
             CIDNode node = new CIDNode();
             node.ObjectID = Timp48VTDDeviceProps.ObjectID;
-            node.Type = 60021u;
+            node.Type = (uint)Constants.EDataType.Timp48VTD;
             CIDNode[] nodes = new CIDNode[1];
             nodes[0] = node;
             Timp48VTDDeviceProps.LocationID.IDNode = nodes;

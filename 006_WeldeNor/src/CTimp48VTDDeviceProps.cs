@@ -603,7 +603,7 @@ namespace WeldeNor
             {
                 // The appended node carries this object's ObjectIndex, so the path records which
                 // slot of its parent this device occupies.
-                CIDNode node = new CIDNode() { ObjectID = ObjectIndex, Type = 1129 };
+                CIDNode node = new CIDNode() { ObjectID = ObjectIndex, Type = (uint)Constants.EDataType.Timp48VTDDeviceProps };
                 // The path is copied into a new array one longer than nodes. The caller's array is
                 // never modified. For example, a parent path of 2 nodes gives this object a 3-node
                 // path.

@@ -501,7 +501,7 @@ public class CTimp48VTDeviceProps : CCP2DeviceProps, IHaveVoipProps, IHaveTelcoP
 
         if (addNode)
         {
-            var tempnode = new CIDNode {ObjectID = ObjectIndex, Type = 1128};
+            var tempnode = new CIDNode {ObjectID = ObjectIndex, Type = (uint)Constants.EDataType.Timp48VTDeviceProps};
 
             var tempnodes = new CIDNode[nodes.Length + 1];
             for (var i = 0; i < nodes.Length; i++)

@@ -23,7 +23,7 @@ namespace WeldeNor
 	        CIDNode cIDNode = new CIDNode();
 	        cIDNode.ObjectID = Timp128DeviceProps.ObjectID;
 	        // Fixed type code 60005 distinguishes this model; CTimp128D uses 60006.
-	        cIDNode.Type = 60005u;
+	        cIDNode.Type = (uint)Constants.EDataType.Timp128;
 	        CIDNode[] cidNodes = { cIDNode };
 	        Timp128DeviceProps.LocationID.IDNode = cidNodes;
 
@@ -53,7 +53,7 @@ namespace WeldeNor
         {
 	        CIDNode cIDNode = new CIDNode();
 	        cIDNode.ObjectID = Timp128DDeviceProps.ObjectID;
-	        cIDNode.Type = 60006u;
+	        cIDNode.Type = (uint)Constants.EDataType.Timp128D;
 	        CIDNode[] cidNodes = { cIDNode };
 	        Timp128DDeviceProps.LocationID.IDNode = cidNodes;
 

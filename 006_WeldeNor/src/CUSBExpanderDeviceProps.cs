@@ -383,7 +383,7 @@ public class CUSBExpanderDeviceProps : CBaseObject, INotifyPropertyChanged, IPli
             CIDNode node = new()
             {
                 ObjectID = ObjectIndex,
-                Type = 1141
+                Type = (uint)Constants.EDataType.USBExpanderDeviceProps
             };
 
             // A new array is built so the caller's nodes array is left as it was.

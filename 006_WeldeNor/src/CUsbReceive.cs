@@ -104,7 +104,7 @@ namespace WeldeNor
                 CIDNode cidnode1 = new CIDNode();
                 cidnode1.ObjectID = ObjectIndex;
                 // 1019 is the node type this class appends for itself.
-                cidnode1.Type = 1019;
+                cidnode1.Type = (uint)Constants.EDataType.UsbReceive;
 
                 CIDNode[] allnodes = new CIDNode[nodes.Length + 1];
                 for (int i = 0; i < nodes.Length; i++)

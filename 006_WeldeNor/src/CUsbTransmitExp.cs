@@ -114,7 +114,7 @@ return retval;
 			   var node = new CIDNode
 			   {
 			   	   ObjectID = this.ObjectIndex,
-			 	   Type = 1145
+			 	   Type = (uint)Constants.EDataType.UsbTransmitExp
 			   };
 			   var idNodes = new CIDNode[nodes.Length+1];
 			   for(int i = 0; i < nodes.Length; i++)

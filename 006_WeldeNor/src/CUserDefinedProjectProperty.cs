@@ -581,7 +581,7 @@ protected static bool IsValidPropertyValue(string propertyvalue)
 		if (addNode)
 		{
 			// The node type 1117 is given as a literal here, while room nodes use DataType.
-			var newIDNode = new CIDNode { ObjectID = this.ObjectIndex, Type = 1117u };
+			var newIDNode = new CIDNode { ObjectID = this.ObjectIndex, Type = (uint)Constants.EDataType.UserDefinedProjectProperty };
 
 			// Create the array of CIDNode.
 			var idNode = new CIDNode[nodes.Length + 1];

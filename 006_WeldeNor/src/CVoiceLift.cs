@@ -392,7 +392,7 @@ namespace WeldeNor
             {
                 CIDNode node = new CIDNode();
                 node.ObjectID = ObjectIndex;
-                node.Type = 1199;
+                node.Type = (uint)Constants.EDataType.VoiceLift;
                 CIDNode[] newNodes = new CIDNode[nodes.Length + 1];
                 for (int i = 0; i < nodes.Length; i++)
                 {

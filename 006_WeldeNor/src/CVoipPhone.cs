@@ -1694,7 +1694,7 @@ public class CVoipPhone : CBaseObject, INotifyPropertyChanged
             CIDNode node = new CIDNode
             {
                 ObjectID = ObjectIndex,
-                Type = 1111u
+                Type = (uint)Constants.EDataType.VoipPhone
             };
             // The new array is the given path plus one node for this object at the end, in
             // top-down order. Example: 3 given nodes give a 4-node LocationID.

@@ -335,7 +335,7 @@ namespace WeldeNor
 				CIDNode cIDNode = new CIDNode
 				{
 					ObjectID = ObjectIndex,
-					Type = 1113u
+					Type = (uint)Constants.EDataType.VoipProps
 				};
 				// For example, a parent path of 3 nodes gives this object a path of 4 nodes. Every
 				// child then builds on these 4.

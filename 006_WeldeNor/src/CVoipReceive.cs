@@ -100,7 +100,7 @@ namespace WeldeNor
             {
                 // Appends this object's own node after the parent's path, so a parent path of 2
                 // nodes becomes 3 nodes here.
-                CIDNode node = new CIDNode { ObjectID = ObjectIndex, Type = 1016 };
+                CIDNode node = new CIDNode { ObjectID = ObjectIndex, Type = (uint)Constants.EDataType.VoipReceive };
 
                 CIDNode[] tmpNodes = new CIDNode[nodes.Length + 1];
 

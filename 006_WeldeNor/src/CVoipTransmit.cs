@@ -108,7 +108,7 @@ namespace WeldeNor
 			{
 				// Appends this channel as the last path node, so a parent path of length n gives
 				// this channel a path of length n+1.
-				CIDNode node = new CIDNode() { ObjectID = ObjectIndex, Type = 1008 };
+				CIDNode node = new CIDNode() { ObjectID = ObjectIndex, Type = (uint)Constants.EDataType.VoipTransmit };
 				CIDNode[] temp = new CIDNode[nodes.Length + 1];
 				for (int i = 0; i < nodes.Length; i++)
 				{

@@ -542,7 +542,7 @@ namespace WeldeNor
             {
                 // This node's own ID is its ObjectIndex with type 1095, added to the end of the
                 // parent's path. For a parent path of length 2, the new path has length 3.
-                CIDNode localnode = new CIDNode() { ObjectID = ObjectIndex, Type = 1095 };
+                CIDNode localnode = new CIDNode() { ObjectID = ObjectIndex, Type = (uint)Constants.EDataType.ZalviroDanteProps };
                 CIDNode[] newNodes = new CIDNode[nodes.Length + 1];
                 for (int i = 0; i < nodes.Length; i++)
                 {

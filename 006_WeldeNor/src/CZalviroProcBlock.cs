@@ -306,7 +306,7 @@ namespace WeldeNor
             {
                 // ObjectID is this block's ObjectIndex and Type 1083 marks the node as this block
                 // type. A path of three parent nodes becomes four.
-                CIDNode node = new CIDNode { ObjectID = ObjectIndex, Type = 1083  };
+                CIDNode node = new CIDNode { ObjectID = ObjectIndex, Type = (uint)Constants.EDataType.ZalviroProcBlock  };
                 CIDNode[] tmpNodes = new CIDNode[nodes.Length + 1];
                 for (int i = 0; i < nodes.Length; i++)
                 {

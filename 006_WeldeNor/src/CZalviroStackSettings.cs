@@ -1953,7 +1953,7 @@ namespace WeldeNor
             {
                 // The new node is added as the last element of the stack path. For example, a path
                 // of 3 nodes becomes 4, with this object's ObjectIndex in the last one.
-                CIDNode addnode = new CIDNode() { ObjectID = ObjectIndex, Type = 1082 };
+                CIDNode addnode = new CIDNode() { ObjectID = ObjectIndex, Type = (uint)Constants.EDataType.ZalviroStackSettings };
                 CIDNode[] newNodes = new CIDNode[nodes.Length + 1];
                 for (int a = 0; a < nodes.Length; a++)
                 {

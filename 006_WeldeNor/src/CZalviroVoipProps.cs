@@ -242,7 +242,7 @@ namespace WeldeNor
 			{
 				// This object's own node goes at the end of the parent's path. For example, a
 				// parent path of 2 nodes gives a 3-node LocationID that all children then inherit.
-				var idNode = new CIDNode {ObjectID = ObjectIndex, Type = 1101u};
+				var idNode = new CIDNode {ObjectID = ObjectIndex, Type = (uint)Constants.EDataType.ZalviroVoipProps};
 				var length = nodes.Length;
 				var tIDNodes = new CIDNode[length + 1];
 				for (int i = 0; i < length; i++)

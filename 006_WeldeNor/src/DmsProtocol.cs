@@ -348,7 +348,7 @@ namespace WeldeNor
         {
             CIDNode node = new CIDNode();
             node.ObjectID = ZalviroDeviceProps.ObjectID;
-            node.Type = 60023;
+            node.Type = (uint)Constants.EDataType.Zalviro;
             var nodes = new[] { node };
             // Replaces any location nodes already present with this single node.
             ZalviroDeviceProps.LocationID.IDNode = nodes;
