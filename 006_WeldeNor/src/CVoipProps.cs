@@ -388,9 +388,7 @@ namespace WeldeNor
 			int num = 0;
 			while (true)
 			{
-				int num2 = num;
-				int num3 = locationID.IDNode.Length;
-				if (num2 >= num3)
+				if (num >= locationID.IDNode.Length)
 				{
 					break;
 				}
@@ -856,9 +854,7 @@ namespace WeldeNor
 			{
 				while (true)
 				{
-					int num2 = num;
-					int num3 = VoipTransmits.Length;
-					if (num2 >= num3)
+					if (num >= VoipTransmits.Length)
 					{
 						break;
 					}
@@ -878,9 +874,7 @@ namespace WeldeNor
 						int num5 = 0;
 						while (true)
 						{
-							int num6 = num5;
-							int num7 = num4;
-							if (num6 >= num7)
+							if (num5 >= num4)
 							{
 								break;
 							}
@@ -917,9 +911,7 @@ namespace WeldeNor
 				int num8 = 0;
 				while (true)
 				{
-					int num9 = num8;
-					int num10 = VoipReceives.Length;
-					if (num9 >= num10)
+					if (num8 >= VoipReceives.Length)
 					{
 						break;
 					}
@@ -935,9 +927,7 @@ namespace WeldeNor
 						int num12 = 0;
 						while (true)
 						{
-							int num13 = num12;
-							int num14 = num11;
-							if (num13 >= num14)
+							if (num12 >= num11)
 							{
 								break;
 							}
@@ -988,9 +978,7 @@ namespace WeldeNor
 				int num15 = 0;
 				while (true)
 				{
-					int num16 = num15;
-					int num17 = VoipPhones.Length;
-					if (num16 >= num17)
+					if (num15 >= VoipPhones.Length)
 					{
 						break;
 					}
@@ -1006,9 +994,7 @@ namespace WeldeNor
 						int num19 = 0;
 						while (true)
 						{
-							int num20 = num19;
-							int num21 = num18;
-							if (num20 >= num21)
+							if (num19 >= num18)
 							{
 								break;
 							}
@@ -1529,9 +1515,7 @@ namespace WeldeNor
 				{
 					while (true)
 					{
-						int num2 = num;
-						int num3 = _VoipTransmits.Length;
-						if (num2 >= num3)
+						if (num >= _VoipTransmits.Length)
 						{
 							break;
 						}
@@ -1547,9 +1531,7 @@ namespace WeldeNor
 						int num4 = 0;
 						while (true)
 						{
-							int num5 = num4;
-							int num6 = _VoipReceives.Length;
-							if (num5 >= num6)
+							if (num4 >= _VoipReceives.Length)
 							{
 								break;
 							}
@@ -1570,9 +1552,7 @@ namespace WeldeNor
 						int num7 = 0;
 						while (true)
 						{
-							int num8 = num7;
-							int num9 = _VoipPhones.Length;
-							if (num8 >= num9)
+							if (num7 >= _VoipPhones.Length)
 							{
 								break;
 							}
@@ -1604,9 +1584,7 @@ namespace WeldeNor
 					int num = 0;
 					while (true)
 					{
-						int num2 = num;
-						int num3 = _VoipTransmits.Length;
-						if (num2 >= num3)
+						if (num >= _VoipTransmits.Length)
 						{
 							break;
 						}
@@ -1623,9 +1601,7 @@ namespace WeldeNor
 					int num4 = 0;
 					while (true)
 					{
-						int num5 = num4;
-						int num6 = _VoipReceives.Length;
-						if (num5 >= num6)
+						if (num4 >= _VoipReceives.Length)
 						{
 							break;
 						}
@@ -1650,9 +1626,7 @@ namespace WeldeNor
 					int num7 = 0;
 					while (true)
 					{
-						int num8 = num7;
-						int num9 = _VoipPhones.Length;
-						if (num8 >= num9)
+						if (num7 >= _VoipPhones.Length)
 						{
 							break;
 						}
