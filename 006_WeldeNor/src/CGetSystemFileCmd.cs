@@ -108,8 +108,7 @@ namespace WeldeNor
                 {
                     num = 0u;
                 }
-                bool flag3 = IsValidBinaryBlobDataLength(num);
-                if (flag3)
+                if (IsValidBinaryBlobDataLength(num))
                 {
                     _BinaryBlobDataLength = num;
                 }
@@ -128,8 +127,7 @@ namespace WeldeNor
                 if (!(value == _BinaryBlobData))
                 {
                     byte[] array = value;
-                    bool flag = IsValidBinaryBlobData(array);
-                    if (flag)
+                    if (IsValidBinaryBlobData(array))
                     {
                         _BinaryBlobData = array;
                     }
@@ -164,8 +162,7 @@ namespace WeldeNor
                     return;
                 }
                 bool flag = value;
-                bool flag2 = IsValidSuccessStatus(flag);
-                if (flag2)
+                if (IsValidSuccessStatus(flag))
                 {
                     _SuccessStatus = flag;
                 }
@@ -266,8 +263,7 @@ namespace WeldeNor
                     return;
                 }
                 bool flag = value;
-                bool flag2 = IsValidBoomeranged(flag);
-                if (flag2)
+                if (IsValidBoomeranged(flag))
                 {
                     _Boomeranged = flag;
                 }
@@ -298,8 +294,7 @@ namespace WeldeNor
                 {
                     num = 0u;
                 }
-                bool flag3 = IsValidTotalLength(num);
-                if (flag3)
+                if (IsValidTotalLength(num))
                 {
                     _TotalLength = num;
                 }
@@ -330,8 +325,7 @@ namespace WeldeNor
                 {
                     num = 0u;
                 }
-                bool flag3 = IsValidCurrentLength(num);
-                if (flag3)
+                if (IsValidCurrentLength(num))
                 {
                     _CurrentLength = num;
                 }
