@@ -322,8 +322,7 @@ namespace WeldeNor
 		
 		public ICmd Clone()
 		{
-			var clone = new CAddSubDeviceCmd(this);
-			return clone;
+			return new CAddSubDeviceCmd(this);
 		}
 
 		// Provides conversion to C# enum for payload types and string names

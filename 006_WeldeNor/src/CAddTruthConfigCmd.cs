@@ -218,8 +218,7 @@ namespace WeldeNor
 		
 		public ICmd Clone()
 		{
-			var clone = new CAddTruthConfigCmd(this);
-			return clone;
+			return new CAddTruthConfigCmd(this);
 		}
 
 		// Provides conversion to C# enum for payload types and string names

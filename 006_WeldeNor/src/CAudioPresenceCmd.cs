@@ -181,8 +181,7 @@ namespace WeldeNor
 
         public ICmd Clone()
         {
-            CAudioPresenceCmd audiopresencecmdClone = new CAudioPresenceCmd(this);
-            return audiopresencecmdClone;
+            return new CAudioPresenceCmd(this);
         }
         /// <summary>
         /// Fixed payload type that identifies this command in the protocol.

@@ -398,8 +398,7 @@ namespace WeldeNor
         {
             // Always creates a CBaseObject, so a derived class needs its own Clone to get a copy
             // of its own type.
-            CBaseObject newObject = new CBaseObject(this);
-            return newObject;
+            return new CBaseObject(this);
         }
 
 

@@ -2391,8 +2391,7 @@ namespace WeldeNor
 		{
 			// The copy constructor copies the values into new child objects, so the clone does not
 			// share its children with the source.
-			CBaseObject retObj = new CBluetoothDeviceProps(this);
-			return retObj;
+			return new CBluetoothDeviceProps(this);
 		}
 
 		/// <summary>

@@ -496,8 +496,7 @@ namespace WeldeNor
 		/// </summary>
 		public override CBaseObject GetStackObject(CLocationID locationid)
 		{
-			CBaseObject retVal = null;
-			return retVal;
+			return null;
 		}
 		
 		public override bool SetStackObject(CLocationID stacklocationid, CBaseObject obj)

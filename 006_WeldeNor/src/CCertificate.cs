@@ -881,8 +881,7 @@ namespace WeldeNor
         {
             // The copy constructor copies the certificate bytes, so the clone does not share the
             // buffer.
-            CBaseObject retVal = new CCertificate(this);
-            return retVal;
+            return new CCertificate(this);
         }
         //========================================
         public override CBaseObject GetRoomObject(CLocationID locationid)

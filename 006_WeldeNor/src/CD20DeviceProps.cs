@@ -2814,8 +2814,7 @@ namespace WeldeNor
 
         public bool LocationIDEquals(CLocationID other)
         {
-            bool Ret = LocationID.Equals(other);
-            return Ret;
+            return LocationID.Equals(other);
         }
 
         public bool D20MicrophoneEquals(CD20Microphone[] other)
@@ -2850,8 +2849,7 @@ namespace WeldeNor
 
         public bool D20ReceiverEquals(CD20Receiver other)
         {
-            bool Ret = D20Receiver.Equals(other);
-            return Ret;
+            return D20Receiver.Equals(other);
         }
 
         #endregion Protected Methods

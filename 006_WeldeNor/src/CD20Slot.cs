@@ -881,8 +881,7 @@ namespace WeldeNor
 
 		public override CBaseObject Clone()
 		{
-			CD20Slot ret = new CD20Slot(this);
-			return ret;
+			return new CD20Slot(this);
 		}
 
 		public override CBaseObject GetRoomObject(CLocationID locationid)

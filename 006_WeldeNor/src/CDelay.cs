@@ -923,8 +923,7 @@ namespace WeldeNor
         {
             // Built by the copy constructor, defaults first and then this instance's values. The
             // clone has its own CLocationID objects from its field initializers.
-            CDelay temp = new CDelay(this);
-            return temp;
+            return new CDelay(this);
         }
         /// <summary>
         /// GetRoomObject Method
@@ -1022,8 +1021,7 @@ namespace WeldeNor
         {
             // No stack lookup is done here. Unless this is overridden, GetStackValue returns null
             // and SetStackValue returns false.
-            CBaseObject result = null;
-            return result;
+            return null;
         }
         /// <summary>
         /// SetStackObject Method

@@ -631,8 +631,7 @@ namespace WeldeNor
         /// <returns></returns>
         public override CBaseObject GetStackObject(CLocationID locationid)
         {
-            CBaseObject retVal = null;
-            return retVal;
+            return null;
         }
 
         /// <summary>

@@ -46,8 +46,7 @@ namespace WeldeNor
         public override int GetHashCode() => base.GetHashCode();
         public override bool IsValid()
         {
-            bool valid = base.IsValid();
-            return valid;
+            return base.IsValid();
         }
         /// <summary>
         /// With addNode, the new path is the given parent path plus one node for this meter, so two

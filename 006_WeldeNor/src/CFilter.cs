@@ -916,8 +916,7 @@ namespace WeldeNor
 
 		public override CBaseObject GetStackObject(CLocationID locationid)
 		{
-			CBaseObject obj = null;
-			return obj;
+			return null;
 		}
 
 		public override bool SetStackObject(CLocationID stacklocationid, CBaseObject obj)

@@ -241,8 +241,7 @@ namespace WeldeNor
         public ICmd Clone()
         {
             // Built through the copy constructor, so the clone gets the same validated values.
-            ICmd clone = new CGpioOutputPinUpdateCmd(this);
-            return clone;
+            return new CGpioOutputPinUpdateCmd(this);
         }
         #endregion // end of IHasValues
 

@@ -1052,8 +1052,7 @@ namespace WeldeNor
         /// </summary>
         public override CBaseObject GetStackObject(CLocationID locationid)
         {
-            CBaseObject ret = null;
-            return ret;
+            return null;
         }
 
         public override bool SetStackObject(CLocationID stacklocationid, CBaseObject obj)

@@ -3518,8 +3518,7 @@ namespace WeldeNor
         protected static bool IsValidLineInput(bool lineinput)
         {
             // Any bool is accepted, so this check always returns true.
-            bool valid = true;
-            return valid;
+            return true;
         }
 
         /// <summary>
@@ -3563,8 +3562,7 @@ namespace WeldeNor
         /// <returns>True if the value is valid, false otherwise.</returns>
         protected static bool IsValidPushToTalkEnable(bool pushtotalkenable)
         {
-            bool valid = true;
-            return valid;
+            return true;
         }
 
         /// <summary>
@@ -3592,8 +3590,7 @@ namespace WeldeNor
         /// <returns>True if the value is valid, false otherwise.</returns>
         protected static bool IsValidPhantomPowerEnable(bool phantompowerenable)
         {
-            bool valid = true;
-            return valid;
+            return true;
         }
 
         /// <summary>
@@ -3620,8 +3617,7 @@ namespace WeldeNor
         /// <returns>True if the value is valid, false otherwise.</returns>
         protected static bool IsValidPAAdaptiveModeEnable(bool paadaptivemodeenable)
         {
-            bool valid = true;
-            return valid;
+            return true;
         }
         #endregion
 

@@ -508,8 +508,7 @@ namespace WeldeNor
         #region property validation checks
         protected static bool IsValidSuccessStatus(bool successstatus)
         {
-            bool isValid = true;
-            return isValid;
+            return true;
         }
 
         /// <summary>
@@ -527,8 +526,7 @@ namespace WeldeNor
 
         protected static bool IsValidBoomeranged(bool boomeranged)
         {
-            bool isValid = true;
-            return isValid;
+            return true;
         }
         #endregion
 

@@ -831,8 +831,7 @@ namespace WeldeNor
         
         public override bool RemoveRoomObject(CLocationID parentlocationid, CLocationID rmlocationid)
         {
-            bool returnValue = false;
-            return returnValue;
+            return false;
         }
         
         /// <summary>
@@ -860,8 +859,7 @@ namespace WeldeNor
         
         public override CBaseObject GetStackObject(CLocationID locationid)
         {
-            CBaseObject returnValue = null;
-            return returnValue;
+            return null;
         }
         
         public override bool SetStackObject(CLocationID stacklocationid, CBaseObject obj)

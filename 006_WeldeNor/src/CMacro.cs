@@ -381,8 +381,7 @@ namespace WeldeNor
         //Clone
         public override CBaseObject Clone()
         {
-            CMacro obj = new CMacro(this);
-            return obj;
+            return new CMacro(this);
         }
 
         public override CBaseObject GetRoomObject(CLocationID locationid)
@@ -854,8 +853,7 @@ namespace WeldeNor
         }
         public bool RoomLocationIDEquals(CLocationID other)
         {
-            bool good = RoomLocationID.Equals(other);
-            return good;
+            return RoomLocationID.Equals(other);
         }
         protected override CBaseObject GetObjectFromChild(CLocationID locationid)
         {

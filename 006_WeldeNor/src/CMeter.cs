@@ -611,8 +611,7 @@ namespace WeldeNor
         /// </summary>
         public override CBaseObject GetStackObject(CLocationID locationid)
         {
-            CBaseObject findObject = null;
-            return findObject;
+            return null;
         }
 
         public override bool SetStackObject(CLocationID stacklocationid, CBaseObject obj)

@@ -138,8 +138,7 @@ namespace WeldeNor
 
         public override bool IsValid()
         {
-            bool retValue = base.IsValid();
-            return retValue;
+            return base.IsValid();
         }
 
         public override CBaseObject GetObject(CLocationID locationid)

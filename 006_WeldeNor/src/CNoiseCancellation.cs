@@ -945,8 +945,7 @@ namespace WeldeNor
         /// <returns>The object</returns>
         public override CBaseObject GetStackObject(CLocationID locationid)
         {
-            CBaseObject obj = null;
-            return obj;
+            return null;
 		}
 
         /// <summary>

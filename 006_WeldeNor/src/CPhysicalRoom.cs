@@ -948,8 +948,7 @@ namespace WeldeNor
         /// </summary>
         public override CBaseObject Clone()
         {
-            CPhysicalRoom physicalroom = new CPhysicalRoom(this);
-            return physicalroom;
+            return new CPhysicalRoom(this);
         }
 
         /// <summary>

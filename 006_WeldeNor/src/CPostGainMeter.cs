@@ -115,8 +115,7 @@ namespace WeldeNor
             {
 				// No fields are added here, so the base hash stays consistent with Equals, which
 				// also defers to the base.
-				var hash = base.GetHashCode();
-				return hash;
+				return base.GetHashCode();
 			}
 		}
 

@@ -441,8 +441,7 @@ namespace WeldeNor
         // Room Storage access
         public override CBaseObject GetRoomObject(CLocationID locationid)
         {
-            CBaseObject retObj = null;
-            return retObj;
+            return null;
         }
 
         // Room Base Methods

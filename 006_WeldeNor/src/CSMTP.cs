@@ -379,8 +379,7 @@ namespace WeldeNor
 
 		public override CBaseObject GetRoomObject( CLocationID locationid )
 		{
-			CBaseObject obj = null;
-			return obj;
+			return null;
 		}
 
 		public override bool SetRoomObjectByParent( CLocationID parentlocationid, CBaseObject obj )

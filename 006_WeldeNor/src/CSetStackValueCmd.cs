@@ -394,8 +394,7 @@ namespace WeldeNor
         // clone method
         public ICmd Clone()
         {
-            CSetStackValueCmd clone = new CSetStackValueCmd(this);
-            return clone;
+            return new CSetStackValueCmd(this);
         }
         #endregion
 

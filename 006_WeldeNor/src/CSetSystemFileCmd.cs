@@ -371,8 +371,7 @@ namespace WeldeNor
         // clone method
         public ICmd Clone()
         {
-            CSetSystemFileCmd clone = new CSetSystemFileCmd(this);
-            return clone;
+            return new CSetSystemFileCmd(this);
         }
         #endregion
 

@@ -525,8 +525,7 @@ namespace WeldeNor {
             return result;
         } //IsValidObjectDataLength()
         protected static bool IsValidObjectData (object objectdata) {
-            bool result = true;
-            return result;
+            return true;
         } //IsValidObjectData()
         protected static bool IsValidPropertyName (string propertyname) {
             bool result = true;

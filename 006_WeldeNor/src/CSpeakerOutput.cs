@@ -973,8 +973,7 @@ namespace WeldeNor
         {
             // The copy constructor gives the clone its own child instances. Values are copied, but
             // location data is not, according to the SetValues contract.
-            CBaseObject obj = new CSpeakerOutput(this);
-            return obj;
+            return new CSpeakerOutput(this);
         }
         // Clone
 

@@ -599,8 +599,7 @@ public class CTimp128SRDeviceProps : CCP2DeviceProps, INotifyPropertyChanged
     }
     public override bool IsValid()
     {
-        var ret = base.IsValid();
-        return ret;
+        return base.IsValid();
     }
 
     public override void SetLocationNodes(CIDNode[] nodes, bool addNode = true)

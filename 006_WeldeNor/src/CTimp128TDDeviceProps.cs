@@ -829,8 +829,7 @@ namespace WeldeNor
         {
             // The copy constructor builds new children and copies values into them, so the clone
             // does not share child instances with this object.
-            CTimp128TDDeviceProps work = new CTimp128TDDeviceProps(this);
-            return work;
+            return new CTimp128TDDeviceProps(this);
         }
         /// <summary>Timp128TDDeviceProps下のオブジェクトを取得する</summary>
         /// <param name="locationid">Timp128TDDeviceProps下のオブジェクトのロケーションID</param>

@@ -483,8 +483,7 @@ namespace WeldeNor
 		//----------------------------------------------------------------------
 		public override bool IsValid()
 		{
-			bool valid = base.IsValid();
-			return valid;
+			return base.IsValid();
 		}
 		/// <summary>
 		/// Builds this object's location path by appending a node of type Timp48VDeviceProps with
@@ -684,8 +683,7 @@ namespace WeldeNor
         //----------------------------------------------------------------------
         public override CBaseObject Clone()
 		{
-			CTimp48VDeviceProps mthDclone = new CTimp48VDeviceProps(this);
-			return mthDclone;
+			return new CTimp48VDeviceProps(this);
 		}
 		// search down all branches for the specified object recursively and return a reference when found
 		public override CBaseObject GetRoomObject(CLocationID locationid)

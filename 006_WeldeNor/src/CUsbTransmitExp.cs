@@ -93,8 +93,7 @@ return retval;
         public override bool IsValid()
         {
             //IsValid:Entry
-            bool retval = base.IsValid();
-			return retval;
+            return base.IsValid();
         }
 
         #region Location Methods
@@ -323,8 +322,7 @@ return retval;
             CLocationID rmlocationid)
         {
             //RemoveRoomObject:Entry
-            bool retval = false;
-            return retval;
+            return false;
         }
 
         public override void SetRoomLocationNodes(

@@ -1040,24 +1040,21 @@ namespace WeldeNor
         {
            
 
-            bool tmpBool = LocationID.Equals(other);
-            return tmpBool;
+            return LocationID.Equals(other);
         }
 
         public bool RoomLocationIDEquals(CLocationID other)
         {
            
 
-            bool tmpBool = RoomLocationID.Equals(other);
-            return tmpBool;
+            return RoomLocationID.Equals(other);
         }
 
         public bool OutputLocationIDEquals(CLocationID other)
         {
            
 
-            bool tmpBool = OutputLocationID.Equals(other);
-            return tmpBool;
+            return OutputLocationID.Equals(other);
         }
 
         public bool ExclusionChannelLocationIDsEquals(CLocationID[] other)

@@ -626,8 +626,7 @@ namespace WeldeNor
 
         public override CBaseObject Clone()
         {
-            CBaseObject tempobject = new CVoiceLift(this);
-            return tempobject;
+            return new CVoiceLift(this);
         }
 
         /// <summary>

@@ -2533,8 +2533,7 @@ public class CVoipPhone : CBaseObject, INotifyPropertyChanged
     /// <returns></returns>
     protected override CBaseObject GetObjectFromChild(CLocationID locationid)
     {
-        CBaseObject ret = null;
-        return ret;
+        return null;
     }
 
     /// <summary>

@@ -82,8 +82,7 @@ namespace WeldeNor
 			CVoipTransmit otherObj = other as CVoipTransmit;
 			if (otherObj == null)
 				return false;
-			bool retVal = base.Equals(other) && LevelOutMeter.Equals(otherObj.LevelOutMeter);
-			return retVal;
+			return base.Equals(other) && LevelOutMeter.Equals(otherObj.LevelOutMeter);
 		}
 
 		/// <summary>
@@ -324,8 +323,7 @@ namespace WeldeNor
 		} //virtual
 		public override bool RemoveRoomObject(CLocationID parentlocationid, CLocationID rmlocationid)
 		{
-			bool retVal = LevelOutMeter.RemoveRoomObject(parentlocationid, rmlocationid);
-			return retVal;
+			return LevelOutMeter.RemoveRoomObject(parentlocationid, rmlocationid);
 		}
 
 		public override void SetRoomLocationNodes(CIDNode[] nodes, bool addNode = true, bool addParentNode = false)

@@ -558,8 +558,7 @@ namespace WeldeNor {
         }
         
         public override CBaseObject Clone() {
-            CZalviroDelay carg = new CZalviroDelay(this);
-            return carg;
+            return new CZalviroDelay(this);
         }
         
         public override CBaseObject GetRoomObject(CLocationID locationid) {

@@ -434,8 +434,7 @@ namespace WeldeNor
 
 		public override CBaseObject Clone()
 		{
-			CBaseObject dupObj = new CZalviroVoipProps(this);
-			return dupObj;
+			return new CZalviroVoipProps(this);
 		}
 
 		/// <summary>
