@@ -477,9 +477,9 @@ namespace WeldeNor
                 {
                     // The element is wrapped in a fixed-name node. FromXml finds it by this name
                     // and takes its first descendant back.
-                    XElement xElement2 = new XElement((XName)"XBinaryBlobData");
-                    xElement2.Add(XBinaryBlobData);
-                    xElement.Add(xElement2);
+                    XElement blobElement = new XElement((XName)"XBinaryBlobData");
+                    blobElement.Add(XBinaryBlobData);
+                    xElement.Add(blobElement);
                 }
                 xElement.SetAttributeValue((XName)"SuccessStatus", (object)SuccessStatus);
                 xElement.SetAttributeValue((XName)"Version", (object)Version);
@@ -491,13 +491,13 @@ namespace WeldeNor
                 xElement.SetAttributeValue((XName)"CurrentLength", (object)CurrentLength);
                 // Attributes and child nodes that FromXml did not recognise are written back, so a
                 // read then write keeps data this class does not model.
-                foreach (XAttribute current in _UnknownAttributes)
+                foreach (XAttribute unknownAttribute in _UnknownAttributes)
                 {
-                    xElement.SetAttributeValue(current.Name, (object)current.Value);
+                    xElement.SetAttributeValue(unknownAttribute.Name, (object)unknownAttribute.Value);
                 }
-                foreach (XElement current2 in _UnknownNodes)
+                foreach (XElement unknownNode in _UnknownNodes)
                 {
-                    xElement.Add(current2);
+                    xElement.Add(unknownNode);
                 }
                 // Attached only after every attribute has been set, so a failure part way through
                 // leaves rootNode untouched.
@@ -600,9 +600,9 @@ namespace WeldeNor
                         break;
                 }
             }
-            foreach (XElement current2 in rootNode.Elements())
+            foreach (XElement element in rootNode.Elements())
             {
-                switch (current2.Name.LocalName)
+                switch (element.Name.LocalName)
                 {
                     // These element names all belong to the base object's state. If the base fails
                     // to load, FromXml stops at once and returns false.
@@ -610,7 +610,7 @@ namespace WeldeNor
                     case "_":
                     case "BaseObject":
                     case "BaseObject_BaseObject":
-                        flag = base.FromXml(current2, "", isCopy, sendNotifications);
+                        flag = base.FromXml(element, "", isCopy, sendNotifications);
                         if (!flag)
                         {
                             return flag;
@@ -619,11 +619,11 @@ namespace WeldeNor
                     case "XBinaryBlobData":
                         // Takes the first descendant of the wrapper, matching how ToXml wraps it.
                         // First throws InvalidOperationException if the wrapper is empty.
-                        XBinaryBlobData = current2.Descendants().First();
+                        XBinaryBlobData = element.Descendants().First();
                         break;
                     default:
                         // Any other child is kept as-is for ToXml to write out again.
-                        _UnknownNodes.Add(current2);
+                        _UnknownNodes.Add(element);
                         break;
                 }
             }

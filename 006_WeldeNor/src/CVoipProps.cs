@@ -385,21 +385,21 @@ namespace WeldeNor
 				return result;
 			}
 			bool flag = true;
-			int num = 0;
+			int nodeIndex = 0;
 			while (true)
 			{
-				if (num >= locationID.IDNode.Length)
+				if (nodeIndex >= locationID.IDNode.Length)
 				{
 					break;
 				}
 				// Every node of this object's path must equal the node at the same position in the
 				// query.
-				if (!locationID.IDNode[num].Equals(locationid.IDNode[num]))
+				if (!locationID.IDNode[nodeIndex].Equals(locationid.IDNode[nodeIndex]))
 				{
 					flag = false;
 					break;
 				}
-				num = checked(num + 1);
+				nodeIndex = checked(nodeIndex + 1);
 			}
 			if (flag)
 			{
@@ -849,53 +849,53 @@ namespace WeldeNor
 			}
 			base.RemoveObjectAndChildren(locationid, exactMatch);
 			bool flag = false;
-			int num = 0;
+			int transmitIndex = 0;
 			checked
 			{
 				while (true)
 				{
-					if (num >= VoipTransmits.Length)
+					if (transmitIndex >= VoipTransmits.Length)
 					{
 						break;
 					}
 					// Children inside this loop are read without a null check, so every slot must
 					// be filled on entry.
-					if (VoipTransmits[num].LocationID.Equals(locationid))
+					if (VoipTransmits[transmitIndex].LocationID.Equals(locationid))
 					{
-						VoipTransmits[num] = null;
+						VoipTransmits[transmitIndex] = null;
 						flag = true;
 					}
 					else
 					{
-						bool flag2 = true;
+						bool pathMatches = true;
 						// Every node of the shorter path is compared. For example, lengths 4 and 3
 						// give a bound of 3, so nodes 0 to 2 are compared.
-						int num4 = Math.Min(VoipTransmits[num].LocationID.IDNode.Length, locationid.IDNode.Length);
-						int num5 = 0;
+						int commonLength = Math.Min(VoipTransmits[transmitIndex].LocationID.IDNode.Length, locationid.IDNode.Length);
+						int nodeIndex = 0;
 						while (true)
 						{
-							if (num5 >= num4)
+							if (nodeIndex >= commonLength)
 							{
 								break;
 							}
-							if (!VoipTransmits[num].LocationID.IDNode[num5].Equals(locationid.IDNode[num5]))
+							if (!VoipTransmits[transmitIndex].LocationID.IDNode[nodeIndex].Equals(locationid.IDNode[nodeIndex]))
 							{
-								flag2 = false;
+								pathMatches = false;
 								break;
 							}
-							num5++;
+							nodeIndex++;
 						}
-						if (flag2 && !exactMatch)
+						if (pathMatches && !exactMatch)
 						{
-							VoipTransmits[num] = null;
+							VoipTransmits[transmitIndex] = null;
 							flag = true;
 						}
 						else
 						{
-							VoipTransmits[num].RemoveObjectAndChildren(locationid, exactMatch);
+							VoipTransmits[transmitIndex].RemoveObjectAndChildren(locationid, exactMatch);
 						}
 					}
-					num++;
+					transmitIndex++;
 				}
 				if (flag)
 				{
@@ -908,47 +908,47 @@ namespace WeldeNor
 					OnPropertyChanged("VoipTransmits");
 				}
 				flag = false;
-				int num8 = 0;
+				int receiveIndex = 0;
 				while (true)
 				{
-					if (num8 >= VoipReceives.Length)
+					if (receiveIndex >= VoipReceives.Length)
 					{
 						break;
 					}
-					if (VoipReceives[num8].LocationID.Equals(locationid))
+					if (VoipReceives[receiveIndex].LocationID.Equals(locationid))
 					{
-						VoipReceives[num8] = null;
+						VoipReceives[receiveIndex] = null;
 						flag = true;
 					}
 					else
 					{
-						bool flag3 = true;
-						int num11 = Math.Min(VoipReceives[num8].LocationID.IDNode.Length, locationid.IDNode.Length);
-						int num12 = 0;
+						bool pathMatches = true;
+						int commonLength = Math.Min(VoipReceives[receiveIndex].LocationID.IDNode.Length, locationid.IDNode.Length);
+						int nodeIndex = 0;
 						while (true)
 						{
-							if (num12 >= num11)
+							if (nodeIndex >= commonLength)
 							{
 								break;
 							}
-							if (!VoipReceives[num8].LocationID.IDNode[num12].Equals(locationid.IDNode[num12]))
+							if (!VoipReceives[receiveIndex].LocationID.IDNode[nodeIndex].Equals(locationid.IDNode[nodeIndex]))
 							{
-								flag3 = false;
+								pathMatches = false;
 								break;
 							}
-							num12++;
+							nodeIndex++;
 						}
-						if (flag3 && !exactMatch)
+						if (pathMatches && !exactMatch)
 						{
-							VoipReceives[num8] = null;
+							VoipReceives[receiveIndex] = null;
 							flag = true;
 						}
 						else
 						{
-							VoipReceives[num8].RemoveObjectAndChildren(locationid, exactMatch);
+							VoipReceives[receiveIndex].RemoveObjectAndChildren(locationid, exactMatch);
 						}
 					}
-					num8++;
+					receiveIndex++;
 				}
 				if (flag)
 				{
@@ -975,47 +975,47 @@ namespace WeldeNor
 					VoipDevice.RemoveObjectAndChildren(locationid, exactMatch);
 				}
 				flag = false;
-				int num15 = 0;
+				int phoneIndex = 0;
 				while (true)
 				{
-					if (num15 >= VoipPhones.Length)
+					if (phoneIndex >= VoipPhones.Length)
 					{
 						break;
 					}
-					if (VoipPhones[num15].LocationID.Equals(locationid))
+					if (VoipPhones[phoneIndex].LocationID.Equals(locationid))
 					{
-						VoipPhones[num15] = null;
+						VoipPhones[phoneIndex] = null;
 						flag = true;
 					}
 					else
 					{
-						bool flag4 = true;
-						int num18 = Math.Min(VoipPhones[num15].LocationID.IDNode.Length, locationid.IDNode.Length);
-						int num19 = 0;
+						bool pathMatches = true;
+						int commonLength = Math.Min(VoipPhones[phoneIndex].LocationID.IDNode.Length, locationid.IDNode.Length);
+						int nodeIndex = 0;
 						while (true)
 						{
-							if (num19 >= num18)
+							if (nodeIndex >= commonLength)
 							{
 								break;
 							}
-							if (!VoipPhones[num15].LocationID.IDNode[num19].Equals(locationid.IDNode[num19]))
+							if (!VoipPhones[phoneIndex].LocationID.IDNode[nodeIndex].Equals(locationid.IDNode[nodeIndex]))
 							{
-								flag4 = false;
+								pathMatches = false;
 								break;
 							}
-							num19++;
+							nodeIndex++;
 						}
-						if (flag4 && !exactMatch)
+						if (pathMatches && !exactMatch)
 						{
-							VoipPhones[num15] = null;
+							VoipPhones[phoneIndex] = null;
 							flag = true;
 						}
 						else
 						{
-							VoipPhones[num15].RemoveObjectAndChildren(locationid, exactMatch);
+							VoipPhones[phoneIndex].RemoveObjectAndChildren(locationid, exactMatch);
 						}
 					}
-					num15++;
+					phoneIndex++;
 				}
 				if (flag)
 				{
@@ -1283,34 +1283,34 @@ namespace WeldeNor
 				return false;
 			}
 			bool flag = true;
-			uint num = 0u;
+			uint xmlArrayIndex = 0u;
 			// Leftovers from any earlier read are dropped, so only this element's unknown content
 			// is kept.
 			_UnknownAttributes.Clear();
 			_UnknownNodes.Clear();
-			foreach (XAttribute item in rootNode.Attributes())
+			foreach (XAttribute attribute in rootNode.Attributes())
 			{
-				if (item.Name.LocalName == "XmlArrayIndex")
+				if (attribute.Name.LocalName == "XmlArrayIndex")
 				{
-					if (!string.IsNullOrEmpty(item.Value) && !string.IsNullOrWhiteSpace(item.Value))
+					if (!string.IsNullOrEmpty(attribute.Value) && !string.IsNullOrWhiteSpace(attribute.Value))
 					{
 						// Numbers are parsed with a fixed culture so the result does not depend on
 						// the machine's locale.
-						num = Convert.ToUInt32(item.Value, new CultureInfo("en-US"));
+						xmlArrayIndex = Convert.ToUInt32(attribute.Value, new CultureInfo("en-US"));
 					}
 				}
 				else
 				{
-					_UnknownAttributes.Add(item);
+					_UnknownAttributes.Add(attribute);
 				}
 			}
-			foreach (XElement item2 in rootNode.Elements())
+			foreach (XElement element in rootNode.Elements())
 			{
-				switch (item2.Name.LocalName)
+				switch (element.Name.LocalName)
 				{
 				case "BaseObject_BaseObject":
 				case "BaseObject":
-					flag = base.FromXml(item2, "", isCopy, sendNotifications);
+					flag = base.FromXml(element, "", isCopy, sendNotifications);
 					if (!flag)
 					{
 						return flag;
@@ -1321,12 +1321,12 @@ namespace WeldeNor
 					// A child element without XmlArrayIndex makes FirstOrDefault return null, and
 					// reading Value then throws. An index past the slots, or a null slot, ends the
 					// read with false.
-					num = Convert.ToUInt32(item2.Attributes("XmlArrayIndex").FirstOrDefault().Value, new CultureInfo("en-US"));
-					if (num >= VoipTransmits.Length || VoipTransmits[(int)num] == null)
+					xmlArrayIndex = Convert.ToUInt32(element.Attributes("XmlArrayIndex").FirstOrDefault().Value, new CultureInfo("en-US"));
+					if (xmlArrayIndex >= VoipTransmits.Length || VoipTransmits[(int)xmlArrayIndex] == null)
 					{
 						return false;
 					}
-					flag = VoipTransmits[(int)num].FromXml(item2, "", isCopy, sendNotifications);
+					flag = VoipTransmits[(int)xmlArrayIndex].FromXml(element, "", isCopy, sendNotifications);
 					if (!flag)
 					{
 						return flag;
@@ -1334,12 +1334,12 @@ namespace WeldeNor
 					break;
 				case "VoipReceives_VoipReceive":
 				case "VoipReceives":
-					num = Convert.ToUInt32(item2.Attributes("XmlArrayIndex").FirstOrDefault().Value, new CultureInfo("en-US"));
-					if (num >= VoipReceives.Length || VoipReceives[(int)num] == null)
+					xmlArrayIndex = Convert.ToUInt32(element.Attributes("XmlArrayIndex").FirstOrDefault().Value, new CultureInfo("en-US"));
+					if (xmlArrayIndex >= VoipReceives.Length || VoipReceives[(int)xmlArrayIndex] == null)
 					{
 						return false;
 					}
-					flag = VoipReceives[(int)num].FromXml(item2, "", isCopy, sendNotifications);
+					flag = VoipReceives[(int)xmlArrayIndex].FromXml(element, "", isCopy, sendNotifications);
 					if (!flag)
 					{
 						return flag;
@@ -1350,7 +1350,7 @@ namespace WeldeNor
 					// A copy keeps its own path; only the other settings are taken from the XML.
 					if (!isCopy)
 					{
-						flag = LocationID.FromXml(item2, "", isCopy, sendNotifications);
+						flag = LocationID.FromXml(element, "", isCopy, sendNotifications);
 						if (!flag)
 						{
 							return flag;
@@ -1359,7 +1359,7 @@ namespace WeldeNor
 					break;
 				case "VoipDevice_VoipDevice":
 				case "VoipDevice":
-					flag = VoipDevice.FromXml(item2, "", isCopy, sendNotifications);
+					flag = VoipDevice.FromXml(element, "", isCopy, sendNotifications);
 					if (!flag)
 					{
 						return flag;
@@ -1367,12 +1367,12 @@ namespace WeldeNor
 					break;
 				case "VoipPhones_VoipPhone":
 				case "VoipPhones":
-					num = Convert.ToUInt32(item2.Attributes("XmlArrayIndex").FirstOrDefault().Value, new CultureInfo("en-US"));
-					if (num >= VoipPhones.Length || VoipPhones[(int)num] == null)
+					xmlArrayIndex = Convert.ToUInt32(element.Attributes("XmlArrayIndex").FirstOrDefault().Value, new CultureInfo("en-US"));
+					if (xmlArrayIndex >= VoipPhones.Length || VoipPhones[(int)xmlArrayIndex] == null)
 					{
 						return false;
 					}
-					flag = VoipPhones[(int)num].FromXml(item2, "", isCopy, sendNotifications);
+					flag = VoipPhones[(int)xmlArrayIndex].FromXml(element, "", isCopy, sendNotifications);
 					if (!flag)
 					{
 						return flag;
@@ -1380,7 +1380,7 @@ namespace WeldeNor
 					break;
 				// Unrecognised elements are stored so that ToXml can write them back.
 				default:
-					_UnknownNodes.Add(item2);
+					_UnknownNodes.Add(element);
 					break;
 				}
 			}
@@ -1432,8 +1432,8 @@ namespace WeldeNor
 			{
 				return false;
 			}
-			int num = other.Length - 1;
-			for (int i = 0; i <= num; i = checked(i + 1))
+			int lastIndex = other.Length - 1;
+			for (int i = 0; i <= lastIndex; i = checked(i + 1))
 			{
 				result = VoipTransmits[i].Equals(other[i]);
 				if (!result)
@@ -1455,8 +1455,8 @@ namespace WeldeNor
 			{
 				return false;
 			}
-			int num = other.Length - 1;
-			for (int i = 0; i <= num; i = checked(i + 1))
+			int lastIndex = other.Length - 1;
+			for (int i = 0; i <= lastIndex; i = checked(i + 1))
 			{
 				result = VoipReceives[i].Equals(other[i]);
 				if (!result)
@@ -1488,8 +1488,8 @@ namespace WeldeNor
 			{
 				return false;
 			}
-			int num = other.Length - 1;
-			for (int i = 0; i <= num; i = checked(i + 1))
+			int lastIndex = other.Length - 1;
+			for (int i = 0; i <= lastIndex; i = checked(i + 1))
 			{
 				result = VoipPhones[i].Equals(other[i]);
 				if (!result)
@@ -1510,37 +1510,37 @@ namespace WeldeNor
 			CBaseObject result = null;
 			if (result == null)
 			{
-				int num = 0;
+				int transmitIndex = 0;
 				checked
 				{
 					while (true)
 					{
-						if (num >= _VoipTransmits.Length)
+						if (transmitIndex >= _VoipTransmits.Length)
 						{
 							break;
 						}
-						result = VoipTransmits[num].GetObject(locationid);
+						result = VoipTransmits[transmitIndex].GetObject(locationid);
 						if (result != null)
 						{
 							break;
 						}
-						num++;
+						transmitIndex++;
 					}
 					if (result == null)
 					{
-						int num4 = 0;
+						int receiveIndex = 0;
 						while (true)
 						{
-							if (num4 >= _VoipReceives.Length)
+							if (receiveIndex >= _VoipReceives.Length)
 							{
 								break;
 							}
-							result = VoipReceives[num4].GetObject(locationid);
+							result = VoipReceives[receiveIndex].GetObject(locationid);
 							if (result != null)
 							{
 								break;
 							}
-							num4++;
+							receiveIndex++;
 						}
 					}
 					if (result == null)
@@ -1549,19 +1549,19 @@ namespace WeldeNor
 					}
 					if (result == null)
 					{
-						int num7 = 0;
+						int phoneIndex = 0;
 						while (true)
 						{
-							if (num7 >= _VoipPhones.Length)
+							if (phoneIndex >= _VoipPhones.Length)
 							{
 								break;
 							}
-							result = VoipPhones[num7].GetObject(locationid);
+							result = VoipPhones[phoneIndex].GetObject(locationid);
 							if (result != null)
 							{
 								break;
 							}
-							num7++;
+							phoneIndex++;
 						}
 					}
 					return result;
@@ -1581,36 +1581,36 @@ namespace WeldeNor
 			{
 				if (obj == null)
 				{
-					int num = 0;
+					int transmitIndex = 0;
 					while (true)
 					{
-						if (num >= _VoipTransmits.Length)
+						if (transmitIndex >= _VoipTransmits.Length)
 						{
 							break;
 						}
-						obj = RuntimeHelpers.GetObjectValue(VoipTransmits[num].GetRoomObject(roomlocationid));
+						obj = RuntimeHelpers.GetObjectValue(VoipTransmits[transmitIndex].GetRoomObject(roomlocationid));
 						if (obj != null)
 						{
 							break;
 						}
-						num++;
+						transmitIndex++;
 					}
 				}
 				if (obj == null)
 				{
-					int num4 = 0;
+					int receiveIndex = 0;
 					while (true)
 					{
-						if (num4 >= _VoipReceives.Length)
+						if (receiveIndex >= _VoipReceives.Length)
 						{
 							break;
 						}
-						obj = RuntimeHelpers.GetObjectValue(VoipReceives[num4].GetRoomObject(roomlocationid));
+						obj = RuntimeHelpers.GetObjectValue(VoipReceives[receiveIndex].GetRoomObject(roomlocationid));
 						if (obj != null)
 						{
 							break;
 						}
-						num4++;
+						receiveIndex++;
 					}
 				}
 				if (obj == null)
@@ -1623,19 +1623,19 @@ namespace WeldeNor
 				}
 				if (obj == null)
 				{
-					int num7 = 0;
+					int phoneIndex = 0;
 					while (true)
 					{
-						if (num7 >= _VoipPhones.Length)
+						if (phoneIndex >= _VoipPhones.Length)
 						{
 							break;
 						}
-						obj = RuntimeHelpers.GetObjectValue(VoipPhones[num7].GetRoomObject(roomlocationid));
+						obj = RuntimeHelpers.GetObjectValue(VoipPhones[phoneIndex].GetRoomObject(roomlocationid));
 						if (obj != null)
 						{
 							break;
 						}
-						num7++;
+						phoneIndex++;
 					}
 					return RuntimeHelpers.GetObjectValue(obj);
 				}
