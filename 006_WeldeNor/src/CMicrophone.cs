@@ -1512,9 +1512,9 @@ namespace WeldeNor
                 ret ??= AGC.GetRoomObject(locationid);
                 if (ret == null)
                 {
-                    foreach (var output in _Filter)
+                    foreach (var filter in _Filter)
                     {
-                        ret = output.GetRoomObject(locationid);
+                        ret = filter.GetRoomObject(locationid);
                         if (ret != null)
                         {
                             break;
@@ -1555,9 +1555,9 @@ namespace WeldeNor
 
             if (!found)
             {
-                foreach (var output in _Filter)
+                foreach (var filter in _Filter)
                 {
-                    found = output.SetRoomObjectByParent(parentlocationid, obj);
+                    found = filter.SetRoomObjectByParent(parentlocationid, obj);
                     if (found)
                     {
                         break;
@@ -1631,9 +1631,9 @@ namespace WeldeNor
             // alone.
             AGC.RemoveRoomObject(parentlocationid, rmlocationid);
             
-            foreach (var output in _Filter)
+            foreach (var filter in _Filter)
             {
-                if (output.RemoveRoomObject(parentlocationid, rmlocationid))
+                if (filter.RemoveRoomObject(parentlocationid, rmlocationid))
                 {
                     break;
                 }
@@ -1680,13 +1680,13 @@ namespace WeldeNor
             // any node again.
             base.SetRoomLocationNodes(temp, false, false);
             AGC.SetRoomLocationNodes(temp);
-            foreach(var output in _Filter)
+            foreach(var filter in _Filter)
             {
-                if(output != null)
+                if(filter != null)
                 {
                     // Filters are always called with both flags true, so each filter appends its
                     // own full device path. They are skipped while a slot is null.
-                    output.SetRoomLocationNodes(temp, true, true);
+                    filter.SetRoomLocationNodes(temp, true, true);
                 }
             }
             Compressor.SetRoomLocationNodes(temp);
@@ -1712,11 +1712,11 @@ namespace WeldeNor
             // Stack paths are handed unchanged to each child together with the caller's addNode
             // flag. This object adds no node of its own.
             AGC.SetStackLocationNodes(nodes, addNode);
-            foreach (var output in _Filter)
+            foreach (var filter in _Filter)
             {
-                if(output != null)
+                if(filter != null)
                 {
-                    output.SetStackLocationNodes(nodes, addNode);
+                    filter.SetStackLocationNodes(nodes, addNode);
                 }
             }
             Compressor.SetStackLocationNodes(nodes, addNode);
@@ -1740,9 +1740,9 @@ namespace WeldeNor
             ret ??= AGC.GetStackObject(locationid);
             if (ret == null)
             {
-                foreach (var output in _Filter)
+                foreach (var filter in _Filter)
                 {
-                    ret = output.GetStackObject(locationid);
+                    ret = filter.GetStackObject(locationid);
                     if (ret != null)
                     {
                         break;

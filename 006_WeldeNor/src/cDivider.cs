@@ -1338,11 +1338,11 @@ namespace WeldeNor
 
          removeEmpty = false;
 
-         for (int lsli = 0; lsli < RightSubroomLocationID.Length; ++lsli)
+         for (int rsli = 0; rsli < RightSubroomLocationID.Length; ++rsli)
          {
-            if (RightSubroomLocationID[lsli].Equals(locationid))
+            if (RightSubroomLocationID[rsli].Equals(locationid))
             {
-               RightSubroomLocationID[lsli] = null;
+               RightSubroomLocationID[rsli] = null;
                removeEmpty = true;
             }
          }

@@ -32,9 +32,9 @@ namespace DataModels.Helpers
                         yield return (microphone.Name, EDataType.Microphone, microphone.LocationID);
                     }
                 }
-                else if(prop.Name=="Outputs" && prop.GetValue(deviceProps) is COutput[] Outts)
+                else if(prop.Name=="Outputs" && prop.GetValue(deviceProps) is COutput[] outputs)
                 {
-                    foreach (var output in Outts)
+                    foreach (var output in outputs)
                     {
                         yield return (output.Name, EDataType.Output, output.LocationID);
                     };
