@@ -56,7 +56,7 @@ namespace CommonUI.Views
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void e_MouseMove(object sender, MouseEventArgs e)
+        private void FilterNode_MouseMove(object sender, MouseEventArgs e)
         {
             if (((UIElement)sender).IsMouseCaptured)
             {
@@ -68,12 +68,12 @@ namespace CommonUI.Views
             }
         }
 
-        private void e_MouseUp(object sender, MouseButtonEventArgs e)
+        private void FilterNode_MouseUp(object sender, MouseButtonEventArgs e)
         {
             ((UIElement)sender).ReleaseMouseCapture();
         }
 
-        public void e_MouseDown(object sender, MouseButtonEventArgs e)
+        public void FilterNode_MouseDown(object sender, MouseButtonEventArgs e)
         {
             ((UIElement)sender ?? throw new ArgumentNullException(nameof(sender))).CaptureMouse();
             if (((FrameworkElement)sender).DataContext is FilterVM target)
