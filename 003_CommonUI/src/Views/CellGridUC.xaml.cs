@@ -16,8 +16,7 @@ namespace CommonUI.Views
         /// </summary>
         private void editChannelBox_Loaded(object sender, RoutedEventArgs e)
         {
-            var textBox = sender as TextBox;
-            textBox?.Focus();
+            (sender as TextBox)?.Focus();
         }
 
         private void This_Loaded(object sender, RoutedEventArgs e)

@@ -14,8 +14,7 @@ namespace CommonUI.Views
 
             // Each window creates its own view model, so two open log windows never share its
             // state. Bindings in the markup resolve against it once assigned.
-            LogViewerVM ViewModelInstance = new LogViewerVM();
-            this.DataContext = ViewModelInstance;
+            this.DataContext = new LogViewerVM();
         }
     }
 }

@@ -21,8 +21,7 @@ namespace CommonUI.Views
             var view = presenter.Content as UserControl;
             if (view != null)
             {
-                var model = view.DataContext as IDisposable;
-                model?.Dispose();
+                (view.DataContext as IDisposable)?.Dispose();
             }
         }
     }
