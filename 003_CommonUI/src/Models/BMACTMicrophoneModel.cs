@@ -20,15 +20,15 @@ namespace CommonUI.Models
             foreach(CBMACTMicrophone channel in Channels)
             {
                 channel.PropertyChanged += Channel_PropertyChanged;
-                ((CBaseObject)channel.NoiseCancellation).PropertyChanged += NoiseCancellation_PropertyChanged;
-                ((CBaseObject)channel.Gate).PropertyChanged += Gate_PropertyChanged;
+                channel.NoiseCancellation.PropertyChanged += NoiseCancellation_PropertyChanged;
+                channel.Gate.PropertyChanged += Gate_PropertyChanged;
                 foreach (var filter in channel.Filter)
                 {
-                    ((CBaseObject)filter).PropertyChanged += Filter_PropertyChanged;
+                    filter.PropertyChanged += Filter_PropertyChanged;
                 }
                 foreach (var BFZones in channel.BFZones)
                 {
-                    ((CBaseObject)BFZones).PropertyChanged += BfZone_PropertyChanged;
+                    BFZones.PropertyChanged += BfZone_PropertyChanged;
                 }
             }
         }
@@ -42,15 +42,15 @@ namespace CommonUI.Models
             foreach (CBMACTMicrophone channel in Channels)
             {
                 channel.PropertyChanged -= Channel_PropertyChanged;
-                ((CBaseObject)channel.NoiseCancellation).PropertyChanged -= NoiseCancellation_PropertyChanged;
-                ((CBaseObject)channel.Gate).PropertyChanged -= Gate_PropertyChanged;
+                channel.NoiseCancellation.PropertyChanged -= NoiseCancellation_PropertyChanged;
+                channel.Gate.PropertyChanged -= Gate_PropertyChanged;
                 foreach (var filter in channel.Filter)
                 {
-                    ((CBaseObject)filter).PropertyChanged -= Filter_PropertyChanged;
+                    filter.PropertyChanged -= Filter_PropertyChanged;
                 }
                 foreach (var BFZones in channel.BFZones)
                 {
-                    ((CBaseObject)BFZones).PropertyChanged -= BfZone_PropertyChanged;
+                    BFZones.PropertyChanged -= BfZone_PropertyChanged;
                 }
             }
 
@@ -69,15 +69,15 @@ namespace CommonUI.Models
                 foreach (CBMACTMicrophone channel in e.NewItems)
                 {
                     channel.PropertyChanged += Channel_PropertyChanged;
-                    ((CBaseObject)channel.NoiseCancellation).PropertyChanged += NoiseCancellation_PropertyChanged;
-                    ((CBaseObject)channel.Gate).PropertyChanged += Gate_PropertyChanged;
+                    channel.NoiseCancellation.PropertyChanged += NoiseCancellation_PropertyChanged;
+                    channel.Gate.PropertyChanged += Gate_PropertyChanged;
                     foreach (var filter in channel.Filter)
                     {
-                        ((CBaseObject)filter).PropertyChanged += Filter_PropertyChanged;
+                        filter.PropertyChanged += Filter_PropertyChanged;
                     }
                     foreach (var BFZones in channel.BFZones)
                     {
-                        ((CBaseObject)BFZones).PropertyChanged += BfZone_PropertyChanged;
+                        BFZones.PropertyChanged += BfZone_PropertyChanged;
                     }
                 }
             }
@@ -87,15 +87,15 @@ namespace CommonUI.Models
                 foreach (CBMACTMicrophone channel in e.OldItems)
                 {
                     channel.PropertyChanged -= Channel_PropertyChanged;
-                    ((CBaseObject)channel.NoiseCancellation).PropertyChanged -= NoiseCancellation_PropertyChanged;
-                    ((CBaseObject)channel.Gate).PropertyChanged -= Gate_PropertyChanged;
+                    channel.NoiseCancellation.PropertyChanged -= NoiseCancellation_PropertyChanged;
+                    channel.Gate.PropertyChanged -= Gate_PropertyChanged;
                     foreach (var filter in channel.Filter)
                     {
-                        ((CBaseObject)filter).PropertyChanged -= Filter_PropertyChanged;
+                        filter.PropertyChanged -= Filter_PropertyChanged;
                     }
                     foreach (var BFZones in channel.BFZones)
                     {
-                        ((CBaseObject)BFZones).PropertyChanged -= BfZone_PropertyChanged;
+                        BFZones.PropertyChanged -= BfZone_PropertyChanged;
                     }
                 }
             }
@@ -483,9 +483,9 @@ namespace CommonUI.Models
         {
             get
             {
-                // The hard casts throw InvalidCastException if the selected channel is not a
-                // CBMACTMicrophone, and the meter not a CMeter.
-                return ((CMeter)((CBMACTMicrophone)SelectedChannel).PreGainMeter).Level;
+                // The hard cast throws InvalidCastException if the selected channel is not a
+                // CBMACTMicrophone.
+                return ((CBMACTMicrophone)SelectedChannel).PreGainMeter.Level;
             }
         }
 
@@ -493,7 +493,7 @@ namespace CommonUI.Models
         {
             get
             {
-                return ((CMeter)((CBMACTMicrophone)SelectedChannel).PostGainMeter).Level;
+                return ((CBMACTMicrophone)SelectedChannel).PostGainMeter.Level;
             }
         }
 
@@ -501,7 +501,7 @@ namespace CommonUI.Models
         {
             get
             {
-                return ((CMeter)((CBMACTMicrophone)SelectedChannel).PostGateMeter).Level;
+                return ((CBMACTMicrophone)SelectedChannel).PostGateMeter.Level;
             }
         }
 
@@ -509,7 +509,7 @@ namespace CommonUI.Models
         {
             get
             {
-                return ((CMeter)((CBMACTMicrophone)SelectedChannel).ERLMeter).Level;
+                return ((CBMACTMicrophone)SelectedChannel).ERLMeter.Level;
             }
         }
 
@@ -517,7 +517,7 @@ namespace CommonUI.Models
         {
             get
             {
-                return ((CMeter)((CBMACTMicrophone)SelectedChannel).ERLEMeter).Level;
+                return ((CBMACTMicrophone)SelectedChannel).ERLEMeter.Level;
             }
         }
 
@@ -600,11 +600,11 @@ namespace CommonUI.Models
         {
             if (oldChannel != null && !oldChannel.Equals(newChannel))
             {
-                ((CBaseObject)((CBMACTMicrophone)oldChannel).PreGainMeter).PropertyChanged -= PreGainMeter_PropertyChanged;
-                ((CBaseObject)((CBMACTMicrophone)oldChannel).PostGainMeter).PropertyChanged -= PostGainMeter_PropertyChanged;
-                ((CBaseObject)((CBMACTMicrophone)oldChannel).PostGateMeter).PropertyChanged -= PostGateMeter_PropertyChanged;
-                ((CBaseObject)((CBMACTMicrophone)oldChannel).ERLMeter).PropertyChanged -= ERLMeter_PropertyChanged;
-                ((CBaseObject)((CBMACTMicrophone)oldChannel).ERLEMeter).PropertyChanged -= ERLEMeter_PropertyChanged;
+                ((CBMACTMicrophone)oldChannel).PreGainMeter.PropertyChanged -= PreGainMeter_PropertyChanged;
+                ((CBMACTMicrophone)oldChannel).PostGainMeter.PropertyChanged -= PostGainMeter_PropertyChanged;
+                ((CBMACTMicrophone)oldChannel).PostGateMeter.PropertyChanged -= PostGateMeter_PropertyChanged;
+                ((CBMACTMicrophone)oldChannel).ERLMeter.PropertyChanged -= ERLMeter_PropertyChanged;
+                ((CBMACTMicrophone)oldChannel).ERLEMeter.PropertyChanged -= ERLEMeter_PropertyChanged;
 
                 // Meters on the device are switched only while they are available and this model
                 // is active. Otherwise only the local handlers move.
@@ -616,11 +616,11 @@ namespace CommonUI.Models
 
             if (newChannel != null)
             {
-                ((CBaseObject)((CBMACTMicrophone)newChannel).PreGainMeter).PropertyChanged += PreGainMeter_PropertyChanged;
-                ((CBaseObject)((CBMACTMicrophone)newChannel).PostGainMeter).PropertyChanged += PostGainMeter_PropertyChanged;
-                ((CBaseObject)((CBMACTMicrophone)newChannel).PostGateMeter).PropertyChanged += PostGateMeter_PropertyChanged;
-                ((CBaseObject)((CBMACTMicrophone)newChannel).ERLMeter).PropertyChanged += ERLMeter_PropertyChanged;
-                ((CBaseObject)((CBMACTMicrophone)newChannel).ERLEMeter).PropertyChanged += ERLEMeter_PropertyChanged;
+                ((CBMACTMicrophone)newChannel).PreGainMeter.PropertyChanged += PreGainMeter_PropertyChanged;
+                ((CBMACTMicrophone)newChannel).PostGainMeter.PropertyChanged += PostGainMeter_PropertyChanged;
+                ((CBMACTMicrophone)newChannel).PostGateMeter.PropertyChanged += PostGateMeter_PropertyChanged;
+                ((CBMACTMicrophone)newChannel).ERLMeter.PropertyChanged += ERLMeter_PropertyChanged;
+                ((CBMACTMicrophone)newChannel).ERLEMeter.PropertyChanged += ERLEMeter_PropertyChanged;
 
                 if (AreMetersAvailable && IsActive)
                 {
@@ -645,11 +645,11 @@ namespace CommonUI.Models
             // channel's meter instances.
             var meters = new[]
             {
-                new CMeter((CMeter)((CBMACTMicrophone)channel).PreGainMeter),
-                new CMeter((CMeter)((CBMACTMicrophone)channel).PostGainMeter),
-                new CMeter((CMeter)((CBMACTMicrophone)channel).PostGateMeter),
-                new CMeter((CMeter)((CBMACTMicrophone)channel).ERLMeter),
-                new CMeter((CMeter)((CBMACTMicrophone)channel).ERLEMeter)
+                new CMeter(((CBMACTMicrophone)channel).PreGainMeter),
+                new CMeter(((CBMACTMicrophone)channel).PostGainMeter),
+                new CMeter(((CBMACTMicrophone)channel).PostGateMeter),
+                new CMeter(((CBMACTMicrophone)channel).ERLMeter),
+                new CMeter(((CBMACTMicrophone)channel).ERLEMeter)
             };
 
             // The bool is sent as a byte: 1 switches the meters on, 0 switches them off.
@@ -675,7 +675,7 @@ namespace CommonUI.Models
                 // child is taken as the parameter block. First() throws InvalidOperationException
                 // if ToXml added no child.
                 XElement xeFilterParameters = new XElement("Filter");
-                ((SelectedChannel as IHaveFilters).Filter[x] as CBaseObject).ToXml(ref xeFilterParameters, "", 0u);
+                (SelectedChannel as IHaveFilters).Filter[x].ToXml(ref xeFilterParameters, "", 0u);
                 xeFilterParameters = xeFilterParameters.Elements().First();
 
                 foreach (var channel in Channels)
@@ -687,7 +687,7 @@ namespace CommonUI.Models
                         // A new object of the target filter's runtime type is built from the
                         // target channel's own filter, then the selected parameters are applied
                         // from XML. The command is addressed by that item's LocationID.
-                        var item = (CFilter)Activator.CreateInstance((channel as IHaveFilters).Filter[x].GetType(), (channel as IHaveFilters).Filter[x] as CBaseObject);
+                        var item = (CFilter)Activator.CreateInstance((channel as IHaveFilters).Filter[x].GetType(), (channel as IHaveFilters).Filter[x]);
                         item.FromXml(xeFilterParameters, "", true, true);
                         CSetValueObjectCmd setValueObjectCmd = new CSetValueObjectCmd() { ObjectData = item, LocationID = new CLocationID(item.LocationID) };
                         CommandConsumer.SendCommand(setValueObjectCmd);
@@ -701,7 +701,7 @@ namespace CommonUI.Models
             // Same XML round-trip as SyncFilter, but for the single noise canceller object of each
             // channel.
             XElement xeNoiseCancellerParameters = new XElement("NoiseCanceller");
-            ((CBaseObject)(SelectedChannel as IHaveNoiseCancellation).NoiseCancellation).ToXml(ref xeNoiseCancellerParameters, "", 0u);
+            (SelectedChannel as IHaveNoiseCancellation).NoiseCancellation.ToXml(ref xeNoiseCancellerParameters, "", 0u);
             xeNoiseCancellerParameters = xeNoiseCancellerParameters.Elements().First();
 
             foreach (var channel in Channels)
@@ -731,7 +731,7 @@ namespace CommonUI.Models
         {
             // Same XML round-trip as SyncFilter, applied to each other channel's gate.
             XElement xeGateParameters = new XElement("Gate");
-            ((CBaseObject)(SelectedChannel as IHaveGate).Gate).ToXml(ref xeGateParameters, "", 0u);
+            (SelectedChannel as IHaveGate).Gate.ToXml(ref xeGateParameters, "", 0u);
             xeGateParameters = xeGateParameters.Elements().First();
 
             foreach (var channel in Channels)
@@ -764,7 +764,7 @@ namespace CommonUI.Models
                 // Zones are matched by index, so every channel needs at least as many zones as the
                 // selected one.
                 XElement xeBFZone = new XElement("BFZones");
-                ((CBaseObject)(SelectedChannel as IBMAZones).BFZone[x]).ToXml(ref xeBFZone, "", 0u);
+                (SelectedChannel as IBMAZones).BFZone[x].ToXml(ref xeBFZone, "", 0u);
                 xeBFZone = xeBFZone.Elements().First();
 
                 foreach (var channel in Channels)
