@@ -389,7 +389,7 @@ namespace CommonUI.Models
         public bool PhantomPowerEnable
         {
             get { return (SelectedChannel as CMicrophone).PhantomPowerEnable; }
-            set { SetValue((uint)(CMicrophone.PhantomPowerEnablePropertyID), value, false); }
+            set { SetValue(CMicrophone.PhantomPowerEnablePropertyID, value, false); }
         }
 
         public bool PhantomPowerEnableIndeterminate
@@ -415,7 +415,7 @@ namespace CommonUI.Models
         public byte CoarseGain
         {
             get { return (SelectedChannel as CMicrophone).CoarseGain; }
-            set { SetValue((uint)(CMicrophone.CoarseGainPropertyID), value, false); }
+            set { SetValue(CMicrophone.CoarseGainPropertyID, value, false); }
         }
 
         public bool CoarseGainIndeterminate
@@ -602,7 +602,7 @@ namespace CommonUI.Models
         public byte AgcAlcMode
         {
             get { return (SelectedChannel as CMicrophone).AgcAlcMode; }
-            set { SetValue((uint)(CMicrophone.AgcAlcModePropertyID), value, false); }
+            set { SetValue(CMicrophone.AgcAlcModePropertyID, value, false); }
         }
 
         public bool AgcAlcModeIndeterminate
@@ -740,45 +740,45 @@ namespace CommonUI.Models
         /// These read the selected channel's meters. Their notifications come from the handlers
         /// hooked in SelectedChannelChanged.
         /// </summary>
-        public decimal PreGainMeterLevel => ((SelectedChannel as CMicrophone).PreGainMeter as CMeter).Level;
+        public decimal PreGainMeterLevel => (SelectedChannel as CMicrophone).PreGainMeter.Level;
 
-        public decimal PostGainMeterLevel => ((SelectedChannel as CMicrophone).PostGainMeter as CMeter).Level;
+        public decimal PostGainMeterLevel => (SelectedChannel as CMicrophone).PostGainMeter.Level;
 
-        public decimal PostProcessMeterLevel => ((SelectedChannel as CMicrophone).PostProcessMeter as CMeter).Level;
+        public decimal PostProcessMeterLevel => (SelectedChannel as CMicrophone).PostProcessMeter.Level;
 
-        public decimal PostGateMeterLevel => ((SelectedChannel as CMicrophone).PostGateMeter as CMeter).Level;
+        public decimal PostGateMeterLevel => (SelectedChannel as CMicrophone).PostGateMeter.Level;
 
-        public decimal ERLMeterLevel => ((SelectedChannel as CMicrophone).ERLMeter as CMeter).Level;
+        public decimal ERLMeterLevel => (SelectedChannel as CMicrophone).ERLMeter.Level;
 
-        public decimal ERLEMeterLevel => ((SelectedChannel as CMicrophone).ERLEMeter as CMeter).Level;
+        public decimal ERLEMeterLevel => (SelectedChannel as CMicrophone).ERLEMeter.Level;
 
         public byte EchoCancelEnable
         {
             get => (SelectedChannel as CMicrophone).EchoCancelEnable;
-            set => SetValue((uint)CMicrophone.EchoCancelEnablePropertyID, value, false);
+            set => SetValue(CMicrophone.EchoCancelEnablePropertyID, value, false);
         }
         public byte NonLinearProcessing
         {
             get => (SelectedChannel as CMicrophone).NonLinearProcessing;
-            set => SetValue((uint)CMicrophone.NonLinearProcessingPropertyID, value, false);
+            set => SetValue(CMicrophone.NonLinearProcessingPropertyID, value, false);
         }
         public bool PushToTalkEnable
         {
             get => (SelectedChannel as CMicrophone).PushToTalkEnable;
-            set => SetValue((uint)CMicrophone.PushToTalkEnablePropertyID, value, false);
+            set => SetValue(CMicrophone.PushToTalkEnablePropertyID, value, false);
         }
         public byte NoiseCancellerEnable
         { 
             get => (SelectedChannel as CMicrophone).NoiseCancellation.Enable;
             // The noise canceller and the gate are addressed by their own LocationID through
             // SetObjectValue, not through a channel property ID.
-            set => SetObjectValue((SelectedChannel as CMicrophone).NoiseCancellation.LocationID, (uint)CNoiseCancellation.EnablePropertyID, value, false);
+            set => SetObjectValue((SelectedChannel as CMicrophone).NoiseCancellation.LocationID, CNoiseCancellation.EnablePropertyID, value, false);
         }
 
         public byte GateMode
         {
             get => (SelectedChannel as CMicrophone).Gate.GateMode;
-            set => SetObjectValue((SelectedChannel as CMicrophone).Gate.LocationID, (uint)CGate.GateModePropertyID, value, false);
+            set => SetObjectValue((SelectedChannel as CMicrophone).Gate.LocationID, CGate.GateModePropertyID, value, false);
         }
 
         /// <summary>
@@ -835,12 +835,12 @@ namespace CommonUI.Models
             }
 
             CMeter[] meterArray = new CMeter[6];
-            meterArray[0] = new CMeter((channel as CMicrophone).PreGainMeter as CMeter);
-            meterArray[1] = new CMeter((channel as CMicrophone).PostGainMeter as CMeter);
-            meterArray[2] = new CMeter((channel as CMicrophone).PostProcessMeter as CMeter);
-            meterArray[3] = new CMeter((channel as CMicrophone).PostGateMeter as CMeter);
-            meterArray[4] = new CMeter((channel as CMicrophone).ERLMeter as CMeter);
-            meterArray[5] = new CMeter((channel as CMicrophone).ERLEMeter as CMeter);
+            meterArray[0] = new CMeter((channel as CMicrophone).PreGainMeter);
+            meterArray[1] = new CMeter((channel as CMicrophone).PostGainMeter);
+            meterArray[2] = new CMeter((channel as CMicrophone).PostProcessMeter);
+            meterArray[3] = new CMeter((channel as CMicrophone).PostGateMeter);
+            meterArray[4] = new CMeter((channel as CMicrophone).ERLMeter);
+            meterArray[5] = new CMeter((channel as CMicrophone).ERLEMeter);
 
             CMeterCmd meterCmd = new CMeterCmd
             {
@@ -887,12 +887,12 @@ namespace CommonUI.Models
         {
             // The Sync variants pass true as the final SetValue argument where the property
             // setters pass false, and they reuse the selected channel's current value.
-            SetValue((uint)(CMicrophone.CoarseGainPropertyID), CoarseGain, true);
+            SetValue(CMicrophone.CoarseGainPropertyID, CoarseGain, true);
         }
 
         public void SyncPhantomPower()
         {
-            SetValue((uint)(CMicrophone.PhantomPowerEnablePropertyID), PhantomPowerEnable, true);
+            SetValue(CMicrophone.PhantomPowerEnablePropertyID, PhantomPowerEnable, true);
         }
 
         public void SyncAGC()
@@ -918,7 +918,7 @@ namespace CommonUI.Models
 
         public void SyncAgcAlcMode()
         {
-            SetValue((uint)(CMicrophone.AgcAlcModePropertyID), AgcAlcMode, true);
+            SetValue(CMicrophone.AgcAlcModePropertyID, AgcAlcMode, true);
         }
 
         public void SyncFilter()
@@ -976,11 +976,11 @@ namespace CommonUI.Models
         /// </summary>
         public void SyncAEC()
         {
-            SetValue((uint)(CMicrophone.EchoCancelEnablePropertyID), (SelectedChannel as CMicrophone).EchoCancelEnable, true);
-            SetValue((uint)(CMicrophone.NonLinearProcessingPropertyID), (SelectedChannel as CMicrophone).NonLinearProcessing, true);
-            SetValue((uint)(CMicrophone.PushToTalkEnablePropertyID), (SelectedChannel as CMicrophone).PushToTalkEnable, true);
-            SetValue((uint)(CMicrophone.PushToTalkThresholdPropertyID), (SelectedChannel as CMicrophone).PushToTalkThreshold, true);
-            SetValue((uint)(CMicrophone.RefGainPropertyID), (SelectedChannel as CMicrophone).RefGain, true);
+            SetValue(CMicrophone.EchoCancelEnablePropertyID, (SelectedChannel as CMicrophone).EchoCancelEnable, true);
+            SetValue(CMicrophone.NonLinearProcessingPropertyID, (SelectedChannel as CMicrophone).NonLinearProcessing, true);
+            SetValue(CMicrophone.PushToTalkEnablePropertyID, (SelectedChannel as CMicrophone).PushToTalkEnable, true);
+            SetValue(CMicrophone.PushToTalkThresholdPropertyID, (SelectedChannel as CMicrophone).PushToTalkThreshold, true);
+            SetValue(CMicrophone.RefGainPropertyID, (SelectedChannel as CMicrophone).RefGain, true);
         }
 
         public void SyncMicDelay()

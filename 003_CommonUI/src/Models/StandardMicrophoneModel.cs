@@ -792,9 +792,9 @@ namespace CommonUI.Models
         /// </summary>
         public decimal PreGainMeterLevel
         {
-            // The meter must be a CMeter. Otherwise `as` yields null and reading Level throws
-            // NullReferenceException.
-            get { return ((SelectedChannel as CStandardMicrophone).PreGainMeter as CMeter).Level; }
+            // The selected channel must be a CStandardMicrophone. Otherwise `as` yields null and
+            // reading PreGainMeter throws NullReferenceException.
+            get { return (SelectedChannel as CStandardMicrophone).PreGainMeter.Level; }
         }
 
         /// <summary>
@@ -802,7 +802,7 @@ namespace CommonUI.Models
         /// </summary>
         public decimal PostGainMeterLevel
         {
-            get { return ((SelectedChannel as CStandardMicrophone).PostGainMeter as CMeter).Level; }
+            get { return (SelectedChannel as CStandardMicrophone).PostGainMeter.Level; }
         }
 
         /// <summary>
@@ -810,7 +810,7 @@ namespace CommonUI.Models
         /// </summary>
         public decimal PostProcessMeterLevel
         {
-            get { return ((SelectedChannel as CStandardMicrophone).PostProcessMeter as CMeter).Level; }
+            get { return (SelectedChannel as CStandardMicrophone).PostProcessMeter.Level; }
         }
 
         /// <summary>
@@ -818,7 +818,7 @@ namespace CommonUI.Models
         /// </summary>
         public decimal PostGateMeterLevel
         {
-            get { return ((SelectedChannel as CStandardMicrophone).PostGateMeter as CMeter).Level; }
+            get { return (SelectedChannel as CStandardMicrophone).PostGateMeter.Level; }
         }
         #endregion
 
