@@ -38,8 +38,8 @@ namespace CommonUI.Models
         {
             if (SelectedChannel != null)
             {
-                (((WeldeNor.CBMACTSpeakerOutput)SelectedChannel).PreGainMeter as CMeter).PropertyChanged -= PreGainMeter_PropertyChanged;
-                (((WeldeNor.CBMACTSpeakerOutput)SelectedChannel).LevelOutMeter as CMeter).PropertyChanged -= LevelOutMeter_PropertyChanged;
+                ((WeldeNor.CBMACTSpeakerOutput)SelectedChannel).PreGainMeter.PropertyChanged -= PreGainMeter_PropertyChanged;
+                ((WeldeNor.CBMACTSpeakerOutput)SelectedChannel).LevelOutMeter.PropertyChanged -= LevelOutMeter_PropertyChanged;
             }
             Deactivate();
             Channels.CollectionChanged -= Channels_CollectionChanged;
@@ -213,9 +213,9 @@ namespace CommonUI.Models
             }
         }
 
-        public decimal PreGainMeterLevel => (((CBMACTSpeakerOutput)SelectedChannel).PreGainMeter as CMeter).Level;
+        public decimal PreGainMeterLevel => ((CBMACTSpeakerOutput)SelectedChannel).PreGainMeter.Level;
 
-        public decimal LevelOutMeterLevel => (((CBMACTSpeakerOutput)SelectedChannel).LevelOutMeter as CMeter).Level;
+        public decimal LevelOutMeterLevel => ((CBMACTSpeakerOutput)SelectedChannel).LevelOutMeter.Level;
 
         /// <summary>
         /// Meter handlers follow the selection, so the meter levels always describe
@@ -225,8 +225,8 @@ namespace CommonUI.Models
         {
             if (oldChannel != null && !oldChannel.Equals(newChannel))
             {
-                (((CBMACTSpeakerOutput)oldChannel).PreGainMeter as CMeter).PropertyChanged -= PreGainMeter_PropertyChanged;
-                (((CBMACTSpeakerOutput)oldChannel).LevelOutMeter as CMeter).PropertyChanged -= LevelOutMeter_PropertyChanged;
+                ((CBMACTSpeakerOutput)oldChannel).PreGainMeter.PropertyChanged -= PreGainMeter_PropertyChanged;
+                ((CBMACTSpeakerOutput)oldChannel).LevelOutMeter.PropertyChanged -= LevelOutMeter_PropertyChanged;
                 if (AreMetersAvailable && IsActive)
                 {
                     EnableMeters(false, oldChannel);
@@ -234,8 +234,8 @@ namespace CommonUI.Models
             }
             if (newChannel != null)
             {
-                (((CBMACTSpeakerOutput)newChannel).PreGainMeter as CMeter).PropertyChanged += PreGainMeter_PropertyChanged;
-                (((CBMACTSpeakerOutput)newChannel).LevelOutMeter as CMeter).PropertyChanged += LevelOutMeter_PropertyChanged;
+                ((CBMACTSpeakerOutput)newChannel).PreGainMeter.PropertyChanged += PreGainMeter_PropertyChanged;
+                ((CBMACTSpeakerOutput)newChannel).LevelOutMeter.PropertyChanged += LevelOutMeter_PropertyChanged;
                 if (AreMetersAvailable && IsActive)
                 {
                     EnableMeters(true, newChannel);
@@ -258,8 +258,8 @@ namespace CommonUI.Models
 
             CMeter[] meters = new CMeter[]
             {
-                    new CMeter((CMeter)((CBMACTSpeakerOutput)channel).PreGainMeter),
-                    new CMeter((CMeter)((CBMACTSpeakerOutput)channel).LevelOutMeter),
+                    new CMeter(((CBMACTSpeakerOutput)channel).PreGainMeter),
+                    new CMeter(((CBMACTSpeakerOutput)channel).LevelOutMeter),
             };
 
             CMeterCmd command = new CMeterCmd
@@ -281,7 +281,7 @@ namespace CommonUI.Models
             for (int i = 0; i < (SelectedChannel as CBMACTSpeakerOutput).Filter.Length; i++)
             {
                 XElement o = new XElement("Filter");
-                ((CFilter)((IHaveFilters)SelectedChannel).Filter[i]).ToXml(ref o, "");
+                ((IHaveFilters)SelectedChannel).Filter[i].ToXml(ref o, "");
                 // ToXml writes into a wrapper element, so its first child is taken to give FromXml
                 // the filter element itself.
                 o = o.Elements().First();
