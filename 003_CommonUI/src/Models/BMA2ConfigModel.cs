@@ -346,8 +346,7 @@ namespace CommonUI.Models
         {
             get
             {
-                // BeamConfiguration is narrowed to short for the control.
-                return (short)(((IBMA2Config)SelectedChannel).BeamConfiguration);
+                return ((IBMA2Config)SelectedChannel).BeamConfiguration;
             }
 
             set

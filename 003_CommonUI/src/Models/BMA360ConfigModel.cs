@@ -69,8 +69,8 @@ namespace CommonUI.Models
         #region Public Properties
 
         /// <summary>
-        /// Mirrors Channels for the current selection. Items must also implement IBMAZones and
-        /// INotifyPropertyChanged, because the handlers cast them.
+        /// Mirrors Channels for the current selection. Items must also implement IBMAZones,
+        /// because the handlers cast them.
         /// </summary>
         public ObservableCollection<IBMA360Config> ConfigChannels { get; private set; } = new ObservableCollection<IBMA360Config>();
 
@@ -97,9 +97,9 @@ namespace CommonUI.Models
             ConfigChannels.CollectionChanged -= ConfigChannels_CollectionChanged;
             foreach (var channel in ConfigChannels)
             {
-                ((INotifyPropertyChanged)channel).PropertyChanged -= Channel_PropertyChanged;
+                channel.PropertyChanged -= Channel_PropertyChanged;
 
-                foreach (var zone in ((IBMAZones)channel).BFZones)
+                foreach (var zone in channel.BFZones)
                 {
                     zone.PropertyChanged -= Zone_PropertyChanged;
                 }
@@ -115,7 +115,7 @@ namespace CommonUI.Models
             if (e.NewItems != null)
                 foreach (IBMAZones configChannel in e.NewItems)
                 {
-                    ((INotifyPropertyChanged)configChannel).PropertyChanged += Channel_PropertyChanged;
+                    configChannel.PropertyChanged += Channel_PropertyChanged;
 
                     foreach (var zone in configChannel.BFZones)
                     {
@@ -126,7 +126,7 @@ namespace CommonUI.Models
             if (e.OldItems != null)
                 foreach (IBMAZones configChannel in e.OldItems)
                 {
-                    ((INotifyPropertyChanged)configChannel).PropertyChanged -= Channel_PropertyChanged;
+                    configChannel.PropertyChanged -= Channel_PropertyChanged;
 
                     foreach (var zone in configChannel.BFZones)
                     {
@@ -255,9 +255,9 @@ namespace CommonUI.Models
         {
             foreach (var microphone in ConfigChannels)
             {
-                ((INotifyPropertyChanged)microphone).PropertyChanged -= Channel_PropertyChanged;
+                microphone.PropertyChanged -= Channel_PropertyChanged;
 
-                foreach (var zone in ((IBMAZones)microphone).BFZones)
+                foreach (var zone in microphone.BFZones)
                 {
                     zone.PropertyChanged -= Zone_PropertyChanged;
                 }
@@ -271,8 +271,8 @@ namespace CommonUI.Models
             foreach (var channel in Channels)
             {
                 // Every channel in Channels must implement IBMA360Config.
-                // ConfigChannels_CollectionChanged also casts it to IBMAZones and
-                // INotifyPropertyChanged, so a channel lacking any of these throws.
+                // ConfigChannels_CollectionChanged also casts it to IBMAZones, so a channel
+                // lacking either of these throws.
                 var bmaChannel = (IBMA360Config)channel;
                 ConfigChannels.Add(bmaChannel);
             }

@@ -589,7 +589,7 @@ namespace CommonUI.Models
         public void SyncAGC()
         {
             XElement node = new XElement("AGC");
-            ((CBaseObject)((IHaveAGC)SelectedChannel).AGC).ToXml(ref node, "", 0u);
+            ((IHaveAGC)SelectedChannel).AGC.ToXml(ref node, "", 0u);
             // ToXml writes into the wrapper element, so the AGC data is its first child. First()
             // throws InvalidOperationException if nothing was written.
             node = node.Elements().First();
@@ -605,7 +605,7 @@ namespace CommonUI.Models
                     // channel's AGC. The command then carries the target's LocationID, and only
                     // the XML values come from the selected channel.
                     var agc = (CAGC)Activator.CreateInstance(channel.AGC.GetType(), channel.AGC);
-                    ((CBaseObject)agc).FromXml(node, "", true, true);
+                    agc.FromXml(node, "", true, true);
                     var cmd = new CSetValueObjectCmd
                     {
                         ObjectData = agc,
@@ -627,7 +627,7 @@ namespace CommonUI.Models
             for (int i = 0; i < (SelectedChannel as CBMA360Microphone).Filter.Length; i++)
             {
                 XElement node = new XElement("Filter");
-                ((CBaseObject)((IHaveFilters)SelectedChannel).Filter[i]).ToXml(ref node, "", 0u);  //uses the first element
+                ((IHaveFilters)SelectedChannel).Filter[i].ToXml(ref node, "", 0u);  //uses the first element
                 node = node.Elements().First();
 
                 foreach (IChannel thisChannel in Channels)
@@ -636,7 +636,7 @@ namespace CommonUI.Models
                     {
                         var channel = (IHaveFilters)thisChannel;
                         var filter = (CFilter)Activator.CreateInstance(channel.Filter[i].GetType(), channel.Filter[i]);
-                        ((CBaseObject)filter).FromXml(node, "", true, true);
+                        filter.FromXml(node, "", true, true);
                         var cmd = new CSetValueObjectCmd
                         {
                             ObjectData = filter,
@@ -651,7 +651,7 @@ namespace CommonUI.Models
         public void SyncNoiseCanceller()
         {
             XElement node = new XElement("NoiseCanceller");
-            ((CBaseObject) ((IHaveNoiseCancellation) SelectedChannel).NoiseCancellation).ToXml(ref node, "", 0u);
+            ((IHaveNoiseCancellation) SelectedChannel).NoiseCancellation.ToXml(ref node, "", 0u);
             node = node.Elements().First();
 
             foreach (IChannel thisChannel in Channels)
@@ -662,7 +662,7 @@ namespace CommonUI.Models
                     // Uses the same clone-and-overwrite pattern as SyncAGC, so each target keeps
                     // its own LocationID.
                     var nc = (CNoiseCancellation)Activator.CreateInstance(channel.NoiseCancellation.GetType(), channel.NoiseCancellation);
-                    ((CBaseObject)nc).FromXml(node, "", true, true);
+                    nc.FromXml(node, "", true, true);
                     var cmd = new CSetValueObjectCmd
                     {
                         ObjectData = nc,
@@ -687,7 +687,7 @@ namespace CommonUI.Models
         public void SyncGate()
         {
             XElement node = new XElement("Gate");
-            ((CBaseObject)((IHaveGate)SelectedChannel).Gate).ToXml(ref node, "", 0u);
+            ((IHaveGate)SelectedChannel).Gate.ToXml(ref node, "", 0u);
             node = node.Elements().First();
 
             foreach (IChannel thisChannel in Channels)
@@ -698,7 +698,7 @@ namespace CommonUI.Models
                     // Uses the same clone-and-overwrite pattern as SyncAGC, so each target keeps
                     // its own LocationID.
                     var gate = (CGate)Activator.CreateInstance(channel.Gate.GetType(), channel.Gate);
-                    ((CBaseObject)gate).FromXml(node, "", true, true);
+                    gate.FromXml(node, "", true, true);
                     var cmd = new CSetValueObjectCmd
                     {
                         ObjectData = gate,
@@ -731,7 +731,7 @@ namespace CommonUI.Models
             for (int i = 0; i < (SelectedChannel as CBMA360Microphone).BFZone.Length; i++)
             {
                 XElement node = new XElement("BFZones");
-                ((CBaseObject)((IBMAZones)SelectedChannel).BFZone[i]).ToXml(ref node, "", 0u);  //uses the first element
+                ((IBMAZones)SelectedChannel).BFZone[i].ToXml(ref node, "", 0u);  //uses the first element
                 // The zone data is the first child of the wrapper element that ToXml fills.
                 node = node.Elements().First();
 
@@ -741,7 +741,7 @@ namespace CommonUI.Models
                     {
                         var channel = (IBMAZones)thisChannel;
                         var filter = (CBFZone)Activator.CreateInstance(channel.BFZone[i].GetType(), channel.BFZone[i]);
-                        ((CBaseObject)filter).FromXml(node, "", true, true);
+                        filter.FromXml(node, "", true, true);
                         var cmd = new CSetValueObjectCmd
                         {
                             ObjectData = filter,

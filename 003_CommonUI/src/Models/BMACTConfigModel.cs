@@ -45,7 +45,7 @@ namespace CommonUI.Models
             foreach (IBMACTConfig channel in configChannels)
             {
                 channel.PropertyChanged -= Channel_PropertyChanged;
-                foreach (CBFZone zone in ((IBMAZones)channel).BFZones)
+                foreach (CBFZone zone in channel.BFZones)
                 {
                     zone.PropertyChanged -= Zone_PropertyChanged;
                 }
@@ -173,7 +173,7 @@ namespace CommonUI.Models
             foreach (var config in configChannels)
             {
                 config.PropertyChanged -= Channel_PropertyChanged;
-                foreach (CBFZone zone in ((IBMAZones)config).BFZones)
+                foreach (CBFZone zone in config.BFZones)
                 {
                     zone.PropertyChanged -= Zone_PropertyChanged;
                 }
