@@ -71,7 +71,7 @@ namespace CommonUI.Models
             // A single-element array that covers just this channel's input meter.
             var meters = new CMeter[]
             {
-                new CMeter((CMeter)((CAuxReceive) channel ).LevelInMeter)
+                new CMeter(((CAuxReceive) channel ).LevelInMeter)
             };
             var command = new CMeterCmd
             {

@@ -71,7 +71,7 @@ namespace CommonUI.Models
             // A single-element array that covers just this channel's output meter.
             var meters = new CMeter[]
             {
-                new CMeter((CMeter)((CAuxTransmit) channel ).LevelOutMeter)
+                new CMeter(((CAuxTransmit) channel ).LevelOutMeter)
             };
             var command = new CMeterCmd
             {

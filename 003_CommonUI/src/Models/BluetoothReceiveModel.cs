@@ -72,7 +72,7 @@ namespace CommonUI.Models
             // A single-element array that covers just this channel's post-gain meter.
             var meters = new CMeter[]
             {
-                new CMeter((CMeter)((CBluetoothReceive) channel ).PostGainMeter)
+                new CMeter(((CBluetoothReceive) channel ).PostGainMeter)
             };
             var command = new CMeterCmd
             {

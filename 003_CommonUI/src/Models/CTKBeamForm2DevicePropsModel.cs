@@ -196,7 +196,7 @@ namespace CommonUI.Models
                 {
                     if (first)
                     {
-                        startLevel = (byte)p.MuteBrightness;
+                        startLevel = p.MuteBrightness;
                         first = false;
                     }
 

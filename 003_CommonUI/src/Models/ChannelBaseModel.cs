@@ -50,7 +50,7 @@ namespace CommonUI.Models
             Channels.CollectionChanged -= ChannelBases_CollectionChanged;
             foreach (IChannel channelBase in Channels)
             {
-                ((INotifyPropertyChanged)channelBase).PropertyChanged -= ChannelBase_PropertyChanged;
+                channelBase.PropertyChanged -= ChannelBase_PropertyChanged;
             }
             base.Dispose(disposing);
         }
@@ -553,7 +553,7 @@ namespace CommonUI.Models
             {
                 return new CLocationID();
             }
-            return ((CChannelBase)(SelectedChannel as CChannel)).LocationID;
+            return (SelectedChannel as CChannel).LocationID;
         }
 
         /// <summary>

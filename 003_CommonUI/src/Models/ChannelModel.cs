@@ -61,7 +61,7 @@ namespace CommonUI.Models
             {
                 foreach (var item in e.NewItems)
                 {
-                    ((INotifyPropertyChanged)(IChannel)item).PropertyChanged += Channel_PropertyChanged;
+                    ((IChannel)item).PropertyChanged += Channel_PropertyChanged;
                 }
             }
 
@@ -69,7 +69,7 @@ namespace CommonUI.Models
             {
                 foreach (var item in e.OldItems)
                 {
-                    ((INotifyPropertyChanged)(IChannel)item).PropertyChanged -= Channel_PropertyChanged;
+                    ((IChannel)item).PropertyChanged -= Channel_PropertyChanged;
                 }
             }
         }

@@ -321,7 +321,7 @@ namespace CommonUI.Models
                     LocationID = new CLocationID(channel.LocationID)
                 };
 
-                ((ICommandConsumer)Manager).SendCommand(setValueObjectCmd);
+                Manager.SendCommand(setValueObjectCmd);
             }
         }
 

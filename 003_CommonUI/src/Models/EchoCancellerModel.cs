@@ -49,7 +49,7 @@ namespace CommonUI.Models
         }
 
         /// <summary>
-        /// Items must implement INotifyPropertyChanged for the cast to succeed.
+        /// Items must implement IChannel for the cast to succeed.
         /// </summary>
         void EchoCancellers_CollectionChanged(Object sender, NotifyCollectionChangedEventArgs e)
         {
@@ -57,7 +57,7 @@ namespace CommonUI.Models
             {
                 foreach (IChannel echoCanceller in e.NewItems)
                 {
-                    ((INotifyPropertyChanged)echoCanceller).PropertyChanged += new PropertyChangedEventHandler(this.EchoCanceller_PropertyChanged);
+                    echoCanceller.PropertyChanged += new PropertyChangedEventHandler(this.EchoCanceller_PropertyChanged);
                 }
             }
 
@@ -65,7 +65,7 @@ namespace CommonUI.Models
             {
                 foreach (IChannel echoCanceller in e.OldItems)
                 {
-                    ((INotifyPropertyChanged)echoCanceller).PropertyChanged -= this.EchoCanceller_PropertyChanged;
+                    echoCanceller.PropertyChanged -= this.EchoCanceller_PropertyChanged;
                 }
             }
         }

@@ -220,10 +220,10 @@ namespace CommonUI.Models
                 {
                     if (first)
                     {
-                        ec = ((IHaveHDEchoCanceller)eca).HDEchoCancelEnable;
+                        ec = eca.HDEchoCancelEnable;
                         first = false;
                     }
-                    if (((IHaveHDEchoCanceller)eca).HDEchoCancelEnable != ec)
+                    if (eca.HDEchoCancelEnable != ec)
                         return true;
                 }
                 return false;
@@ -245,10 +245,10 @@ namespace CommonUI.Models
                 {
                     if (first)
                     {
-                        nlp = ((IHaveHDEchoCanceller)eca).NonLinearProcessing;
+                        nlp = eca.NonLinearProcessing;
                         first = false;
                     }
-                    if (((IHaveHDEchoCanceller)eca).NonLinearProcessing != nlp)
+                    if (eca.NonLinearProcessing != nlp)
                         return true;
                 }
                 return false;
@@ -270,10 +270,10 @@ namespace CommonUI.Models
                 {
                     if (first)
                     {
-                        rg = ((IHaveHDEchoCanceller)eca).RefGain;
+                        rg = eca.RefGain;
                         first = false;
                     }
-                    if (((IHaveHDEchoCanceller)eca).RefGain != rg)
+                    if (eca.RefGain != rg)
                         return true;
                 }
                 return false;

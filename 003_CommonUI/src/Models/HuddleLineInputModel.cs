@@ -49,14 +49,14 @@ namespace CommonUI.Models
             {
                 foreach (CHuddleLineInput channel in e.NewItems)
                 {
-                    ((CHuddleLineInput)channel).SignalGenerator.PropertyChanged += SignalGenerator_PropertyChanged;
+                    channel.SignalGenerator.PropertyChanged += SignalGenerator_PropertyChanged;
                 }
             }
             if (e.OldItems != null)
             {
                 foreach (CHuddleLineInput channel in e.OldItems)
                 {
-                    ((CHuddleLineInput)channel).SignalGenerator.PropertyChanged -= SignalGenerator_PropertyChanged;
+                    channel.SignalGenerator.PropertyChanged -= SignalGenerator_PropertyChanged;
                 }
             }
         }

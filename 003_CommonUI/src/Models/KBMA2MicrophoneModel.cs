@@ -698,7 +698,7 @@ namespace CommonUI.Models
                 // ToXml writes the filter as a child of the wrapper element, so the first child is
                 // the filter's own element. First throws InvalidOperationException if ToXml added
                 // nothing.
-                filterElement = ((XContainer)filterElement).Elements().First<XElement>();
+                filterElement = filterElement.Elements().First<XElement>();
 
                 foreach (IChannel bmaChannel in Channels)
                 {
@@ -730,7 +730,7 @@ namespace CommonUI.Models
             (SelectedChannel as IHaveNoiseCancellation).NoiseCancellation.ToXml(ref noiseCancellerElement, "", 0u);
             // Unwraps the gate-independent child element that ToXml appended. An empty result
             // makes First throw.
-            noiseCancellerElement = ((XContainer)noiseCancellerElement).Elements().First<XElement>();
+            noiseCancellerElement = noiseCancellerElement.Elements().First<XElement>();
 
             foreach (IChannel bmaChannel in Channels)
             {
@@ -767,7 +767,7 @@ namespace CommonUI.Models
             (SelectedChannel as IHaveGate).Gate.ToXml(ref gateElement, "", 0u);
             // Unwraps the gate element that ToXml appended under the wrapper. An empty result
             // makes First throw.
-            gateElement = ((XContainer)gateElement).Elements().First<XElement>();
+            gateElement = gateElement.Elements().First<XElement>();
 
             foreach (IChannel bmaChannel in Channels)
             {
@@ -802,7 +802,7 @@ namespace CommonUI.Models
             {
                 XElement bmaZoneElement = new XElement("BFZones");
                 (SelectedChannel as IBMAZones).BFZone[i].ToXml(ref bmaZoneElement, "", 0u);
-                bmaZoneElement = ((XContainer)bmaZoneElement).Elements().First<XElement>();
+                bmaZoneElement = bmaZoneElement.Elements().First<XElement>();
 
                 foreach (IChannel bmaChannel in Channels)
                 {

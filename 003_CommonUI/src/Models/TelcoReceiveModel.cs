@@ -354,7 +354,7 @@ namespace CommonUI.Models
     public void SyncNoiseCanceller()
     {
       XElement source = new XElement("NoiseCanceller");
-      ((CBaseObject)((IHaveNoiseCancellation)SelectedChannel).NoiseCancellation).ToXml(ref source, String.Empty);
+      ((IHaveNoiseCancellation)SelectedChannel).NoiseCancellation.ToXml(ref source, String.Empty);
       // ToXml writes into the wrapper element, and its first child holds the serialized object.
       // First() throws if nothing was written.
       source = source.Elements().First();
@@ -366,7 +366,7 @@ namespace CommonUI.Models
           // The settings are applied to it and the command is built from it, not from the live
           // object.
           CNoiseCancellation toAssign = (CNoiseCancellation)Activator.CreateInstance(((IHaveNoiseCancellation)ch).NoiseCancellation.GetType(), ((IHaveNoiseCancellation)ch).NoiseCancellation);
-          ((CBaseObject)toAssign).FromXml(source, String.Empty, true, true);
+          toAssign.FromXml(source, String.Empty, true, true);
           CSetValueObjectCmd cmd = new CSetValueObjectCmd()
           {
             ObjectData = toAssign,

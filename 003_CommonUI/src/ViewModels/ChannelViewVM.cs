@@ -225,7 +225,7 @@ namespace CommonUI.ViewModels
                 // None is ignored, so the stored layout never becomes None through this setter.
                 if(value != EViewLayout.None)
                 {
-                    Settings.Default.ChannelViewLayoutType = (EViewLayout)value;
+                    Settings.Default.ChannelViewLayoutType = value;
                     RaisePropertyChanged(nameof(ViewLayout));
                 }
             }
