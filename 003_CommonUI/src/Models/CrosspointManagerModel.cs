@@ -89,10 +89,10 @@ namespace CommonUI.Models
                     this.CrosspointChangedEventHandler?.Invoke(this, new CrosspointChangedEventArgs(e.Crosspoint, ECrosspointChangeType.Add));
                     break;
                 case ECrosspointChangeType.Remove:
-                    var removeencoderCollection = from a in this.CrossPoints where a.Key.IsMatching(e.Crosspoint) select a;
+                    var crosspointsToRemove = from a in this.CrossPoints where a.Key.IsMatching(e.Crosspoint) select a;
                     // When nothing matches, FirstOrDefault yields a default entry whose Key is
                     // null. The check below turns that into a no-op.
-                    CrosspointModel removed = removeencoderCollection.FirstOrDefault().Key;
+                    CrosspointModel removed = crosspointsToRemove.FirstOrDefault().Key;
 
                     if (removed != null)
                     {
@@ -101,10 +101,10 @@ namespace CommonUI.Models
                     }
                     break;
                 case ECrosspointChangeType.Update:
-                    var updateEncoderCollection = from a in this.CrossPoints where a.Key.IsMatching(e.Crosspoint) select a;
+                    var crosspointsToUpdate = from a in this.CrossPoints where a.Key.IsMatching(e.Crosspoint) select a;
                     // Listeners are notified only for an already-tracked crosspoint. The stored
                     // model itself is not changed here.
-                    if (updateEncoderCollection.FirstOrDefault().Key != null)
+                    if (crosspointsToUpdate.FirstOrDefault().Key != null)
                         this.CrosspointChangedEventHandler?.Invoke(this, new CrosspointChangedEventArgs(e.Crosspoint, ECrosspointChangeType.Update));
                     break;
                 case ECrosspointChangeType.Revert:
