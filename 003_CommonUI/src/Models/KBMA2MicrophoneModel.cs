@@ -247,21 +247,21 @@ namespace CommonUI.Models
         {
             get
             {
-                // notFirstItem stays true only until the first channel has been read. That first
+                // isFirstItem stays true only until the first channel has been read. That first
                 // channel's values become the reference, and every channel, including the first,
                 // is compared against them. An empty or single-channel list returns false.
-                bool notFirstItem = true;
+                bool isFirstItem = true;
                 byte firstItemDesiredValueA = 0;
                 byte firstItemDesiredValueB = 0;
                 short firstItemDesiredValueC = 0;
                 foreach (CKBMA2Microphone channel in Channels)
                 {
-                    if (notFirstItem)
+                    if (isFirstItem)
                     {
                         firstItemDesiredValueA = channel.HDEchoCancelEnable;
                         firstItemDesiredValueB = channel.NonLinearProcessing;
                         firstItemDesiredValueC = channel.RefGain;
-                        notFirstItem = false;
+                        isFirstItem = false;
                     }
 
                     // Any one of the three echo-cancelling values differing from the first channel
@@ -317,16 +317,16 @@ namespace CommonUI.Models
         {
             get
             {
-                bool notFirstItem = true;
+                bool isFirstItem = true;
                 byte firstItemDesiredValueA = 0;
                 byte firstItemDesiredValueB = 0;
                 foreach (CKBMA2Microphone channel in Channels)
                 {
-                    if (notFirstItem)
+                    if (isFirstItem)
                     {
                         firstItemDesiredValueA = channel.NoiseCancellation.Enable;
                         firstItemDesiredValueB = channel.NoiseCancellation.NoiseCancellationLevel;
-                        notFirstItem = false;
+                        isFirstItem = false;
                     }
 
                     if ((channel.NoiseCancellation.Enable != firstItemDesiredValueA)
@@ -410,14 +410,14 @@ namespace CommonUI.Models
         {
             get
             {
-                bool notFirstItem = true;
+                bool isFirstItem = true;
                 byte firstItemDesiredValue = 0;
                 foreach (CKBMA2Microphone channel in Channels)
                 {
-                    if (notFirstItem)
+                    if (isFirstItem)
                     {
                         firstItemDesiredValue = channel.AutomaticLevelControlEnable;
-                        notFirstItem = false;
+                        isFirstItem = false;
                     }
 
                     if (channel.AutomaticLevelControlEnable != firstItemDesiredValue)
@@ -448,7 +448,7 @@ namespace CommonUI.Models
         {
             get
             {
-                bool notFirstItem = true;
+                bool isFirstItem = true;
                 byte firstItemDesiredValueA = 0;
                 decimal firstItemDesiredValueB = 0;
                 byte firstItemDesiredValueC = 0;
@@ -462,7 +462,7 @@ namespace CommonUI.Models
                 // for this check.
                 foreach (IHaveGate channel in Channels)
                 {
-                    if (notFirstItem)
+                    if (isFirstItem)
                     {
                         firstItemDesiredValueA = channel.Gate.GateMode;
                         firstItemDesiredValueB = channel.Gate.GateHold;
@@ -472,7 +472,7 @@ namespace CommonUI.Models
                         firstItemDesiredValueF = channel.Gate.OffAttenuation;
                         firstItemDesiredValueG = channel.Gate.AdaptiveAmbientEnable;
                         firstItemDesiredValueH = channel.Gate.ChairmanOverrideEnable;
-                        notFirstItem = false;
+                        isFirstItem = false;
                     }
 
                     // Eight gate settings are compared, and a difference in any one of them
@@ -558,16 +558,16 @@ namespace CommonUI.Models
         {
             get
             {
-                bool notFirstItem = true;
+                bool isFirstItem = true;
                 byte firstItemDesiredValue_BFMode = 0;
                 byte firstItemDesiredValue_LEDBlinkMode = 0;
                 foreach (CKBMA2Microphone channel in Channels)
                 {
-                    if (notFirstItem)
+                    if (isFirstItem)
                     {
                         firstItemDesiredValue_BFMode = channel.BFMode;
                         firstItemDesiredValue_LEDBlinkMode = channel.LedBlinkMode;
-                        notFirstItem = false;
+                        isFirstItem = false;
                     }
 
                     // The mode checks run first, so zones are only compared when both modes agree
