@@ -839,8 +839,8 @@ namespace CommonUI.ViewModels
         {
             if (matrixEntry.IsRoutingAllowed)
             {
-                var dummyWindow = new AttenuationDlg() { DataContext = new AttenuationDlgVM(matrixEntry.CrosspointVM), Owner = Application.Current.MainWindow };
-                _ = dummyWindow.ShowDialog();
+                var attenuationDialog = new AttenuationDlg() { DataContext = new AttenuationDlgVM(matrixEntry.CrosspointVM), Owner = Application.Current.MainWindow };
+                _ = attenuationDialog.ShowDialog();
             }
         }
 
