@@ -32,7 +32,7 @@ namespace CommonUI.BussinessLogic.FlowView
         {
             // Null clears Mouse.OverrideCursor, so each element shows its own cursor again.
             // Normal, DirectionalPad and unlisted states end up here.
-            Cursor tmpCu = null;
+            Cursor cursor = null;
 
             switch (_currentCursorState)
             {
@@ -40,7 +40,7 @@ namespace CommonUI.BussinessLogic.FlowView
                 case EMouseCursorState.DirectionalPad:
                     break;
                 case EMouseCursorState.StartRoutingCreatingMemberShip:
-                    tmpCu = Cursors.Cross;
+                    cursor = Cursors.Cross;
                     break;
                 case EMouseCursorState.ValidEndingRoutingCreatingMemberShip:
                     // The custom cursor is loaded once from the embedded resource and cached. If
@@ -56,22 +56,22 @@ namespace CommonUI.BussinessLogic.FlowView
                             }
                         }
                     }
-                    tmpCu = _crosshairCursor;
+                    cursor = _crosshairCursor;
                     break;
                 case EMouseCursorState.MovingCanvasOrItem:
-                    tmpCu = Cursors.Hand;
+                    cursor = Cursors.Hand;
                     break;
                 case EMouseCursorState.BannedMoving:
-                    tmpCu = Cursors.No;
+                    cursor = Cursors.No;
                     break;
                 case EMouseCursorState.HoverOnRoute:
-                    tmpCu = Cursors.Pen;
+                    cursor = Cursors.Pen;
                     break;
                 default:
                     break;
             }
 
-            Mouse.OverrideCursor = tmpCu;
+            Mouse.OverrideCursor = cursor;
         }
 
         public void SetState(EMouseCursorState cursorState)
