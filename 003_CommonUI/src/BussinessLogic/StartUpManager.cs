@@ -79,9 +79,9 @@ namespace CommonUI.BussinessLogic
             }
 
             // An extra empty AudioAnalog group is always added after the allocated ones.
-            var tempGroup = FVResourceInitializer.CreateGroup(new CGroup(), EDataType.AudioAnalog);
+            var emptyGroup = FVResourceInitializer.CreateGroup(new CGroup(), EDataType.AudioAnalog);
 
-            lazyNodes.Add(tempGroup);
+            lazyNodes.Add(emptyGroup);
 
             // Cast throws if any node is not an FVNodeBaseVM. Nodes whose object holds flow-view
             // dimensions keep the place taken from them, and the others are laid out off them.
