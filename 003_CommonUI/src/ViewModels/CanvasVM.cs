@@ -398,10 +398,10 @@ namespace CommonUI.ViewModels
                         // the "IAllocatableResourceList" key is a List<IAllocatableResource>.
                         dea.Effects = DragDropEffects.None;
 
-                        CustomCanvas theCanvasWithDataData = FindCustomCanvas(dea);
+                        CustomCanvas customCanvas = FindCustomCanvas(dea);
                         if (dea.Data.GetData("IAllocatableResourceList") is List<IAllocatableResource> resourceList)
                         {
-                            AllocationManager.InitResource(resourceList, theCanvasWithDataData);
+                            AllocationManager.InitResource(resourceList, customCanvas);
                         }
                     }
                 });
