@@ -223,16 +223,16 @@ namespace CP2.Models
 
 			// The D20 props are fetched after all D20 sub-devices were added, so each of their
 			// microphones is allocated.
-			foreach (var timp in d20PLinkProps)
+			foreach (var d20 in d20PLinkProps)
 			{
 
-				for (int i = 0; i < ((CD20DeviceProps)timp).D20Microphone.Length; i++)
+				for (int i = 0; i < ((CD20DeviceProps)d20).D20Microphone.Length; i++)
 				{
 					CAllocateAssetCmd alloc = new CAllocateAssetCmd()
 					{
-						AssetLocationID = ((CD20DeviceProps)timp).D20Microphone[i].LocationID,
+						AssetLocationID = ((CD20DeviceProps)d20).D20Microphone[i].LocationID,
 						RoomLocationID = config.RoomLocationID,
-						Name = $"{timp.Name}_Mic_{i + 1}"
+						Name = $"{d20.Name}_Mic_{i + 1}"
 					};
 
 					var retval = BusinessModels.BusinessManager.Manager.SendCommandSynchronous(alloc);
@@ -310,7 +310,7 @@ namespace CP2.Models
 					MemberRoomLocationIDs = new CLocationID[] { config.BMACTSpeakers[0].RoomLocationID,config.BMACTSpeakers[1].RoomLocationID, config.BMACTSpeakers[2].RoomLocationID },
 				};
 
-				CGroup plinkTelcoGrp = new CGroup()
+				CGroup d20MicGrp = new CGroup()
 				{
 					Name = "D20Mics",
 					ControlGroup = false,
@@ -326,7 +326,7 @@ namespace CP2.Models
 					new CGroup[] 
 					{ 
 						micGrp, outputGrp, procBlkGrp, faderGrp,
-						plinkMicGrp, plinkSpeakerGrp, plinkTelcoGrp
+						plinkMicGrp, plinkSpeakerGrp, d20MicGrp
 					};
 			}
 		}
@@ -716,8 +716,8 @@ namespace CP2.Models
 
 			// This covers the two D20s added under the 128SR. Their channels are named with _D20_
 			// plus a 1-based index.
-			foreach (var timp in D20PLinkProps) {
-				var d20Chnl = (CD20DeviceProps)timp;
+			foreach (var d20 in D20PLinkProps) {
+				var d20Chnl = (CD20DeviceProps)d20;
 				for (int i = 0; i < d20Chnl.D20Microphone.Length; i++) {
 					CAllocateAssetCmd alloc = new CAllocateAssetCmd() {
 						AssetLocationID = d20Chnl.D20Microphone[i].LocationID,
