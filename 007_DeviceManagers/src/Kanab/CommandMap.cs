@@ -110,7 +110,7 @@ namespace DeviceManagers.Kanab
         /// <summary>
         /// The text for a command to the device.
         /// </summary>
-        public EErrorCode CommandForCommand(ICmd cmd, out byte[] ary)
+        public EErrorCode TextForCommand(ICmd cmd, out byte[] ary)
         {
             ary = null;
             string words;
@@ -174,7 +174,7 @@ namespace DeviceManagers.Kanab
         /// <summary>
         /// The commands in a text from the device.
         /// </summary>
-        public EErrorCode CommandForCommand(string text, out List<ICmd> commands)
+        public EErrorCode CommandsForText(string text, out List<ICmd> commands)
         {
             commands = new List<ICmd>();
             int sep = text.IndexOf('=');

@@ -105,7 +105,7 @@ namespace DeviceManagers.Kanab
 		public Common.Enumerations.EErrorCode TranslateCommand( ICmd command, out byte[] ary )
 		{
 			_Logger.LogIt( ELogLevels.LOG_TRACE, $"Got command {command}" );
-			return CommandMap.CommandForCommand( command, out ary );
+			return CommandMap.TextForCommand( command, out ary );
 		}
 
 		/// <summary>
@@ -121,7 +121,7 @@ namespace DeviceManagers.Kanab
 			{
 				//Possible that Kanab and Iguana communicate in something other than ascii someday...
 				str = Encoding.ASCII.GetString( ary, 0, ary.Length ).Trim( '\0' );
-				retVal = CommandMap.CommandForCommand( str, out commands );
+				retVal = CommandMap.CommandsForText( str, out commands );
 				if ( retVal != Common.Enumerations.EErrorCode.Success )
 				{
 					_Logger.LogIt( ELogLevels.LOG_TRACE, $"Processing command returned {retVal}" );
