@@ -36,11 +36,11 @@ namespace Common.Web
                     var xmlSerializer = new XmlSerializer(typeof(UpdateData));
                     var reader = new XmlTextReader(stringreader);
                     reader.XmlResolver = null;
-                    var log = xmlSerializer.Deserialize(reader);
+                    var updateData = xmlSerializer.Deserialize(reader);
 
-                    if (log != null)
+                    if (updateData != null)
                     {
-                        responseObject = (UpdateData)log;
+                        responseObject = (UpdateData)updateData;
                     }
                     reader.Close();
                     stringreader.Close();
@@ -73,11 +73,11 @@ namespace Common.Web
                         var xmlSerializer = new XmlSerializer(typeof(UpdateData));
                         var reader = new XmlTextReader(stringreader);
                         reader.XmlResolver = null;
-                        var log = xmlSerializer.Deserialize(reader);
+                        var updateData = xmlSerializer.Deserialize(reader);
 
-                        if (log != null)
+                        if (updateData != null)
                         {
-                            responseObject = (UpdateData)log;
+                            responseObject = (UpdateData)updateData;
                         }
                         reader.Close();
                         stringreader.Close();
