@@ -267,20 +267,19 @@ namespace CP2
             BaseProvider.RemoveBalloonTipNotification(baloonTip);
         }
         /// <summary>
-        /// The host must also implement IHistoryProvider, otherwise the cast throws
-        /// InvalidCastException.
+        /// The history calls are handed to the host.
         /// </summary>
         public void PauseHistory()
         {
-            ((IHistoryProvider)BaseProvider).PauseHistory();
+            BaseProvider.PauseHistory();
         }
         public void ResumeHistory()
         {
-            ((IHistoryProvider)BaseProvider).ResumeHistory();
+            BaseProvider.ResumeHistory();
         }
         public void ClearHistory()
         {
-            ((IHistoryProvider)BaseProvider).ClearHistory();
+            BaseProvider.ClearHistory();
         }
     }
 }

@@ -277,7 +277,7 @@ namespace Kanab
         /// </summary>
         public void PauseHistory()
         {
-            ((IHistoryProvider)BaseProvider).PauseHistory();
+            BaseProvider.PauseHistory();
         }
 
         /// <summary>
@@ -285,7 +285,7 @@ namespace Kanab
         /// </summary>
         public void ResumeHistory()
         {
-            ((IHistoryProvider)BaseProvider).ResumeHistory();
+            BaseProvider.ResumeHistory();
         }
 
         /// <summary>
@@ -293,7 +293,7 @@ namespace Kanab
         /// </summary>
         public void ClearHistory()
         {
-            ((IHistoryProvider)BaseProvider).ClearHistory();
+            BaseProvider.ClearHistory();
         }
 
         #endregion

@@ -141,7 +141,7 @@ namespace Aurora.ViewModels
 
                 // Sorted by the enum's numeric values, so the list order is not the order written
                 // above.
-                LogLevels = LogLevels.OrderBy(level => (level as LogLevelHelper).LogLevel);
+                LogLevels = LogLevels.OrderBy(level => level.LogLevel);
 
                 var logLevel = CommonUI.Properties.Settings.Default.ActiveLogLevel;
 
