@@ -696,8 +696,7 @@ namespace DeviceManagers.Kanab
                     // before any file data.
                     foreach (KeyValuePair<byte[], int> item in _Translator.GetFirmwareCommands((EDataType)cFirmwareUpdateCmd.Type))
                     {
-                        byte[] hexString = item.Key;
-                        error = SendHidCommand(hexString, _TimeToWaitForSendingCommands);
+                        error = SendHidCommand(item.Key, _TimeToWaitForSendingCommands);
                         if (error == EErrorCode.Success)
                         {
                             Thread.Sleep(item.Value);
