@@ -81,7 +81,7 @@ namespace CP2.Models
 			CConfig config = this.KernelManager.GetAllConfig().FirstOrDefault();
 			config.IsActive = true;
 
-			for (UInt32 i = 0; i < 12; i++)
+			for (UInt32 i = 0; i < Common.Constants.MAX_DEVICES_PER_SYSTEM_TIMP; i++)
 			{
 				CAddDeviceCmd add = new CAddDeviceCmd() { Type = (UInt32)Constants.EDevice.Timp128VTD, Name = $"C128VTD_{i + 1}" };
 				// The send is synchronous, so each device exists before GetCP2DeviceProps runs
