@@ -155,7 +155,7 @@ namespace Aurora.Tests
         [Fact]
         public void CheckListItemStateIsInTheProjectAfterSaveAndOpen()
         {
-            string dir = Directory.CreateTempSubdirectory("h18-").FullName;
+            string dir = Directory.CreateTempSubdirectory("AllocationTests-").FullName;
             string path = Path.Combine(dir, "project.PCCP2X");
             object sender = null;
             _Manager.KrnlManager.CheckListChangedEvent += (s, e) => sender = s;

@@ -17,7 +17,7 @@ namespace Aurora.Tests
     {
         static readonly CVersion Version = new CVersion { Major = 1, Minor = 2, Revision = 3, Build = 4 };
 
-        readonly string _Dir = Directory.CreateTempSubdirectory("a459-").FullName;
+        readonly string _Dir = Directory.CreateTempSubdirectory("AuroraTests-").FullName;
 
         public void Dispose()
         {

@@ -25,7 +25,7 @@ namespace Aurora.Tests
     {
         static readonly CVersion Version = new CVersion { Major = 1, Minor = 2, Revision = 3, Build = 4 };
 
-        readonly string _Dir = Directory.CreateTempSubdirectory("b001-").FullName;
+        readonly string _Dir = Directory.CreateTempSubdirectory("BusinessModelsTests-").FullName;
 
         public void Dispose()
         {
