@@ -1391,7 +1391,7 @@ namespace WeldeNor
 					case "BaseObject":
 					case "BaseObject_BaseObject":
 					{
-						bSuccess = base.FromXml((XElement)xelem, "", isCopy, sendNotifications);
+						bSuccess = base.FromXml(xelem, "", isCopy, sendNotifications);
 						if(!bSuccess)
 						{
 							if(!sendNotifications)
@@ -1408,7 +1408,7 @@ namespace WeldeNor
 						if (isCopy)
 							break;
 						
-						bSuccess = LocationID.FromXml((XElement)xelem, "", isCopy, sendNotifications);
+						bSuccess = LocationID.FromXml(xelem, "", isCopy, sendNotifications);
 						if(!bSuccess)
 						{
 							if(!sendNotifications)

@@ -549,7 +549,7 @@ namespace WeldeNor
                 {
                     // For a child object, the lookup is passed on to that object's own GetValue
                     // with the same location and ID.
-                    result = ((dynamic)o).GetValue(locationid, propertyid);
+                    result = o.GetValue(locationid, propertyid);
                 }
             }
             return result;
@@ -590,7 +590,7 @@ namespace WeldeNor
                 }
                 else
                 {
-                    result = ((dynamic)o).GetRoomValue(roomlocationid, propertyid);
+                    result = o.GetRoomValue(roomlocationid, propertyid);
                 }
             }
             return result;
@@ -631,7 +631,7 @@ namespace WeldeNor
                 }
                 else
                 {
-                    result = ((dynamic)o).GetStackValue(stacklocationid, propertyid);
+                    result = o.GetStackValue(stacklocationid, propertyid);
                 }
             }
             return result;
@@ -687,7 +687,7 @@ namespace WeldeNor
                 }
                 else
                 {
-                    result = ((dynamic)o).SetValue(locationid, propertyid, value);
+                    result = o.SetValue(locationid, propertyid, value);
                 }
             }
             return result;
@@ -741,7 +741,7 @@ namespace WeldeNor
                 }
                 else
                 {
-                    result = ((dynamic)o).SetRoomValue(roomlocationid, propertyid, value);
+                    result = o.SetRoomValue(roomlocationid, propertyid, value);
                 }
             }
             return result;
@@ -795,7 +795,7 @@ namespace WeldeNor
                 }
                 else
                 {
-                    result = ((dynamic)o).SetStackValue(stacklocationid, propertyid, value);
+                    result = o.SetStackValue(stacklocationid, propertyid, value);
                 }
             }
             return result;

@@ -559,7 +559,7 @@ _VirtualReferences[27].ObjectIndex = 27;
                 // When the match is this object, the base handles the property. Calling the
                 // dynamic object here would re-enter this same override and never end.
                 if (obj is CTimp128DDeviceProps){retVal = base.GetValue(locationid, propertyid);}
-                else{retVal = ((dynamic)obj).GetValue(locationid, propertyid);}
+                else{retVal = obj.GetValue(locationid, propertyid);}
             }
             return retVal;
         }
@@ -576,7 +576,7 @@ _VirtualReferences[27].ObjectIndex = 27;
             if (obj != null)
             {
                 if (obj is CTimp128DDeviceProps){retVal = base.GetRoomValue(roomlocationid, propertyid);}
-                else{retVal = ((dynamic)obj).GetRoomValue(roomlocationid, propertyid);}
+                else{retVal = obj.GetRoomValue(roomlocationid, propertyid);}
             }
             return retVal;
         }
@@ -593,7 +593,7 @@ _VirtualReferences[27].ObjectIndex = 27;
             if (obj != null)
             {
                 if (obj is CTimp128DDeviceProps){retVal = base.GetStackValue(stacklocationid, propertyid);}
-                else{retVal = ((dynamic)obj).GetStackValue(stacklocationid, propertyid);}
+                else{retVal = obj.GetStackValue(stacklocationid, propertyid);}
             }
             return retVal;
         }
@@ -611,7 +611,7 @@ _VirtualReferences[27].ObjectIndex = 27;
             if (obj != null)
             {
                 if (obj is CTimp128DDeviceProps){retVal = base.SetValue(locationid, propertyid, value);}
-                else{retVal = ((dynamic)obj).SetValue(locationid, propertyid, value);}
+                else{retVal = obj.SetValue(locationid, propertyid, value);}
             }
             return retVal;
         }
@@ -629,7 +629,7 @@ _VirtualReferences[27].ObjectIndex = 27;
             if (obj != null)
             {
                 if (obj is CTimp128DDeviceProps){retVal = base.SetRoomValue(roomlocationid, propertyid, value);}
-                else{retVal = ((dynamic)obj).SetRoomValue(roomlocationid, propertyid, value);}
+                else{retVal = obj.SetRoomValue(roomlocationid, propertyid, value);}
             }
             return retVal;
         }
@@ -647,7 +647,7 @@ _VirtualReferences[27].ObjectIndex = 27;
             if (obj != null)
             {
                 if (obj is CTimp128DDeviceProps){retVal = base.SetStackValue(stacklocationid, propertyid, value);}
-                else{retVal = ((dynamic)obj).SetStackValue(stacklocationid, propertyid, value);}
+                else{retVal = obj.SetStackValue(stacklocationid, propertyid, value);}
             }
             return retVal;
         }
