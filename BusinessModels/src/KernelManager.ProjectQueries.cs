@@ -55,9 +55,9 @@ namespace BusinessModels
                         locIds.AddRange(config.UsbTransmits.Select(x => x.LocationID).Where(y => !locIds.Contains(y)).ToList());
                         locIds.AddRange(config.VoipTransmits.Select(x => x.LocationID).Where(y => !locIds.Contains(y)).ToList());
                         locIds.AddRange(config.BMA2Microphones.Select(x => x.LocationID).Where(y => !locIds.Contains(y)).ToList());
-                        locIds.AddRange(config.AuxTransmit.Select(x => x.LocationID).Where(y => !locIds.Contains(y)).ToList());
-                        locIds.AddRange(config.AuxTransmit.Select(x => x.LocationID).Where(y => !locIds.Contains(y)).ToList());
-                        locIds.AddRange(config.AuxTransmit.Select(x => x.LocationID).Where(y => !locIds.Contains(y)).ToList());
+                        locIds.AddRange(config.BMA360Microphones.Select(x => x.LocationID).Where(y => !locIds.Contains(y)).ToList());
+                        locIds.AddRange(config.BMACTMicrophones.Select(x => x.LocationID).Where(y => !locIds.Contains(y)).ToList());
+                        locIds.AddRange(config.CTKBeamformingMicrophones.Select(x => x.LocationID).Where(y => !locIds.Contains(y)).ToList());
                     }
                 }
             }

@@ -153,6 +153,23 @@ namespace Aurora.Tests
         }
 
         [Fact]
+        public void CLinkAllocationCountsAllocatedBma360AndBmactMicrophones()
+        {
+            CCP2DeviceProps device = Add(EDevice.Timp128D, "a");
+            AddPLink(device, EDataType.BMA360DeviceProps, "bma360");
+            AddPLink(device, EDataType.BMACTDeviceProps, "bmact");
+            CConfig config = _Manager.KrnlManager.GetAllConfig().First();
+            int before = _Manager.KrnlManager.GetCLinkAllocationCount(out _);
+            foreach (CLocationID channel in new[] { ((CBMA360DeviceProps)PLinks[0]).BMA360Microphone.LocationID, ((CBMACTDeviceProps)PLinks[1]).BMACTMicrophone.LocationID })
+            {
+                _Manager.SendCommand(new CAllocateAssetCmd { AssetLocationID = channel, RoomLocationID = config.RoomLocationID });
+            }
+
+            Assert.Equal((1, 1), (config.BMA360Microphones.Length, config.BMACTMicrophones.Length));
+            Assert.Equal(before + 2, _Manager.KrnlManager.GetCLinkAllocationCount(out _));
+        }
+
+        [Fact]
         public void CheckListItemStateIsInTheProjectAfterSaveAndOpen()
         {
             string dir = Directory.CreateTempSubdirectory("AllocationTests-").FullName;
