@@ -511,7 +511,8 @@ namespace CommonUI.Models
         {
             for (int i = 0; i < (SelectedChannel as CBMA360Microphone).BFZone.Length; i++)
                 for (int j = 0; j < Channels.Count; j++)
-                    if(!ReferenceEquals((Channels[j] as CBMA360Microphone).BFZone[i], (SelectedChannel as CBMA360Microphone).BFZone[i]))
+                    if((Channels[j] as CBMA360Microphone).BFZone[i].Enable != (SelectedChannel as CBMA360Microphone).BFZone[i].Enable ||
+                        (Channels[j] as CBMA360Microphone).BFZone[i].Mute != (SelectedChannel as CBMA360Microphone).BFZone[i].Mute)
                         return true;
             return false;
         }
