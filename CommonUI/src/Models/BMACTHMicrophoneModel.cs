@@ -636,7 +636,7 @@ namespace CommonUI.Models
             {
                 for (int j = 0; j < Channels.Count; j++)
                 {
-                    if ((Channels[j] as CBMACTHMicrophone).BFZone[i] != (SelectedChannel as CBMACTHMicrophone).BFZone[i])
+                    if ((Channels[j] as CBMACTHMicrophone).BFZone[i].Enable != (SelectedChannel as CBMACTHMicrophone).BFZone[i].Enable)
                     {
                         return true;
                     }

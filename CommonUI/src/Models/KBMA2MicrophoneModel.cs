@@ -593,7 +593,7 @@ namespace CommonUI.Models
             {
                 for (int j = 1; j < Channels.Count; j++)
                 {
-                    if ((Channels[j] as CKBMA2Microphone).BFZone[i] != (SelectedChannel as CKBMA2Microphone).BFZone[i])
+                    if ((Channels[j] as CKBMA2Microphone).BFZone[i].Enable != (SelectedChannel as CKBMA2Microphone).BFZone[i].Enable)
                     {
                         return true;
                     }
