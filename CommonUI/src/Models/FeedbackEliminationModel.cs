@@ -710,7 +710,7 @@ namespace CommonUI.Models
 
         public void ResetDynamicNodes()
         {
-            SendFeedbackCommand(EFeedbackCommand.EFeedbackCommand_ResetFeedback);
+            SendFeedbackCommand(EFeedbackCommand.ResetAllDynamicNodesQuery);
         }        
         
         #endregion Methods
