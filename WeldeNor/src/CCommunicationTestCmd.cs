@@ -43,7 +43,7 @@ namespace WeldeNor
 		public CCommunicationTestCmd(ref XElement rootNode, string name = "") : this()
 		{
 			bool valid;
-			valid = ToXml(ref rootNode, name);
+			valid = FromXml(rootNode, name);
 		}
  
 		public virtual string Name {
