@@ -58,7 +58,7 @@ namespace WeldeNor
         public CDeleteCrosspointCmd(ref XElement rootNode, string name = "")
             : this()
         {
-            this.ToXml(ref rootNode, name, 0);
+            this.FromXml(rootNode, name);
         }
 
         public virtual Boolean SuccessStatus
