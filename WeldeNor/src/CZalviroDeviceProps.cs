@@ -101,7 +101,7 @@ namespace WeldeNor
 		/// </summary>
 		public CZalviroDeviceProps(ref XElement rootNode, string name = "") : this()
 		{
-			ToXml(ref rootNode, name, 0);
+			FromXml(rootNode, name);
 		}
 
 		#endregion // Constructors
