@@ -229,13 +229,11 @@ namespace WeldeNor
 
         /// <summary>
         /// Runs after the parameterless constructor, so the XML step starts from empty arrays and
-        /// default values. The node is passed by reference, so the call may replace the caller's
-        /// element.
+        /// default values.
         /// </summary>
         public CConfig(ref XElement rootNode, string name = "") : this()
         {
-            // The third argument is passed as zero and is an unsigned value.
-            ToXml(ref rootNode, name, 0u);
+            FromXml(rootNode, name);
         }
         #endregion
 
