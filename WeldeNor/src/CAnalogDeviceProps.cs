@@ -81,8 +81,8 @@ namespace WeldeNor
             : this()
         {
 
-            // The constructor call runs first, so defaults are in place before rootNode is used.
-            ToXml(ref rootNode, name, 0);
+            // The constructor call runs first, so defaults are in place before rootNode is read.
+            FromXml(rootNode, name);
         }
 
         #endregion

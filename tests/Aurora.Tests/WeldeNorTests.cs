@@ -450,5 +450,24 @@ namespace Aurora.Tests
             Assert.True(zalviro.ToXml(ref root));
             Assert.Single(root.Descendants("VoipPhones_VoipPhone"));
         }
+
+        [Fact]
+        public void XmlConstructorsReadTheElementWrittenByToXml()
+        {
+            var analog = new CAnalogDeviceProps { Name = "Analog 1", SerialNumber = "A123", LocateTimeout = 9 };
+            var config = new CConfig { Name = "Config 1", IsActive = true };
+            config.Faders = new[] { new CFader { Name = "Fader 1" } };
+            var root = new XElement("Root");
+            Assert.True(analog.ToXml(ref root));
+            Assert.True(config.ToXml(ref root));
+            XElement analogNode = root.Elements().First(), configNode = root.Elements().Last();
+
+            Assert.Equal(analog, new CAnalogDeviceProps(ref analogNode));
+            Assert.Equal(config, new CConfig(ref configNode));
+            // The elements are read, not written into.
+            Assert.Equal(2, root.Elements().Count());
+            Assert.Empty(analogNode.Elements("AnalogDeviceProps"));
+            Assert.Empty(configNode.Elements("Config"));
+        }
     }
 }
