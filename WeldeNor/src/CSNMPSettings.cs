@@ -518,15 +518,15 @@ public override int GetHashCode()
 }
 /// <summary>
 /// Will check the data in the object. True will be returned if the base
-/// object or any of the values of this object is valid.
+/// object and all of the values of this object are valid.
 /// </summary>
 public override bool IsValid()
 {
     // First perform the base method.
-    return (base.IsValid() || // Call the base method before anything else.
-        IsValidPrivateCommunity(PrivateCommunity) || 
-        IsValidPublicCommunity(PublicCommunity) || 
-        IsValidManagerPort(ManagerPort) || 
+    return (base.IsValid() && // Call the base method before anything else.
+        IsValidPrivateCommunity(PrivateCommunity) && 
+        IsValidPublicCommunity(PublicCommunity) && 
+        IsValidManagerPort(ManagerPort) && 
         IsValidManagerIP(ManagerIP));
 }
 #endregion ValueTypeMethods
