@@ -293,17 +293,16 @@ namespace WeldeNor
 		}
 
 		/// <summary>
-		/// Returns true, if all properties have valid values. Actually, the type system makes sure, that all properties have valid values. Thus, this method
-		/// is for compatibility purposes and always returns true.
+		/// Returns true, if the base object and all properties have valid values.
 		/// </summary>
 		/// <returns>Returns true, if all identifying properties have valid values</returns>
 		public override bool IsValid()
 		{
-			return base.IsValid() || // independent classes can only be invalid, if one of their properties has an invalid value.
-					IsValidName(Name) ||
-					IsValidSuccessStatus(SuccessStatus) ||
-					IsValidCommandType(CommandType) ||
-					IsValidMessage(Message) ||
+			return base.IsValid() && // independent classes can only be invalid, if one of their properties has an invalid value.
+					IsValidName(Name) &&
+					IsValidSuccessStatus(SuccessStatus) &&
+					IsValidCommandType(CommandType) &&
+					IsValidMessage(Message) &&
 					IsValidBoomeranged(Boomeranged);
 		}
 

@@ -469,5 +469,18 @@ namespace Aurora.Tests
             Assert.Empty(analogNode.Elements("AnalogDeviceProps"));
             Assert.Empty(configNode.Elements("Config"));
         }
+
+        private class SnmpSettingsWithBadIndex : CSNMPSettings { public override uint ObjectIndex { get { return 70000; } } }
+        private class DeleteFilesCmdWithBadIndex : CDeleteFilesCmd { public override uint ObjectIndex { get { return 70000; } } }
+
+        [Fact]
+        public void IsValidIsFalseWhenTheBaseObjectIsInvalid()
+        {
+            Assert.True(new CSNMPSettings().IsValid());
+            Assert.True(new CDeleteFilesCmd().IsValid());
+            // The own values are all valid; an object index past its limit alone makes them invalid.
+            Assert.False(new SnmpSettingsWithBadIndex().IsValid());
+            Assert.False(new DeleteFilesCmdWithBadIndex().IsValid());
+        }
     }
 }
