@@ -404,8 +404,7 @@ namespace WeldeNor
                         // "BaseObject".
                         retStatus = base.FromXml(element, "", isCopy, sendNotifications);
                         // Any failing part returns at once. Values already read stay in place.
-                        if (!retStatus)
-                            return retStatus;
+                        if (!retStatus) { if (!sendNotifications) _SendNotification = true; return retStatus; }
                         break; 
                     // RoomLocationID   
                     // Do not restore room location if it is a copy operation         
@@ -416,8 +415,7 @@ namespace WeldeNor
                         if(isCopy) 
                             break;
                         retStatus = this.RoomLocationID.FromXml(element, "", isCopy, sendNotifications);
-                        if (!retStatus)
-                            return retStatus;
+                        if (!retStatus) { if (!sendNotifications) _SendNotification = true; return retStatus; }
                         break; 
                     // MixerBlock            
                     case "MixerBlock":
@@ -425,15 +423,13 @@ namespace WeldeNor
                         // isCopy and sendNotifications are passed down, so the member follows the
                         // same copy and notification rules.
                         retStatus = this.MixerBlock.FromXml(element, "", isCopy, sendNotifications);
-                        if (!retStatus)
-                            return retStatus;
+                        if (!retStatus) { if (!sendNotifications) _SendNotification = true; return retStatus; }
                         break;
                     // BaseClass elements
                     case "BaseObject":
                     case "BaseObject_BaseObject":
                         retStatus = base.FromXml(element, "", isCopy, sendNotifications);
-                        if (!retStatus)
-                            return retStatus;
+                        if (!retStatus) { if (!sendNotifications) _SendNotification = true; return retStatus; }
                         break;
 
                     default:

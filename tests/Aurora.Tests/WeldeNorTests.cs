@@ -482,5 +482,20 @@ namespace Aurora.Tests
             Assert.False(new SnmpSettingsWithBadIndex().IsValid());
             Assert.False(new DeleteFilesCmdWithBadIndex().IsValid());
         }
+
+        [Fact]
+        public void FailedQuietLoadStillLeavesChangeNotificationsOn()
+        {
+            var cmd = new CDeallocateMixerBlockCmd();
+            string changed = null;
+            cmd.PropertyChanged += (s, e) => changed = e.PropertyName;
+            // A room location with an IDNode beyond its count fails to load.
+            var node = new XElement("DeallocateMixerBlockCmd", new XElement("RoomLocationID",
+                new XElement("IDNode", new XElement("IDNode", new XAttribute("XmlArrayIndex", 0)))));
+
+            Assert.False(cmd.FromXml(node, sendNotifications: false));
+            cmd.Message = "Next";
+            Assert.Equal("Message", changed);
+        }
     }
 }
