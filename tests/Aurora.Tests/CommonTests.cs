@@ -160,6 +160,16 @@ namespace Aurora.Tests {
             Assert.False(File.Exists(Path.Combine(file.LocalDirectoryName, "refused.bin")));
         }
 
+        [Fact]
+        public void CopyFilesReturnsTheErrorOfAFailedCopy() {
+            byte[] content = System.Text.Encoding.ASCII.GetBytes("batch image");
+            _Ftp.Put("firmware/batch.bin", content);
+
+            string errors = FileAccessHelper.CopyFiles(_Ftp.Url, "anonymous", "", new[] { NewWebFile("batch.bin", Md5(new byte[] { 1 }), content.Length) }, string.Empty);
+
+            Assert.Contains("MD5 of batch.bin", errors);
+        }
+
         private static WebFile NewWebFile(string name, string md5, int size) {
             return new WebFile {
                 FileName = name,

@@ -94,11 +94,17 @@ namespace Common.Web
         public static string CopyFiles(string url, string loginName, string password, IEnumerable<WebFile> fileInformation, string localDirectoryName)
         {
             var errorMessages = new List<string>();
+            var copies = new Dictionary<WebFile, Task>();
 
             Parallel.ForEach(fileInformation, new ParallelOptions { MaxDegreeOfParallelism = 1 }, (currentFile) =>
             {
-                CopyFile(url, loginName, password, currentFile);
+                copies[currentFile] = CopyFile(url, loginName, password, currentFile);
             });
+            Task.WaitAll(copies.Values);
+            foreach (var copied in copies.Keys)
+            {
+                errorMessages.Add(copied.DowlnoadErrorString);
+            }
 
             var sb = new StringBuilder();
             foreach (var message in errorMessages)
@@ -108,7 +114,7 @@ namespace Common.Web
             return sb.ToString();
         }
 
-        public async static void CopyFile(string url, string login, string password, WebFile fileInformation)
+        public async static Task CopyFile(string url, string login, string password, WebFile fileInformation)
         {
             string localDirectoryName = fileInformation.LocalDirectoryName;
             var realWebAddress = CreateWebAddress(url, fileInformation.FileType, fileInformation.FileName);
