@@ -532,6 +532,9 @@ namespace Aurora.ViewModels
                     FileName = MostCurrentSoftware.Item1,
                     WindowStyle = ProcessWindowStyle.Normal,
                     CreateNoWindow = true,
+                    // As in MainVM: the default is false on .NET Core, and then an installer that
+                    // asks for administrator rights fails to start.
+                    UseShellExecute = true,
                 };
                 Process.Start(pinfo);
             }
