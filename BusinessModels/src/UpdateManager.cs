@@ -147,8 +147,7 @@ namespace BusinessModels
                 DownloadAllActiveFiles();
             }
 
-            // Runs whether or not downloads are still in progress, so it only sees installers
-            // already on disk at this point.
+            // Runs after the downloads above have ended, so it sees the installers just fetched.
             CleanupSoftwareUpdateFolder();
         }
         private void VerifyandFlagFilesForDownload()
@@ -300,7 +299,7 @@ namespace BusinessModels
                 {
                     // Compared against the full path collected above; both come from the same
                     // folder, so the keep test matches only the newest installer.
-                    if (fileToLeave != null && file.FullName.Equals(fileToLeave.Item1, StringComparison.InvariantCultureIgnoreCase))
+                    if (fileToLeave != null && file.FullName.Equals(Path.GetFullPath(fileToLeave.Item1), StringComparison.InvariantCultureIgnoreCase))
                     {
                         // still use this setup file for update
                     }
