@@ -52,7 +52,6 @@ namespace CommonUI.Helpers
                             Enumerations.ERoutableType.AwareMicToChannelInput,
                             Enumerations.ERoutableType.AwareBeamformInput,
                             Enumerations.ERoutableType.BmaMic,
-                            Enumerations.ERoutableType.BmaSpeaker,
                             // The other input channels of this program (what DataTypeToRoutable
                             // gives for them), so the matrix shows them.
                             Enumerations.ERoutableType.StandardMicrophone,
@@ -104,6 +103,7 @@ namespace CommonUI.Helpers
                             Enumerations.ERoutableType.Speaker,
                             Enumerations.ERoutableType.BmaCtSpeaker,
                             Enumerations.ERoutableType.BmaCth360Speaker,
+                            Enumerations.ERoutableType.BmaSpeaker,
                             Enumerations.ERoutableType.HuddleOutput,
                             Enumerations.ERoutableType.HuddleSpeakerOutput,
                     });
