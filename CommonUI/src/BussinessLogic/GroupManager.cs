@@ -47,9 +47,9 @@ namespace CommonUI.BussinessLogic
             }
             else if (group.Model.MemberCount < oldMemberIDs.Count)
             {
-                // remove room.
+                // add room: the CGroup took members the node does not show yet.
                 var newMemberIDs = oldMemberIDs.Except(group.Model.MemberIDs).ToList();
-                // These are ids held by the ref node but no longer in the model.
+                // These are ids held by the ref node but not yet in the model.
                 foreach (var id in newMemberIDs)
                 {
                     var node = CanvasVM.Model.Nodes.GetChannel(id);
