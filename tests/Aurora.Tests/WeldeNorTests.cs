@@ -457,17 +457,25 @@ namespace Aurora.Tests
             var analog = new CAnalogDeviceProps { Name = "Analog 1", SerialNumber = "A123", LocateTimeout = 9 };
             var config = new CConfig { Name = "Config 1", IsActive = true };
             config.Faders = new[] { new CFader { Name = "Fader 1" } };
+            var zalviro = new CZalviroDeviceProps { Name = "Zalviro 1", SerialNumber = "Z123" };
+            var test = new CCommunicationTestCmd { Name = "Test 1", Port = 80 };
+            var delete = new CDeleteCrosspointCmd { Message = "Deleted", SuccessStatus = true };
             var root = new XElement("Root");
             Assert.True(analog.ToXml(ref root));
             Assert.True(config.ToXml(ref root));
-            XElement analogNode = root.Elements().First(), configNode = root.Elements().Last();
+            Assert.True(zalviro.ToXml(ref root));
+            Assert.True(test.ToXml(ref root));
+            Assert.True(delete.ToXml(ref root));
+            XElement[] nodes = root.Elements().ToArray();
 
-            Assert.Equal(analog, new CAnalogDeviceProps(ref analogNode));
-            Assert.Equal(config, new CConfig(ref configNode));
+            Assert.Equal(analog, new CAnalogDeviceProps(ref nodes[0]));
+            Assert.Equal(config, new CConfig(ref nodes[1]));
+            Assert.Equal(zalviro, new CZalviroDeviceProps(ref nodes[2]));
+            Assert.Equal(test, new CCommunicationTestCmd(ref nodes[3]));
+            Assert.Equal(delete, new CDeleteCrosspointCmd(ref nodes[4]));
             // The elements are read, not written into.
-            Assert.Equal(2, root.Elements().Count());
-            Assert.Empty(analogNode.Elements("AnalogDeviceProps"));
-            Assert.Empty(configNode.Elements("Config"));
+            Assert.Equal(5, root.Elements().Count());
+            Assert.All(nodes, node => Assert.Empty(node.Elements(node.Name)));
         }
 
         private class SnmpSettingsWithBadIndex : CSNMPSettings { public override uint ObjectIndex { get { return 70000; } } }
