@@ -26,11 +26,10 @@ namespace WeldeNor {
 		}
 
 		/// <summary>
-		/// Despite the name, this constructor writes a default-valued element into rootNode. It
-		/// does not read from it.
+		/// Loads the command from rootNode; rootNode itself is not changed.
 		/// </summary>
 		public CStackChangedCmd(ref XElement rootNode, string name = "") : this() {
-			ToXml(ref rootNode, name , 0);
+			FromXml(rootNode, name);
 		}
 
 		public virtual bool SuccessStatus {

@@ -460,12 +460,14 @@ namespace Aurora.Tests
             var zalviro = new CZalviroDeviceProps { Name = "Zalviro 1", SerialNumber = "Z123" };
             var test = new CCommunicationTestCmd { Name = "Test 1", Port = 80 };
             var delete = new CDeleteCrosspointCmd { Message = "Deleted", SuccessStatus = true };
+            var stack = new CStackChangedCmd { Message = "Stacked", DeviceType = 7, StackChangedEvent = 3, Boomeranged = true };
             var root = new XElement("Root");
             Assert.True(analog.ToXml(ref root));
             Assert.True(config.ToXml(ref root));
             Assert.True(zalviro.ToXml(ref root));
             Assert.True(test.ToXml(ref root));
             Assert.True(delete.ToXml(ref root));
+            Assert.True(stack.ToXml(ref root));
             XElement[] nodes = root.Elements().ToArray();
 
             Assert.Equal(analog, new CAnalogDeviceProps(ref nodes[0]));
@@ -473,8 +475,9 @@ namespace Aurora.Tests
             Assert.Equal(zalviro, new CZalviroDeviceProps(ref nodes[2]));
             Assert.Equal(test, new CCommunicationTestCmd(ref nodes[3]));
             Assert.Equal(delete, new CDeleteCrosspointCmd(ref nodes[4]));
+            Assert.Equal(stack, new CStackChangedCmd(ref nodes[5]));
             // The elements are read, not written into.
-            Assert.Equal(5, root.Elements().Count());
+            Assert.Equal(6, root.Elements().Count());
             Assert.All(nodes, node => Assert.Empty(node.Elements(node.Name)));
         }
 
