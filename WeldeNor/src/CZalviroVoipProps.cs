@@ -1060,14 +1060,12 @@ namespace WeldeNor
 
 		public bool VoipTransmitsEquals(CVoipTransmit other)
 		{
-			// These compare the whole array against a single element, so they use reference
-			// equality on the array object.
-			return VoipTransmits.Equals(other);
+			return VoipTransmits[0].Equals(other);
 		}
 
 		public bool VoipReceivesEquals(CVoipReceive other)
 		{
-			return VoipReceives.Equals(other);
+			return VoipReceives[0].Equals(other);
 		}
 
 		public bool LocationIDEquals(CLocationID other)
@@ -1082,7 +1080,7 @@ namespace WeldeNor
 
 		public bool VoipPhonesEquals(CVoipPhone other)
 		{
-			return VoipPhones.Equals(other);
+			return VoipPhones[0].Equals(other);
 		}
 		#endregion
 

@@ -452,6 +452,19 @@ namespace Aurora.Tests
         }
 
         [Fact]
+        public void ZalviroVoipEqualsHelpersCompareTheSingleChannel()
+        {
+            var props = new CZalviroVoipProps();
+            var copy = new CZalviroVoipProps(props);
+
+            Assert.True(props.VoipTransmitsEquals(copy.VoipTransmits[0]));
+            Assert.True(props.VoipReceivesEquals(copy.VoipReceives[0]));
+            Assert.True(props.VoipPhonesEquals(copy.VoipPhones[0]));
+            copy.VoipPhones[0].Name = "Phone 2";
+            Assert.False(props.VoipPhonesEquals(copy.VoipPhones[0]));
+        }
+
+        [Fact]
         public void XmlConstructorsReadTheElementWrittenByToXml()
         {
             var analog = new CAnalogDeviceProps { Name = "Analog 1", SerialNumber = "A123", LocateTimeout = 9 };
