@@ -46,10 +46,10 @@ namespace WeldeNor
 			ExtInitializer();
 		}
 
-		// Create obj and write it to the XElement
+		// Create obj and read it from the XElement
 		public CZalviroVoipProps(ref XElement rootNode, string name = "") : this()
 		{
-			ToXml(ref rootNode, name);
+			FromXml(rootNode, name);
 		}
 
 		/// <summary>

@@ -474,6 +474,8 @@ namespace Aurora.Tests
             var test = new CCommunicationTestCmd { Name = "Test 1", Port = 80 };
             var delete = new CDeleteCrosspointCmd { Message = "Deleted", SuccessStatus = true };
             var stack = new CStackChangedCmd { Message = "Stacked", DeviceType = 7, StackChangedEvent = 3, Boomeranged = true };
+            var voip = new CZalviroVoipProps();
+            voip.VoipPhones[0].Name = "Phone 1";
             var root = new XElement("Root");
             Assert.True(analog.ToXml(ref root));
             Assert.True(config.ToXml(ref root));
@@ -481,6 +483,7 @@ namespace Aurora.Tests
             Assert.True(test.ToXml(ref root));
             Assert.True(delete.ToXml(ref root));
             Assert.True(stack.ToXml(ref root));
+            Assert.True(voip.ToXml(ref root));
             XElement[] nodes = root.Elements().ToArray();
 
             Assert.Equal(analog, new CAnalogDeviceProps(ref nodes[0]));
@@ -489,8 +492,9 @@ namespace Aurora.Tests
             Assert.Equal(test, new CCommunicationTestCmd(ref nodes[3]));
             Assert.Equal(delete, new CDeleteCrosspointCmd(ref nodes[4]));
             Assert.Equal(stack, new CStackChangedCmd(ref nodes[5]));
+            Assert.Equal(voip, new CZalviroVoipProps(ref nodes[6]));
             // The elements are read, not written into.
-            Assert.Equal(6, root.Elements().Count());
+            Assert.Equal(7, root.Elements().Count());
             Assert.All(nodes, node => Assert.Empty(node.Elements(node.Name)));
         }
 
