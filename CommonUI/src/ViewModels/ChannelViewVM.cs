@@ -393,9 +393,16 @@ namespace CommonUI.ViewModels
         private void UpdateSelectedChannels()
         {
             // Clear raises a Reset whose OldItems is null, so SelectedChannels_CollectionChanged
-            // disposes nothing here; each VM has to be disposed before the clear.
+            // releases nothing here; each VM has to be stopped, have its dialog closed and be
+            // disposed before the clear.
             foreach (SelectedChannelVM item in SelectedChannels)
             {
+                item.VM.Deactivate();
+                if (item.VM.Dialog != null)
+                {
+                    item.VM.Dialog.Close();
+                    item.VM.Dialog = null;
+                }
                 item.VM.Dispose();
             }
             SelectedChannels.Clear();
