@@ -60,11 +60,24 @@ namespace CommonUI.ViewModels
             SelectionType = ESelectionType.Collapse;
         }
 
+        /// <summary>
+        /// The live views are stopped, have their dialogs closed and are disposed, as on removal.
+        /// </summary>
         protected override void Dispose(bool disposing)
         {
             Model.DataModelChanged -= Model_DataModelChanged;
             Model.LiveValuesReceivedChanged -= Model_LiveValuesReceivedChanged;
             SelectedChannels.CollectionChanged -= SelectedChannels_CollectionChanged;
+            foreach (SelectedChannelVM item in SelectedChannels)
+            {
+                item.VM.Deactivate();
+                if (item.VM.Dialog != null)
+                {
+                    item.VM.Dialog.Close();
+                    item.VM.Dialog = null;
+                }
+                item.VM.Dispose();
+            }
             Model.Dispose();
 
             base.Dispose(disposing);
