@@ -123,13 +123,21 @@ namespace Kanab.ViewModels
         }
 
         /// <summary>
-        /// Disposes and discards every existing channel view model before rebuilding, so the same
-        /// view model is never reused across rebuilds.
+        /// Stops, closes the dialog of and disposes every existing channel view model before
+        /// rebuilding, so the same view model is never reused across rebuilds.
         /// </summary>
         public void BuildVisibleChannels()
         {
             foreach (Tuple<ChannelBaseVM, UserControl> channelControlPair in VisibleChannels)
             {
+                channelControlPair.Item1.Deactivate();
+
+                if (channelControlPair.Item1.Dialog != null)
+                {
+                    channelControlPair.Item1.Dialog.Close();
+                    channelControlPair.Item1.Dialog = null;
+                }
+
                 channelControlPair.Item1.Dispose();
             }
 
