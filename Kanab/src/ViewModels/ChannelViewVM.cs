@@ -40,13 +40,25 @@ namespace Kanab.ViewModels
         }
 
         /// <summary>
-        /// DataModelChanged is not unsubscribed here, so the model keeps this instance reachable
-        /// through that handler.
+        /// The channels are stopped, have their dialogs closed and are disposed, as on a rebuild.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
             Model.RebuildChannelList -= Model_RebuildChannelList;
             Model.LiveValuesReceivedChanged -= Model_LiveValuesReceivedChanged;
+            Model.DataModelChanged -= Model_DataModelChanged;
+            foreach (Tuple<ChannelBaseVM, UserControl> channelControlPair in VisibleChannels)
+            {
+                channelControlPair.Item1.Deactivate();
+
+                if (channelControlPair.Item1.Dialog != null)
+                {
+                    channelControlPair.Item1.Dialog.Close();
+                    channelControlPair.Item1.Dialog = null;
+                }
+
+                channelControlPair.Item1.Dispose();
+            }
 
             base.Dispose(disposing);
         }
