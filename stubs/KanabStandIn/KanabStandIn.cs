@@ -16,7 +16,8 @@
 //   "<filter> CLEAR"    drops the filter it keeps under those words and reports the clear back;
 //   "GETALL"            reports every value it keeps, then "GETALL" to say the list is complete.
 // Input reports are 65 bytes: byte 0 report ID 0, byte 2 a report counter, bytes 5... the text.
-// On open the stream first hands out the device's current report, as the host expects.
+// On open the stream first hands out the device's current report, as the host expects. The device
+// takes one stream at a time: while one is open (another program holds it) an open fails.
 // Unplug() takes the device off the list: an open stream then gets no more reports, and writes
 // fail with an IOException.
 using System;
@@ -155,6 +156,10 @@ namespace KanabStandIn
             var stream = new Stream(this);
             lock (_Lock)
             {
+                if (_Stream != null)
+                {
+                    throw new IOException("The device is in use.");
+                }
                 stream.Reports.Add(_CurrentReport);
                 _Stream = stream;
             }

@@ -111,9 +111,17 @@ namespace Aurora.Tests
         [Fact]
         public void Connect_OpensTheDevice()
         {
-            Connect();
+            CVTableDevice found = Discover();
+            // While another program holds the device the connect fails; once it lets go it is taken.
+            using (HidSharp.HidStream other = _Device.Open())
+            {
+                Assert.Equal(EErrorCode.UnableToConnectToDevice, _Manager.ConnectToDevice(found));
+            }
 
+            Assert.Equal(EErrorCode.NONE, _Manager.ConnectToDevice(found));
             Assert.True(_Manager.IsConnected);
+            _Manager.SendCommand(SetUsbRxGain(-2m));
+            Assert.True(Eventually(() => _Device.ValueOf("USB RX GAIN") == "-2"));
         }
 
         [Fact]

@@ -182,6 +182,10 @@ namespace DeviceManagers.Kanab
                 }
                 else
                 {
+                    // A device that would not open leaves the handler not connected, as a
+                    // disconnect does, so a later connect is taken.
+                    _ConnectedDevice = null;
+                    _ConnectedDev = null;
                     ret = EErrorCode.UnableToConnectToDevice;
                 }
             }
@@ -199,6 +203,8 @@ namespace DeviceManagers.Kanab
                 }
                 else
                 {
+                    // Still away for the update, as before this reopen: not connected without a stream.
+                    _ConnectedDevice = null;
                     ret = EErrorCode.UnableToConnectToDevice;
                 }
             }
