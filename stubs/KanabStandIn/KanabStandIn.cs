@@ -10,7 +10,8 @@
 //   "<words>?"          reports the value it keeps;
 //   "<part> METER=1|0"  starts or stops meter reports "<part> METER=<level> <level> ..." every 100 ms;
 //   "HIDLOAD <part>"    takes the following output reports as a raw firmware image; once no more
-//                       data comes it reports "<part> FWSTATUS=25" ... "<part> FWSTATUS=100";
+//                       data comes it reports "<part> FWSTATUS=25" ... "<part> FWSTATUS=100",
+//                       or "<part> FWSTATUS=0" (failed) when no image came at all;
 //   "<part> RESET"      reports the reset back (the accessory announces its reboot);
 //   "DEFAULTS"          reports the factory defaults back, as it does a reset;
 //   "<filter> CLEAR"    drops the filter it keeps under those words and reports the clear back;
@@ -251,11 +252,17 @@ namespace KanabStandIn
                     Report(key + "=" + string.Join(" ", Enumerable.Range(0, count)
                         .Select(i => (-20 - i * 6 - (_Tick + i) % 8).ToString("0.0", CultureInfo.InvariantCulture))));
                 }
-                if (_Loading != null && _Image.Count > 0 && DateTime.UtcNow - _LastChunk > TimeSpan.FromMilliseconds(300))
+                if (_Loading != null && DateTime.UtcNow - _LastChunk > TimeSpan.FromMilliseconds(300))
                 {
-                    FirmwareImage = _Image.ToArray();
                     string part = _Loading;
                     _Loading = null;
+                    if (_Image.Count == 0)
+                    {
+                        // No image came: the load fails.
+                        Report(part + " FWSTATUS=0");
+                        return;
+                    }
+                    FirmwareImage = _Image.ToArray();
                     foreach (int percent in new[] { 25, 50, 75, 100 })
                     {
                         Report(part + " FWSTATUS=" + percent.ToString(CultureInfo.InvariantCulture));

@@ -299,6 +299,27 @@ namespace Aurora.Tests
         }
 
         [Fact]
+        public void FirmwareUpdate_TheDeviceReportsFailed_ThenItsRemovalIsReported()
+        {
+            var finished = new ConcurrentQueue<FirmwareUpdateEventArgs>();
+            var disconnected = new ConcurrentQueue<DisconnectedEventArgs>();
+            _Manager.FirmwareFinishedUpdate += (s, e) => finished.Enqueue(e);
+            _Manager.DeviceDisconnected += (s, e) => disconnected.Enqueue(e);
+            // An empty image file: the device takes no image and reports 0%.
+            string file = Path.GetTempFileName();
+            Connect();
+
+            _Manager.SendCommand(new CFirmwareUpdateCmd { Type = (uint)WeldeNor.Constants.EDataType.KUSBExpander, BinaryFilename = file });
+
+            Assert.True(Eventually(() => finished.Any()));
+            File.Delete(file);
+            Assert.Equal(EErrorCode.FirmwareUpdateFailed, finished.Single().EErrorCode);
+            Devices.Unplug(_Device);
+            Assert.True(Eventually(() => _Changes.Any(e => !e.Arrival && e.Device.DevicePath == _Device.DevicePath)));
+            Assert.True(Eventually(() => disconnected.Any(e => e.Reason == EDisconnectReason.DeviceRemoved)));
+        }
+
+        [Fact]
         public void FirmwareTransfer_FailsWithoutEndingTheProgram_AndTheDeviceIsLost_WhenItIsUnplugged()
         {
             ConnectBusinessManager();

@@ -932,8 +932,10 @@ namespace DeviceManagers.Kanab
             }
             else
             {
-                // Unlike the 100% path, _InFirmwareUpdate is left set here.
+                // As on the 100% path the update ends here, so later arrivals and removals are
+                // handled again.
                 error = EErrorCode.FirmwareUpdateFailed;
+                _InFirmwareUpdate = false;
                 Progress?.Invoke(this, new ProgressEventArgs(
                                                             error,
                                                             ++_FirmwareUpdateStep,
