@@ -1025,6 +1025,11 @@ namespace DeviceManagers.Kanab
                     //Device removed, we will continue
                     Thread.Sleep(_TimeToWaitForIncomingCommands);
                 }
+                catch (IOException)
+                {
+                    //Device removed: a read of a device that is gone fails with an IOException
+                    Thread.Sleep(_TimeToWaitForIncomingCommands);
+                }
             }
         }
 
