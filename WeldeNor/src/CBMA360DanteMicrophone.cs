@@ -2402,7 +2402,8 @@ public class CBMA360DanteMicrophone : CChannelBase, IChannel, INotifyPropertyCha
     /// <summary>
     /// A null argument or one of another type is ignored silently. Scalars go through the setters,
     /// so they are clamped and notified. Children copy value by value into the existing instances,
-    /// which must exist on both sides at indices 0..3 and 0..11.
+    /// which must exist on both sides at indices 0..3 and 0..11; a Filter or BFZone the source has
+    /// beyond this object's slots gets a new slot.
     /// </summary>
     public override void SetValues(CBaseObject obj)
     {
@@ -2452,6 +2453,13 @@ public class CBMA360DanteMicrophone : CChannelBase, IChannel, INotifyPropertyCha
         Filter[1].SetValues(cast.Filter[1]);
         Filter[2].SetValues(cast.Filter[2]);
         Filter[3].SetValues(cast.Filter[3]);
+        for (int i = 4; i < cast.Filter.Length; i++) {
+            if (i == _Filter.Length) {
+                Array.Resize(ref _Filter, i + 1);
+                _Filter[i] = new CFilter();
+            }
+            Filter[i].SetValues(cast.Filter[i]);
+        }
         NoiseCancellation.SetValues(cast.NoiseCancellation);
         
         BFZone[0].SetValues(cast.BFZone[0]);
@@ -2466,6 +2474,13 @@ public class CBMA360DanteMicrophone : CChannelBase, IChannel, INotifyPropertyCha
         BFZone[9].SetValues(cast.BFZone[9]);
         BFZone[10].SetValues(cast.BFZone[10]);
         BFZone[11].SetValues(cast.BFZone[11]);
+        for (int i = 12; i < cast.BFZone.Length; i++) {
+            if (i == _BFZone.Length) {
+                Array.Resize(ref _BFZone, i + 1);
+                _BFZone[i] = new CBFZone();
+            }
+            BFZone[i].SetValues(cast.BFZone[i]);
+        }
         PreGainMeter.SetValues(cast.PreGainMeter);
         PostGainMeter.SetValues(cast.PostGainMeter);
         ERLMeter.SetValues(cast.ERLMeter);
@@ -4694,6 +4709,12 @@ public class CBMA360DanteMicrophone : CChannelBase, IChannel, INotifyPropertyCha
                 result = Filter[3].ToXml(ref xmlNode, "Filter", 3);
                 if (!result) return result;
             }
+            for (uint i = 4; i < Filter.Length; i++) {
+                if (Filter[i] != null) {
+                    result = Filter[i].ToXml(ref xmlNode, "Filter", i);
+                    if (!result) return result;
+                }
+            }
             if (NoiseCancellation != null) {
                 result = NoiseCancellation.ToXml(ref xmlNode, "NoiseCancellation");
                 if (!result) return result;
@@ -4746,6 +4767,12 @@ public class CBMA360DanteMicrophone : CChannelBase, IChannel, INotifyPropertyCha
                 result = BFZone[11].ToXml(ref xmlNode, "BFZone", 11);
                 if (!result) return result;
             }
+            for (uint i = 12; i < BFZone.Length; i++) {
+                if (BFZone[i] != null) {
+                    result = BFZone[i].ToXml(ref xmlNode, "BFZone", i);
+                    if (!result) return result;
+                }
+            }
             if (PreGainMeter != null) {
                 result = PreGainMeter.ToXml(ref xmlNode, "PreGainMeter");
                 if (!result) return result;
@@ -4789,7 +4816,8 @@ public class CBMA360DanteMicrophone : CChannelBase, IChannel, INotifyPropertyCha
     /// Blank attributes are skipped, so the current value stays. The others are parsed with en-US
     /// culture and applied through the setters, so they are clamped. Unrecognised attributes and
     /// nodes are kept for ToXml. Array children are chosen by their XmlArrayIndex attribute, which
-    /// must be present and lower than the array length, or the lookup throws.
+    /// must be present and at most the array length, or the lookup throws; the index equal to the
+    /// length gets a new slot.
     /// </summary>
     public override bool FromXml(XElement rootNode, string name = "", bool isCopy = false, bool sendNotifications = true)
     {
@@ -4977,6 +5005,11 @@ public class CBMA360DanteMicrophone : CChannelBase, IChannel, INotifyPropertyCha
                 case nameof(Filter):
                 case nameof(Filter)+"_"+nameof(Filter):
                     tempIndex = Convert.ToUInt32(node.Attributes(CBaseObject.XmlArrayIndexAttribute).FirstOrDefault().Value, new System.Globalization.CultureInfo("en-US"));
+                    // The index just past the last slot is one that SetRoomObjectByParent added.
+                    if (tempIndex == _Filter.Length) {
+                        Array.Resize(ref _Filter, _Filter.Length + 1);
+                        _Filter[_Filter.Length-1] = new CFilter();
+                    }
                     result = Filter[tempIndex].FromXml(node, "", isCopy, sendNotifications);
                     if (!result) return result;
                     break;
@@ -4988,6 +5021,11 @@ public class CBMA360DanteMicrophone : CChannelBase, IChannel, INotifyPropertyCha
                 case nameof(BFZone):
                 case nameof(BFZone)+"_"+nameof(BFZone):
                     tempIndex = Convert.ToUInt32(node.Attributes(CBaseObject.XmlArrayIndexAttribute).FirstOrDefault().Value, new System.Globalization.CultureInfo("en-US"));
+                    // The index just past the last slot is one that SetRoomObjectByParent added.
+                    if (tempIndex == _BFZone.Length) {
+                        Array.Resize(ref _BFZone, _BFZone.Length + 1);
+                        _BFZone[_BFZone.Length-1] = new CBFZone();
+                    }
                     result = BFZone[tempIndex].FromXml(node, "", isCopy, sendNotifications);
                     if (!result) return result;
                     break;

@@ -231,11 +231,20 @@ namespace WeldeNor
             ReferenceUsed = bma360dantespeakeroutput.ReferenceUsed;
             // Filter contents are copied into this object's own filters, so the copy does not
             // share filter objects with the source. This needs both objects to have at least four
-            // filters.
+            // filters; one the source has beyond this object's slots gets a new slot.
             Filter[0].SetValues(bma360dantespeakeroutput.Filter[0]);
             Filter[1].SetValues(bma360dantespeakeroutput.Filter[1]);
             Filter[2].SetValues(bma360dantespeakeroutput.Filter[2]);
             Filter[3].SetValues(bma360dantespeakeroutput.Filter[3]);
+            for (int i = 4; i < bma360dantespeakeroutput.Filter.Length; i++)
+            {
+                if (i == _Filter.Length)
+                {
+                    Array.Resize(ref _Filter, i + 1);
+                    _Filter[i] = new CFilter();
+                }
+                Filter[i].SetValues(bma360dantespeakeroutput.Filter[i]);
+            }
             LevelOutMeter.SetValues(bma360dantespeakeroutput.LevelOutMeter);
         }
 
@@ -884,6 +893,17 @@ namespace WeldeNor
                         return valid;
                     }
                 }
+                for (uint i = 4; i < Filter.Length; i++)
+                {
+                    if (Filter[i] != null)
+                    {
+                        valid = Filter[i].ToXml(ref element, "Filter", i);
+                        if (!valid)
+                        {
+                            return valid;
+                        }
+                    }
+                }
                 if (LevelOutMeter != null)
                 {
                     valid = LevelOutMeter.ToXml(ref element, "LevelOutMeter");
@@ -977,8 +997,13 @@ namespace WeldeNor
                         // attribute, so reading Value then throws NullReferenceException; it is
                         // not caught here.
                         xmlArrayIndex = Convert.ToUInt32(node.Attributes("XmlArrayIndex").FirstOrDefault().Value, new CultureInfo("en-US"));
-                        // Only existing filters are loaded into; FromXml never creates or resizes
-                        // them.
+                        // A filter past the last slot (one SetRoomObjectByParent added) gets a new
+                        // slot; the others are loaded into the existing filters.
+                        if (xmlArrayIndex == _Filter.Length)
+                        {
+                            Array.Resize(ref _Filter, _Filter.Length + 1);
+                            _Filter[^1] = new CFilter();
+                        }
                         valid = Filter[xmlArrayIndex].FromXml(node, "", isCopy, sendNotifications);
                         if (!valid)
                         {

@@ -1153,6 +1153,15 @@ namespace WeldeNor
             Filter[1].SetValues(ccTKBeamFormingMicrophone.Filter[1]);
             Filter[2].SetValues(ccTKBeamFormingMicrophone.Filter[2]);
             Filter[3].SetValues(ccTKBeamFormingMicrophone.Filter[3]);
+            for (int i = 4; i < ccTKBeamFormingMicrophone.Filter.Length; i++)
+            {
+                if (i == _Filter.Length)
+                {
+                    Array.Resize(ref _Filter, i + 1);
+                    _Filter[i] = new CFilter();
+                }
+                Filter[i].SetValues(ccTKBeamFormingMicrophone.Filter[i]);
+            }
             NoiseCancellation.SetValues(ccTKBeamFormingMicrophone.NoiseCancellation);
             ReferenceLocationID.SetValues(ccTKBeamFormingMicrophone.ReferenceLocationID);
             PreGainMeter.SetValues(ccTKBeamFormingMicrophone.PreGainMeter);
@@ -2349,6 +2358,17 @@ namespace WeldeNor
                         return flag;
                     }
                 }
+                for (uint i = 4; i < Filter.Length; i++)
+                {
+                    if (Filter[i] != null)
+                    {
+                        flag = Filter[i].ToXml(ref xElement, "Filter", i);
+                        if (!flag)
+                        {
+                            return flag;
+                        }
+                    }
+                }
                 if (NoiseCancellation != null)
                 {
                     flag = NoiseCancellation.ToXml(ref xElement, "NoiseCancellation", 0);
@@ -2561,11 +2581,17 @@ namespace WeldeNor
                         break;
                     case string b when b == "Filter" || b == "Filter_Filter":
                         // Each Filter element must carry XmlArrayIndex. A missing attribute makes
-                        // FirstOrDefault return null and the Value read throw. An index at or
-                        // above the array length throws IndexOutOfRangeException.
+                        // FirstOrDefault return null and the Value read throw. The index equal to
+                        // the array length (a filter SetRoomObjectByParent added) gets a new slot;
+                        // a higher one throws IndexOutOfRangeException.
                         result = Convert.ToUInt32(
                             node.Attributes("XmlArrayIndex").FirstOrDefault().Value, 
                                             new CultureInfo("en-US"));
+                        if (result == _Filter.Length)
+                        {
+                            Array.Resize(ref _Filter, _Filter.Length + 1);
+                            _Filter[_Filter.Length - 1] = new CFilter();
+                        }
                         flag = Filter[(int)result].FromXml(node, "", isCopy, sendNotifications);
                         if (!flag)
                         {

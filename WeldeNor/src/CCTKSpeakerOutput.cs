@@ -197,6 +197,15 @@ namespace WeldeNor
             Filter[1].SetValues(value.Filter[1]);
             Filter[2].SetValues(value.Filter[2]);
             Filter[3].SetValues(value.Filter[3]);
+            for (int i = 4; i < value.Filter.Length; i++)
+            {
+                if (i == _Filter.Length)
+                {
+                    Array.Resize(ref _Filter, i + 1);
+                    _Filter[i] = new CFilter();
+                }
+                Filter[i].SetValues(value.Filter[i]);
+            }
             PostGainMeter.SetValues(value.PostGainMeter);
         }
 
@@ -799,6 +808,14 @@ namespace WeldeNor
                     success = Filter[3].ToXml(ref tmpLocalNode, "Filter", 3);
                     if (!success) return success;
                 }
+                for (uint i = 4; i < Filter.Length; i++)
+                {
+                    if (Filter[i] != null)
+                    {
+                        success = Filter[i].ToXml(ref tmpLocalNode, "Filter", i);
+                        if (!success) return success;
+                    }
+                }
                 if (PostGainMeter != null)
                 {
                     success = PostGainMeter.ToXml(ref tmpLocalNode, "PostGainMeter");
@@ -880,9 +897,15 @@ namespace WeldeNor
                     case "Filter":
                     case "Filter_Filter":
                         // The filter slot comes from the child's own XmlArrayIndex. A missing
-                        // attribute or an index of 4 or more throws.
+                        // attribute throws; the index just past the last slot (a filter that
+                        // SetRoomObjectByParent added) gets a new slot, and any higher one throws.
                         tmpXmlArrayIndex = Convert.ToUInt32(
                                 tmpElement.Attributes("XmlArrayIndex").FirstOrDefault().Value, new CultureInfo("en-US"));
+                        if (tmpXmlArrayIndex == _Filter.Length)
+                        {
+                            Array.Resize(ref _Filter, _Filter.Length + 1);
+                            _Filter[^1] = new CFilter();
+                        }
                         success = Filter[tmpXmlArrayIndex].FromXml(tmpElement, "", isCopy, sendNotifications);
                         if (!success) return success;
                         break;

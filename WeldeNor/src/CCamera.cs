@@ -252,7 +252,8 @@ namespace WeldeNor
             base.SetValues(Camera);
             LocationID.SetValues(Camera.LocationID);
             RoomLocationID.SetValues(Camera.RoomLocationID);
-            // Both cameras need non-null presets at indices 0 to 12.
+            // Both cameras need non-null presets at indices 0 to 12; a preset the source has
+            // beyond this camera's slots gets a new slot.
             CameraPreset[0].SetValues(Camera.CameraPreset[0]);
             CameraPreset[1].SetValues(Camera.CameraPreset[1]);
             CameraPreset[2].SetValues(Camera.CameraPreset[2]);
@@ -266,6 +267,15 @@ namespace WeldeNor
             CameraPreset[10].SetValues(Camera.CameraPreset[10]);
             CameraPreset[11].SetValues(Camera.CameraPreset[11]);
             CameraPreset[12].SetValues(Camera.CameraPreset[12]);
+            for (int i = 13; i < Camera.CameraPreset.Length; i++)
+            {
+                if (i == _CameraPreset.Length)
+                {
+                    Array.Resize(ref _CameraPreset, i + 1);
+                    _CameraPreset[i] = new CCameraPreset();
+                }
+                CameraPreset[i].SetValues(Camera.CameraPreset[i]);
+            }
             LastRanPresetRoomLocationID.SetValues(Camera.LastRanPresetRoomLocationID);
             FVDimensions = new CFVDimension[Camera.FVDimensions.Length];
             for (int i = 0; i < FVDimensions.Length; i++)
@@ -1112,6 +1122,18 @@ namespace WeldeNor
                         return returnValue;
                     }
                 }
+                for (uint i = 13; i < CameraPreset.Length; i++)
+                {
+                    if (CameraPreset[i] != null)
+                    {
+                        returnValue = CameraPreset[i].ToXml(ref xmlNode, "CameraPreset", i);
+                        if (!returnValue)
+                        {
+                            // Error in CameraPreset.ToXml.
+                            return returnValue;
+                        }
+                    }
+                }
                 if (LastRanPresetRoomLocationID != null)
                 {
                     returnValue = LastRanPresetRoomLocationID.ToXml(ref xmlNode, "LastRanPresetRoomLocationID");
@@ -1271,10 +1293,15 @@ namespace WeldeNor
                         continue;
                     case "CameraPreset":
                     case "CameraPreset_CameraPreset":
-                        // Presets are placed by their XmlArrayIndex attribute. An index past the
-                        // end of the array, or pointing at a null slot, fails the load and never
-                        // grows the array.
+                        // Presets are placed by their XmlArrayIndex attribute. The index just past
+                        // the end (a preset SetRoomObjectByParent added) grows the array by one; a
+                        // higher index, or one pointing at a null slot, fails the load.
                         index = Convert.ToUInt32(item.Attributes("XmlArrayIndex").FirstOrDefault().Value, new System.Globalization.CultureInfo("en-US"));
+                        if (index == _CameraPreset.Length)
+                        {
+                            Array.Resize(ref _CameraPreset, _CameraPreset.Length + 1);
+                            _CameraPreset[_CameraPreset.Length - 1] = new CCameraPreset();
+                        }
                         if (index >= CameraPreset.Length || CameraPreset[index] == null)
                             return false;
                         returnValue = CameraPreset[index].FromXml(item, "", isCopy, sendNotifications);

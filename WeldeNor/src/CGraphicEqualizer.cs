@@ -236,6 +236,15 @@ namespace WeldeNor
             this.EQBand[7].SetValues(graphicequalizer.EQBand[7]);
             this.EQBand[8].SetValues(graphicequalizer.EQBand[8]);
             this.EQBand[9].SetValues(graphicequalizer.EQBand[9]);
+            for (int i = 10; i < graphicequalizer.EQBand.Length; i++)
+            {
+                if (i == _EQBand.Length)
+                {
+                    Array.Resize(ref _EQBand, i + 1);
+                    _EQBand[i] = new CEQBand();
+                }
+                this.EQBand[i].SetValues(graphicequalizer.EQBand[i]);
+            }
         }
         public override bool Equals(object other)
         {
@@ -804,6 +813,15 @@ namespace WeldeNor
                     if (!ret)
                         return ret;
                 }
+                for (uint i = 10; i < EQBand.Length; i++)
+                {
+                    if (EQBand[i] != null)
+                    {
+                        ret = EQBand[i].ToXml(ref node, "EQBand", i);
+                        if (!ret)
+                            return ret;
+                    }
+                }
                 foreach (var unode in _UnknownNodes)
                     node.Add(unode);
 
@@ -882,8 +900,15 @@ namespace WeldeNor
             case "EQBand_EQBand":
                         // Each band element carries its own XmlArrayIndex, which picks the
                         // existing slot to load into. Bands may therefore appear in any order, and
-                        // the instances already in the array are reused rather than replaced.
+                        // the instances already in the array are reused rather than replaced. The
+                        // index just past the last slot (a band SetRoomObjectByParent added) gets a
+                        // new slot.
                         index = Convert.ToUInt32(node.Attributes("XmlArrayIndex").FirstOrDefault().Value, new System.Globalization.CultureInfo("en-US", true));
+                        if (index == _EQBand.Length)
+                        {
+                            Array.Resize(ref _EQBand, _EQBand.Length + 1);
+                            _EQBand[_EQBand.Length - 1] = new CEQBand();
+                        }
                         ret = EQBand[index].FromXml(node, sendNotifications:sendNotifications, isCopy: isCopy);
                         if (!ret)
                             return ret;

@@ -253,6 +253,39 @@ namespace Aurora.Tests
             Assert.True(new CProcBlock().FromXml(root.Elements().Single()));
         }
 
+        [Theory]
+        [InlineData(typeof(CBMA360DanteSpeakerOutput), typeof(CFilter), "Filter")]
+        [InlineData(typeof(CCTKSpeakerOutput), typeof(CFilter), "Filter")]
+        [InlineData(typeof(CCTKBeamFormingMicrophone), typeof(CFilter), "Filter")]
+        [InlineData(typeof(CBMA360DanteMicrophone), typeof(CFilter), "Filter")]
+        [InlineData(typeof(CBMA360DanteMicrophone), typeof(CBFZone), "BFZone")]
+        [InlineData(typeof(CGraphicEqualizer), typeof(CEQBand), "EQBand")]
+        [InlineData(typeof(CCamera), typeof(CCameraPreset), "CameraPreset")]
+        public void ChildAddedInTheRoomIsSavedAndReadBack(Type type, Type childType, string property)
+        {
+            dynamic owner = Activator.CreateInstance(type);
+            owner.SetLocationNodes(new[] { new CIDNode { ObjectID = 1, Type = (uint)Constants.EDataType.Timp128T } });
+            owner.SetRoomLocationNodes(new[] { new CIDNode { ObjectID = 1, Type = (uint)Constants.EDataType.Subroom } });
+            int count = ((Array)owner.GetObjectProperty(property)).Length;
+            dynamic child = Activator.CreateInstance(childType);
+            child.SetLocationNodes(new[] { new CIDNode { ObjectID = 2, Type = (uint)Constants.EDataType.Timp128T } });
+            child.ObjectIndex = 42;
+
+            // As an allocation in the room does: a device's child is attached under the owner's
+            // room path.
+            Assert.True(owner.SetRoomObjectByParent(owner.RoomLocationID, child));
+            // Moved to another room, which copies it, then saved and read back.
+            var moved = (CBaseObject)Activator.CreateInstance(type, new object[] { owner });
+            var root = new XElement("Root");
+            Assert.True(moved.ToXml(ref root));
+            var read = (CBaseObject)Activator.CreateInstance(type);
+            Assert.True(read.FromXml(root.Elements().Single()));
+
+            var children = (Array)read.GetObjectProperty(property);
+            Assert.Equal(count + 1, children.Length);
+            Assert.Equal(42u, ((CBaseObject)children.GetValue(count)).ObjectIndex);
+        }
+
         [Fact]
         public void ProjectFileWithAnUnknownElementInTheRoomsIsSavedWithEachSectionOnce()
         {
