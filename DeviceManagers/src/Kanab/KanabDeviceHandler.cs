@@ -775,7 +775,7 @@ namespace DeviceManagers.Kanab
                 FirmwareFinishedUpdate?.Invoke(this, new FirmwareUpdateEventArgs(error));
             }
             // On success the update is not finished here; _InFirmwareUpdate stays set until the
-            // device sends a 100% status.
+            // device sends a 100% status (or a 0% one, failed).
             if (error == EErrorCode.Success)
             {
                 Progress?.Invoke(this, new ProgressEventArgs(error, _FirmwareUpdateStep, _FirmwareUpdateMaxSteps, _FirmwareUpdateStep / _FirmwareUpdateMaxSteps * 100, cFirmwareUpdateCmd.PayloadType, false));
