@@ -20,14 +20,18 @@ namespace CommonUI.ViewModels
     public abstract class ChannelBaseVM : ViewModelSupport.ViewModelBase
     {
         /// <summary>
-        /// The current Model is unsubscribed and disposed here, along with any child strips.
+        /// The current Model is unsubscribed and disposed here, along with any child strips, whose
+        /// open dialogs are closed first.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
             if (this.GroupChannels != null)
             {
                 foreach (Tuple<ChannelBaseVM, UserControl> channel in this.GroupChannels)
+                {
+                    channel.Item1.Dialog?.Close();
                     channel.Item1.Dispose();
+                }
             }
 
             if (this.Model != null)
@@ -41,8 +45,8 @@ namespace CommonUI.ViewModels
 
         /// <summary>
         /// Only Adhoc and Group strips build child strips. Each data model change rebuilds the
-        /// whole list: the old child view models are disposed, the list is cleared, and one control
-        /// and view model are created per channel.
+        /// whole list: the old child view models have their dialogs closed and are disposed, the
+        /// list is cleared, and one control and view model are created per channel.
         /// </summary>
         private void Model_DataModelChanged(object sender, EventArgs e)
         {
@@ -56,7 +60,10 @@ namespace CommonUI.ViewModels
             else
             {
                 foreach (Tuple<ChannelBaseVM, UserControl> channel in this.GroupChannels)
+                {
+                    channel.Item1.Dialog?.Close();
                     channel.Item1.Dispose();
+                }
 
                 this.GroupChannels.Clear();
             }
